@@ -1,0 +1,34 @@
+using System.Drawing;
+using Point = System.Drawing.Point;
+using System.Windows.Forms;
+using SelnoVel.CometUI;
+using SelnoVel.CometUI.UI;
+using SelnoVel.CometUI.UI.Controls;
+using SelnoVel.CometUI.Data;
+using SelnoVel.PCL.Utilities;
+using SelnoVel.Stars.Business;
+using SelnoVel.Stars.Client;
+using SelnoVel.Stars.Common;
+using SelnoVel.Stars.Helpers;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace SelnoVel.Stars.Forms
+{
+    #region Main Form
+
+    partial class BedAvailabilityReportWindow : ActionsWindow
+    {
+        /// <summary>
+        /// Selects which view the report window builds: a Gantt timeline of bed availability, a
+        /// summary, or a breakdown by tour group.
+        /// </summary>
+        enum ReportMode
+        {
+            Gantt,
+            Summary,
+            TourGroups
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,9 @@
+namespace SelnoVel.Stars.Forms
+{
+    /// <summary>
+    /// This class has no members.
+    /// </summary>
+    class Extras
+    {
+    }
+}

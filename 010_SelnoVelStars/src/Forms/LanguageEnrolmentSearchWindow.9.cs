@@ -1,0 +1,166 @@
+using Microsoft.CSharp.RuntimeBinder;
+using Microsoft.VisualBasic.CompilerServices;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
+using Microsoft.WindowsAzure.Storage.Queue;
+using Newtonsoft.Json;
+using RestSharp;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Runtime.CompilerServices;
+using System.Web.Script.Serialization;
+using System.Windows.Forms;
+using SelnoVel.Stars.Business;
+using SelnoVel.Stars.CometUI;
+using SelnoVel.Stars.Common;
+using SelnoVel.Stars.Data;
+
+namespace SelnoVel.Stars.Forms
+{
+    internal partial class LanguageEnrolmentSearchWindow : ActionsWindow
+    {
+        private struct ColumnSettingsState
+        {
+            public List<ColumnData> savedSettings;
+        }
+
+        private enum EmailTarget
+        {
+            Student,
+            Agent,
+            Counselor
+        }
+        /// <summary>
+        /// The settings are passed by ref, so the struct's list reference is read in place rather
+        /// than copied for each column checked.
+        /// </summary>
+        private static bool IsColumnVisible(string columnName, ref ColumnSettingsState a)
+        {
+            // With no saved settings at all, every column is shown.
+            if (a.savedSettings == null)
+            {
+                return true;
+            }
+            else
+            {
+                ColumnData columnData = a.savedSettings.FirstOrDefault((ColumnData c) => c.ColumnName == columnName);
+                bool result;
+                // Matching by name tells a real entry apart from the default FirstOrDefault gives
+                // back when nothing matches, so a column with no saved entry counts as visible.
+                if (columnData.ColumnName == columnName)
+                {
+                    result = columnData.Visible;
+                }
+                else
+                {
+                    result = true;
+                }
+                return result;
+            }
+        }
+        internal class MoodleStudentSimple
+        {
+            public string Studno { get; set; }
+
+            public MoodleStudentSimple(string studno)
+            {
+                this.Studno = studno;
+            }
+        }
+
+        private class EnrolmentDataMoodle
+        {
+            public string EnrolNo { get; set; }
+
+            public string CourseName { get; set; }
+
+            /// <summary>
+            /// The dates are carried twice, as numbers and as display text, and both are filled
+            /// from the constructor arguments.
+            /// </summary>
+            public int StartDate { get; set; }
+
+            public int EndDate { get; set; }
+
+            public string StartDateHuman { get; set; }
+
+            public string EndDateHuman { get; set; }
+
+            public EnrolmentDataMoodle(string a, string b, int c, int d, string e, string f)
+            {
+                this.EnrolNo = a;
+                this.CourseName = b;
+                this.StartDate = c;
+                this.EndDate = d;
+                this.EndDate = d;
+                this.StartDateHuman = e;
+                this.EndDateHuman = f;
+            }
+        }
+
+        private class LeaveDataMoodle
+        {
+            public string EnrolNo { get; set; }
+
+            public string LeaveID { get; set; }
+
+            public string Name { get; set; }
+
+            public string Option { get; set; }
+
+            public string ST { get; set; }
+
+            public string TO { get; set; }
+
+            public LeaveDataMoodle(string a, string b, string c, string d, string e, string f)
+            {
+                this.EnrolNo = a;
+                this.LeaveID = b;
+                this.Name = c;
+                this.Option = d;
+                // Only a midnight time text is removed, leaving the date and a trailing space; any
+                // other time of day is kept as it is.
+                this.ST = e.Replace("00:00:00", "");
+                this.TO = f.Replace("00:00:00", "");
+            }
+        }
+        /// <summary>
+        /// The property names stay lowercase because the serialized field names follow them
+        /// exactly.
+        /// </summary>
+        private class MoodleCohort
+        {
+            public string id { get; set; }
+
+            public string name { get; set; }
+        }
+
+        /// <summary>
+        /// The properties use the lowercase names the platform's group data carries.
+        /// </summary>
+        private class MoodleGroup
+        {
+            public string id { get; set; }
+
+            public string idnumber { get; set; }
+
+            public string name { get; set; }
+
+            public string description { get; set; }
+        }
+        private static Random rd = new Random();
+
+        /// <summary>
+        /// These static fields are read from configuration once, when the type is first used. Later
+        /// configuration changes are not seen until the program restarts.
+        /// </summary>
+        private static string _token = Globals.Configuration.__MoodleAccessToken;
+
+        private static string _apilink = Globals.Configuration.__MoodleAPILink;
+
+        static string _CompanyName = Globals.Configuration.Company.Name;
+    }
+}

@@ -1,0 +1,146 @@
+using StarsConfiguration.DataAbstraction;
+using StarsUtility;
+using SelnoVel.Stars.Common.Exceptions;
+using SelnoVel.Stars.Common.Utility;
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Windows.Forms;
+using SelnoVel.Stars.Business;
+using SelnoVel.Stars.Data;
+using SelnoVel.Stars.DataSets.AgentDetail;
+using SelnoVel.Stars.DataSets.AirportDetail;
+using SelnoVel.Stars.DataSets.Core;
+using SelnoVel.Stars.DataSets.FamilyDetail;
+using SelnoVel.Stars.DataSets.HomestayDetail;
+using SelnoVel.Stars.DataSets.OesrDataSet;
+using SelnoVel.Stars.DataSets.StudentDetail;
+using SelnoVel.Stars.DataSets.SystemConfiguration;
+using SelnoVel.Stars.Enums;
+using SelnoVel.Stars.Extensions;
+using SelnoVel.Stars.Forms.Dialogs;
+using SelnoVel.Stars.GUIContents.AgentContent;
+using SelnoVel.Stars.Logging;
+using SelnoVel.Stars.Services.Common;
+using SelnoVel.Stars.Lanvavia;
+using SelnoVel.Stars.Lanvavia.Controls;
+using SelnoVel.StarsCore;
+using SelnoVel.StarsCore.Business.Financial;
+using System.Diagnostics.CodeAnalysis;
+using System.Collections.Concurrent;
+using Newtonsoft.Json.Linq;
+using SelnoVel.Stars.Forms.BroadcastMessaging;
+using SelnoVel.Stars.Forms.BroadcastMessaging.Services;
+using SelnoVel.Stars.Common;
+using SelnoVel.Stars.Common.Interfaces;
+using SelnoVel.Stars.BusinessInterfaces;
+using SelnoVel.Stars.Common.Services.Common;
+using SelnoVel.Stars.GUIContents.SchoolTransferContent;
+using SelnoVel.Stars.Common.SharedEntities;
+using StarsConfiguration.Models;
+using SelnoVel.Stars.Forms.StudentTimeline;
+using BorderStyle = SelnoVel.Stars.Lanvavia.Controls.BorderStyle;
+using SelnoVel.Stars.Common.Helpers;
+using SelnoVel.Stars.Forms.BooklistsManagementWindows;
+using SelnoVel.Stars.Common.SharedEntities.Entities;
+using SelnoVel.Stars.Common.SharedEntities.dtos;
+using SelnoVel.Stars.Common.Managers;
+using SelnoVel.Stars.Common.ComponentModel;
+using SelnoVel.Stars.Common.Interfaces.MerchantApp;
+using SelnoVel.Stars.WinformsHelpers;
+
+namespace SelnoVel.Stars.Forms
+{
+    internal partial class StudentDetailsWindow : ActionsWindow, IEntityDetailsWindow
+    {
+        /// <summary>
+        /// The trace file sits in the current user's temp folder, so each Windows account writes
+        /// its own copy.
+        /// </summary>
+        private static readonly string _emailMergeTraceFile = System.IO.Path.Combine(
+            System.IO.Path.GetTempPath(),
+            "Stars_EmailMerge_Trace.txt");
+        /// <summary>
+        /// Static fields are read once, when the class is first used, so configuration changes made
+        /// later in the session are not picked up until restart.
+        /// </summary>
+        private static string _token = Globals.Configuration.__MoodleAccessToken;
+        private static string _apilink = Globals.Configuration.__MoodleAPILink;
+
+        /// <summary>
+        /// Setters are private, so a result can only be built through Ok or Fail. After Ok,
+        /// ErrorMessage is null; after Fail, Email and DisplayName are null. Check Success before
+        /// reading either side.
+        /// </summary>
+        class RecipientResult
+        {
+            public bool Success { get; private set; }
+            public string Email { get; private set; }
+            public string DisplayName { get; private set; }
+            public string ErrorMessage { get; private set; }
+
+            public static RecipientResult Ok(string email, string displayName = null) =>
+                new RecipientResult { Success = true, Email = email, DisplayName = displayName };
+            public static RecipientResult Fail(string errorMessage) =>
+                new RecipientResult { Success = false, ErrorMessage = errorMessage };
+        }
+
+    /// <summary>
+    /// The lower-case property names are used as the JSON field names, so renaming one changes what
+    /// is sent to or read from the platform.
+    /// </summary>
+    public class MoodleUser
+            {
+                public String username { get; set; }
+                public String password { get; set; }
+                public String firstname { get; set; }
+                public String lastname { get; set; }
+                public String email { get; set; }
+                public String userRole { get; set; }
+
+            }
+
+            /// <summary>
+            /// These fields hold the error object the platform returns in place of a normal reply.
+            /// </summary>
+            public class MoodleException
+            {
+                public String exception { get; set; }
+                public String errorcode { get; set; }
+                public String message { get; set; }
+                public String debuginfo { get; set; }
+
+            }
+            public class MoodleCreateUserResponse
+            {
+                public String id { get; set; }
+                public String username { get; set; }
+
+                public String email { get; set; }
+
+                public String fullname { get; set; }
+
+                public String lastlogin { get; set; }
+
+                /// <summary>
+                /// This is computed from the lastlogin text on every read, so it follows any change
+                /// UTConvert makes.
+                /// </summary>
+                public DateTime lastloginDT { get => udt(lastlogin); }
+
+                public void UTConvert()
+                {
+                    // DateTime.Parse uses the current culture and throws when lastlogin is null or
+                    // cannot be parsed. The UTC value is then written back as text, replacing the
+                    // original string.
+                    DateTime x = DateTime.Parse(lastlogin).ToUniversalTime();
+                    lastlogin = x.ToString();
+                }
+            }
+
+
+
+        }
+    }

@@ -1,0 +1,25 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace SelnoVel.Stars
+{
+    public class UIThreadSafeBindingSource : BindingSource
+    {
+        public UIThreadSafeBindingSource() : base()
+        {
+        }
+
+        public UIThreadSafeBindingSource(System.ComponentModel.IContainer container) : base(container)
+        {
+        }
+
+        public UIThreadSafeBindingSource(object dataSource, string dataMember) : base(dataSource, dataMember)
+        {
+        }
+
+        protected override void OnListChanged(System.ComponentModel.ListChangedEventArgs e)
+        {
+            Globals.InvokeOnUIThread(() => base.OnListChanged(e));
+        }
+    }
+}

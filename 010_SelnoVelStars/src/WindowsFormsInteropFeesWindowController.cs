@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Forms;
+using System.Windows.Interop;
+using SelnoVel.Stars.CometUI.Fees;
+
+namespace SelnoVel.Stars
+{
+    public class WindowsFormsInteropFeesWindowController : FeesWindowController
+    {
+        private readonly System.Windows.Forms.IWin32Window _ownerWindow;
+
+        public WindowsFormsInteropFeesWindowController(System.Windows.Forms.IWin32Window ownerWindow)
+        {
+            _ownerWindow = ownerWindow;
+        }
+
+        public override void SetWindowOwner(Window window)
+        {
+            var windowInterop = new WindowInteropHelper(window);
+            windowInterop.Owner = _ownerWindow.Handle;
+        }
+    }
+}
