@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace SelnoVel.Stars.Business.FeeRules
 {
     /// <summary>
-    /// Only holds the list of visa type ids; matching is done by the base class.
+    /// Matches lines whose student holds one of the visa types in VisaTypeIds.
     /// </summary>
     [DataContract]
     public class VisaTypeMatchCriteria : Criteria
@@ -16,6 +17,12 @@ namespace SelnoVel.Stars.Business.FeeRules
 
         [DataMember]
         public List<int> VisaTypeIds { get; set; }
+
+        public override bool Matches(LineItem lineItem, IExtendedDataProvider extendedDataProvider = null)
+        {
+            // Without a data provider the student's visa types are unknown, so nothing matches.
+            return extendedDataProvider != null && extendedDataProvider.GetStudentVisaTypes().Any(v => VisaTypeIds.Contains(v));
+        }
 
         public override object Clone()
         {
