@@ -49,6 +49,13 @@ namespace SelnoVel.Stars.Business.FeeRules
             set { _isEnabled = value; }
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            // The serializer runs no initializer, so the default is set here.
+            _isEnabled = true;
+        }
+
         public virtual void Run(LineItem lineItem, IExtendedDataProvider extendedDataProvider)
         {
             if (!IsEnabled) return;
