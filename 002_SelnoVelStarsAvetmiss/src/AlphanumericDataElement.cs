@@ -11,7 +11,7 @@ namespace SelnoVel.Stars.Avetmiss
 		/// </summary>
 		/// <param name="fieldLength">The field length</param>
 		/// <param name="validationFunctions"></param>
-		public AlphanumericDataElement(int fieldLength, ValidationFunction<string>[] validationFunctions = null)
+		public AlphanumericDataElement(int fieldLength, params ValidationFunction<string>[] validationFunctions)
 			: base(fieldLength, DataElementJustification.Left, ' ', null, validationFunctions)
 		{
 		}

@@ -10,10 +10,10 @@ namespace SelnoVel.Stars.Avetmiss
 		/// <summary>
 		/// Creates a new DateDataElement instance
 		/// </summary>
-		/// <param name="validationFunctions"></param>
+		/// <param name="validityFunctions"></param>
 		/// <param name="nullValue">The string value to use as the null value</param>
-		public DateDataElement(ValidationFunction<DateTime?>[] validationFunctions = null, string nullValue = "00000000")
-			: base(8, DataElementJustification.None, '0', null, validationFunctions)
+		public DateDataElement(ValidationFunction<DateTime?> validityFunctions = null, string nullValue = "00000000")
+			: base(8, DataElementJustification.None, '0', null, validityFunctions == null ? null : new[] { validityFunctions })
 		{
 			// The null value is emitted as is, so it must be eight characters or serialization
 			// throws for a None-justified field.

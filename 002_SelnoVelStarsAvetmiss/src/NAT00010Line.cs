@@ -91,7 +91,7 @@ namespace SelnoVel.Stars.Avetmiss
 			Postcode = new AlphanumericDataElement(4, new ValidationFunction<string>[] { ValidationFunctions.NotEmpty, ValidationFunctions.NotValue("0000"), ValidationFunctions.NotValue("OSPC"), ValidationFunctions.NotValue("@@@@") }); 
 			// An empty state fills with '@', giving "@@" when no state is set; the value 99 is
 			// rejected.
-			StateIdentifier = new NumericDataElement(2, new ValidationFunction<int?>[] { ValidationFunctions.NotValue(99) } , ifEmpty:'@');
+			StateIdentifier = new NumericDataElement(2, new ValidationFunction<int?>[] { ValidationFunctions.NotValue<int?>(99) } , ifEmpty:'@');
 			ContactName = new AlphanumericDataElement(60);
 			TelephoneNumber = new AlphanumericDataElement(20);
 			FacsimileNumber = new AlphanumericDataElement(20);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using SelnoVel.Stars.Country;
 
 namespace SelnoVel.Stars.Avetmiss
 {
@@ -164,22 +163,22 @@ namespace SelnoVel.Stars.Avetmiss
 	        {
 		        switch (student.HighestSchoolLevelCompleted)
 		        {
-			        case HighestSchoolLevelCompleted.DidNotGo:
+			        case Avetmiss.HighestSchoolLevelCompleted.DidNotGo:
 				        line.HighestSchoolLevelCompleted.Value = "02";
 				        break;
-			        case HighestSchoolLevelCompleted.Year8:
+			        case Avetmiss.HighestSchoolLevelCompleted.Year8:
 				        line.HighestSchoolLevelCompleted.Value = "08";
 				        break;
-			        case HighestSchoolLevelCompleted.Year9:
+			        case Avetmiss.HighestSchoolLevelCompleted.Year9:
 				        line.HighestSchoolLevelCompleted.Value = "09";
 				        break;
-			        case HighestSchoolLevelCompleted.Year10:
+			        case Avetmiss.HighestSchoolLevelCompleted.Year10:
 				        line.HighestSchoolLevelCompleted.Value = "10";
 				        break;
-			        case HighestSchoolLevelCompleted.Year11:
+			        case Avetmiss.HighestSchoolLevelCompleted.Year11:
 				        line.HighestSchoolLevelCompleted.Value = "11";
 				        break;
-			        case HighestSchoolLevelCompleted.Year12:
+			        case Avetmiss.HighestSchoolLevelCompleted.Year12:
 				        line.HighestSchoolLevelCompleted.Value = "12";
 				        break;
 			        default:
@@ -267,25 +266,25 @@ namespace SelnoVel.Stars.Avetmiss
 		        case null:
 			        line.SurveyContactStatus.Value = null;
 			        break;
-		        case SurveyContactStatus.Available:
+		        case Avetmiss.SurveyContactStatus.Available:
 			        line.SurveyContactStatus.Value = "A";
 			        break;
-		        case SurveyContactStatus.CorrectionalFacility:
+		        case Avetmiss.SurveyContactStatus.CorrectionalFacility:
 			        line.SurveyContactStatus.Value = "C";
 			        break;
-		        case SurveyContactStatus.Deceased:
+		        case Avetmiss.SurveyContactStatus.Deceased:
 			        line.SurveyContactStatus.Value = "D";
 			        break;
-		        case SurveyContactStatus.Excluded:
+		        case Avetmiss.SurveyContactStatus.Excluded:
 			        line.SurveyContactStatus.Value = "E";
 			        break;
-		        case SurveyContactStatus.InvalidItenerant:
+		        case Avetmiss.SurveyContactStatus.InvalidItenerant:
 			        line.SurveyContactStatus.Value = "I";
 			        break;
-		        case SurveyContactStatus.Minor:
+		        case Avetmiss.SurveyContactStatus.Minor:
 			        line.SurveyContactStatus.Value = "M";
 			        break;
-		        case SurveyContactStatus.Overseas:
+		        case Avetmiss.SurveyContactStatus.Overseas:
 			        line.SurveyContactStatus.Value = "O";
 			        break;
 		        default:

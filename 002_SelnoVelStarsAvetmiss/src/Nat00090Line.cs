@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using SelnoVel.Stars.Country;
 
 namespace SelnoVel.Stars.Avetmiss
 {
@@ -46,8 +45,8 @@ namespace SelnoVel.Stars.Avetmiss
 
         private static short GetDisabilityTypeIdentifier(DisabilityType disabilityType)
         {
-            // The codes skip 16. Adding a new enum member without a case here makes FromStudent
-            // throw for any student who has it set.
+            // Adding a new enum member without a case here makes FromStudent throw for any
+            // student who has it set.
             switch (disabilityType)
             {
                 case DisabilityType.Hearing:
@@ -60,6 +59,8 @@ namespace SelnoVel.Stars.Avetmiss
                     return 14;
                 case DisabilityType.MentalIllness:
                     return 15;
+                case DisabilityType.BrainImpairment:
+                    return 16;
                 case DisabilityType.Vision:
                     return 17;
                 case DisabilityType.MedicalCondition:

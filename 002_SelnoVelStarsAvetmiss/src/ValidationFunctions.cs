@@ -111,7 +111,7 @@ namespace SelnoVel.Stars.Avetmiss
         /// </summary>
         /// <param name="validValues"></param>
         /// <returns></returns>
-        public static ValidationFunction<string> ValidValues(string[] validValues)
+        public static ValidationFunction<string> ValidValues(params string[] validValues)
         {
             // Case and culture sensitive: "Y" does not match "y".
             return ValidValues(validValues, StringComparer.CurrentCulture);
