@@ -1,0 +1,282 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Microsoft.Deployment.WindowsInstaller;
+using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using Stars.Install.UI.Models;
+
+namespace Stars.Install.UI.ViewModels
+{
+    /// <summary>
+    /// Leads the installer through its pages on the Burn engine's events: detect, then the licence
+    /// and confirmation (or the repair/uninstall choice when the bundle is installed), plan, apply
+    /// with progress, then completion or the restart prompt. The main window shows
+    /// <see cref="CurrentPage"/>.
+    /// </summary>
+    public class MainWindowViewModel : ViewModelBase
+    {
+        /// <summary>
+        /// Burn variable that is 1 when this bundle is already installed.
+        /// </summary>
+        private const string BundleInstalledVariable = "WixBundleInstalled";
+
+        /// <summary>
+        /// Bundle variable holding the folder the software installs to.
+        /// </summary>
+        private const string InstallFolderVariable = "InstallFolder";
+
+        private readonly BootstrapperApplication _bootstrapper;
+        private readonly BootstrapperApplicationData _bundleData;
+        private readonly SynchronizationContext _uiContext;
+        private ViewModelBase _currentPage;
+        private ProgressPageViewModel _progressPage;
+        private bool _applying;
+        private bool _cancelRequested;
+        private bool _restartNow;
+
+        public MainWindowViewModel(BootstrapperApplication bootstrapper, BootstrapperApplicationData bundleData)
+        {
+            this._bootstrapper = bootstrapper;
+            this._bundleData = bundleData;
+            // The engine raises its events on its own thread; they are handled on the thread that
+            // created this view model, the UI thread.
+            this._uiContext = SynchronizationContext.Current;
+            this.Result = ActionResult.UserExit;
+
+            bootstrapper.DetectBegin += (s, e) => OnUiThread(() => this.CurrentPage = new ThinkingPageViewModel());
+            bootstrapper.DetectRelatedBundle += (s, e) => OnUiThread(() => DetectRelatedBundle(e));
+            bootstrapper.DetectComplete += (s, e) => OnUiThread(() => DetectComplete(e.Status));
+            bootstrapper.PlanComplete += (s, e) => OnUiThread(() => PlanComplete(e.Status));
+            bootstrapper.ApplyBegin += (s, e) => OnUiThread(ApplyBegin);
+            bootstrapper.CacheAcquireProgress += (s, e) => OnUiThread(() => e.Result = CancelResult());
+            bootstrapper.ExecutePackageBegin += (s, e) => OnUiThread(() =>
+            {
+                this._progressPage.CurrentlyProcessingPackageName = PackageDisplayName(e.PackageId);
+                e.Result = CancelResult();
+            });
+            bootstrapper.ExecuteProgress += (s, e) => OnUiThread(() =>
+            {
+                this._progressPage.ProgressValue = e.ProgressPercentage;
+                this._progressPage.ProgressOverall = e.OverallPercentage;
+                e.Result = CancelResult();
+            });
+            bootstrapper.ApplyComplete += (s, e) => OnUiThread(() => ApplyComplete(e.Status, e.Restart));
+            // A restart chosen on the restart page is done by the engine once the application shuts down.
+            bootstrapper.Shutdown += (s, e) =>
+            {
+                if (this._restartNow) e.Result = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Result.Restart;
+            };
+            InstallerCommands.CancelRequested += OnCancelRequested;
+        }
+
+        /// <summary>
+        /// Raised when the installer has finished and its window should close.
+        /// </summary>
+        public event EventHandler CloseRequested;
+
+        public ViewModelBase CurrentPage
+        {
+            get
+            {
+                return this._currentPage;
+            }
+            private set
+            {
+                if (this._currentPage != value)
+                {
+                    this._currentPage = value;
+                    this.OnPropertyChanged("CurrentPage");
+                }
+            }
+        }
+
+        /// <summary>
+        /// What the engine is told when the installer quits; a user exit until something is applied.
+        /// </summary>
+        public ActionResult Result { get; private set; }
+
+        /// <summary>
+        /// The main window's handle, the parent of the engine's elevation prompt during apply.
+        /// </summary>
+        public IntPtr WindowHandle { get; set; }
+
+        /// <summary>
+        /// Asks the user for a folder, starting at the given one; null when the user cancels.
+        /// </summary>
+        public Func<string, string> ChooseFolder { get; set; }
+
+        private void DetectRelatedBundle(DetectRelatedBundleEventArgs e)
+        {
+            var bundle = this._bundleData.BundleProperties;
+            bundle.ExistingVersion = e.Version;
+            bundle.ActionToBeAppliedToExistingBundle = e.Operation;
+            bundle.ExistingBundleProductCode = new Guid(e.ProductCode);
+        }
+
+        private void DetectComplete(int status)
+        {
+            if (status < 0)
+            {
+                this.Result = ActionResult.Failure;
+                Close();
+                return;
+            }
+            // Without the full user interface the action from the command line is carried out at once.
+            if (this._bootstrapper.Command.Display != Display.Full)
+            {
+                Plan(this._bootstrapper.Command.Action);
+                return;
+            }
+            InstallerCommands.CanCancel = true;
+            if (this._bootstrapper.Engine.NumericVariables[BundleInstalledVariable] == 1)
+            {
+                this.CurrentPage = new RepairOptionsPageViewModel
+                {
+                    RepairCommand = new RelayCommand(o => Plan(LaunchAction.Repair)),
+                    UninstallCommand = new RelayCommand(o => Plan(LaunchAction.Uninstall)),
+                };
+            }
+            else
+            {
+                ShowLicense();
+            }
+        }
+
+        private void ShowLicense()
+        {
+            var license = new LicensePageViewModel();
+            license.Agree += (s, e) => ShowConfirmation();
+            this.CurrentPage = license;
+        }
+
+        private void ShowConfirmation()
+        {
+            var bundle = this._bundleData.BundleProperties;
+            var variables = this._bootstrapper.Engine.StringVariables;
+            bool upgrade = bundle.ActionToBeAppliedToExistingBundle == RelatedOperation.MajorUpgrade;
+            var confirmation = new ConfirmationPageViewModel
+            {
+                Message = (upgrade ? "Upgrade " : "Install ") + bundle.DisplayName,
+                InstallCommandText = upgrade ? "Upgrade" : "Install",
+                InstallCommand = new RelayCommand(o => Plan(LaunchAction.Install)),
+                BackCommand = new RelayCommand(o => ShowLicense()),
+                IsInstallFolderVisible = variables.Contains(InstallFolderVariable),
+            };
+            if (confirmation.IsInstallFolderVisible)
+            {
+                confirmation.InstallFolder = this._bootstrapper.Engine.FormatString(variables[InstallFolderVariable]);
+                confirmation.ChangeInstallFolderCommand = new RelayCommand(o =>
+                {
+                    string folder = this.ChooseFolder(confirmation.InstallFolder);
+                    if (folder != null)
+                    {
+                        variables[InstallFolderVariable] = folder;
+                        confirmation.InstallFolder = folder;
+                    }
+                });
+            }
+            this.CurrentPage = confirmation;
+        }
+
+        private void Plan(LaunchAction action)
+        {
+            this.CurrentPage = new ThinkingPageViewModel();
+            this._bootstrapper.Engine.Plan(action);
+        }
+
+        private void PlanComplete(int status)
+        {
+            if (status < 0)
+            {
+                this.Result = ActionResult.Failure;
+                Close();
+                return;
+            }
+            this._bootstrapper.Engine.Apply(this.WindowHandle);
+        }
+
+        private void ApplyBegin()
+        {
+            this._applying = true;
+            this._progressPage = new ProgressPageViewModel();
+            this.CurrentPage = this._progressPage;
+        }
+
+        private void ApplyComplete(int status, ApplyRestart restart)
+        {
+            this._applying = false;
+            if (status < 0)
+            {
+                this.Result = this._cancelRequested ? ActionResult.UserExit : ActionResult.Failure;
+                Close();
+                return;
+            }
+            this.Result = ActionResult.Success;
+            if (this._bootstrapper.Command.Display != Display.Full)
+            {
+                Close();
+            }
+            else if (restart == ApplyRestart.RestartRequired)
+            {
+                InstallerCommands.CanCancel = false;
+                this.CurrentPage = new RestartPromptPageViewModel
+                {
+                    RestartNowCommand = new RelayCommand(o =>
+                    {
+                        this._restartNow = true;
+                        Close();
+                    }),
+                    RestartLaterCommand = new RelayCommand(o => Close()),
+                };
+            }
+            else
+            {
+                // Cancel stays available: on the last page it closes the window.
+                this.CurrentPage = new InstallationCompletePageViewModel();
+            }
+        }
+
+        private void OnCancelRequested(object sender, EventArgs e)
+        {
+            // While applying, the engine is told to cancel at its next progress event and rolls back.
+            if (this._applying)
+            {
+                this._cancelRequested = true;
+                InstallerCommands.CanCancel = false;
+            }
+            else
+            {
+                Close();
+            }
+        }
+
+        private Result CancelResult()
+        {
+            return this._cancelRequested ? Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Result.Cancel : Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Result.None;
+        }
+
+        private string PackageDisplayName(string packageId)
+        {
+            var package = this._bundleData.Packages.FirstOrDefault(p => p.Id == packageId);
+            return package != null ? package.DisplayName : packageId;
+        }
+
+        private void Close()
+        {
+            InstallerCommands.CancelRequested -= OnCancelRequested;
+            var handler = this.CloseRequested;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
+
+        private void OnUiThread(Action action)
+        {
+            if (this._uiContext == null)
+                action();
+            else
+                this._uiContext.Send(o => action(), null);
+        }
+    }
+}
