@@ -16,11 +16,6 @@ namespace Stars.Install.UI.ViewModels
     public class MainWindowViewModel : ViewModelBase
     {
         /// <summary>
-        /// Burn variable that is 1 when this bundle is already installed.
-        /// </summary>
-        private const string BundleInstalledVariable = "WixBundleInstalled";
-
-        /// <summary>
         /// Bundle variable holding the folder the software installs to.
         /// </summary>
         private const string InstallFolderVariable = "InstallFolder";
@@ -30,6 +25,7 @@ namespace Stars.Install.UI.ViewModels
         private readonly SynchronizationContext _uiContext;
         private ViewModelBase _currentPage;
         private ProgressPageViewModel _progressPage;
+        private bool _installed;
         private bool _applying;
         private bool _cancelRequested;
         private bool _restartNow;
@@ -43,7 +39,11 @@ namespace Stars.Install.UI.ViewModels
             this._uiContext = SynchronizationContext.Current;
             this.Result = ActionResult.UserExit;
 
-            bootstrapper.DetectBegin += (s, e) => OnUiThread(() => this.CurrentPage = new ThinkingPageViewModel());
+            bootstrapper.DetectBegin += (s, e) => OnUiThread(() =>
+            {
+                this._installed = e.Installed;
+                this.CurrentPage = new ThinkingPageViewModel();
+            });
             bootstrapper.DetectRelatedBundle += (s, e) => OnUiThread(() => DetectRelatedBundle(e));
             bootstrapper.DetectComplete += (s, e) => OnUiThread(() => DetectComplete(e.Status));
             bootstrapper.PlanComplete += (s, e) => OnUiThread(() => PlanComplete(e.Status));
@@ -128,7 +128,7 @@ namespace Stars.Install.UI.ViewModels
                 return;
             }
             InstallerCommands.CanCancel = true;
-            if (this._bootstrapper.Engine.NumericVariables[BundleInstalledVariable] == 1)
+            if (this._installed)
             {
                 this.CurrentPage = new RepairOptionsPageViewModel
                 {
