@@ -30,7 +30,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 
 		public bool IsAgentCredit
 		{
-			get { return CreditType == CreditType.AgentFeeReconciliation || CreditType == CreditType.AgentIncentive; }
+			get { return CreditType == CreditType.AgentFee || CreditType == CreditType.AgentIncentive; }
 		}
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 			{
 				switch (CreditType)
 				{
-					case CreditType.AgentFeeReconciliation:
+					case CreditType.AgentFee:
 						return "Agent Fee";
 					case CreditType.AgentIncentive:
 						return "Agent Incentive";

@@ -30,7 +30,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 
 		public bool HasDeletedItems { get; set; }
 
-        public bool IsRefund => TransactionType == DebitTransactionType.Refund || TransactionType == DebitTransactionType.FlexiblePayment;
+        public bool IsRefund => TransactionType == DebitTransactionType.RefundToStudent || TransactionType == DebitTransactionType.RefundToAgent;
 
         public virtual string GetInfo()
 		{

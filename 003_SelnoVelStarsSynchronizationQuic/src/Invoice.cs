@@ -43,7 +43,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
         {
             var qbInvoiceCount = qbInvoice.LineItems.Count;
 
-            if (messageReporter != null) messageReporter.ReportInfo($"qb invoice has {qbInvoiceCount} items", MessageLevel.VerbosedebugV2);
+            if (messageReporter != null) messageReporter.ReportInfo($"qb invoice has {qbInvoiceCount} items", MessageLevel.Debug);
 
             if (qbInvoiceCount != InvoiceDetails.Count) return false;
 
@@ -54,7 +54,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 
             if (invoiceTotalAmount != qbTotalAmount) return false;
 
-            if (messageReporter != null) messageReporter.ReportInfo($"totals match", MessageLevel.VerbosedebugV2);
+            if (messageReporter != null) messageReporter.ReportInfo($"totals match", MessageLevel.Debug);
 
             var copiedInvoiceDetailList = InvoiceDetails.ToList();
 
@@ -71,7 +71,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                 copiedInvoiceDetailList.Remove(invDetail);
             }
 
-            if (messageReporter != null) messageReporter.ReportInfo($"normal lines match", MessageLevel.VerbosedebugV2);
+            if (messageReporter != null) messageReporter.ReportInfo($"normal lines match", MessageLevel.Debug);
 
             // The total discount amount should equal the sum of the invoice credit line amounts minus taxes on any credits
             var discountLines = qbInvoice.LineItems.Where(x => x.LineType == QbInvoiceLineType.OverallDiscount).ToList();
@@ -100,8 +100,8 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                 if (discountAmount != 0.0M) return false;
             }
 
-            if (messageReporter != null) messageReporter.ReportInfo($"discount lines match", MessageLevel.VerbosedebugV2);
-            if (messageReporter != null) messageReporter.ReportInfo($"gone through all lines, {copiedInvoiceDetailList.Count} items remain unmatched", MessageLevel.VerbosedebugV2);
+            if (messageReporter != null) messageReporter.ReportInfo($"discount lines match", MessageLevel.Debug);
+            if (messageReporter != null) messageReporter.ReportInfo($"gone through all lines, {copiedInvoiceDetailList.Count} items remain unmatched", MessageLevel.Debug);
 
             // Any remaining InvoiceDetails in this list are invoice lines with a zero amount
             return !copiedInvoiceDetailList.Any();

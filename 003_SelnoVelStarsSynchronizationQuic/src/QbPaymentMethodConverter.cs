@@ -13,16 +13,16 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
             switch (paymentMethod)
             {
                 case "Cash": return Stars.ReceiptPayType.Cash;
-                case "Cheque": return Stars.ReceiptPayType.Cheque;
+                case "Cheque": return Stars.ReceiptPayType.Check;
                 case "American Express":
                 case "Master Card":
                 case "VISA":
                 case "JCB":
-                case "Unspecified Credit Card": return Stars.ReceiptPayType.CreditCard;
+                case "Unspecified Credit Card": return Stars.ReceiptPayType.Credit;
                 case "Direct Deposit": return Stars.ReceiptPayType.DirectDeposit;
                 case "EFT": return Stars.ReceiptPayType.Eft;
-                case "Interac Debit": return Stars.ReceiptPayType.Cheque;
-                case "Telegraphic Transfer": return Stars.ReceiptPayType.Tt;
+                case "Interac Debit": return Stars.ReceiptPayType.Check;
+                case "Telegraphic Transfer": return Stars.ReceiptPayType.Wire;
                 case "Money Order": return Stars.ReceiptPayType.MoneyOrder;
                 default: return Stars.ReceiptPayType.Cash;
             }
@@ -39,10 +39,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                 case Stars.ReceiptPayType.Cash:
                     return "Cash";
 
-                case Stars.ReceiptPayType.Cheque:
+                case Stars.ReceiptPayType.Check:
                     return "Cheque";
 
-                case Stars.ReceiptPayType.CreditCard:
+                case Stars.ReceiptPayType.Credit:
 
                     var upperDetail = detail.ToUpper();
                     if (upperDetail.Contains("AMEX") || upperDetail.Contains("AMERICAN EXPRESS")) return "American Express";
@@ -62,7 +62,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                 case Stars.ReceiptPayType.MoneyOrder:
                     return "Money Order";
 
-                case Stars.ReceiptPayType.Tt:
+                case Stars.ReceiptPayType.Wire:
                     return "Telegraphic Transfer";
 
                 default:

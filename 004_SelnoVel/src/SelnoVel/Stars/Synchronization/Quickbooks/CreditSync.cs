@@ -37,7 +37,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 ReportInfo(
                     "Ensuring required items exist in QuickBooks.");
                 ReportInfo("Ensuring accounts exist.",
-                    MessageLevel.SubTaskCompleted);
+                    MessageLevel.Detailed);
                 if (Connection.AddIfNotExists(
                     Account.AgentFeeReconciliationAccount, true)) {
                     ReportInfo(
@@ -70,10 +70,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     foreach (var credit in credits) {
                         ReportInfo(
                             $"Processing credit for invoice #{credit.InvoiceNo}",
-                            MessageLevel.SentToQuickbooks);
+                            MessageLevel.Detailed);
 
                         ReportInfo($"Credit # is {credit.CreditNo}",
-                            MessageLevel.SubTaskTaskCompleted);
+                            MessageLevel.Verbose);
 
                         // A credit with no invoice TxnId is still added only when its invoice was
                         // deliberately ignored. Otherwise the credit waits until the invoice has
@@ -99,7 +99,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                         if (credit.TxnId == null) {
                             //Not previously sent to QB
                             ReportInfo("This is a new credit.",
-                                MessageLevel.SubTaskCompleted);
+                                MessageLevel.Detailed);
                             try {
                                 // A SyncException from one credit is reported and the loop goes on
                                 // to the next credit. Other exceptions abort the whole sync
@@ -112,7 +112,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                         } else {
                             //Modify
                             ReportInfo("This is an updated credit.",
-                                MessageLevel.SubTaskCompleted);
+                                MessageLevel.Detailed);
                             try {
                                 QueueModifyCredit(credit);
                             } catch (SyncException ex) {
@@ -238,11 +238,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
 
             if (!FindAndAssociateMatchingQbCredit(credit)) {
                 ReportInfo("Credit will be added to QuickBooks.",
-                    MessageLevel.SubTaskCompleted);
+                    MessageLevel.Detailed);
                 if (Connection.AddIfNotExists(credit.Customer))
                     ReportInfo(
                         $"Customer {credit.Customer.FullName} added successfully.",
-                        MessageLevel.SentToQuickbooks);
+                        MessageLevel.Detailed);
 
                 var item = credit.Item;
 
@@ -259,14 +259,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     // Stars item types map to fixed QuickBooks item types. Only Other asks the
                     // user, and any unlisted type throws NotSupportedException.
                     switch (item.StarsItemType) {
-                    case ItemType.Armor:
-                    case ItemType.Job:
-                    case ItemType.Labor:
-                    case ItemType.Finance:
-                    case ItemType.Mileage:
+                    case ItemType.Tuition:
+                    case ItemType.Agent:
+                    case ItemType.AirportPickup:
+                    case ItemType.AccommodationArrangement:
+                    case ItemType.AccomodationPayment:
                         item.ItemType = QbItemType.Service;
                         break;
-                    case ItemType.Taxes:
+                    case ItemType.Insurance:
                         item.ItemType = QbItemType.SalesTax;
                         break;
                     case ItemType.Other:
@@ -307,7 +307,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     (id, sequence) => {
                         ReportInfo(
                             $"Credit for invoice #{credit.InvoiceNo} added successfully",
-                            MessageLevel.SubTaskCompleted);
+                            MessageLevel.Detailed);
                         credit.TxnId = id;
                         credit.EditSequence = sequence;
                         QbDataProvider.AssociateCredit(credit);
@@ -353,7 +353,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     case DialogResult.OK:
                         ReportInfo(
                             "Agent fee/incentive credit manually added by user and synchronized.",
-                            MessageLevel.SentToQuickbooks);
+                            MessageLevel.Detailed);
                         return;
                     case DialogResult.Ignore:
                         ReportWarning(
@@ -366,17 +366,17 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     case DialogResult.Cancel:
                         ReportInfo(
                             "Action on agent fee/incentive credit deferred by user. Will ask again on next sync.",
-                            MessageLevel.SentToQuickbooks);
+                            MessageLevel.Detailed);
                         return;
                     }
                 } else {
                     ReportInfo("Credit will be added to QuickBooks.",
-                        MessageLevel.SubTaskCompleted);
+                        MessageLevel.Detailed);
                     Connection.QueueAddAgentCreditReceivePayment(credit,
                         (txnId, editSequence) => {
                             ReportInfo(
                                 $"Agent Credit (discount) for invoice #{credit.InvoiceNo} added to customer successfully",
-                                MessageLevel.SubTaskCompleted);
+                                MessageLevel.Detailed);
                             credit.TxnId = txnId;
                             credit.EditSequence = editSequence;
                             QbDataProvider.AssociateCredit(credit);
@@ -392,7 +392,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                             (txnId, editSequence) => {
                                 ReportInfo(
                                     $"Agent credit (check) for invoice #{credit.InvoiceNo} added to vendor successfully",
-                                    MessageLevel.SubTaskCompleted);
+                                    MessageLevel.Detailed);
                                 credit.CheckTxnId = txnId;
                                 credit.CheckEditSequence = editSequence;
                                 QbDataProvider.AssociateCreditCheck(credit);
@@ -439,7 +439,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
             Connection.QueueApplyCreditToInvoice(credit,
                 () => ReportInfo(
                     $"Credit for invoice #{credit.InvoiceNo} applied successfully",
-                    MessageLevel.SubTaskTaskCompleted),
+                    MessageLevel.Verbose),
                 err => {
                     var message =
                         $"Applying credit for invoice #{credit.InvoiceNo}: {err.Message}";
@@ -471,7 +471,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     "Already associated with a TxnId!");
 
             ReportInfo("Finding matching credits for customer.",
-                MessageLevel.SubTaskTaskCompleted);
+                MessageLevel.Verbose);
             // Candidates whose TxnId is already linked to another credit are filtered out by the
             // IsCreditTxnIdInUse callback.
             var results = Connection
@@ -479,7 +479,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 .ToList();
             if (!results.Any()) {
                 ReportInfo("No match found in QuickBooks.",
-                    MessageLevel.SubTaskTaskCompleted);
+                    MessageLevel.Verbose);
                 return false;
             }
 
@@ -507,7 +507,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
 
             ReportInfo(
                 "Matching credit found in QuickBooks! Syncing data.",
-                MessageLevel.SentToQuickbooks);
+                MessageLevel.Detailed);
             // The association is stored before any apply, so a failed apply leaves the credit
             // linked and not re-added.
             credit.TxnId = match.CreditMemo.TxnId;
@@ -524,12 +524,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 } else {
                     ReportInfo(
                         $"Credit for invoice #{credit.InvoiceNo} exists but is not applied to any invoices yet. Applying now.",
-                        MessageLevel.SubTaskTaskCompleted);
+                        MessageLevel.Verbose);
                     try {
                         ApplyExistingCreditToInvoice(credit);
                         ReportInfo(
                             $"Credit for invoice #{credit.InvoiceNo} applied successfully",
-                            MessageLevel.SubTaskCompleted);
+                            MessageLevel.Detailed);
                     } catch (SyncException ex) {
                         ReportError(
                             $"Applying credit for invoice #{credit.InvoiceNo}: {ex.Message}");
@@ -548,13 +548,13 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     "Credit is already associated with a TxnId!");
 
             ReportInfo("Finding matching payments (discounts) for customer.",
-                MessageLevel.SubTaskTaskCompleted);
+                MessageLevel.Verbose);
             var results = Connection
                 .GetMatchingAgentDiscounts(credit,
                     QbDataProvider.IsCreditTxnIdInUse).ToList();
             if (!results.Any()) {
                 ReportInfo("No match found in QuickBooks.",
-                    MessageLevel.SubTaskTaskCompleted);
+                    MessageLevel.Verbose);
                 return false;
             }
 
@@ -580,7 +580,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
 
             ReportInfo(
                 "Matching payment (discount) found in QuickBooks! Syncing data.",
-                MessageLevel.SentToQuickbooks);
+                MessageLevel.Detailed);
             credit.TxnId = match.TxnId;
             credit.EditSequence = match.EditSequence;
             QbDataProvider.AssociateCredit(credit);
@@ -593,14 +593,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
 
         private bool FindExistingVendorCheck(Credit credit) {
             ReportInfo("Finding matching checks for vendor.",
-                MessageLevel.SubTaskTaskCompleted);
+                MessageLevel.Verbose);
             var results = Connection
                 .GetMatchingZeroDollarChecks(credit,
                     QbDataProvider.IsCreditCheckTxnIdInUse).ToList();
 
             if (!results.Any()) {
                 ReportInfo("No match found in QuickBooks.",
-                    MessageLevel.SubTaskTaskCompleted);
+                    MessageLevel.Verbose);
                 return false;
             }
 
@@ -612,7 +612,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
 
             var match = results.First();
             ReportInfo("Matching check found in QuickBooks! Syncing data.",
-                MessageLevel.SentToQuickbooks);
+                MessageLevel.Detailed);
             credit.CheckTxnId = match.TxnId;
             credit.CheckEditSequence = match.EditSequence;
             QbDataProvider.AssociateCreditCheck(credit);
@@ -631,11 +631,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 true);
             if (match == null) {
                 ReportInfo("No match found in QuickBooks. Verify failed!",
-                    MessageLevel.SubTaskTaskCompleted);
+                    MessageLevel.Verbose);
                 return false;
             }
             if (match.Payee.EntityType != EntityType.Vendor &&
-                match.Payee.EntityType != EntityType.None) {
+                match.Payee.EntityType != EntityType.Unspecified) {
                 ReportWarning(
                     "Agent fee check exists but does not seem to be applied to a vendor anymore. Verify failed!");
                 return false;
@@ -655,7 +655,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
 
             ReportInfo(
                 "Payment (discount) check verified OK.",
-                MessageLevel.SentToQuickbooks);
+                MessageLevel.Detailed);
 
             return true;
         }
@@ -694,7 +694,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
         /// </summary>
         private static string GetZeroDollarCheckMemo(Credit credit) {
             switch (credit.CreditType) {
-            case CreditType.PaidInNet:
+            case CreditType.AgentFee:
                 return "Paid In Net";
             case CreditType.AgentIncentive:
                 return "Agent Incentive";
@@ -720,13 +720,13 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 ReportInfo(
                     "Payment (discount) for credit on invoice #" +
                     credit.InvoiceNo + " exists but not applied to the vendor. Applying now.",
-                    MessageLevel.SubTaskTaskCompleted);
+                    MessageLevel.Verbose);
                 try {
                     ApplyExistingCreditToVendor(credit);
                     ReportInfo(
                         "Credit for invoice #" + credit.InvoiceNo +
                         " applied to vendor successfully",
-                        MessageLevel.SubTaskCompleted);
+                        MessageLevel.Detailed);
                 } catch (SyncException ex) {
                     ReportError(
                         "Applying credit for invoice #" +
@@ -748,21 +748,21 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
         private QbCreditMemo GetExistingQbCredit(string txnId) {
             ReportInfo(
                 $"Finding matching existing credit with ID {txnId}.",
-                MessageLevel.SubTaskTaskCompleted);
+                MessageLevel.Verbose);
             return Connection.GetCreditMemoByTxnId(txnId);
         }
 
         private QbReceivePayment GetExistingQbDiscount(string txnId) {
             ReportInfo(
                 $"Finding matching existing agent credit (discount) with ID {txnId}.",
-                MessageLevel.SubTaskTaskCompleted);
+                MessageLevel.Verbose);
             return Connection.GetAgentCreditDiscountByTxnId(txnId);
         }
 
         private QbCheck GetExistingQbCheck(string txnId) {
             ReportInfo(
                 $"Finding matching existing vendor check with ID {txnId}.",
-                MessageLevel.SubTaskTaskCompleted);
+                MessageLevel.Verbose);
             return Connection.GetVendorZeroDollarCheckByTxnId(txnId, false);
         }
 
@@ -790,7 +790,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 else
                     transactionInfo = new QbTransactionInfo()
                     {
-                        TransactionType = TransactionType.Receipt,
+                        TransactionType = TransactionType.ReceivePayment,
                         TxnId = info.TxnId
                     };
             }
@@ -811,7 +811,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 QbDataProvider.ClearDeletedCredit(info.TxnId);
                 ReportInfo(
                     $"Deleted credit (ID {info.TxnId}) was already deleted from QuickBooks.",
-                    MessageLevel.SubTaskTaskCompleted);
+                    MessageLevel.Verbose);
                 return;
             }
 
@@ -819,7 +819,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
             // above.
             if (transactionInfo.TransactionType != TransactionType.CreditMemo
                 && transactionInfo.TransactionType !=
-                TransactionType.Receipt
+                TransactionType.ReceivePayment
                 && transactionInfo.TransactionType !=
                 TransactionType.Check)
                 throw new SyncException(
@@ -829,7 +829,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                 response => {
                     ReportInfo(
                         $"Credit #{response.RefNumber} deleted successfully",
-                        MessageLevel.SubTaskCompleted);
+                        MessageLevel.Detailed);
                     // The pending-delete record is cleared only on success. A failed delete stays
                     // queued for the next sync.
                     QbDataProvider.ClearDeletedCredit(info.TxnId);
@@ -870,7 +870,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     editSequence => {
                         ReportInfo(
                             $"Credit for invoice #{credit.InvoiceNo} modified successfully",
-                            MessageLevel.SubTaskCompleted);
+                            MessageLevel.Detailed);
                         credit.EditSequence = editSequence;
                         QbDataProvider.SetCreditEditSequence(credit);
                         // The dirty flag is cleared only after a successful modify, so a failed
@@ -963,7 +963,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                             {
                                 ReportInfo(
                                     $"Vendor check for agent credit for invoice #{credit.InvoiceNo} modified successfully",
-                                    MessageLevel.SubTaskCompleted);
+                                    MessageLevel.Detailed);
                                 credit.CheckEditSequence = editSequence;
                                 QbDataProvider.SetCreditCheckEditSequence(
                                     credit);

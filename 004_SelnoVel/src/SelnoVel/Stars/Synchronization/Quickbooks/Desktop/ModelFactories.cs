@@ -523,7 +523,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 {
                     return new QuickbooksError
                     {
-                        ErrorType = QuickbooksErrorType.Unknown,
+                        ErrorType = QuickbooksErrorType.Other,
                         Message = asString
                     };
                 }
@@ -535,7 +535,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 // diagnosed when parsing fails.
                 return new QuickbooksError
                 {
-                    ErrorType = QuickbooksErrorType.Unknown,
+                    ErrorType = QuickbooksErrorType.Other,
                     Message = $"{response.StatusCode}: {response.Content.ReadAsStringAsync().Result}"
                 };
             }

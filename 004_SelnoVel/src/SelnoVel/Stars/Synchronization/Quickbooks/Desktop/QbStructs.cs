@@ -37,12 +37,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             // that it is not already listed, because a repeated constant arm does not compile.
             return statusCode switch
             {
-                3120 =>QuickbooksErrorType.YouAreNotUpdatingTheRightCompanyFile,
-                3171 =>QuickbooksErrorType.QuickbooksRejectedRequestBecauseNoCompanyFileIsOpened,
-                3210 =>QuickbooksErrorType.QuickbooksIsWaitingOnAResponseToAnotherUpdateRequest,
-                1 => QuickbooksErrorType.QuickbooksRejectedRequestBecauseWeAreNotLoggedIn,
-                5 => QuickbooksErrorType.QuickbooksRequestWasDenied,
-                _ => QuickbooksErrorType.UnexpectedError
+                3120 =>QuickbooksErrorType.ObjectNotFound,
+                3171 =>QuickbooksErrorType.BeforeClosingDate,
+                3210 =>QuickbooksErrorType.OtherValidationError,
+                1 => QuickbooksErrorType.NoMatch,
+                5 => QuickbooksErrorType.OneOrMoreObjectsCannotBeFound,
+                _ => QuickbooksErrorType.Other
             };
         }
     }

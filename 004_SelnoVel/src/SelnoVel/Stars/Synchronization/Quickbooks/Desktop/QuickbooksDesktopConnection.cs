@@ -575,7 +575,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         requestService.ORSalesPurchase.SalesOrPurchase.ORPrice.Price.SetValue((double)extendedInfo.Amount.Value);
                     requestService.ORSalesPurchase.SalesOrPurchase.Desc.SetValue(extendedInfo.Desc);
                     requestService.ORSalesPurchase.SalesOrPurchase.AccountRef.ListID.SetValue(GetQbListId(Account.UncategorizedIncomeAccount));
-                    requestService.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.IsTaxIncluded);
+                    requestService.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.Inclusive);
                     requestService.SalesTaxCodeRef.FullName.SetValue(extendedInfo.TaxCode ?? "E");
                     break;
                 case QbItemType.Inventory:
@@ -590,7 +590,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                     // request is sent.
                     requestInventory.AssetAccountRef.ListID.SetValue(GetQbListId(Account.InventoryAssetAccount));
                     requestInventory.COGSAccountRef.ListID.SetValue(GetQbListId(Account.CogsAccount));
-                    requestInventory.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.IsTaxIncluded);
+                    requestInventory.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.Inclusive);
                     requestInventory.SalesTaxCodeRef.FullName.SetValue(extendedInfo.TaxCode ?? "E");
                     // Purchase cost, description and tax code are only filled in for items marked
                     // as purchased.
@@ -608,17 +608,17 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         requestNonInventory.ORSalesPurchase.SalesOrPurchase.ORPrice.Price.SetValue((double)extendedInfo.Amount.Value);
                     requestNonInventory.ORSalesPurchase.SalesOrPurchase.Desc.SetValue(extendedInfo.Desc);
                     requestNonInventory.ORSalesPurchase.SalesOrPurchase.AccountRef.ListID.SetValue(GetQbListId(Account.UncategorizedIncomeAccount));
-                    requestNonInventory.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.IsTaxIncluded);
+                    requestNonInventory.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.Inclusive);
                     requestNonInventory.SalesTaxCodeRef.FullName.SetValue(extendedInfo.TaxCode ?? "E");
                     break;
-                case QbItemType.OtherCharge:
+                case QbItemType.Other:
                     var requestOtherCharge = msgSet.AppendItemOtherChargeAddRq();
                     requestOtherCharge.Name.SetValue(item.Code);
                     if (extendedInfo.Amount.HasValue)
                         requestOtherCharge.ORSalesPurchase.SalesOrPurchase.ORPrice.Price.SetValue((double)extendedInfo.Amount.Value);
                     requestOtherCharge.ORSalesPurchase.SalesOrPurchase.Desc.SetValue(extendedInfo.Desc);
                     requestOtherCharge.ORSalesPurchase.SalesOrPurchase.AccountRef.ListID.SetValue(GetQbListId(Account.UncategorizedIncomeAccount));
-                    requestOtherCharge.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.IsTaxIncluded);
+                    requestOtherCharge.IsTaxIncluded.SetValue(extendedInfo.TaxOption == TaxOption.Inclusive);
                     requestOtherCharge.SalesTaxCodeRef.FullName.SetValue(extendedInfo.TaxCode ?? "E");
                     break;
                 case QbItemType.Discount:
@@ -1151,7 +1151,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             itemLine.ItemLineAdd.SalesTaxCodeRef.FullName.SetValue("E"); // SalesTaxCodeRef must be exempt for Stars 10 (see docs)
             // Fee reductions mark the item line as already billed; every other credit type marks
             // it as not billable.
-            itemLine.ItemLineAdd.BillableStatus.SetValue(credit.CreditType == CreditType.AgentFeeReduction ? ENBillableStatus.bsHasBeenBilled : ENBillableStatus.bsNotBillable);
+            itemLine.ItemLineAdd.BillableStatus.SetValue(credit.CreditType == CreditType.AgentFee ? ENBillableStatus.bsHasBeenBilled : ENBillableStatus.bsNotBillable);
             itemLine.ItemLineAdd.CustomerRef.FullName.SetValue(credit.Customer.FullName);
 
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
@@ -1197,7 +1197,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 itemLine.ItemLineAdd.ItemRef.FullName.SetValue(credit.AgentCreditItemCode);
                 itemLine.ItemLineAdd.Amount.SetValue((double)credit.Amount);
                 itemLine.ItemLineAdd.SalesTaxCodeRef.FullName.SetValue("E"); // SalesTaxCodeRef must be exempt for Stars 10 (see docs)
-                itemLine.ItemLineAdd.BillableStatus.SetValue(credit.CreditType == CreditType.AgentFeeReduction ? ENBillableStatus.bsHasBeenBilled : ENBillableStatus.bsNotBillable);
+                itemLine.ItemLineAdd.BillableStatus.SetValue(credit.CreditType == CreditType.AgentFee ? ENBillableStatus.bsHasBeenBilled : ENBillableStatus.bsNotBillable);
                 itemLine.ItemLineAdd.CustomerRef.FullName.SetValue(credit.Customer.FullName);
             }, ret =>
             {
@@ -1366,11 +1366,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 if (messageReporter != null)
                     messageReporter.ReportInfo(string.Format("Trying receipt {0} (ID {1})",
                         responseItem.RefNumber != null && responseItem.RefNumber.IsSet() ? responseItem.RefNumber.GetValue() : null,
-                        responseItem.TxnID.GetValue()), MessageLevel.Trace);
+                        responseItem.TxnID.GetValue()), MessageLevel.Debug);
                 if (!isReceiptTxnIdInUse(responseItem.TxnID.GetValue()))
                 {
                     if (messageReporter != null)
-                        messageReporter.ReportInfo("TxnID is not associated with anything in Stars yet. Attempting to match.", MessageLevel.Trace);
+                        messageReporter.ReportInfo("TxnID is not associated with anything in Stars yet. Attempting to match.", MessageLevel.Debug);
                     foreach (var alloc in receipt.MatchAndAllocate(qbReceipt, false, messageReporter, false))
                         yield return alloc;
                 }
@@ -1542,10 +1542,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             string customerName;
             switch (debit.TransactionType)
             {
-                case DebitTransactionType.DebitCustomer:
+                case DebitTransactionType.RefundToStudent:
                     customerName = firstItem.Customer.FullName;
                     break;
-                case DebitTransactionType.DebitAgent:
+                case DebitTransactionType.RefundToAgent:
                     customerName = firstItem.Agent.FullName;
                     break;
                 default:
@@ -1641,7 +1641,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 var firstItem = debit.DebitItems.First();
                 // Agent debits pay the agent; every other type pays the customer on the first
                 // item.
-                var accountName = debit.TransactionType == DebitTransactionType.DebitAgent ? firstItem.Agent.FullName : firstItem.Customer.FullName;
+                var accountName = debit.TransactionType == DebitTransactionType.RefundToAgent ? firstItem.Agent.FullName : firstItem.Customer.FullName;
                 request.PayeeEntityRef.FullName.SetValue(accountName);
                 // The check defines CheckTxnIdMacro, and the receive payment appended below refers
                 // to it. The check therefore has to come first in the batch.
@@ -1862,7 +1862,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             if (responseList.Count == 0)
                 yield break;
             if (messageReporter != null)
-                messageReporter.ReportInfo(string.Format("got {0} invoices", responseList.Count), MessageLevel.Trace);
+                messageReporter.ReportInfo(string.Format("got {0} invoices", responseList.Count), MessageLevel.Debug);
             for (int x = 0; x < responseList.Count; x++)
             {
                 var responseItem = responseList.GetAt(x);
@@ -2518,7 +2518,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             {
                 var msgSet = CreateMsgSetRequest();
                 var checkAdd = msgSet.AppendCheckAddRq();
-                checkAdd.PayeeEntityRef.FullName.SetValue(debit.TransactionType == DebitTransactionType.DebitAgent ? debitItem.Agent.FullName : debitItem.Customer.FullName);
+                checkAdd.PayeeEntityRef.FullName.SetValue(debit.TransactionType == DebitTransactionType.RefundToAgent ? debitItem.Agent.FullName : debitItem.Customer.FullName);
                 checkAdd.AccountRef.FullName.SetValue(checkAccountName);
                 checkAdd.RefNumber.SetValue(debit.DebitType.GetDescription());
                 checkAdd.TxnDate.SetValue(debit.DebitDate);

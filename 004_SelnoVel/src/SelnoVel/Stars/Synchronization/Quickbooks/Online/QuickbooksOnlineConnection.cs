@@ -690,10 +690,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
                 case TransactionType.CreditMemo:
                     type = "CreditMemo";
                     break;
-                case TransactionType.Purchase:
+                case TransactionType.Check:
                     type = "Purchase";
                     break;
-                case TransactionType.Payment:
+                case TransactionType.ReceivePayment:
                     type = "Payment";
                     break;
                 case TransactionType.VendorCredit:
@@ -702,7 +702,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
                 case TransactionType.JournalEntry:
                     type = "JournalEntry";
                     break;
-                case TransactionType.BillPayment:
+                case TransactionType.BillPaymentCheck:
                     type = "BillPayment";
                     break;
                 case TransactionType.Bill:
@@ -1170,7 +1170,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             var item = debit.DebitItems.First();
             var qbCheck = new QbCheck
             {
-                Payee = debit.TransactionType != DebitTransactionType.Commissions ? new QbEntityReference
+                Payee = debit.TransactionType != DebitTransactionType.RefundToAgent ? new QbEntityReference
                 {
                     EntityName = item.Customer.FullName,
                     EntityType = EntityType.Customer
@@ -1233,7 +1233,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
                     {
                         TxnId = debit.CheckTxnId,
                         Amount = debit.DebitItems.Sum(x => x.Amount),
-                        TransactionType = TransactionType.Purchase
+                        TransactionType = TransactionType.Check
                     },
                     new QbAppliedToTxn
                     {
@@ -1425,10 +1425,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             string name;
             switch(debit.TransactionType)
             {
-                case DebitTransactionType.Student:
+                case DebitTransactionType.RefundToStudent:
                     name = item.Customer.FullName;
                     break;
-                case DebitTransactionType.Commissions:
+                case DebitTransactionType.RefundToAgent:
                     name = item.Agent.FullName;
                     break;
                 default:
@@ -1506,7 +1506,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             var firstItem = debit.DebitItems.First();
             var qbCheck = new QbCheck
             {
-                Payee = debit.TransactionType != DebitTransactionType.Commissions 
+                Payee = debit.TransactionType != DebitTransactionType.RefundToAgent 
                     ? new QbEntityReference
                     {
                         EntityName = firstItem.Customer.FullName,

@@ -37,16 +37,16 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         {
             try
             {
-                ReportInfo("Ensuring required items exist in QuickBooks.", MessageLevel.Info);
+                ReportInfo("Ensuring required items exist in QuickBooks.", MessageLevel.Normal);
 
-                ReportInfo("Ensuring accounts exist.", MessageLevel.Detail);
+                ReportInfo("Ensuring accounts exist.", MessageLevel.Detailed);
                 // Accounts receivable must exist before credit memos are queued. Otherwise the add
                 // requests for customer refunds and transfers would fail inside the batch.
                 if (Connection.AddIfNotExists(Account.AccountsReceivable, true))
-                    ReportInfo($"Account {Account.AccountsReceivable} was added successfully.", MessageLevel.Info);
+                    ReportInfo($"Account {Account.AccountsReceivable} was added successfully.", MessageLevel.Normal);
 
 
-                ReportInfo("Cataloging debits.", MessageLevel.Info);
+                ReportInfo("Cataloging debits.", MessageLevel.Normal);
 
                 // Both lists are materialized once. The provider clears dirty and deleted flags
                 // while requests run, and re-enumerating a lazy query here would see a changing
@@ -55,7 +55,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                 List<DeletedDebitInfo> deletedDebits = QbDataProvider.GetDeletedDebitTxnIds().ToList();
                 if (!deletedDebits.Any() && !debits.Any())
                 {
-                    ReportInfo("No new or changed debits were found.", MessageLevel.Info);
+                    ReportInfo("No new or changed debits were found.", MessageLevel.Normal);
                     // When nothing is dirty and nothing is deleted, this returns before any
                     // request is queued, so ExecuteQueuedRequests is never called.
                     return true;
@@ -63,14 +63,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
                 if (deletedDebits.Any())
                 {
-                    ReportInfo("Processing deleted debits.", MessageLevel.Info);
+                    ReportInfo("Processing deleted debits.", MessageLevel.Normal);
 
                     foreach (DeletedDebitInfo debit in deletedDebits)
                     {
                         QueueDeleteDebit(debit);
                     }
 
-                    ReportInfo("Waiting for all requests to finish....", MessageLevel.Info);
+                    ReportInfo("Waiting for all requests to finish....", MessageLevel.Normal);
                     // Deletes are flushed before any add or modify is queued. A record deleted and
                     // re-created in the same run is therefore gone from QuickBooks before its
                     // replacement is matched or added.
@@ -79,7 +79,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
                 if (debits.Any())
                 {
-                    ReportInfo("Processing new and changed debits. This may take a while.", MessageLevel.Info);
+                    ReportInfo("Processing new and changed debits. This may take a while.", MessageLevel.Normal);
                     foreach (Debit debit in debits)
                     {
                         // Every debit is assumed to have at least one item; First throws on an
@@ -88,11 +88,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         DebitItem firstItem = debit.DebitItems.First();
                         switch (debit.TransactionType)
                         {
-                            case DebitTransactionType.Agent:
-                            case DebitTransactionType.Broker:
-                            case DebitTransactionType.Owner:
-                            case DebitTransactionType.Referral:
-                            case DebitTransactionType.HomestayProvider:
+                            case DebitTransactionType.AgentCommissionPayment:
+                            case DebitTransactionType.AccommodationPlacementPayment:
+                            case DebitTransactionType.HealthInsurancePayment:
+                            case DebitTransactionType.AirportTransferPayment:
+                            case DebitTransactionType.Accommodation:
                                 string vendorFullName = debit.Vendor.FullName;
                                 if (string.IsNullOrEmpty(vendorFullName))
                                 {
@@ -105,14 +105,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                     continue;
                                 }
 
-                                ReportInfo($"Processing {debit.TransactionType.GetDescription()} debit to {vendorFullName}", MessageLevel.Work);
+                                ReportInfo($"Processing {debit.TransactionType.GetDescription()} debit to {vendorFullName}", MessageLevel.Detailed);
                                 break;
-                            case DebitTransactionType.Customer:
-                            case DebitTransactionType.Company:
-                                ReportInfo($"Processing {debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName}", MessageLevel.Work);
+                            case DebitTransactionType.RefundToStudent:
+                            case DebitTransactionType.RefundToAgent:
+                                ReportInfo($"Processing {debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName}", MessageLevel.Detailed);
                                 break;
                             case DebitTransactionType.Transfer:
-                                ReportInfo($"Processing transfer for {firstItem.Customer.FullName}", MessageLevel.Work);
+                                ReportInfo($"Processing transfer for {firstItem.Customer.FullName}", MessageLevel.Detailed);
                                 break;
                             default:
                                 // An unknown type aborts the whole run through the generic catch
@@ -128,7 +128,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         if (debit.TxnId == null)
                         {
                             // This is a new debit. 
-                            ReportInfo("This is a new debit.", MessageLevel.Detail);
+                            ReportInfo("This is a new debit.", MessageLevel.Detailed);
 
                             // Every line needs an item code before anything is sent. One missing
                             // code blocks the whole debit and leaves it dirty; nothing is partly
@@ -170,7 +170,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         else
                         {
                             // Existing debit.
-                            ReportInfo("This is an updated debit.", MessageLevel.Detail);
+                            ReportInfo("This is an updated debit.", MessageLevel.Detailed);
                             try
                             {
                                 QueueModifyExistingDebit(debit);
@@ -194,13 +194,13 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     }
                 }
 
-                ReportInfo("Waiting for all requests to finish....", MessageLevel.Info);
+                ReportInfo("Waiting for all requests to finish....", MessageLevel.Normal);
                 // This flush runs even when only deletes were processed, which is harmless because
                 // the queue is then empty. Queued add and modify callbacks only run here, so no
                 // association is persisted before this line.
                 Connection.ExecuteQueuedRequests();
 
-                ReportInfo("Debit sync has finished successfully.", MessageLevel.Info);
+                ReportInfo("Debit sync has finished successfully.", MessageLevel.Normal);
                 return true;
             }
             catch (AggregateException ex)
@@ -360,10 +360,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                 // txn is built here with only TransactionType and TxnId, so
                                 // RefNumber is expected to be empty in this message. The Bill case
                                 // is never produced by QueueDeleteDebit.
-                                ReportInfo($"Debit #{txn.RefNumber} deleted successfully", MessageLevel.Detail);
+                                ReportInfo($"Debit #{txn.RefNumber} deleted successfully", MessageLevel.Detailed);
                                 break;
                             case TransactionType.Check:
-                                ReportInfo($"Debit ID {info.TxnId} deleted successfully", MessageLevel.Detail);
+                                ReportInfo($"Debit ID {info.TxnId} deleted successfully", MessageLevel.Detailed);
                                 break;
                         }
                     },
@@ -381,7 +381,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
             switch (debit.TransactionType)
             {
-                case DebitTransactionType.HomestayProvider:
+                case DebitTransactionType.Accommodation:
                     // HomestayProvider debits are assumed to always be HomestayDebit instances;
                     // the cast throws otherwise.
                     HomestayDebit hd = (HomestayDebit)debit;
@@ -395,7 +395,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         return false;
                     
                     // Housing credits might have been paid via bill and then repaid via a later check. Make sure the bill is ignored and deleted.
-                    ReportInfo($"Accommodation debit for {hd.Vendor.Name} was paid in QuickBooks by a check instead of a bill and subsequent payment. Duplicate bills will be marked for deletion.", MessageLevel.Work);
+                    ReportInfo($"Accommodation debit for {hd.Vendor.Name} was paid in QuickBooks by a check instead of a bill and subsequent payment. Duplicate bills will be marked for deletion.", MessageLevel.Detailed);
                     // The check was associated, but the bills linked to these items are marked for
                     // deletion and ignored, so the bill path does not also pay them.
                     foreach (HomestayDebitItem item in hd.HomestayDebitItems.Where(x => !string.IsNullOrEmpty(x.BillTxnId)))
@@ -408,14 +408,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     return false;
 
 
-                case DebitTransactionType.Agent:
-                case DebitTransactionType.Broker:
-                case DebitTransactionType.Owner:
-                case DebitTransactionType.Referral:
+                case DebitTransactionType.AgentCommissionPayment:
+                case DebitTransactionType.AccommodationPlacementPayment:
+                case DebitTransactionType.HealthInsurancePayment:
+                case DebitTransactionType.AirportTransferPayment:
                     return FindAndAssociateMatchingVendorCheck(debit);
 
-                case DebitTransactionType.Customer:
-                case DebitTransactionType.Company:
+                case DebitTransactionType.RefundToStudent:
+                case DebitTransactionType.RefundToAgent:
                     return FindAndAssociateMatchingCustomerRefund(debit);
 
                 case DebitTransactionType.Transfer:
@@ -443,7 +443,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                 if (!CreditMemoHasTransactionLink(creditMemoFound))
                 {
 
-                    ReportInfo($"Credit memo for {debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName} exists but a check does not. Creating now.", MessageLevel.Work);
+                    ReportInfo($"Credit memo for {debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName} exists but a check does not. Creating now.", MessageLevel.Detailed);
                     // This runs immediately rather than being queued, because the credit memo
                     // already exists and its TxnId is already set.
                     ApplyExistingCreditMemoToNewCustomerOrRefundCheck(debit);
@@ -483,7 +483,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // Associate debit items
             QbCreditMemoMatch qbCreditMatch = matches.First();
 
-            ReportInfo($"Matching credit memo found in QuickBooks! Syncing data.", MessageLevel.Work);
+            ReportInfo($"Matching credit memo found in QuickBooks! Syncing data.", MessageLevel.Detailed);
             transfer.TxnId = qbCreditMatch.CreditMemo.TxnId;
             transfer.EditSequence = qbCreditMatch.CreditMemo.EditSequence;
             QbDataProvider.AssociateDebit(transfer);
@@ -523,7 +523,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             try
             {
                 ApplyExistingTransferToInvoice(transfer);
-                ReportInfo($"Transfer credit for customer {firstItem.Customer.FullName} applied successfully", MessageLevel.Detail);
+                ReportInfo($"Transfer credit for customer {firstItem.Customer.FullName} applied successfully", MessageLevel.Detailed);
             }
             catch (SyncException ex)
             {
@@ -638,7 +638,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                 ReportWarning($"Multiple matches found for bill payment {debit.DebitNo}, vendor {vendorFullName}. Using first.");
             QbBillPaymentCheck bpCheck = matches.First();
 
-            ReportInfo($"Matching bill payment found in QuickBooks! Syncing data.", MessageLevel.Work);
+            ReportInfo($"Matching bill payment found in QuickBooks! Syncing data.", MessageLevel.Detailed);
             debit.TxnId = bpCheck.TxnId;
             debit.EditSequence = bpCheck.EditSequence;
             QbDataProvider.AssociateDebit(debit);
@@ -671,7 +671,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                 ReportWarning($"Multiple matches found for vendor check {debit.DebitNo} for vendor {vendorFullName}. Using first.");
             QbCheck check = matches.First();
 
-            ReportInfo($"Matching check found in QuickBooks! Syncing data.", MessageLevel.Work);
+            ReportInfo($"Matching check found in QuickBooks! Syncing data.", MessageLevel.Detailed);
             debit.TxnId = check.TxnId;
             debit.EditSequence = check.EditSequence;
             QbDataProvider.AssociateDebit(debit);
@@ -716,7 +716,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // Associate debit items
             QbCreditMemoMatch qbCreditMatch = matches.First();
 
-            ReportInfo("Matching credit memo found in QuickBooks! Syncing data.", MessageLevel.Work);
+            ReportInfo("Matching credit memo found in QuickBooks! Syncing data.", MessageLevel.Detailed);
             debit.TxnId = qbCreditMatch.CreditMemo.TxnId;
             debit.EditSequence = qbCreditMatch.CreditMemo.EditSequence;
             QbDataProvider.AssociateDebit(debit);
@@ -752,11 +752,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             string customerFullName;
             switch (debit.TransactionType)
             {
-                case DebitTransactionType.Customer:
+                case DebitTransactionType.RefundToStudent:
                     customerFullName = firstItem.Customer.FullName;
                     ReportInfo("Finding matching refund checks for customer.", MessageLevel.Verbose);
                     break;
-                case DebitTransactionType.Company:
+                case DebitTransactionType.RefundToAgent:
                     // For Company refunds the agent is named in messages and the customer is not.
                     customerFullName = firstItem.Agent.FullName;
                     ReportInfo("Finding matching refund checks for agent.", MessageLevel.Verbose);
@@ -781,7 +781,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // Associate refund check
             QbCheck qbCheck = matches.First();
 
-            ReportInfo("Matching check found in QuickBooks! Syncing data.", MessageLevel.Work);
+            ReportInfo("Matching check found in QuickBooks! Syncing data.", MessageLevel.Detailed);
             ReportInfo($"check found is date {qbCheck.TxnDate:d} amount {qbCheck.Amount}", MessageLevel.Verbose);
             debit.CheckTxnId = qbCheck.TxnId;
             debit.CheckEditSequence = qbCheck.EditSequence;
@@ -819,23 +819,23 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
         private void QueueAddDebit(Debit debit)
         {
-            ReportInfo("Debit will be added to QuickBooks.", MessageLevel.Detail);
+            ReportInfo("Debit will be added to QuickBooks.", MessageLevel.Detailed);
             
             switch (debit.TransactionType)
             {
-                case DebitTransactionType.HomestayProvider:
+                case DebitTransactionType.Accommodation:
                     QueueAddBillPayment((HomestayDebit)debit);
                     break;
 
-                case DebitTransactionType.Agent:
-                case DebitTransactionType.Broker:
-                case DebitTransactionType.Owner:
-                case DebitTransactionType.Referral:
+                case DebitTransactionType.AgentCommissionPayment:
+                case DebitTransactionType.AccommodationPlacementPayment:
+                case DebitTransactionType.HealthInsurancePayment:
+                case DebitTransactionType.AirportTransferPayment:
                     QueueAddVendorCheck(debit);
                     break;
 
-                case DebitTransactionType.Customer:
-                case DebitTransactionType.Company:
+                case DebitTransactionType.RefundToStudent:
+                case DebitTransactionType.RefundToAgent:
                     QueueAddCustomerRefund(debit);
                     break;
 
@@ -853,7 +853,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             DebitItem firstItem = debit.DebitItems.First();
 
             if (Connection.AddIfNotExists(firstItem.Customer))
-                ReportInfo($"Customer {firstItem.Customer.FullName} added successfully.", MessageLevel.Work);
+                ReportInfo($"Customer {firstItem.Customer.FullName} added successfully.", MessageLevel.Detailed);
 
             QueueAddCustomerCreditMemoAndCheck(debit);
         }
@@ -862,7 +862,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         {
             DebitItem firstItem = transfer.DebitItems.First();
             if (Connection.AddIfNotExists(firstItem.Customer))
-                ReportInfo($"Customer {firstItem.Customer.FullName} added successfully.", MessageLevel.Work);
+                ReportInfo($"Customer {firstItem.Customer.FullName} added successfully.", MessageLevel.Detailed);
 
             // Adding the credit memo and applying it are queued separately. The apply callback
             // relies on this callback having already set transfer.TxnId.
@@ -883,7 +883,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         i++;
                     }
 
-                    ReportInfo($"Transfer credit for customer {firstItem.Customer.FullName} added successfully", MessageLevel.Detail);
+                    ReportInfo($"Transfer credit for customer {firstItem.Customer.FullName} added successfully", MessageLevel.Detailed);
                 },
                 err => ReportError($"Add debit credit memo #{transfer.DebitNo}: {err.Message}")
             );
@@ -962,7 +962,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             }
 
             if (Connection.AddIfNotExists(debit.Vendor))
-                ReportInfo($"Vendor {debit.Vendor.FullName} added successfully.", MessageLevel.Work);
+                ReportInfo($"Vendor {debit.Vendor.FullName} added successfully.", MessageLevel.Detailed);
 
             Connection.QueueAddBillPaymentCheck(debit, GetCheckAccountName(),
                 (txnId, editSequence) =>
@@ -976,7 +976,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         QbDataProvider.ClearDebitItemDirty(item);
                     }
 
-                    ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} added successfully.", MessageLevel.Detail);
+                    ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} added successfully.", MessageLevel.Detailed);
                 },
                 err => ReportError($"Add {debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} ({debit.GetInfo()}): {err.Message}")
             );
@@ -994,13 +994,13 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     ReportWarning($"Adding check for debit # {debit.DebitNo}: Vendor not specified. Adding check to customer instead.");
                 DebitItem firstItem = debit.DebitItems.First();
                 if (Connection.AddIfNotExists(firstItem.Customer))
-                    ReportInfo($"Customer {firstItem.Customer.FullName} added successfully.", MessageLevel.Work);
+                    ReportInfo($"Customer {firstItem.Customer.FullName} added successfully.", MessageLevel.Detailed);
                 QueueAddCustomerOrRefundCheck(debit);
                 return;
             }
 
             if (Connection.AddIfNotExists(debit.Vendor))
-                ReportInfo($"Vendor {debit.Vendor.FullName} added successfully.", MessageLevel.Work);
+                ReportInfo($"Vendor {debit.Vendor.FullName} added successfully.", MessageLevel.Detailed);
 
             Connection.QueueAddVendorCheck(debit, GetCheckAccountName(),
                 qbCheck =>
@@ -1030,16 +1030,16 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     DebitItem firstItem = debit.DebitItems.First();
                     switch (debit.TransactionType)
                     {
-                        case DebitTransactionType.HomestayProvider:
-                        case DebitTransactionType.Agent:
-                        case DebitTransactionType.Broker:
-                        case DebitTransactionType.Referral:
-                        case DebitTransactionType.Owner:
-                            ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} added successfully.", MessageLevel.Detail);
+                        case DebitTransactionType.Accommodation:
+                        case DebitTransactionType.AgentCommissionPayment:
+                        case DebitTransactionType.AccommodationPlacementPayment:
+                        case DebitTransactionType.AirportTransferPayment:
+                        case DebitTransactionType.HealthInsurancePayment:
+                            ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} added successfully.", MessageLevel.Detailed);
                             break;
-                        case DebitTransactionType.Customer:
-                        case DebitTransactionType.Company:
-                            ReportInfo($"{debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName} added successfully.", MessageLevel.Detail);
+                        case DebitTransactionType.RefundToStudent:
+                        case DebitTransactionType.RefundToAgent:
+                            ReportInfo($"{debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName} added successfully.", MessageLevel.Detailed);
                             break;
                     }
                 },
@@ -1048,15 +1048,15 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     DebitItem firstItem = debit.DebitItems.First();
                     switch (debit.TransactionType)
                     {
-                        case DebitTransactionType.HomestayProvider:
-                        case DebitTransactionType.Agent:
-                        case DebitTransactionType.Broker:
-                        case DebitTransactionType.Referral:
-                        case DebitTransactionType.Owner:
+                        case DebitTransactionType.Accommodation:
+                        case DebitTransactionType.AgentCommissionPayment:
+                        case DebitTransactionType.AccommodationPlacementPayment:
+                        case DebitTransactionType.AirportTransferPayment:
+                        case DebitTransactionType.HealthInsurancePayment:
                             ReportError($"Add {debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} ({debit.GetInfo()}): {err.Message}");
                             break;
-                        case DebitTransactionType.Customer:
-                        case DebitTransactionType.Company:
+                        case DebitTransactionType.RefundToStudent:
+                        case DebitTransactionType.RefundToAgent:
                             ReportError($"Add {debit.TransactionType.GetDescription()} debit check for {firstItem.Customer.FullName}: {err.Message}");
                             break;
                     }
@@ -1088,7 +1088,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
                     DebitItem firstItem = debit.DebitItems.First();
                     QbDataProvider.AssociateDebit(debit);
-                    ReportInfo($"{debit.TransactionType.GetDescription()} debit credit memo for {firstItem.Customer.FullName} added successfully.", MessageLevel.Detail);
+                    ReportInfo($"{debit.TransactionType.GetDescription()} debit credit memo for {firstItem.Customer.FullName} added successfully.", MessageLevel.Detailed);
                     // Adding the check from inside the credit-memo callback makes sure it is
                     // queued only after the memo exists. The callback may therefore queue more
                     // work while the queue is being run.
@@ -1110,22 +1110,22 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
                     QbDataProvider.AssociateDebitCheck(debit);
                     QbDataProvider.ClearDebitDirty(debit);
-                    ReportInfo($"{debit.TransactionType.GetDescription()} debit check for {debit.DebitItems.First().Customer.FullName} added successfully.", MessageLevel.Detail);
+                    ReportInfo($"{debit.TransactionType.GetDescription()} debit check for {debit.DebitItems.First().Customer.FullName} added successfully.", MessageLevel.Detailed);
                 },
                 err =>
                 {
                     DebitItem firstItem = debit.DebitItems.First();
                     switch (debit.TransactionType)
                     {
-                        case DebitTransactionType.HomestayProvider:
-                        case DebitTransactionType.Agent:
-                        case DebitTransactionType.Broker:
-                        case DebitTransactionType.Referral:
-                        case DebitTransactionType.Owner:
+                        case DebitTransactionType.Accommodation:
+                        case DebitTransactionType.AgentCommissionPayment:
+                        case DebitTransactionType.AccommodationPlacementPayment:
+                        case DebitTransactionType.AirportTransferPayment:
+                        case DebitTransactionType.HealthInsurancePayment:
                             ReportError($"Add {debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} ({debit.GetInfo()}): {err.Message}");
                             break;
-                        case DebitTransactionType.Customer:
-                        case DebitTransactionType.Company:
+                        case DebitTransactionType.RefundToStudent:
+                        case DebitTransactionType.RefundToAgent:
                             ReportError($"Add {debit.TransactionType.GetDescription()} debit check for {firstItem.Customer.FullName}: {err.Message}");
                             break;
                     }
@@ -1138,7 +1138,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // Debits never get changed to a different type.
             switch (debit.TransactionType)
             {
-                case DebitTransactionType.HomestayProvider:
+                case DebitTransactionType.Accommodation:
                     HomestayDebit hd = (HomestayDebit)debit;
                     // The type of payment is decided by bill IDs: all billed means a bill payment,
                     // none billed means a check, and a mix cannot be modified.
@@ -1149,15 +1149,15 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     else throw new SyncException("Debit to modify contains some bills and some non-bills. Unable to determine transaction type!");
                     break;
 
-                case DebitTransactionType.Agent:
-                case DebitTransactionType.Broker:
-                case DebitTransactionType.Owner:
-                case DebitTransactionType.Referral:
+                case DebitTransactionType.AgentCommissionPayment:
+                case DebitTransactionType.AccommodationPlacementPayment:
+                case DebitTransactionType.HealthInsurancePayment:
+                case DebitTransactionType.AirportTransferPayment:
                     QueueModifyExistingCheck(debit);
                     break;
 
-                case DebitTransactionType.Customer:
-                case DebitTransactionType.Company:
+                case DebitTransactionType.RefundToStudent:
+                case DebitTransactionType.RefundToAgent:
                     QueueModifyExistingRefund(debit);
                     break;
                 case DebitTransactionType.Transfer:
@@ -1195,7 +1195,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
                 if (FindAndAssociateMatchingRefundCheck(debit, memoInfo))
                 {
-                    ReportInfo("Debit check for customer " + debit.DebitItems.First().Customer.FullName + " matched." , MessageLevel.Work);
+                    ReportInfo("Debit check for customer " + debit.DebitItems.First().Customer.FullName + " matched." , MessageLevel.Detailed);
                 }
                 else
                 {
@@ -1224,22 +1224,22 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         QbDataProvider.SetDebitCheckEditSequence(debit);
                         QbDataProvider.ClearDebitDirty(debit);
                         ReportInfo($"{debit.TransactionType.GetDescription()} debit check for {debit.DebitItems.First().Customer.FullName} modified successfully.",
-                            MessageLevel.Detail);
+                            MessageLevel.Detailed);
                     },
                     err =>
                     {
                         DebitItem firstItem = debit.DebitItems.First();
                         switch (debit.TransactionType)
                         {
-                            case DebitTransactionType.HomestayProvider:
-                            case DebitTransactionType.Agent:
-                            case DebitTransactionType.Broker:
-                            case DebitTransactionType.Referral:
-                            case DebitTransactionType.Owner:
+                            case DebitTransactionType.Accommodation:
+                            case DebitTransactionType.AgentCommissionPayment:
+                            case DebitTransactionType.AccommodationPlacementPayment:
+                            case DebitTransactionType.AirportTransferPayment:
+                            case DebitTransactionType.HealthInsurancePayment:
                                 ReportError($"Update {debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} ({debit.GetInfo()}): {err.Message}");
                                 break;
-                            case DebitTransactionType.Customer:
-                            case DebitTransactionType.Company:
+                            case DebitTransactionType.RefundToStudent:
+                            case DebitTransactionType.RefundToAgent:
                                 ReportError($"Update {debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName}: {err.Message}");
                                 break;
                         }
@@ -1271,7 +1271,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             Connection.QueueModifyCreditMemo(debit,
                 sequence =>
                 {
-                    ReportInfo($"Transfer credit for customer {firstItem.Customer.FullName} modified successfully", MessageLevel.Detail);
+                    ReportInfo($"Transfer credit for customer {firstItem.Customer.FullName} modified successfully", MessageLevel.Detailed);
                     // Modify worked!
                     debit.EditSequence = sequence;
 
@@ -1315,7 +1315,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             }
 
             if (includeLineItems)
-                ReportInfo($"Debit line items have changed. Will attempt to update from Stars version.", MessageLevel.Detail);
+                ReportInfo($"Debit line items have changed. Will attempt to update from Stars version.", MessageLevel.Detailed);
 
             // Modify existing vendor check. Note QBFC returns an error if the edit sequence isn't updated.
             Connection.QueueModifyBillPaymentCheck(debit, includeLineItems,
@@ -1326,7 +1326,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     foreach (DebitItem item in debit.DebitItems.Where(x => x.Dirty))
                         QbDataProvider.ClearDebitItemDirty(item);
                     QbDataProvider.ClearDebitDirty(debit);
-                    ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} modified successfully.", MessageLevel.Detail);
+                    ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} modified successfully.", MessageLevel.Detailed);
                 },
                 err => ReportError($"Update {debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} ({debit.GetInfo()}): {err.Message}")
             );
@@ -1353,7 +1353,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             }
 
             if (includeLineItems)
-                ReportInfo("Debit line items have changed. Updating from Stars version.", MessageLevel.Detail);
+                ReportInfo("Debit line items have changed. Updating from Stars version.", MessageLevel.Detailed);
 
             // Modify existing vendor check. Note QBFC returns an error if the edit sequence isn't updated.
             Connection.QueueModifyVendorCheck(debit, includeLineItems, 
@@ -1370,15 +1370,15 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     DebitItem firstItem = debit.DebitItems.First();
                     switch (debit.TransactionType)
                     {
-                        case DebitTransactionType.HomestayProvider:
-                        case DebitTransactionType.Agent:
-                        case DebitTransactionType.Broker:
-                        case DebitTransactionType.Referral:
-                        case DebitTransactionType.Owner:
-                            ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} modified successfully.", MessageLevel.Detail);
+                        case DebitTransactionType.Accommodation:
+                        case DebitTransactionType.AgentCommissionPayment:
+                        case DebitTransactionType.AccommodationPlacementPayment:
+                        case DebitTransactionType.AirportTransferPayment:
+                        case DebitTransactionType.HealthInsurancePayment:
+                            ReportInfo($"{debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} modified successfully.", MessageLevel.Detailed);
                             break;
                         case DebitTransactionType.Transfer:
-                            ReportInfo($"Transfer for {firstItem.Customer.FullName} added successfully.", MessageLevel.Detail);
+                            ReportInfo($"Transfer for {firstItem.Customer.FullName} added successfully.", MessageLevel.Detailed);
                             break;
                     }
                 },
@@ -1387,15 +1387,15 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     DebitItem firstItem = debit.DebitItems.First();
                     switch (debit.TransactionType)
                     {
-                        case DebitTransactionType.HomestayProvider:
-                        case DebitTransactionType.Agent:
-                        case DebitTransactionType.Broker:
-                        case DebitTransactionType.Referral:
-                        case DebitTransactionType.Owner:
+                        case DebitTransactionType.Accommodation:
+                        case DebitTransactionType.AgentCommissionPayment:
+                        case DebitTransactionType.AccommodationPlacementPayment:
+                        case DebitTransactionType.AirportTransferPayment:
+                        case DebitTransactionType.HealthInsurancePayment:
                             ReportError($"Update {debit.TransactionType.GetDescription()} debit to {debit.Vendor.FullName} ({debit.GetInfo()}): {err.Message}");
                             break;
-                        case DebitTransactionType.Customer:
-                        case DebitTransactionType.Company:
+                        case DebitTransactionType.RefundToStudent:
+                        case DebitTransactionType.RefundToAgent:
                             ReportError($"Update {debit.TransactionType.GetDescription()} debit for {firstItem.Customer.FullName}: {err.Message}");
                             break;
                     }

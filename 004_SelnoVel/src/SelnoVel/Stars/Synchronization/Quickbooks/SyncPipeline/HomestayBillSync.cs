@@ -59,7 +59,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         continue;
                     }
 
-                    ReportInfo($"Processing accommodation bill to {vendor}", MessageLevel.Info);
+                    ReportInfo($"Processing accommodation bill to {vendor}", MessageLevel.Normal);
                     ReportInfo($"Bill has {bill.BillItems.Count} items.", MessageLevel.Verbose);
                     // A null TxnId means the bill was never linked to QuickBooks.
                     if (bill.TxnId == null)
@@ -226,7 +226,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
                 var match = matches.First();
 
-                ReportInfo("Matching bill found in QuickBooks! Syncing data.", MessageLevel.Info);
+                ReportInfo("Matching bill found in QuickBooks! Syncing data.", MessageLevel.Normal);
 
                 //Set the TxnId + EditSequence
                 bill.TxnId = match.TxnId;
@@ -254,12 +254,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // The vendor and each distinct student are created before the bill is queued, because
             // the bill refers to them by name.
             if (Connection.AddIfNotExists(bill.Vendor))
-                ReportInfo($"Vendor {bill.Vendor.FullName} added successfully.", MessageLevel.Info);
+                ReportInfo($"Vendor {bill.Vendor.FullName} added successfully.", MessageLevel.Normal);
 
             foreach (var student in bill.BillItems.Select(x => x.Student).Distinct())
             {
                 if (Connection.AddIfNotExists((ICustomer)student))
-                    ReportInfo($"Customer {student.FullName} added successfully.", MessageLevel.Info);
+                    ReportInfo($"Customer {student.FullName} added successfully.", MessageLevel.Normal);
             }
 
             Connection.QueueAddBill(bill, qbBill =>

@@ -24,9 +24,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         {
             try
             {
-				ReportInfo("Ensuring required items exist in QuickBooks.", MessageLevel.Info);
+				ReportInfo("Ensuring required items exist in QuickBooks.", MessageLevel.Normal);
 
-				ReportInfo("Ensuring accounts exist.", MessageLevel.Detail);
+				ReportInfo("Ensuring accounts exist.", MessageLevel.Detailed);
 
 				var accounts = new List<Account>
 				{
@@ -40,27 +40,27 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 				accounts.ForEach(account =>
 				{
 					if (Connection.AddIfNotExists(account, true))
-						ReportInfo($"Account {account} was added successfully.", MessageLevel.Info);
+						ReportInfo($"Account {account} was added successfully.", MessageLevel.Normal);
 				});
 
-				ReportInfo("Ensuring items exist.", MessageLevel.Detail);
+				ReportInfo("Ensuring items exist.", MessageLevel.Detailed);
 				if (Connection.AddAgentFeeIfNotExists())
-					ReportInfo("Agent fee item added successfully. Be sure to assign the correct accounts in QuickBooks.", MessageLevel.Info);
+					ReportInfo("Agent fee item added successfully. Be sure to assign the correct accounts in QuickBooks.", MessageLevel.Normal);
 
 				if (Connection.AddAgentIncentiveIfNotExists())
-					ReportInfo("Agent incentive item added successfully. Be sure to assign the correct accounts in QuickBooks.", MessageLevel.Info);
+					ReportInfo("Agent incentive item added successfully. Be sure to assign the correct accounts in QuickBooks.", MessageLevel.Normal);
 
-				ReportInfo("Cataloging invoices.", MessageLevel.Info);
+				ReportInfo("Cataloging invoices.", MessageLevel.Normal);
 				var invoices = QbDataProvider.GetDirtyInvoices().ToList();
 
                 if (!invoices.Any())
                 {
-					ReportInfo("No new or changed invoices were found.", MessageLevel.Info);
+					ReportInfo("No new or changed invoices were found.", MessageLevel.Normal);
 					return true;
                 }
 
 
-				ReportInfo("Processing new and changed invoices. This may take a while.", MessageLevel.Info); // from now on we have so many warnings and errors that it may be useful to see how the job is progressing...
+				ReportInfo("Processing new and changed invoices. This may take a while.", MessageLevel.Normal); // from now on we have so many warnings and errors that it may be useful to see how the job is progressing...
 				foreach (var invoice in invoices)
 				{
 					ReportInfo($"Processing invoice #{invoice.InvoiceNo} for {invoice.Customer.FullName}");
@@ -68,7 +68,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
 					if (invoice.TxnId == null)
 					{
-						ReportInfo("This is a new invoice.", MessageLevel.Detail);
+						ReportInfo("This is a new invoice.", MessageLevel.Detailed);
 						// Every line must carry an item code before anything is sent, because
 						// items are looked up and created by code. A missing code skips the whole
 						// invoice, not just that line.
@@ -92,7 +92,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 								// cleared as handled.
 								var discounts =
 									invoice.InvoiceDetails
-									.Where(line => line.InvoiceDetailType == InvoiceDetailType.Discount && line.Dirty)
+									.Where(line => line.InvoiceDetailType == InvoiceDetailType.Credit && line.Dirty)
 									.Select(line => new InvoiceDiscount(line, thisInvoice));
 								
 								var discountHandled = false;
@@ -150,7 +150,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 								// queues an add.
 								if (!FindAndAssociateMatchingQbInvoice(invoice))
 								{
-									ReportInfo("Invoice will be added to QuickBooks.", MessageLevel.Detail);
+									ReportInfo("Invoice will be added to QuickBooks.", MessageLevel.Detailed);
 									QueueAddInvoice(invoice);
 								}
 							}
@@ -164,7 +164,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 					}
 					else
 					{
-						ReportInfo("This is an updated invoice.", MessageLevel.Detail);
+						ReportInfo("This is an updated invoice.", MessageLevel.Detailed);
 
 						try
 						{
@@ -178,14 +178,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 					}
 				}
 
-                ReportInfo("Waiting for all requests to finish....", MessageLevel.Info);
+                ReportInfo("Waiting for all requests to finish....", MessageLevel.Normal);
 
                 // The adds and modifies queued above run here. Their success and error callbacks
                 // fire during this call, so dirty flags and transaction IDs are stored only from
                 // this point on.
                 Connection.ExecuteQueuedRequests();
 
-                ReportInfo("Invoice sync has finished successfully.", MessageLevel.Info);
+                ReportInfo("Invoice sync has finished successfully.", MessageLevel.Normal);
 
 				return true;
             }
@@ -319,7 +319,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 				if (possibleMatches.First().QbRefNumber != null && possibleMatches.First().QbRefNumber != invoice.InvoiceNo.ToString(CultureInfo.InvariantCulture))
 				{
 					// match found but the transaction number does not agree
-					ReportInfo("Possible match found but invoice number does not match. Prompting user", MessageLevel.Detail);
+					ReportInfo("Possible match found but invoice number does not match. Prompting user", MessageLevel.Detailed);
 
 					var matchingInvoices = possibleMatches.ToList().AsReadOnly();
 					var arg = new InvoiceSelectionNeededEventArgs(
@@ -448,14 +448,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 					switch (item.StarsItemType)
 					{
 						case ItemType.Agent:
-						case ItemType.Fee:
-						case ItemType.Incentive:
-						case ItemType.Yardage:
-						case ItemType.Discount:
+						case ItemType.Tuition:
+						case ItemType.AirportPickup:
+						case ItemType.AccommodationArrangement:
+						case ItemType.AccomodationPayment:
 							item.ItemType = QbItemType.Service;
 							break;
-						case ItemType.Product:
-							item.ItemType = QbItemType.NonInventoryPart;
+						case ItemType.Insurance:
+							item.ItemType = QbItemType.NonInventory;
 							break;
 						case ItemType.Other:
 							var arg = new NewOtherItemTypeNeededCancelEventArgs(item, Connection.GetPossibleItemTypes(), false);
@@ -480,7 +480,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 						Connection.Add(item);
 
 						ReportInfo(
-							$"Item {item.Code} added successfully. Be sure to assign the correct account in QuickBooks.", MessageLevel.Info);
+							$"Item {item.Code} added successfully. Be sure to assign the correct account in QuickBooks.", MessageLevel.Normal);
 					}
 					catch (SyncException)
 					{
@@ -504,14 +504,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 											   AssociateInvoiceDetail(toAssociate.InvoiceDetail, toAssociate.TxnLineId, txnId);
 										   }
 
-										   ReportInfo($"Invoice #{invoice.InvoiceNo} added successfully", MessageLevel.Detail);
+										   ReportInfo($"Invoice #{invoice.InvoiceNo} added successfully", MessageLevel.Detailed);
 									   },
 									   delegate(QuickbooksError err)
                                        {
                                            // Only general errors are offered for manual entry. The
                                            // dialog's retry callback re-runs matching, so an
                                            // invoice the user entered by hand gets associated.
-                                           if (err.ErrorType == QuickbooksErrorType.General)
+                                           if (err.ErrorType == QuickbooksErrorType.BeforeClosingDate)
                                            {
 											   ReportInfo($"Add invoice #{invoice.InvoiceNo}: {err.Message}");
 
@@ -596,7 +596,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 			}
 
 			if (itemLinesChanged)
-				ReportInfo("Invoice line items have changed. Updating from Stars version.", MessageLevel.Detail);
+				ReportInfo("Invoice line items have changed. Updating from Stars version.", MessageLevel.Detailed);
 
 			Connection.QueueModifyInvoice(invoice, itemLinesChanged,
 									   delegate(string id, string sequence, IEnumerable<InvoiceDetailTxnLineIdMapping> lineItemTxnIds) {
@@ -618,10 +618,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 										   {
 											   switch (invoiceDetail.InvoiceDetailType)
 											   {
-												   case InvoiceDetailType.Normal:
+												   case InvoiceDetailType.Invoice:
 													   QbDataProvider.ClearInvoiceDetailsDirty(invoiceDetail);
 													   break;
-												   case InvoiceDetailType.Discount:
+												   case InvoiceDetailType.Credit:
 													   QbDataProvider.ClearCreditDirty(invoiceDetail);
 													   break;
 											   }
@@ -629,7 +629,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
 										   QbDataProvider.ClearInvoiceDirty(invoice);
 
-										   ReportInfo($"Invoice #{invoice.InvoiceNo} modified successfully", MessageLevel.Detail);
+										   ReportInfo($"Invoice #{invoice.InvoiceNo} modified successfully", MessageLevel.Detailed);
 									   },
 									   error=>ReportError($"Update invoice #{invoice.InvoiceNo}: {error.Message}"));
 		}
@@ -642,11 +642,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 		{
 			switch (invoiceDetail.InvoiceDetailType)
 			{
-				case InvoiceDetailType.Normal:
+				case InvoiceDetailType.Invoice:
 					invoiceDetail.TxnLineId = txnLineId;
 					QbDataProvider.AssociateInvoiceDetails(invoiceDetail);
 					break;
-				case InvoiceDetailType.Discount:
+				case InvoiceDetailType.Credit:
 					invoiceDetail.TxnLineId = txnLineId;
 					QbDataProvider.AssociateInvoiceDetailsDiscount(invoiceDetail, txnId);
 					break;

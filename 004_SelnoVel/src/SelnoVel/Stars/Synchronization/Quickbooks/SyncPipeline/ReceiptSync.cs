@@ -33,17 +33,17 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         private void EnsurePaymentMethodsExist()
         {
             EnsurePaymentMethodExists("Cash", PaymentMethodType.Cash);
-            EnsurePaymentMethodExists("Cheque", PaymentMethodType.Cheque);
+            EnsurePaymentMethodExists("Cheque", PaymentMethodType.Check);
             EnsurePaymentMethodExists("American Express", PaymentMethodType.AmericanExpress);
             EnsurePaymentMethodExists("Master Card", PaymentMethodType.MasterCard);
             EnsurePaymentMethodExists("VISA", PaymentMethodType.Visa);
-            EnsurePaymentMethodExists("Direct Deposit", PaymentMethodType.Ach);
-            EnsurePaymentMethodExists("EFT", PaymentMethodType.Ach);
-            EnsurePaymentMethodExists("JCB", PaymentMethodType.CreditCard);
+            EnsurePaymentMethodExists("Direct Deposit", PaymentMethodType.Other);
+            EnsurePaymentMethodExists("EFT", PaymentMethodType.Other);
+            EnsurePaymentMethodExists("JCB", PaymentMethodType.OtherCreditCard);
             EnsurePaymentMethodExists("Interac Debit", PaymentMethodType.DebitCard);
-            EnsurePaymentMethodExists("Telegraphic Transfer", PaymentMethodType.Ach);
-            EnsurePaymentMethodExists("Money Order", PaymentMethodType.Cheque);
-            EnsurePaymentMethodExists("Unspecified Credit Card", PaymentMethodType.CreditCard);
+            EnsurePaymentMethodExists("Telegraphic Transfer", PaymentMethodType.Other);
+            EnsurePaymentMethodExists("Money Order", PaymentMethodType.Check);
+            EnsurePaymentMethodExists("Unspecified Credit Card", PaymentMethodType.OtherCreditCard);
         }
 
         /// <summary>
@@ -60,10 +60,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             {
                 ReportInfo("Ensuring required items exist in QuickBooks.");
 
-                ReportInfo("Ensuring payment methods exist.", MessageLevel.Info);
+                ReportInfo("Ensuring payment methods exist.", MessageLevel.Normal);
                 EnsurePaymentMethodsExist();
 
-                ReportInfo("Ensuring accounts exist.", MessageLevel.Info);
+                ReportInfo("Ensuring accounts exist.", MessageLevel.Normal);
                 foreach (var account in new[] { Account.UndepositedFunds })
                     if (Connection.AddIfNotExists(Account.UndepositedFunds, true)) ReportInfo(string.Format("Account {0} was added successfully.", account));
                 // Now we can continue with the real stuff!
@@ -101,7 +101,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         ReportInfo(string.Format("Receipt has {0} payment(s).", r.Items.Count), MessageLevel.Debug);
                         if (!r.HasExistingQbItems)
                         {
-                            ReportInfo("This is a new receipt.", MessageLevel.Info);
+                            ReportInfo("This is a new receipt.", MessageLevel.Normal);
                             // Totally new one, not in Quickbooks!
                             try
                             {
@@ -128,7 +128,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         }
                         else
                         {
-                            ReportInfo("This is an updated receipt.", MessageLevel.Info);
+                            ReportInfo("This is an updated receipt.", MessageLevel.Normal);
                             try
                             {
                                 var queued = false;
@@ -141,7 +141,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                     // See what has been changed, or has any new credits.
                                     if (changedAllocations.Any())
                                     {
-                                        ReportInfo("Amounts have changed. Receipts will be updated in QuickBooks.", MessageLevel.Info);
+                                        ReportInfo("Amounts have changed. Receipts will be updated in QuickBooks.", MessageLevel.Normal);
                                         foreach (var a in changedAllocations)
                                         {
                                             QueueModifyExistingReceiptAllocation(r, a, true);
@@ -177,7 +177,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                     // We're already where we want to be.
                                     if(r.RequestsPending<=0) 
                                         QbDataProvider.ClearReceiptDirty(r);
-                                    ReportInfo(String.Format("Receipt #{0} is already current.", r.ReceiptNo), MessageLevel.Info);
+                                    ReportInfo(String.Format("Receipt #{0} is already current.", r.ReceiptNo), MessageLevel.Normal);
                                 }
                             }
                             catch (SyncException e)
@@ -333,7 +333,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                 foreach (var invoiceCreditRemove in invoiceCredits.Skip(1).ToList()) alloc.Credits.Remove(invoiceCreditRemove);
                             }
 
-                            ReportInfo("Linking receipt (or portion thereof) with invoice(s).", MessageLevel.Info);
+                            ReportInfo("Linking receipt (or portion thereof) with invoice(s).", MessageLevel.Normal);
                             QueueModifyExistingReceiptAllocation(receipt, alloc, true);
                         }
 
@@ -342,7 +342,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     // Now any remaining ones that aren't in an existing QuickBooks receipt, are added.
                     foreach (var a in remainingAllocations.Where(x => x.Credits.Any()))
                     {
-                        ReportInfo("Receipt (or portion thereof) will be added to QuickBooks.", MessageLevel.Info);
+                        ReportInfo("Receipt (or portion thereof) will be added to QuickBooks.", MessageLevel.Normal);
                         QueueAddReceiptAllocation(receipt, a);
                     }
                 }
@@ -400,7 +400,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         var a = new ReceiptSelectionNeededEventArgs(
                             allocationsUnsynced.ToList().AsReadOnly(),
                             receipt.ReceiptDate,
-                            receipt.ReceiptNo, receipt.HasIgnoredCredits ? SelectionNeededReason.PossibleCreditMismatch : SelectionNeededReason.Unknown
+                            receipt.ReceiptNo, receipt.HasIgnoredCredits ? SelectionNeededReason.RelatedTransactionIgnored : SelectionNeededReason.MultipleMatches
                         );
                         OnReceiptSelectionNeeded(a);
                         switch (
@@ -429,7 +429,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     }
                     else if (allocationsUnsynced.First().QbRefNumber != null && allocationsUnsynced.First().QbRefNumber != receipt.ReceiptNo.ToString(System.Globalization.CultureInfo.InvariantCulture))
                     {
-                        ReportInfo("Possible match found but receipt number does not match. Prompting user", MessageLevel.Info);
+                        ReportInfo("Possible match found but receipt number does not match. Prompting user", MessageLevel.Normal);
 
                         // Sanity check. Should ask for a decision.(dialog)
                         var a = new ReceiptSelectionNeededEventArgs(
@@ -528,7 +528,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     // The local record is deleted only after QuickBooks confirms. On error it
                     // stays, so the delete can be tried again.
                     QbDataProvider.DeleteReceipt(receipt);
-                    ReportInfo(String.Format("Receipt #{0} deleted successfully", receipt.ReceiptNo), MessageLevel.Info);
+                    ReportInfo(String.Format("Receipt #{0} deleted successfully", receipt.ReceiptNo), MessageLevel.Normal);
                 },
                 error => ReportError(String.Format("Delete receipt #{0} for {1} (ID {2}): {3}", receipt.ReceiptNo, receipt.CustomerName, receipt.TxnId, error.Message))
                 );
@@ -570,7 +570,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                       if (--receipt.RequestsPending <= 0)
                           QbDataProvider.ClearReceiptDirty(receipt);
 
-                      ReportInfo(String.Format("Receipt #{0} modified successfully", receipt.ReceiptNo), MessageLevel.Info);
+                      ReportInfo(String.Format("Receipt #{0} modified successfully", receipt.ReceiptNo), MessageLevel.Normal);
                   },
                   err =>
                   {
@@ -636,7 +636,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                        if (--receipt.RequestsPending <= 0)
                            QbDataProvider.ClearReceiptDirty(receipt);
 
-                       ReportInfo(String.Format("Receipt #{0} modified successfully", receipt.ReceiptNo), MessageLevel.Info);
+                       ReportInfo(String.Format("Receipt #{0} modified successfully", receipt.ReceiptNo), MessageLevel.Normal);
                    },
                    err =>
                    {
@@ -661,7 +661,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         if (--receipt.RequestsPending <= 0)
                             QbDataProvider.ClearReceiptDirty(receipt);
 
-                        ReportInfo(String.Format("Receipt #{0} modified successfully", receipt.ReceiptNo), MessageLevel.Info);
+                        ReportInfo(String.Format("Receipt #{0} modified successfully", receipt.ReceiptNo), MessageLevel.Normal);
                     },
                     err =>
                     {
@@ -727,7 +727,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                        if (--receipt.RequestsPending <= 0)
                            QbDataProvider.ClearReceiptDirty(receipt);
 
-                       ReportInfo(String.Format("Receipt #{0} (or portion) added successfully", receipt.ReceiptNo), MessageLevel.Info);
+                       ReportInfo(String.Format("Receipt #{0} (or portion) added successfully", receipt.ReceiptNo), MessageLevel.Normal);
                    },
                    err =>
                    {

@@ -220,7 +220,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // With no prior entry, syncing starts from the configured default date.
             if (lastUnearnedAdjustment == null)
             {
-                ReportInfo($"Account {account.FullName} has no recent journal entries. Will start synchronizing data from {_defaultUnearnedFeesSyncDate:d}", MessageLevel.Important);
+                ReportInfo($"Account {account.FullName} has no recent journal entries. Will start synchronizing data from {_defaultUnearnedFeesSyncDate:d}", MessageLevel.Normal);
                 return _defaultUnearnedFeesSyncDate;
             }
 
@@ -259,9 +259,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         {
             { ItemType.Tuition, Account.DeferredRevenueIncomeTuition },
             { ItemType.Agent, Account.DeferredRevenueIncomeAgent },
-            { ItemType.Airport, Account.DeferredRevenueIncomeAirport },
-            { ItemType.Accommodation, Account.DeferredRevenueIncomeAccomArr },
-            { ItemType.AccommodationPayout, Account.DeferredRevenueIncomeAccomPay },
+            { ItemType.AirportPickup, Account.DeferredRevenueIncomeAirport },
+            { ItemType.AccommodationArrangement, Account.DeferredRevenueIncomeAccomArr },
+            { ItemType.AccomodationPayment, Account.DeferredRevenueIncomeAccomPay },
             { ItemType.Insurance, Account.DeferredRevenueIncomeInsurance },
             { ItemType.Other, Account.DeferredRevenueIncomeOther },
         };

@@ -233,7 +233,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Ux
                                     }
                                     else if (inner.InnerException is IOException)
                                     {
-                                        _syncLog.WriteMessage(String.Format("Connection error (will retry): {0}", inner.InnerException.Message), MessageLevel.Info);
+                                        _syncLog.WriteMessage(String.Format("Connection error (will retry): {0}", inner.InnerException.Message), MessageLevel.Normal);
                                     }
                                     else if (inner.InnerException is WebException)
                                     {
@@ -243,7 +243,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Ux
                                         }
                                         else if (inner.InnerException.InnerException is IOException)
                                         {
-                                            _syncLog.WriteMessage(String.Format("Connection error (will retry): {0}", inner.InnerException.Message), MessageLevel.Info);
+                                            _syncLog.WriteMessage(String.Format("Connection error (will retry): {0}", inner.InnerException.Message), MessageLevel.Normal);
                                         }
                                         else
                                         {
@@ -264,7 +264,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Ux
                                         // rethrown.
                                         if (((Win32Exception)inner.InnerException).ErrorCode == -2147467259)
                                         {
-                                            _syncLog.WriteMessage(String.Format("Connection timeout (will retry): {0}", inner.Message), MessageLevel.Info);
+                                            _syncLog.WriteMessage(String.Format("Connection timeout (will retry): {0}", inner.Message), MessageLevel.Normal);
                                         }
                                         else
                                         {
