@@ -10,5 +10,6 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
         NonInventory,
         Other,
         Discount,
+        SalesTax,
     }
 }

@@ -12,6 +12,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
         NoMatch,
         OneOrMoreObjectsCannotBeFound,
         InvalidAccountTypeAndSubtype,
-        DuplicateNameExists
+        DuplicateNameExists,
+        AlreadyReceiptted,
+        RetainedPayment,
+        InvoiceCantBeTransactedWith,
+        InvoiceLineNotEnoughQuantity,
+        TransactionLimitExceeded,
+        InvalidTypeReferenced
     }
 }

@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 
 namespace QBFC13Lib
 {
-	[TypeIdentifier("0cb030a6-7b72-42ce-b92a-849b4a4a2cfb", "QBFC13Lib.ENTxnType")]
 	public enum ENTxnType
 	{
 		/// <summary>

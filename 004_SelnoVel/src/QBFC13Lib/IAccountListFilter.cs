@@ -9,7 +9,6 @@ namespace QBFC13Lib
 	/// </summary>
 	[ComImport]
 	[Guid("DF330107-953C-4813-BAEC-F65DDBBFEB5B")]
-	[TypeIdentifier]
 	public interface IAccountListFilter : IQBBase
 	{
 		[DispId(9)]

@@ -9,7 +9,6 @@ namespace QBFC13Lib
 	/// </summary>
 	[ComImport]
 	[Guid("DF330503-953C-4813-BAEC-F65DDBBFEB5B")]
-	[TypeIdentifier]
 	public interface IAppliedToTxnMod : IQBBase
 	{
 		[DispId(4)]

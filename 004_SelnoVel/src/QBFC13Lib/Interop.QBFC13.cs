@@ -8,7 +8,6 @@ namespace QBFC13Lib {
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("DF330130-953C-4813-BAEC-F65DDBBFEB5B")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface IVendorQuery : IQBBase {
         
         [System.Runtime.InteropServices.DispIdAttribute(7)]

@@ -11,6 +11,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks {
 
 		string CompanyId { get; set; }
 
+		/// <summary>
+		/// Base address of the QuickBooks Online accounting gateway; when empty, the gateway's
+		/// public address (QuickbooksOnlineConnection.DEFAULT_GATEWAY_ADDRESS) is used.
+		/// </summary>
+		string GatewayAddress { get; set; }
+
 		void Save();
 	}
 }

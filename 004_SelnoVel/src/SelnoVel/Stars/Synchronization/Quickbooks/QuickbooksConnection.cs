@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.Synchronization.Quickbooks.Desktop;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 

@@ -500,7 +500,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             return jLineItems.AsReadOnly();
         }
 
-        public static QuickbooksError CreateQuickbooksError (HttpResponseMessage response)
+        public static QuickbooksError CreateQuickbooksError (this HttpResponseMessage response)
         {
             try
             {

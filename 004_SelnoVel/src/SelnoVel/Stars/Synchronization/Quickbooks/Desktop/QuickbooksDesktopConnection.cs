@@ -69,8 +69,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             bool connectionOpened = false;
             try
             {
-                // The session manager COM class is created from its CLSID at run time.
-                sessionManager =
+                // The session manager COM class is created from its CLSID at run time. Where COM
+                // is absent (Mono), the QBFC13 interop's own session manager is created instead.
+                sessionManager = Type.GetType("Mono.Runtime") != null ? new QBSessionManager() :
                     (QBSessionManager) Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("22E885D7-FB0B-49E3-B905-CCA6BD526B52")));
                 // The application name passed here is the one QuickBooks shows when it asks the
                 // user to authorise access to the company file.
@@ -560,6 +561,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
         /// Creates the item as the QuickBooks item type chosen by ItemType. Sales always go to the
         /// uncategorized income account. A missing tax code falls back to "E".
         /// </summary>
+        /// <summary>
+        /// The item types Add can create.
+        /// </summary>
+        public override IEnumerable<QbItemType> GetPossibleItemTypes()
+        {
+            return new[] { QbItemType.Service, QbItemType.Inventory, QbItemType.NonInventory, QbItemType.Other, QbItemType.Discount };
+        }
+
         public override void Add(Item item)
         {
             var msgSet = CreateMsgSetRequest();

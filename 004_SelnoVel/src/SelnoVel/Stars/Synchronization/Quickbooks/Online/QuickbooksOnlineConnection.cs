@@ -11,7 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SelnoVel.Stars.Synchronization.Core;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 using SelnoVel.Stars.Synchronization.Quickbooks.Desktop;
 
@@ -26,22 +25,26 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
 
         private static readonly Regex ServerRegex = new Regex(@"^(.*?)\.database\.windows\.net(?:,1433)?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
-        private const string API_BASE_URI = "http://accounting-gateway.example/api/v1/Quickbooks/";
-        private const string USER_CONNECT_URI = "http://accounting-gateway.example/Quickbooks/Connect/";
+        /// <summary>
+        /// The gateway's address when the configuration's GatewayAddress is not set.
+        /// </summary>
+        public const string DEFAULT_GATEWAY_ADDRESS = "http://accounting-gateway.example/";
+        private const string API_BASE_URI = "api/v1/Quickbooks/";
+        private const string USER_CONNECT_URI = "Quickbooks/Connect/";
 
-        private readonly HttpClient _starsQuickbooksApiClient = new HttpClient
-        {
-            BaseAddress = new Uri(API_BASE_URI)
-        };
+        private readonly Uri _gatewayAddress;
+        private readonly HttpClient _starsQuickbooksApiClient = new HttpClient();
 
         private readonly Dictionary<Account, string> _qbAccountListIdCacheDictionary = new Dictionary<Account, string>();
 
         private readonly IQbDataProvider _qbDataProvider;
         private string _apiSessionToken;
 
-        private QuickbooksOnlineConnection(IQbDataProvider qbDataProvider)
+        private QuickbooksOnlineConnection(IQbDataProvider qbDataProvider, string gatewayAddress)
         {
             _qbDataProvider = qbDataProvider;
+            _gatewayAddress = new Uri(string.IsNullOrEmpty(gatewayAddress) ? DEFAULT_GATEWAY_ADDRESS : gatewayAddress);
+            _starsQuickbooksApiClient.BaseAddress = new Uri(_gatewayAddress, API_BASE_URI);
             _starsQuickbooksApiClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
         }
 
@@ -50,10 +53,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             return serverName;
         }
 
-        public static QuickbooksOnlineConnection CreateSession(IUserSessionInfo userSessionInfo, IQbDataProvider qbDataProvider, 
+        public static QuickbooksOnlineConnection CreateSession(IConfiguration configuration, IUserSessionInfo userSessionInfo, IQbDataProvider qbDataProvider, 
             out bool quickbooksConnectionEstablished)
         {
-            var qboConnection = new QuickbooksOnlineConnection(qbDataProvider);
+            var qboConnection = new QuickbooksOnlineConnection(qbDataProvider, configuration.GatewayAddress);
             object request = new
             {
                 SqlAzureServerName = GetAzureServerName(userSessionInfo.DatabaseServer),
@@ -108,7 +111,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
         public string GetUserConnectionUri()
         {
             if (_apiSessionToken == null) throw new InvalidOperationException("Connection does not have an established session token");
-            return new Uri(new Uri(USER_CONNECT_URI), Uri.EscapeDataString(_apiSessionToken)).ToString();
+            return new Uri(new Uri(_gatewayAddress, USER_CONNECT_URI), Uri.EscapeDataString(_apiSessionToken)).ToString();
         }
 
         public async Task<bool> IsQuickbooksUserConnectedAsync()

@@ -106,9 +106,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 										$"\n3. Leave the Qty column blank and set the Rate to {discount.InvoiceDetail.Amount} (this is a negative amount)." +
 										$"\n4. The invoice should then adjust its total inclusive of this discount." +
 										$"\n5. Finally save the transaction.",
-										okCaption: "Ok. I have either entered this transaction now or it was already present.",
-										ignoreCaption: "This transaction should not be entered. Ignore it, please and thank you.",
-										reason: "Stars is unable to automatically sync this discount.");
+										okText: "Ok. I have either entered this transaction now or it was already present.",
+										ignoreText: "This transaction should not be entered. Ignore it, please and thank you.",
+										shortUserInstructions: "Stars is unable to automatically sync this discount.");
 
 									OnManualEntryNeeded(arg);
 									switch (arg.DialogResult)

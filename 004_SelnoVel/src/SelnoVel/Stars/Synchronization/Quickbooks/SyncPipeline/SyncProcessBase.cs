@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
-using SelnoVel.Stars.Synchronization.Core;
 
 
 namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
@@ -144,7 +143,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         public virtual void ReportError(string msg)
         {
             // Errors bypass MessageReportingLevel entirely: they are always logged, stored and
-            // raised, even when reporting is None.
+            // raised, even when reporting is ErrorOnly.
             _hasErrors = true;
 
             if (_syncLog != null)
@@ -164,9 +163,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             if (_syncLog != null)
                 _syncLog.WriteMessage("Warning: " + msg, MessageLevel.Warning);
 
-            // Only None suppresses warnings for the user; every other level, including Error,
+            // Only ErrorOnly suppresses warnings for the user; every other level, including Error,
             // still passes them. The sync log gets the warning regardless.
-            if (this.MessageReportingLevel != MessageReportingLevel.None)
+            if (this.MessageReportingLevel != MessageReportingLevel.ErrorOnly)
             {
                 var m = new SyncMessage(MessageType.Warning, msg);
                 this._messages.Add(m);
@@ -188,20 +187,20 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                 case MessageReportingLevel.Debug:
                     reporting = 4;
                     break;
-                case MessageReportingLevel.Information:
+                case MessageReportingLevel.Verbose:
                     reporting = 3;
                     break;
-                case MessageReportingLevel.Warning:
+                case MessageReportingLevel.Detailed:
                     reporting = 2;
                     break;
-                case MessageReportingLevel.Important:
+                case MessageReportingLevel.Normal:
                     reporting = 1;
                     break;
-                case MessageReportingLevel.None:
-                // Error shares rank 0 with None, so info messages never reach the user at either
-                // level; errors are still reported because ReportError does not consult this
-                // check.
-                case MessageReportingLevel.Error:
+                case MessageReportingLevel.NoInfo:
+                // ErrorOnly shares rank 0 with NoInfo, so info messages never reach the user at
+                // either level; errors are still reported because ReportError does not consult
+                // this check.
+                case MessageReportingLevel.ErrorOnly:
                     reporting = 0;
                     break;
                 default:
@@ -211,31 +210,42 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             int reported;
             switch (level)
             {
-                // Ranks run opposite to the usual sense of severity: High ranks 4 and so needs the
-                // widest reporting level, while Debug ranks 1 and passes at Important or above.
-                case MessageLevel.High:
+                // Debug ranks 4 and so needs the widest reporting level, while Normal ranks 1 and
+                // passes at Normal or above.
+                case MessageLevel.Debug:
                     reported = 4;
                     break;
-                case MessageLevel.Medium:
+                case MessageLevel.Verbose:
                     reported = 3;
                     break;
-                case MessageLevel.Low:
+                case MessageLevel.Detailed:
                     reported = 2;
                     break;
-                case MessageLevel.Debug:
+                case MessageLevel.Normal:
+                case MessageLevel.Warning:
+                case MessageLevel.Error:
                     reported = 1;
                     break;
                 default:
                     throw new NotSupportedException("Unknown message level");
             }
             // Higher levels let more through: a message passes when its rank is at most the
-            // reporting rank. Example: reporting level Information (3) passes Medium (3), Low (2)
-            // and Debug (1) but not High (4); Debug (4) passes every level; None and Error (0)
-            // pass nothing.
+            // reporting rank. Example: reporting level Detailed (2) passes Detailed (2) and
+            // Normal (1) but not Verbose (3); Debug (4) passes every level; NoInfo and ErrorOnly
+            // (0) pass nothing.
             return reporting >= reported;
 
         }
 
+
+        /// <summary>
+        /// Generates a base info message at the Normal level for all subscribers
+        /// </summary>
+        /// <param name="msg">Message for info</param>
+        public void ReportInfo(string msg)
+        {
+            ReportInfo(msg, MessageLevel.Normal);
+        }
 
         /// <summary>
         /// Generates a base info message for all subscribers

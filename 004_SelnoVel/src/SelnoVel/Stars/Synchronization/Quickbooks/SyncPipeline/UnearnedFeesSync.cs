@@ -1,6 +1,5 @@
 namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 {
-    using Common;
     using Models;
     using System;
     using System.Collections.Generic;
@@ -172,7 +171,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                 qbEntry.JournalLines.OfType<QbJournalDebitLine>().Select(l => l.AccountName).FirstOrDefault(),
                                 qbEntry.JournalLines.OfType<QbJournalCreditLine>().Select(l => l.Amount).FirstOrDefault(),
                                 qbEntry.TxnDate),
-                                syncLogLevel: MessageLevel.Warning);
+                                level: MessageLevel.Warning);
                         },
                         err => ReportError(string.Format("Error adding journal entry for {3:d}. The balance may be incorrect now, but Stars will try to readjust it on next sync. Liability account {0}; income account {1}; amount {2:c}: ",
                             capturedEntry.LiabilityAccount,

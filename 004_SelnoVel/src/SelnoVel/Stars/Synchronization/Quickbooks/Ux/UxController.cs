@@ -372,7 +372,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Ux
                 var balloon = new BalloonToolTip
                 {
                     ToolTipIcon = ToolTipIcon.Info,
-                    Alignment = BalloonAlignment.Top,
+                    Alignment = BalloonAlignment.TopMiddle,
                 };
                 balloon.Click += (s, e) => ShowMessagesWindow();
                 balloon.ShowBalloon(_trayIcon, "QuickBooks Sync", "The QuickBooks sync operation will continue to run in the background. Click on the icon to display messages.");
