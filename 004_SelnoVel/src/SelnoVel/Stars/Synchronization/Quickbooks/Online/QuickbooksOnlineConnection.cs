@@ -1602,7 +1602,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
                 debit,
                 modifyLineItems
             };
-            _queuedRequests.Add(_starsQuickbooksApiClient.PutAsync("BillPayment/" + Uri.EscapeDataString(debit.CheckTxnId), new JsonContent(request)).ContinueWith(x =>
+            _queuedRequests.Add(_starsQuickbooksApiClient.PutAsync("BillPayment/" + Uri.EscapeDataString(debit.TxnId), new JsonContent(request)).ContinueWith(x =>
             {
                 if (x.Result.IsSuccessStatusCode)
                 {
