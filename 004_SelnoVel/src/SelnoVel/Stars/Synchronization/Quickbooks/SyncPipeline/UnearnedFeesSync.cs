@@ -1,6 +1,5 @@
 namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 {
-    using Common;
     using Models;
     using System;
     using System.Collections.Generic;
@@ -172,7 +171,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                 qbEntry.JournalLines.OfType<QbJournalDebitLine>().Select(l => l.AccountName).FirstOrDefault(),
                                 qbEntry.JournalLines.OfType<QbJournalCreditLine>().Select(l => l.Amount).FirstOrDefault(),
                                 qbEntry.TxnDate),
-                                syncLogLevel: MessageLevel.Warning);
+                                level: MessageLevel.Warning);
                         },
                         err => ReportError(string.Format("Error adding journal entry for {3:d}. The balance may be incorrect now, but Stars will try to readjust it on next sync. Liability account {0}; income account {1}; amount {2:c}: ",
                             capturedEntry.LiabilityAccount,
@@ -220,7 +219,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             // With no prior entry, syncing starts from the configured default date.
             if (lastUnearnedAdjustment == null)
             {
-                ReportInfo($"Account {account.FullName} has no recent journal entries. Will start synchronizing data from {_defaultUnearnedFeesSyncDate:d}", MessageLevel.Important);
+                ReportInfo($"Account {account.FullName} has no recent journal entries. Will start synchronizing data from {_defaultUnearnedFeesSyncDate:d}", MessageLevel.Normal);
                 return _defaultUnearnedFeesSyncDate;
             }
 
@@ -259,9 +258,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
         {
             { ItemType.Tuition, Account.DeferredRevenueIncomeTuition },
             { ItemType.Agent, Account.DeferredRevenueIncomeAgent },
-            { ItemType.Airport, Account.DeferredRevenueIncomeAirport },
-            { ItemType.Accommodation, Account.DeferredRevenueIncomeAccomArr },
-            { ItemType.AccommodationPayout, Account.DeferredRevenueIncomeAccomPay },
+            { ItemType.AirportPickup, Account.DeferredRevenueIncomeAirport },
+            { ItemType.AccommodationArrangement, Account.DeferredRevenueIncomeAccomArr },
+            { ItemType.AccomodationPayment, Account.DeferredRevenueIncomeAccomPay },
             { ItemType.Insurance, Account.DeferredRevenueIncomeInsurance },
             { ItemType.Other, Account.DeferredRevenueIncomeOther },
         };
