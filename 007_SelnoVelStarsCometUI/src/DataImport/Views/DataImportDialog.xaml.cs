@@ -18,5 +18,20 @@ namespace SelnoVel.Stars.CometUI.DataImport.Views
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The options' own rules are checked here; the dialog stays open and names the first
+        /// problem until they pass.
+        /// </summary>
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            var error = ((DataImportDialogViewModel)DataContext).ValidateSelectedOptions();
+            if (error != null)
+            {
+                MessageBox.Show(this, error, Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+            DialogResult = true;
+        }
     }
 }

@@ -18,5 +18,10 @@ namespace SelnoVel.Stars.CometUI.Enrollments.Views
         {
             DataContext = viewModel;
         }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

@@ -46,15 +46,15 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
             {
                 switch (CoursePriceType)
                 {
-                    case CoursePriceType.Unit:
+                    case CoursePriceType.UnitPrice:
                         Description.LinkDescription = Price.ToUnroundedCurrencyString();
                         break;
 
-                    case CoursePriceType.UnitPerWeek:
+                    case CoursePriceType.UnitPricePerWeek:
                         Description.LinkDescription = $"{Price.ToUnroundedCurrencyString()} per week";
                         break;
 
-                    case CoursePriceType.UnitPerLesson:
+                    case CoursePriceType.UnitPricePerModule:
                         Description.LinkDescription = $"{Price.ToUnroundedCurrencyString()} per lesson";
                         break;
 
@@ -101,31 +101,31 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
 
         public bool IsUnitPrice
         {
-            get { return CoursePriceType == CoursePriceType.Unit; }
+            get { return CoursePriceType == CoursePriceType.UnitPrice; }
             set
             {
                 // Setting false does nothing; a radio group turns one option off by turning
                 // another on, so only the true set has an effect.
-                if (value) CoursePriceType = CoursePriceType.Unit;
+                if (value) CoursePriceType = CoursePriceType.UnitPrice;
             }
         }
 
         public bool IsUnitPricePerWeek
         {
-            get { return CoursePriceType == CoursePriceType.UnitPerWeek; }
+            get { return CoursePriceType == CoursePriceType.UnitPricePerWeek; }
             set
             {
-                if (value) CoursePriceType = CoursePriceType.UnitPerWeek;
+                if (value) CoursePriceType = CoursePriceType.UnitPricePerWeek;
             }
         }
 
         public bool IsUnitPricePerModule
         {
             // The "per module" flag maps to the per-lesson price type.
-            get { return CoursePriceType == CoursePriceType.UnitPerLesson; }
+            get { return CoursePriceType == CoursePriceType.UnitPricePerModule; }
             set
             {
-                if (value) CoursePriceType = CoursePriceType.UnitPerLesson;
+                if (value) CoursePriceType = CoursePriceType.UnitPricePerModule;
             }
         }
 
@@ -169,7 +169,7 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
         {
             // Reset leaves the price empty, which fails validation until a price is entered.
             Price = null;
-            CoursePriceType = CoursePriceType.Unit;
+            CoursePriceType = CoursePriceType.UnitPrice;
         }
 
         private readonly string[] _validatedPropertyNames = {nameof(Price)};

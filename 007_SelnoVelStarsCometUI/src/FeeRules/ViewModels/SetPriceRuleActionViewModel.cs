@@ -13,7 +13,7 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
         private decimal? _savedPrice;
         private SetPriceMode _savedMode;
         private readonly string[] _validatedPropertyNames = { nameof(Price) };
-        private SetPriceMode _mode = SetPriceMode.SetUnitPrice;
+        private SetPriceMode _mode = SetPriceMode.UnitPrice;
 
         public SetPriceRuleActionViewModel(FeeRuleComponentEditorProvider editorProvider, SetPriceRuleAction setPriceRuleAction)
                 : base(editorProvider, "set the price to", "a new amount", null)
@@ -38,10 +38,10 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
             {
                 switch (Mode)
                 {
-                    case SetPriceMode.SetUnitPrice:
+                    case SetPriceMode.UnitPrice:
                         Description.LinkDescription = Price.ToUnroundedCurrencyString();
                         break;
-                    case SetPriceMode.SetTotalPrice:
+                    case SetPriceMode.TotalPrice:
                         Description.LinkDescription = $"a flat {Price.ToUnroundedCurrencyString()}, regardless of quantity";
                         break;
                     default:
@@ -63,7 +63,7 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
             }
         }
 
-        [DefaultValue(SetPriceMode.SetUnitPrice)]
+        [DefaultValue(SetPriceMode.UnitPrice)]
         public SetPriceMode Mode
         {
             get { return _mode; }
@@ -79,9 +79,9 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
 
         public bool IsModeTotalPrice
         {
-            get { return Mode == SetPriceMode.SetTotalPrice; }
+            get { return Mode == SetPriceMode.TotalPrice; }
             // Checkbox-friendly view of Mode: true means total price, false means unit price.
-            set { Mode = value ? SetPriceMode.SetTotalPrice : SetPriceMode.SetUnitPrice; }
+            set { Mode = value ? SetPriceMode.TotalPrice : SetPriceMode.UnitPrice; }
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Windows;
 using SelnoVel.Stars.CometUI.FeeRules.ViewModels;
 
 namespace SelnoVel.Stars.CometUI.FeeRules.Views
@@ -19,6 +20,11 @@ namespace SelnoVel.Stars.CometUI.FeeRules.Views
         public ApplyUnitPriceDiscountRuleActionEditor(ApplyUnitPriceDiscountRuleActionViewModel viewModel) : this()
         {
             DataContext = viewModel;
+        }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
         }
     }
 }

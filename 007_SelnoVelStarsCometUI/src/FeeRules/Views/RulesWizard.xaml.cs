@@ -16,6 +16,12 @@ namespace SelnoVel.Stars.CometUI.FeeRules.Views
         public RulesWizard(RulesWizardViewModel viewModel) : this()
         {
             DataContext = viewModel;
+            // Finish sets IsWizardFinished once the rule is saved; the wizard then closes with true.
+            viewModel.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(RulesWizardViewModel.IsWizardFinished) && viewModel.IsWizardFinished)
+                    DialogResult = true;
+            };
         }
     }
 }

@@ -21,5 +21,10 @@ namespace SelnoVel.Stars.CometUI.Fees.Views
         {
             DataContext = viewModel;
         }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

@@ -22,5 +22,10 @@ namespace SelnoVel.Stars.CometUI.Login.Views
         {
             DataContext = viewModel;
         }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

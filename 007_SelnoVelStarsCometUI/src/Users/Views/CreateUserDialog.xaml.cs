@@ -22,5 +22,10 @@ namespace SelnoVel.Stars.CometUI.Users.Views
         {
             this.InitializeComponent();
         }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }
