@@ -41,6 +41,7 @@ namespace StarsServices
     {
         public User User;
         public string TenantId;
+        public DateTime Expires;
     }
 
     public class StarsServicesHost
@@ -115,7 +116,7 @@ namespace StarsServices
             Grant grant = null;
             if (authorization != null && authorization.StartsWith("Bearer "))
                 _grants.TryGetValue(authorization.Substring(7), out grant);
-            if (grant == null)
+            if (grant == null || grant.Expires < DateTime.UtcNow)
                 return (401, new { error = "invalid_token" });
 
             var request = text.Length > 0 ? JObject.Parse(text) : new JObject();
@@ -177,8 +178,9 @@ namespace StarsServices
             if (user == null || (tenant != null && !user.Tenants.Contains(tenant)))
                 return (400, new { error = "invalid_grant" });
             var token = Guid.NewGuid().ToString("N");
-            _grants[token] = new Grant { User = user, TenantId = tenant };
-            return (200, new Dictionary<string, object> { ["access_token"] = token, ["token_type"] = "Bearer", ["expires_in"] = 3600 });
+            const int lifetimeSeconds = 3600;
+            _grants[token] = new Grant { User = user, TenantId = tenant, Expires = DateTime.UtcNow.AddSeconds(lifetimeSeconds) };
+            return (200, new Dictionary<string, object> { ["access_token"] = token, ["token_type"] = "Bearer", ["expires_in"] = lifetimeSeconds });
         }
 
         private IEnumerable<Tenant> AuthorizedTenants(User user) => _data.Tenants.Where(t => user.Tenants.Contains(t.Id));
