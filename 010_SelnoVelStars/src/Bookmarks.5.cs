@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters;
-using SelnoVel.Stars.DataSets.CustomDataSetTableAdapters;
 
 namespace SelnoVel.Stars
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters;
-using SelnoVel.Stars.Synchronization.Core.Logging;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Exceptions;
-using SelnoVel.Stars.Extensions;
 using SelnoVel.Stars.Forms;
-using SelnoVel.Stars.Utils;
 
 namespace SelnoVel.Stars
 {

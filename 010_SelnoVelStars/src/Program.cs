@@ -7,7 +7,6 @@ using System.Xml.XPath;
 using System.IO;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Automation;
-using SelnoVel.Stars.Helpers;
 using System.Runtime.InteropServices;
 using System.Net.Http;
 

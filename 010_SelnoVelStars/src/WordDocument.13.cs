@@ -1,7 +1,4 @@
-using Stars.Business;
 using Word = Microsoft.Office.Interop.Word;
-using Stars.Common;
-using Stars.Business.Users;
 
 namespace SelnoVel.Stars
 {

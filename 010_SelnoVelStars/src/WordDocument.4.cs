@@ -1,16 +1,4 @@
-using SelnoVel.Stars.Avetmiss.Client.Data;
-using SelnoVel.Stars.Avetmiss.Client.Data.Commands;
-using SelnoVel.Stars.Avetmiss.Client.Data.Validation;
-using SelnoVel.Stars.Avetmiss.Client.NCVER;
-using SelnoVel.Stars.Avetmiss.Client.Providers;
-using SelnoVel.Stars.Avetmiss.Client.Providers.Validation;
-using SelnoVel.Stars.Avetmiss.Client.Reporting;
-using SelnoVel.Stars.Avetmiss.Client.Reporting.Deadlines;
-using SelnoVel.Stars.Avetmiss.Client.Reporting.Parameters;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Client.Data;
-using SelnoVel.Stars.Client.Data.Validation.Enrolment;
-using SelnoVel.Stars.Client.Dialogs;
 using SelnoVel.Stars.Data;
 using System;
 using System.Collections.Generic;

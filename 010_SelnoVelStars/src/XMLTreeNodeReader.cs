@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
-using Stars.Business.Helpers;
 
 namespace SelnoVel.Stars
 {

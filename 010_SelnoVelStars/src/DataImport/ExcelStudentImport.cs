@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using SelnoVel.Stars.CometUI.DataImport.Models;
 using SelnoVel.Stars.CometUI.FeeRules.Models;
-using SelnoVel.Stars.Exception;
-using SelnoVel.Stars.Exceptions;
 
 namespace SelnoVel.Stars.DataImport
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using SelnoVel.Stars.CometUI.DataImport.Models;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataImport;
 
 namespace SelnoVel.Stars.DataImport

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SelnoVel.Stars.Azure.Storage;
-using SelnoVel.Stars.BackgroundTasks;
 using SelnoVel.Stars.DataSets;
 
 namespace SelnoVel.Stars.Documents

@@ -1,5 +1,4 @@
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.Definitions.Documents;
 
 namespace SelnoVel.Stars.Documents
 {

@@ -5,8 +5,6 @@ using System.Security.Permissions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.WindowsAzure.Storage.Blob;
-using SelnoVel.Stars.BackgroundTasks;
-using SelnoVel.Stars.DataSets.Definitions.Documents;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
 

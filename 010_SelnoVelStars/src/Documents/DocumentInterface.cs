@@ -8,11 +8,8 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using SelnoVel.Stars.BackgroundTasks;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.Definitions.Documents;
 using SelnoVel.Stars.Forms;
-using SelnoVel.Stars.Forms.EntityDetailsWindows;
 using SelnoVel.Stars.OutlookIntegration;
 using FileIO = Microsoft.VisualBasic.FileIO;
 

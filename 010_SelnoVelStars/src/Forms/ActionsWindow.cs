@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.CometUI;
-using SelnoVel.Stars.Panels;
-using SelnoVel.Stars.Panes;
 
 namespace SelnoVel.Stars.Forms
 {

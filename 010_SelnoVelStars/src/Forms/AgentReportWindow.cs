@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AgentReportTableAdapters;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using Microsoft.Reporting.WinForms;
-using StarsCore;
 using StarsDB.Enums;
 using System;
 using System.ComponentModel;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using SelnoVel.Stars.Properties;
 using SelnoVel.Stars.Services.Client;
-using SelnoVel.Stars.Models;
 using System.IO;
 using SelnoVel.Stars.Enums;
 using Microsoft.Reporting.WinForms;

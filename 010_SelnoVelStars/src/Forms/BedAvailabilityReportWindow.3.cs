@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Common;
 
 namespace SelnoVel.Stars.Forms
 {

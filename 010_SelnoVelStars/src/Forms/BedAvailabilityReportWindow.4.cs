@@ -5,16 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Core.CometUIComponents.UI.ExtensionsSupport;
-using SelnoVel.Stars.Services.Utilities.Data;
-using SelnoVel.Stars.Common.Extensions;
-using SelnoVel.Stars.Services.Providers.Data.Reports;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.Forms.Support;
-using SelnoVel.Stars.Forms.Support.Security;
-using SelnoVel.Stars.Forms.Columns;
-using SelnoVel.Stars.Forms.Formatting;
-using SelnoVel.Stars.Forms.MainMenu;
 
 namespace SelnoVel.Stars.Forms
 {

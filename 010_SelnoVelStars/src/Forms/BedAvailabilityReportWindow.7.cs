@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using SelnoVel.Stars.DBStructure;
 
 namespace SelnoVel.Stars.Forms
 {

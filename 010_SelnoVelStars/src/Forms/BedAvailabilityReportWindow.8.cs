@@ -1,15 +1,7 @@
 using System.Drawing;
 using Point = System.Drawing.Point;
 using System.Windows.Forms;
-using SelnoVel.CometUI;
-using SelnoVel.CometUI.UI;
-using SelnoVel.CometUI.UI.Controls;
-using SelnoVel.CometUI.Data;
-using SelnoVel.PCL.Utilities;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Client;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.Helpers;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SelnoVel.Stars.Forms

@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Forms;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.Business;
 
 namespace SelnoVel.Stars.Forms

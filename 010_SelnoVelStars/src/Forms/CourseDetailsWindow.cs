@@ -1,10 +1,8 @@
 namespace SelnoVel.Stars.Forms
 {
     using SelnoVel.Stars.Avetmiss;
-    using DataAbstraction;
     using DataSets;
     using StarsDB.Enums;
-    using Tools;
 
     using System;
     using System.Collections.Generic;
@@ -13,7 +11,6 @@ namespace SelnoVel.Stars.Forms
     using System.Diagnostics.CodeAnalysis;
     using Data;
     using DataRepresentation.StarsDBEnums;
-    using Moodle;
     using StarsConfiguration;
     using System.Linq;
     using System.Windows.Forms;

@@ -3,11 +3,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using StarsDB.Enums;
-using SelnoVel.Stars.DataSetExtensions;
 using SelnoVel.Stars.Properties;
-using SelnoVel.Stars.StarsDataGridViewSupport;
-using SelnoVel.Stars.UsersAndPermissions;
-using SelnoVel.Stars.Utility;
 
 namespace SelnoVel.Stars.Forms
 {

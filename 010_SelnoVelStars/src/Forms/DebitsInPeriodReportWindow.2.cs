@@ -10,7 +10,6 @@ using SelnoVel.Stars.Business;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.UnearnedFeesReportTableAdapters;
 using SelnoVel.Stars.Properties;
-using SelnoVel.Stars.Report;
 
 namespace SelnoVel.Stars.Forms
 {

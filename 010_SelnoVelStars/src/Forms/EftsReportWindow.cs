@@ -11,8 +11,6 @@ using Microsoft.Reporting.WinForms;
 using System.Globalization;
 using System.IO;
 using SelnoVel.Stars.Business;
-using CometV2.Extensions;
-using double_barreled_start_damnit;
 
 namespace SelnoVel.Stars.Forms
 {

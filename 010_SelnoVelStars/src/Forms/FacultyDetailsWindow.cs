@@ -10,7 +10,6 @@ using SelnoVel.Stars.Azure;
 using SelnoVel.Stars.Azure.Storage;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.TemplateService;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars.Forms {

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using SelnoVel.Stars.Business.ReportingLogic;
-using SelnoVel.Stars.Configuration;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.CreditDebitReportTableAdapters;
 

@@ -1,4 +1,3 @@
-using Stars_2;
 using System;
 using System.Collections.Generic;
 using System.Linq;

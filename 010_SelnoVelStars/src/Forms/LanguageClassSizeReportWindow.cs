@@ -1,5 +1,4 @@
 using Microsoft.Reporting.WinForms;
-using Stars_2;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

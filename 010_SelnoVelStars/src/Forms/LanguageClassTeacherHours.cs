@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Expressions;
 using SelnoVel.Stars.Forms.Dialogs;
 
 namespace SelnoVel.Stars.Forms

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Mail;
 using System.Windows.Forms;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.OutlookIntegration;

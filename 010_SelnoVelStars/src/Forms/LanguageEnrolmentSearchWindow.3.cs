@@ -6,25 +6,16 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Net.Mail;
-using SelnoVel.Stars.DataSetExtensions;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters;
-using SelnoVel.Stars.Extensions;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.OutlookIntegration;
-using SelnoVel.Stars.Printing;
-using SelnoVel.Stars.RTOJSON;
 using SelnoVel.Stars.Services;
 using SelnoVel.Stars.Services.Client;
-using SelnoVel.Stars.Lanvavia.Extensions;
 using SelnoVel.Stars.Util.Extensions;
 using SelnoVel.Stars.Util.Moodle;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.Export;
-using SelnoVel.Stars.Synchronization.Synchronizers;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.Business.Data.RelatedRecords;
 
 namespace SelnoVel.Stars.Forms
 {

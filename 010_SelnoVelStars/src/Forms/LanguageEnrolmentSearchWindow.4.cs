@@ -1,6 +1,4 @@
-using _Imports;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimple;
-using SelnoVel.Libraries.Language;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Forms.Popups;
 using System;
@@ -11,32 +9,13 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using SelnoVel.Binding;
 using System.Linq;
-using SelnoVel.Stars.BusinessObjects;
-using SelnoVel.Stars.Common;
 using StarsOperations = SelnoVel.Stars.CommonOperations;
 using CommonForms = SelnoVel.Stars.Forms.Common.CommonForms;
-using SelnoVel.Stars.Data.StarsClassPartTableAdapters;
-using SelnoVel.Stars.DataSets.AvetmissData;
-using SelnoVel.Data;
-using SelnoVel.Common.Logging;
-using SelnoVel.Stars.Services.Jobs;
-using SelnoVel.Stars.Extensions;
 using System.Threading.Tasks;
-using SelnoVel.Stars.DataSets.AvetmissData.OutcomeDataTableAdapters;
-using SelnoVel.Stars.Simple;
-using SelnoVel.Stars.Avetmiss.Generate;
-using SelnoVel.Avetmiss.Packages.Outcomes;
 using StarsConstants = SelnoVel.Stars.Common.Constants;
-using SelnoVel.Stars.CommonOperations;
 using System.ServiceModel;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.Avetmiss.Import;
-using SelnoVel.Stars.DataSets.AvetmissData.ImportResultsTableAdapters;
-using SelnoVel.Stars.Tapi.Common;
-using SelnoVel.Stars.Synchronization.Exporting;
-using SelnoVel.Common.Config;
 
 // Usings required for Moodle assign user to course and create user
 using Newtonsoft.Json;
@@ -46,7 +25,6 @@ using System.Web;
 using SelnoVel.Stars.RestSharp;
 using System.Reflection;
 using DotNetOpenAuth.OAuth2;
-using UserToMoodle;
 using System.Web.Script.Serialization;
 
 namespace SelnoVel.Stars.Forms

@@ -16,7 +16,6 @@ using Newtonsoft.Json;
 using RestSharp;
 using SelnoVel.Stars.Azure;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.Data.Extensions;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;

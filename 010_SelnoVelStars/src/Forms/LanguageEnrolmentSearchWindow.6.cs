@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Microsoft.Reporting.WinForms;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.SearchProviders;
-using SelnoVel.Stars.Helper;
 using SelnoVel.Stars.CometUI;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.CometUI.Enrollments.ViewModels;

@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimple;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters;
 using SelnoVel.Stars.Enums;
-using SelnoVel.Stars.Extensions;
 using SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Services;
 using SelnoVel.Stars.DataSets.LangClasses;

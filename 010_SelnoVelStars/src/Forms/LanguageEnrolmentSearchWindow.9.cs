@@ -15,7 +15,6 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.CometUI;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.Data;
 
 namespace SelnoVel.Stars.Forms

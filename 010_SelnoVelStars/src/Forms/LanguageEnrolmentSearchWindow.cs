@@ -4,13 +4,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDatabaseDll;
-using SelnoVel.Stars.APIInfo.MoodleAPI;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets;
 using Microsoft.Reporting.WinForms;
 using Globals = SelnoVel.Stars.Forms.Globals;
-using SelnoVel.Stars.APIInfo;
 using Newtonsoft.Json;
 using System.Net;
 using System.Collections.Specialized;
@@ -19,7 +16,6 @@ using System.Net.Http.Headers;
 using RestSharp;
 using SelnoVel.Stars.APIInfo.MoodleAPI.MoodleMethod;
 using static SelnoVel.Stars.APIInfo.MoodleAPI.MoodleMethod.eSoMethod;
-using SelnoVel.Stars.Forms.Communications;
 using System.Security.Cryptography;
 
 namespace SelnoVel.Stars.Forms

@@ -9,7 +9,6 @@ using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Forms.Wizards;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.Services.Common.Operations;
 using SelnoVel.Stars.Util;
 using SelnoVel.Stars.WordTemplating;
 

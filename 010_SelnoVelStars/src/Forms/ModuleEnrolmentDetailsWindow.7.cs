@@ -6,11 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using StarsDB;
 using SelnoVel.Stars.Avetmiss;
-using SelnoVel.Stars.Configuration;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Model.ModuleEnrolment;
 
 namespace SelnoVel.Stars.Forms
 {

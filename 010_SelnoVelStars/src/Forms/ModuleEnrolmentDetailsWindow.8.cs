@@ -3,11 +3,7 @@ using System.Windows;
 
 using StarsDB.Enums;
 
-using SelnoVel.Stars.Controls;
-using SelnoVel.Stars.ViewModels;
-using SelnoVel.Stars.ViewModels.EnrolmentStudentFees;
 
-using UI.CommonClasses;
 
 namespace SelnoVel.Stars.Forms
 {

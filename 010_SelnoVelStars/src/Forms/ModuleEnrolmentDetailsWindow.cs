@@ -10,10 +10,8 @@ using System.Net.Mail;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Forms.Libraries.ResultViewItems;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.OutlookIntegration;
-using SelnoVel.Stars.Printing;
 
 #endregion
 

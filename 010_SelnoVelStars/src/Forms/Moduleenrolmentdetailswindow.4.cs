@@ -7,34 +7,23 @@ using StarsDB;
 using StarsDB.Enums;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Financial;
 using System.ComponentModel;
-using SelnoVel.Stars.Caching;
-using SelnoVel.Stars.Controls;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
-using SelnoVel.Stars.Caching;
-using SelnoVel.Stars.Controls;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Extensions;
-using SelnoVel.Stars.Forms.Components;
 using SelnoVel.Stars.Forms.Controls;
-using SelnoVel.Stars.Forms.Controls.StarsMainWindow;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
 using StarsDB.Systems.Caching;
 using SelnoVel.Stars.Business;
 using StarsDB.DataModel;
 using SelnoVel.Stars.Forms;
-using SelnoVel.Stars.Business.PaymentProcessors;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
-using SelnoVel.Stars.DataSets.UsersTableAdapters;
 using SelnoVel.Stars.WordTemplating;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
 using StarsDB;
-using SelnoVel.Stars.Extensions;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using StarsDB.Enums;
 using StarsDB.Enums.Financial;
 using StarsDB.Operations;
-using SelnoVel.StarsBusiness.Util;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Forms.Dialogs;
 

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.NewPaymentScheduleTableAdapters;
-using SelnoVel.Stars.Reports;
 using StarsDB.Enums;
 using SelnoVel.Stars.Forms.Dialogs;
 

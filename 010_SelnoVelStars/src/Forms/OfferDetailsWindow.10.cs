@@ -9,21 +9,11 @@ using System.IO;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.Avetmiss;
 using SelnoVel.Stars.DataSets.AvetmissTableAdapters;
-using SelnoVel.Stars.Dmr;
-using SelnoVel.Stars.Finance.Business;
-using SelnoVel.Stars.TaxTime;
 using SelnoVel.Stars.Utilities;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Forms.Civica;
-using SelnoVel.Stars.Forms.tsdd;
-using SelnoVel.Stars.Handlers;
-using SelnoVel.Stars.Forms.DataServices;
 using System.ServiceModel;
 using Newtonsoft.Json;
-using SelnoVel.Stars.HigherEd;
-using SelnoVel.Stars.DataReports.Converters;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
-using SelnoVel.Stars.Workflow;
 
 namespace SelnoVel.Stars.Forms {
     internal partial class OfferDetailsWindow : ActionsWindow

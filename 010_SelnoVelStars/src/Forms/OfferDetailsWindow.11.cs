@@ -4,15 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using Stars.BpayWs;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
-using SelnoVel.Stars.Forms.DataSets;
-using SelnoVel.Stars.Forms.Reports;
-using SelnoVel.Stars.Forms.StudentRecords;
-using SelnoVel.Stars.StudentSearch;
-using SelnoVel.Stars.Types;
-using SelnoVel.Stars.Validation;
 using StarsDB = SelnoVel.Stars.Business.StarsDB;
 
 namespace SelnoVel.Stars.Forms

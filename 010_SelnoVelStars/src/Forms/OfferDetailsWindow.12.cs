@@ -7,12 +7,6 @@ using DetailsData = SelnoVel.Stars.Installments.DetailsData;
 using OfferDetail = SelnoVel.Stars.DataSets.OfferDetail;
 using OfferInstallment = SelnoVel.Stars.Installments.OfferInstallment;
 
-using SelnoVel.Stars.Accounting;
-using SelnoVel.Stars.ExternalAccess;
-using SelnoVel.Stars.Validation;
-using SelnoVel.Stars.Reporting;
-using SelnoVel.Stars.BusinessObjects;
-using SelnoVel.Extensions;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -4,8 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Installments;
-using SelnoVel.Stars.Models;
-using SelnoVel.Stars.UndoSystem;
 using StarsDB.Enums;
 using OfferDetailTableAdapters = SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 

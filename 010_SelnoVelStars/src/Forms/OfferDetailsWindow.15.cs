@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Net.Mail;
 using System.Text.RegularExpressions;
 
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.CometUI;
 

@@ -5,14 +5,11 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.ActiveDirectory;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Documents;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Globalization;
-using SelnoVel.Stars.InternalApplication.Forms;
 using SelnoVel.Stars.Properties;
 using SelnoVel.Stars.Services.Client;
 

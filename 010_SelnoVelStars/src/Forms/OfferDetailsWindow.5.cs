@@ -11,18 +11,12 @@ using SelnoVel.Stars;
 using SelnoVel.Stars.Data;
 
 using SelnoVel.Stars.OutlookIntegration;
-using SelnoVel.GenericComboBox;
 using System.ServiceModel;
 using System.Linq.Expressions;
 using SelnoVel.Stars.Forms.Dialogs;
 using System.Diagnostics;
-using SelnoVel.Stars.ExamServices.Client;
-using SelnoVel.Stars.Exams;
 using System.Data.SqlClient;
 using SelnoVel.Stars.Avetmiss;
-using SelnoVel.Stars.FileUploads;
-using SelnoVel.Stars.Temporal;
-using SelnoVel.Stars.OpenSourceComponents;
 
 namespace SelnoVel.Stars.Forms
 {

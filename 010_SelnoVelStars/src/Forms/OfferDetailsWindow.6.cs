@@ -2,18 +2,12 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.Business.Fees;
 using SelnoVel.Stars.Business.FeeRules;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.CometUI.Datasets;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Quickbooks.Schedulers;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.Services.Client.StarsService;
 using SelnoVel.Stars.Synchronization.Quickbooks;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 using SelnoVel.Stars.Lanvavia;
-using SelnoVel.WpfControls;
 
 namespace SelnoVel.Stars.Forms
 {

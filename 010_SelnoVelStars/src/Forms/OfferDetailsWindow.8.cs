@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataRepresentation;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Helpers;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -3,11 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Forms.Includes;
-using SelnoVel.Stars.Includes;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -9,10 +9,7 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Email;
 using SelnoVel.Stars.Lanvavia;
-using SelnoVel.Stars.Utility.WindowsForms.Extensions;
-using SelnoVel.Stars.Widgets;
 using SelnoVel.Stars.Word;
-using SelnoVel.Stars.Word.Bookmarks;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars.Forms

@@ -12,12 +12,8 @@ using StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Forms.Popups;
-using SelnoVel.Stars.Forms.Productivity;
-using SelnoVel.Stars.Validation;
 using StarsConfiguration;
 using StarsConfiguration.DataAbstraction;
-using SelnoVel.Stars.Coordinators.Calculations;
-using SelnoVel.Stars.HolidaysRulesService.Models;
 
 namespace SelnoVel.Stars.Forms
 {

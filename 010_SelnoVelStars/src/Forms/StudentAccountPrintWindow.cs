@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Stars.Classes;
 using StarsDB.Enums;
 using SelnoVel.Stars.WordTemplating;
 using SelnoVel.Stars.Forms.Dialogs;

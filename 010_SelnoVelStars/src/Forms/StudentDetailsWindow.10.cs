@@ -5,12 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Azure.Storage;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
-using SelnoVel.Stars.Reports;
 using StarsDB.Enums;
 using static SelnoVel.Stars.DataSets.StudentDetail;
 

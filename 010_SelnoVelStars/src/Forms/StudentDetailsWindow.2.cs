@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using SelnoVel.Stars.DetailsForms;
 
 namespace SelnoVel.Stars.Forms
 {
@@ -14,7 +13,6 @@ namespace SelnoVel.Stars.Forms
     using DataSets;
     using DataSets.StudentDetailTableAdapters;
     using Documents;
-    using Extensions;
     using Popups;
     using Properties;
     using StarsConfiguration;

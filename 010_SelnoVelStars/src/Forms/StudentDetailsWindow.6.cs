@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 
 using SelnoVel.Stars;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Email;
-using SelnoVel.Stars.Forms.Wpf;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars.Forms

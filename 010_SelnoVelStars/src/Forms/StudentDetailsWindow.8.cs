@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
-using SelnoVel.Stars.Extensions;
-using SelnoVel.Stars.Forms.DataSelect;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.WordTemplating;
 using SelnoVel.Stars.DataSets;

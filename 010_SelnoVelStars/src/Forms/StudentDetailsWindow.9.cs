@@ -4,14 +4,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.BusinessObjects;
 using static SelnoVel.Stars.DataSets.StudentDetail;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
-using SelnoVel.Stars.DataSets.SystemTablesTableAdapters;
-using SelnoVel.Stars.Forms.Misc;
 using StarsDB.Enums;
-using SelnoVel.Stars.Synchronization.Quickbooks.Forms;
-using SelnoVel.Stars.Lanvavia.Pilot;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Threading;
-using SelnoVel.Stars.Components;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
 using SelnoVel.Stars.Win32API;
 using System.Drawing.Imaging;

@@ -1,27 +1,20 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SelnoVel.Stars.ContactAccessors;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Documents;
-using SelnoVel.Stars.Extensions;
 using SelnoVel.Stars.Forms.Popups;
-using SelnoVel.Stars.HomestayAccessors;
 using SelnoVel.Stars.Properties;
-using SelnoVel.Stars.STATravelProAccessors;
 using Microsoft.VisualBasic;
 using System.ServiceModel;
-using SelnoVel.Stars.Exceptions;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using SelnoVel.Stars;
 using System.Security.Cryptography;
 using System.Collections.Generic;
 using SelnoVel.Stars.Win32API;
-using SelnoVel.Stars.Common;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
-using SelnoVel.Stars.Language;
 
 namespace SelnoVel.Stars.Forms
 {

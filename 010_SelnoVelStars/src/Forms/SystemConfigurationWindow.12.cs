@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using WForms = System.Windows.Forms;
 using System.ServiceModel;
-using StarsForms.ServicesClient;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 using DotNetOpenAuth.OAuth2;
 using SelnoVel.Stars.Services;

@@ -13,7 +13,6 @@ namespace SelnoVel.Stars.Forms
     using System.Collections.Specialized;
     using Properties;
     using DataSets;
-    using Services;
     using NaturalLanguageParsing;
     using StarsDB;
     using StarsDB.Business;

@@ -2,24 +2,12 @@ using System;
 using System.Windows.Forms;
 
 using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;
-using SelnoVel.Stars.Representatives;
-using SelnoVel.Stars.Lookups;
-using SelnoVel.Stars.Models;
 
-using SOLVEMEX.Globalization;
 
-using Zalnorel.Common;
-using Zalnorel.WinForms.Common.Infrastructure;
-using Zalnorel.WinForms;
-using SelnoVel.Stars.Common.DataAccess.Interface;
-using SelnoVel.Stars.Common.DependencyInjection;
-using SelnoVel.Common.Dtos;
-using SelnoVel.Stars.Common.BusinessLogic;
 using SelnoVel.Stars.Forms.Popups;
 
 namespace SelnoVel.Stars.Forms
 {
-    using Zalnorel.WinForms.Common.Interface;
 
     internal partial class SystemConfigurationWindow : Form
     {

@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using RestSharp;
 using StarsDB;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Communications;
 namespace SelnoVel.Stars.Forms
 {
     internal partial class SystemConfigurationWindow : Form

@@ -15,9 +15,6 @@ using SelnoVel.Stars.Azure.Storage;
 using SelnoVel.Stars.Forms.Dialogs;
 using StarsDB.Enums;
 using StarsDB.Models;
-using SelnoVel.Stars.DataSets.CommonTableAdapters;
-using SelnoVel.Common.Extensions;
-using SelnoVel.Stars.Converters;
 using StarsDB;
 using CheckBox = System.Windows.Forms.CheckBox;
 using ComboBox = System.Windows.Forms.ComboBox;
@@ -27,13 +24,11 @@ using Label = System.Windows.Forms.Label;
 using LanguageResultGroup = StarsDB.LanguageResultGroup;
 using LanguageResultType = StarsDB.LanguageResultType;
 using LanguageResultTypeGroup = StarsDB.LanguageResultTypeGroup;
-using SelnoVel.Stars.Azure.Managers;
 using System.Data.SqlTypes;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using static System.Xml.XmlNodeType;
 using SelnoVel.Stars.Synchronization.Quickbooks;
-using SelnoVel.Stars.Synchronization.Quickbooks.QuickBooksOnline;
 using DataTable = System.Data.DataTable;
 
 #endregion

@@ -9,14 +9,11 @@ using StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using StarsDB.Administration;
 using StarsDB.Common;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.TableAdapters;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.CometUI;
 using StarsDB.Services.CATSPatterns;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;
-using SelnoVel.Stars.DataSets.ProgramConfigurationTableAdapters;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -1,6 +1,5 @@
 namespace SelnoVel.Stars.Forms
 {
-    using StarsBusiness.Resources;
     using System.ComponentModel.Design;
     using System.IO.Compression;
     using System.Windows.Forms;
@@ -11,31 +10,18 @@ namespace SelnoVel.Stars.Forms
     using StarsDB;
     using StarsDB.Enums;
 
-    using StarsData;
 
-    using StarsBusiness;
-    using StarsBusiness.Utils;
-    using StarsBusiness.Documents;
 
     using StarsConfiguration;
     using StarsConfiguration.DataAbstraction;
 
-    using StarsSync;
-    using StarsSync.Core;
-    using StarsSync.Core.Models;
 
     using LANVAVIA = SelnoVel.Stars.Lanvavia;
     using AVT = SelnoVel.Stars.Avetmiss;
 
-    using SelnoVel.Stars.StarsUI;
-    using SelnoVel.Stars.StarsServicesClient;
     using FINANCIAL_PAYMENT_TYPE_LOOKUP = StarsDB.FinancialPaymentTypeLookup;
     using ConsoleMessagesWindow = SelnoVel.Stars.Forms.ConsoleMessagesWindow;
-    using StarsBusiness.Security;
-    using SelnoVel.Stars.StarsUI.Utils;
-    using SelnoVel.DataAccess;
     using System.Diagnostics.CodeAnalysis;
-    using SelnoVel.Stars.StarsUI.Hoverbox;
 
 
     /// <summary>

@@ -8,7 +8,6 @@ using System.Xml.Linq;
 
 using SelnoVel.Stars;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Systems.Email;
 using SelnoVel.Stars.Properties;
 
 namespace SelnoVel.Stars.Forms

@@ -12,11 +12,8 @@ using System.Drawing.Printing;
 
 using Microsoft.Reporting.WinForms;
 
-using SelnoVel.Stars.Reporting;
-using SelnoVel.Stars.AddressLookup;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.FinancialWebGateways;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.Synchronization;
@@ -25,13 +22,7 @@ using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Data;
 using static SelnoVel.Stars.Synchronization.Quickbooks.QuickbooksExportData;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
-using SelnoVel.Stars.ModelConversions;
-using SelnoVel.Stars.Forms.Actions;
-using StarsCometAddIn.Ribbon;
-using SelnoVel.Stars.Lanvavia.LANVAVIAService;
-using SelnoVel.Stars.Users;
 
-using StarsCometAddIn;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -6,18 +6,7 @@ using StarsDB.Entities;
 using StarsDB.Poco;
 using StarsDB.Enums;
 using StarsDB.Enums.Financial;
-using SelnoVel.Stars.Forms.Financials;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.Common.Models;
-using DataAccess;
 using SelnoVel.Stars.Services.Client;
-using SelnoVel.Stars.Services.Contracts.Users;
-using SelnoVel.Stars.Services.Contracts.Settings;
-using SelnoVel.Stars.Services.Contracts.Licensees;
-using SelnoVel.Stars.Services.Contracts.Students;
-using SelnoVel.Stars.Common.Security;
-using SelnoVel.Stars.Avetmiss.v1_0;
-using SelnoVel.Stars.Workers;
 using RestSharp;
 
 namespace SelnoVel.Stars.Forms

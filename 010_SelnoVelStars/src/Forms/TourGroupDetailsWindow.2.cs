@@ -6,15 +6,8 @@ using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Business;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters;
-using SelnoVel.Stars.Events;
-using SelnoVel.Stars.BusinessRule;
-using SelnoVel.Stars.DataSets.StudentDataEntryTableAdapters;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.Reports;
-using SelnoVel.Stars.Enrollment;
 using Microsoft.Reporting.WinForms;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.Support;
 
 namespace SelnoVel.Stars.Forms
 {

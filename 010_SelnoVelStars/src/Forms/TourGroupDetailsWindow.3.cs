@@ -4,16 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using SelnoVel.Stars.Common;
 using SelnoVel.Stars.DataSets.TourGroupDetail;
-using SelnoVel.Stars.Extensions;
 using SelnoVel.Stars.Forms;
-using SelnoVel.Stars.Logging;
-using SelnoVel.Stars.Logging.Client;
-using SelnoVel.Stars.Models;
-using SelnoVel.Stars.Reporting;
-using SelnoVel.Stars.Reporting.Data;
-using SelnoVel.Stars.Tools;
 
 namespace SelnoVel.Stars.Forms {
 	internal partial class TourGroupDetailsWindow : ActionsWindow, IEntityDetailsWindow, IWin32Window {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using StarsDB;
 using StarsDB.Enums;
 using StarsDB.Enums.Financial;
-using StarsBLL.Iterators;
 using StarsConfiguration.DataAbstraction;
 
 using SelnoVel.Stars.DataSets;
@@ -15,7 +14,6 @@ using SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.Business;
-using WebApiClient;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -6,10 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.DataSets;
-using Dev.Common.Extensions;
 using StarsDB.Enums;
-using SelnoVel.Stars.Exceptions;
-using SelnoVel.Stars.Forms.ComponentModel;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -3,12 +3,10 @@ using System.Data;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
-using The_Academic_Skinner;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.WordTemplating;
 using StarsDB.Enums.Financial;
-using DataGridViewAutoFilter;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -7,8 +7,6 @@ namespace SelnoVel.Stars.Forms
     using System.Windows.Forms;
 
     using SelnoVel.Stars;
-    using SelnoVel.Stars.Common;
-    using Udon.Comet.Controls;
     using Udon.Controls;
 
     partial class TourGroupDetailsWindow : ActionsWindow

@@ -9,10 +9,7 @@ using System;
 using System.Security;
 
 using Microsoft.Reporting.WinForms;
-using StarsExtensionMethods;
-using ConversionHelper;
 using SelnoVel.Stars.Forms.Popups;
-using SelnoVel.Stars.BusinessObjects;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;

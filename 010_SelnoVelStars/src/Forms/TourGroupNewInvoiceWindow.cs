@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Globalization;
 using SelnoVel.Stars.DataSets;
 using System.Data;
-using StarsDataBinding;
 using StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms

@@ -12,8 +12,6 @@ using SelnoVel.Stars.DataSets.FeeDetailTableAdapters;
 using SelnoVel.Stars.DataSets.FeeSimpleTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Forms.Popups;
-using SelnoVel.Stars.Forms.Popups.Advanced;
-using SelnoVel.Stars.Helpers;
 using SelnoVel.Stars.Properties;
 using _accounts = SelnoVel.Stars.DataSets.OfferDetail.P_LIST_AGENT_COMMISSION_NEWDataTable;
 using _account = SelnoVel.Stars.DataSets.OfferDetail.P_LIST_AGENT_COMMISSION_NEWRow;

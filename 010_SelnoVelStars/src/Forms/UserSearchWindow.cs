@@ -9,11 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.CometUI.Users.ViewModels;
-using SelnoVel.Stars.CometUI.Users.Windows;
-using SelnoVel.Stars.Data.Entity;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Messaging.WindowsForms.WindowsFormsInterop;
-using SelnoVel.Stars.Services.DataTransferObjects;
 using SelnoVel.Stars.Forms;
 
 namespace SelnoVel.Stars.Forms

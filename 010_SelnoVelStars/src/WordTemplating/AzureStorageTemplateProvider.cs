@@ -1,4 +1,3 @@
-using SelnoVel.Stars.Azure.LocalCache;
 
 namespace SelnoVel.Stars.WordTemplating
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using StarsDB.Enums;
-using SelnoVel.Stars.Client;
 using SelnoVel.Stars.DataSets.SystemConfiguration;
 
 namespace SelnoVel.Stars.Forms.Dialogs

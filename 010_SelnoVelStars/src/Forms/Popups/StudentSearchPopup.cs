@@ -1,4 +1,3 @@
-using BusinessObjects;
 using System;
 using System.Data;
 using System.Windows.Forms;

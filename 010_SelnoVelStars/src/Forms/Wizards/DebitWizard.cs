@@ -6,9 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
-using SelnoVel.Stars.Forms.Items;
 using SelnoVel.Stars.Properties;
-using StarsCommon.Utilities;
 using StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms.Wizards

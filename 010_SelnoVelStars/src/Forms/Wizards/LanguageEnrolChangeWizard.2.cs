@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Forms.Popups;
 using System.Globalization;
-using SelnoVel.Stars.Forms.StarsExtender;
 
 namespace SelnoVel.Stars.Forms.Wizards
 {

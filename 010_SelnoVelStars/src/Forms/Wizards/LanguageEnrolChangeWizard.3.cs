@@ -1,11 +1,6 @@
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.Common.Logging;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.Logic;
-using SelnoVel.Stars.Logic.LanguageEnrolChange;
-using SelnoVel.Stars.ResourcesAndResponses;
 
 namespace SelnoVel.Stars.Forms.Wizards
 {

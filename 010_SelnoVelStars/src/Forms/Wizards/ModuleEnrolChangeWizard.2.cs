@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Jobs;
-using SelnoVel.Stars.Tables;
 
 namespace SelnoVel.Stars.Forms.Wizards
 {

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Documents;
-using SelnoVel.Stars.Common.Utils;
-using SelnoVel.Stars.Common;
 
 namespace SelnoVel.Stars.Forms.Wizards
 {
