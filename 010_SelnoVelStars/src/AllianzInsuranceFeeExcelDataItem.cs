@@ -1,5 +1,5 @@
 using System;
-using SelnoVel.Stars.DataRepresentation.StarsDBEnums;
+using static SelnoVel.Stars.DataRepresentation.StarsDBEnums;
 
 namespace SelnoVel.Stars
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using SelnoVel.Stars.DataSets.CourseSimple;
+using static SelnoVel.Stars.DataSets.CourseSimple;
 
 namespace SelnoVel.Stars
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using SelnoVel.Stars.DataSets.FeeSimple;
+using static SelnoVel.Stars.DataSets.FeeSimple;
 
 namespace SelnoVel.Stars
 {

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using SelnoVel.Stars.DataSets.ModuleClasses;
+using static SelnoVel.Stars.DataSets.ModuleClasses;
 
 namespace SelnoVel.Stars
 {

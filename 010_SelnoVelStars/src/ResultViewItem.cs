@@ -4,8 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.DataSets.LanguageEnrolDetail;
-using StarsDB.Enums;
+using static SelnoVel.Stars.DataSets.LanguageEnrolDetail;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Data;
 
 namespace SelnoVel.Stars

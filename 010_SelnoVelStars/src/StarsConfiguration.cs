@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using StarsDB.Models.Types;
 using SelnoVel.Stars.CometUI.FeeRules.DataInterfaces;
 using SelnoVel.Stars.CometUI.FeeRules.Models;
 using SelnoVel.Stars.DataSets;

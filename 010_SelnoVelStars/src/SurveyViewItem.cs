@@ -3,8 +3,8 @@ namespace SelnoVel.Stars
     using System.Linq;
     using System.Windows.Forms;
 
-    using StarsDB.Enums;
-    using SelnoVel.Stars.DataSets.StudentDetail;
+    using static SelnoVel.Stars.StarsDB.Enums;
+    using static SelnoVel.Stars.DataSets.StudentDetail;
 
     using System;
     using System.Collections.Generic;

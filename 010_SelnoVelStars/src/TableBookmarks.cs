@@ -8,7 +8,7 @@ using SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters;
 using SelnoVel.Stars.DataSets;
 using Queries = SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters.QueriesTableAdapter;
 using SelnoVel.Stars.WordTemplating;
-using SelnoVel.Stars.DataSets.TourGroupDetail;
+using static SelnoVel.Stars.DataSets.TourGroupDetail;
 using SelnoVel.Stars.Business;
 
 namespace SelnoVel.Stars

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-using SelnoVel.Stars.DataSets.SystemConfiguration;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars
 {

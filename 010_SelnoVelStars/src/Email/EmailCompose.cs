@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 
 namespace SelnoVel.Stars.Email
 {

@@ -6,8 +6,8 @@ using System.Net.Mail;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using SelnoVel.Stars.DataSets.OfferSimple;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.OfferSimple;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Documents;
 using SelnoVel.Stars.WordTemplating;
 

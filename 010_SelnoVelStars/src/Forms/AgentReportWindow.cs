@@ -8,10 +8,10 @@ using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using System.Drawing;
 using Udon.UI;
-using StarsConfiguration;
+using static SelnoVel.Stars.StarsConfiguration;
 using System.Linq;
-using StarsConfiguration.DataAbstraction;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 
 namespace SelnoVel.Stars.Forms
 {

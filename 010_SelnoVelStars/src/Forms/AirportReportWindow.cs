@@ -1,5 +1,5 @@
 using Microsoft.Reporting.WinForms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -9,7 +9,7 @@ using System.ComponentModel;
 using SelnoVel.Stars.DataSets.CommissionRateReportTableAdapters;
 using SelnoVel.Stars.Classes;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Utilities;
+using static SelnoVel.Stars.Utilities;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.CourseDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Services.Client;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataRepresentation;
 using System.Runtime.CompilerServices;
 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.CometUI.FeeRules.ViewModels;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.CourseDetailTableAdapters;

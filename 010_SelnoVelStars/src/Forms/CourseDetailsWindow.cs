@@ -2,7 +2,7 @@ namespace SelnoVel.Stars.Forms
 {
     using SelnoVel.Stars.Avetmiss;
     using DataSets;
-    using StarsDB.Enums;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
     using System;
     using System.Collections.Generic;
@@ -10,8 +10,8 @@ namespace SelnoVel.Stars.Forms
     using System.Data;
     using System.Diagnostics.CodeAnalysis;
     using Data;
-    using DataRepresentation.StarsDBEnums;
-    using StarsConfiguration;
+    using static SelnoVel.Stars.DataRepresentation.StarsDBEnums;
+    using static SelnoVel.Stars.StarsConfiguration;
     using System.Linq;
     using System.Windows.Forms;
     using B = Classes.Business;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Properties;
 
 namespace SelnoVel.Stars.Forms

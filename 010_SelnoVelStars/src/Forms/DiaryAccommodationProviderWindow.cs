@@ -5,12 +5,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using StarsConfiguration.DataAbstraction;
-using StarsDB.Configuration;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.DiaryTableAdapters;
 using SelnoVel.StarsBusiness;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms
 {

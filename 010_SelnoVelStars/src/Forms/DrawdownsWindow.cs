@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.DrawdownsTableAdapters;
 using SelnoVel.Stars.Enums;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms
 {

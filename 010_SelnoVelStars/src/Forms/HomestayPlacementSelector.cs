@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.HomestayPlacementTableAdapters;
-using SelnoVel.Stars.DataSets.StudentDetail;
+using static SelnoVel.Stars.DataSets.StudentDetail;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.DataSets.TourGroupDetail;
+using static SelnoVel.Stars.DataSets.TourGroupDetail;
 
 namespace SelnoVel.Stars.Forms
 {

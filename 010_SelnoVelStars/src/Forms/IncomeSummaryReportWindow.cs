@@ -6,7 +6,7 @@ using Microsoft.Reporting.WinForms;
 using System.ComponentModel;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.StarsConfiguration;
+using static SelnoVel.Stars.StarsConfiguration;
 
 namespace SelnoVel.Stars.Forms
 {

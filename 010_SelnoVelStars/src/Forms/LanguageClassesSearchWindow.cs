@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.OutlookIntegration;
-using SelnoVel.Stars.Utilities;
+using static SelnoVel.Stars.Utilities;
 using Newtonsoft.Json;
 using System.Text;
 using SelnoVel.Stars.Services;

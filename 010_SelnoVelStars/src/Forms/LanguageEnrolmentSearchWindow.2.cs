@@ -1,4 +1,4 @@
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,7 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

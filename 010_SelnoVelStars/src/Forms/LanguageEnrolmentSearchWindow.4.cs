@@ -1,4 +1,4 @@
-using SelnoVel.Stars.DataSets.LanguageEnrolSimple;
+using static SelnoVel.Stars.DataSets.LanguageEnrolSimple;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Forms.Popups;
 using System;

@@ -10,12 +10,12 @@ using System.Text;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using SelnoVel.Stars.DataSets.LanguageEnrolSimple;
+using static SelnoVel.Stars.DataSets.LanguageEnrolSimple;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters;
 using SelnoVel.Stars.Enums;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.DataSets.LangClasses;
+using static SelnoVel.Stars.DataSets.LangClasses;
 
 
 namespace SelnoVel.Stars.Forms

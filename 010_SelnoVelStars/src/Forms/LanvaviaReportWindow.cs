@@ -8,8 +8,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Properties;
 using SelnoVel.Stars.Lanvavia;
 

@@ -10,7 +10,7 @@ using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Win32API;
 using SelnoVel.Stars.Properties;
 using System.Collections.Generic;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Business;
 
 namespace SelnoVel.Stars.Forms

@@ -1,6 +1,6 @@
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
@@ -10,8 +10,8 @@ using static SelnoVel.Stars.StarsConfiguration;
 using System.Linq;
 using System;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms
 {

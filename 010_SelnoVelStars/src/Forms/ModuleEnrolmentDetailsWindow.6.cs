@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 using System.Data;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;

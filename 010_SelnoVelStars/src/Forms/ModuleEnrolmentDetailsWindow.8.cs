@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 
 

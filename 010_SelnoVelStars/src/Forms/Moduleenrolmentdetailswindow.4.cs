@@ -3,8 +3,8 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.DataSets;
 using System.ComponentModel;
@@ -14,16 +14,14 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Controls;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
-using StarsDB.Systems.Caching;
 using SelnoVel.Stars.Business;
-using StarsDB.DataModel;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.WordTemplating;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 
 namespace SelnoVel.Stars.Forms
 {

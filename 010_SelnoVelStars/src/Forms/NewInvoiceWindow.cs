@@ -19,7 +19,7 @@ using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
 using Util = SelnoVel.Stars.Logic.Util;
 
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -5,9 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using StarsDB.Enums.Financial;
-using StarsDB.Operations;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Forms.Dialogs;
 

@@ -7,13 +7,13 @@ using System.Text;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.NewPaymentScheduleTableAdapters;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Forms.Dialogs;
 
 namespace SelnoVel.Stars.Forms
 {
     using AP = Stars.DataSets.NewPaymentScheduleTableAdapters.AgentFeesTableAdapter;
-    using StarsDB.Enums.Financial;
+    using static SelnoVel.Stars.StarsDB.Enums.Financial;
     using System.Drawing;
 
     /// <summary>

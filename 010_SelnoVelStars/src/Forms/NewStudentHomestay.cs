@@ -14,10 +14,9 @@ using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.Properties;
 using FeeDetail = SelnoVel.Stars.DataSets.FeeDetail;
 using FeeSimple = SelnoVel.Stars.DataSets.FeeSimple;
-using StarsDB.Enums;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 using System.Globalization;
-using StarsConfiguration.Utilities;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -7,9 +7,9 @@ using System.Text;
 using System.IO;
 
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.Avetmiss;
+using static SelnoVel.Stars.DataSets.Avetmiss;
 using SelnoVel.Stars.DataSets.AvetmissTableAdapters;
-using SelnoVel.Stars.Utilities;
+using static SelnoVel.Stars.Utilities;
 using SelnoVel.Stars.Forms.Dialogs;
 using System.ServiceModel;
 using Newtonsoft.Json;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Installments;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using OfferDetailTableAdapters = SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 
 namespace SelnoVel.Stars.Forms

@@ -6,8 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 
 namespace SelnoVel.Stars.Forms

@@ -1,5 +1,5 @@
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -7,7 +7,7 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Enums;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

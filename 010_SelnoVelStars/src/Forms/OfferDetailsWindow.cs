@@ -8,12 +8,12 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using System.IO;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Forms.Popups;
-using StarsConfiguration;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferSimpleTableAdapters;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Dates;
 using SelnoVel.Stars.Documents;
 using SelnoVel.Stars.Email;

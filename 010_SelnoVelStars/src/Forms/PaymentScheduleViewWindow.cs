@@ -1,4 +1,4 @@
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -7,11 +7,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using SelnoVel.Stars.DataSets.LanguageEnrolDetail;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.DataSets.LanguageEnrolDetail;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
-using SelnoVel.Stars.DataSets.LangClasses;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.LangClasses;
 using SelnoVel.Stars.DataSets.LangClassesTableAdapters;
 
 #endregion

@@ -15,8 +15,8 @@ using SelnoVel.Stars.DataSets.LangClassesTableAdapters;
 using SelnoVel.Stars.DataSets.OfferSimpleTableAdapters;
 using SelnoVel.Stars.DataSets.ResultsReportTableAdapters;
 using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;
-using SelnoVel.Stars.StarsConfiguration;
-using SelnoVel.Stars.StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 #pragma warning disable 1591
 namespace SelnoVel.Stars.Forms

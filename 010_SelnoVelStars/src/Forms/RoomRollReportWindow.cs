@@ -14,7 +14,7 @@ using System.Data.Common;
 using System.IO;
 using Microsoft.Reporting.WinForms;
 using SelnoVel.Stars.Business;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms {
     partial class RoomRollReportWindow : ActionsWindow {

@@ -9,7 +9,7 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using static SelnoVel.Stars.DataSets.StudentDetail;
 
 namespace SelnoVel.Stars.Forms

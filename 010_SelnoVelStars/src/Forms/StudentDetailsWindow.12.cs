@@ -1,4 +1,4 @@
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 using System;
 using System.Data.Common;
 using System.IO;
@@ -7,10 +7,10 @@ using System.Net.Http.Headers;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.DataSets.AgentDetail;
-using SelnoVel.Stars.DataSets.FamilyDetail;
-using SelnoVel.Stars.DataSets.StudentDetail;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.AgentDetail;
+using static SelnoVel.Stars.DataSets.FamilyDetail;
+using static SelnoVel.Stars.DataSets.StudentDetail;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Enums;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
@@ -18,7 +18,6 @@ using SelnoVel.Stars.Lanvavia.Controls;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 using Newtonsoft.Json.Linq;
-using StarsConfiguration.Models;
 using BorderStyle = SelnoVel.Stars.Lanvavia.Controls.BorderStyle;
 
 namespace SelnoVel.Stars.Forms

@@ -15,7 +15,7 @@ namespace SelnoVel.Stars.Forms
     using Documents;
     using Popups;
     using Properties;
-    using StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration;
     using HOMESTAYTableAdapter = DataSets.StudentDetailTableAdapters.HOMESTAYTableAdapter;
 
     using Microsoft.VisualBasic;

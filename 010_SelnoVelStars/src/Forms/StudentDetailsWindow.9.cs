@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static SelnoVel.Stars.DataSets.StudentDetail;
 using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

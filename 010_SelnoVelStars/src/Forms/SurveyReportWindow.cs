@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.Utilities;
+using static SelnoVel.Stars.Utilities;
 using Microsoft.Reporting.WinForms;
 using System.Data;
 using SelnoVel.Stars.DataSets;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

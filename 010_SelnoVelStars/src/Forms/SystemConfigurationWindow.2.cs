@@ -14,10 +14,9 @@ namespace SelnoVel.Stars.Forms
     using Properties;
     using DataSets;
     using NaturalLanguageParsing;
-    using StarsDB;
-    using StarsDB.Business;
+    using static SelnoVel.Stars.StarsDB;
     using Newtonsoft.Json;
-    using StarsDB.Enums;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
 	internal partial class SystemConfigurationWindow : Form
 	{

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Classes;
 using SelnoVel.Stars.Properties;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using RestSharp;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Business;
 namespace SelnoVel.Stars.Forms
 {

@@ -1,6 +1,6 @@
 #region Using Directives
 
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,9 +13,8 @@ using SelnoVel.Stars.Azure;
 using SelnoVel.Stars.Azure.Settings;
 using SelnoVel.Stars.Azure.Storage;
 using SelnoVel.Stars.Forms.Dialogs;
-using StarsDB.Enums;
-using StarsDB.Models;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
 using CheckBox = System.Windows.Forms.CheckBox;
 using ComboBox = System.Windows.Forms.ComboBox;
 using DateTimePicker = System.Windows.Forms.DateTimePicker;

@@ -5,13 +5,10 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
-using StarsDB.Administration;
-using StarsDB.Common;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.CometUI;
-using StarsDB.Services.CATSPatterns;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;
 

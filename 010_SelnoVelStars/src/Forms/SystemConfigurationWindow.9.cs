@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters;
 using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;

@@ -7,13 +7,13 @@ namespace SelnoVel.Stars.Forms
 
     using Qb = SelnoVel.Stars.Synchronization.Quickbooks;
 
-    using StarsDB;
-    using StarsDB.Enums;
+    using static SelnoVel.Stars.StarsDB;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
 
 
-    using StarsConfiguration;
-    using StarsConfiguration.DataAbstraction;
+    using static SelnoVel.Stars.StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 
     using LANVAVIA = SelnoVel.Stars.Lanvavia;

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Media;
-using StarsDB;
-using StarsDB.Entities;
-using StarsDB.Poco;
-using StarsDB.Enums;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 using SelnoVel.Stars.Services.Client;
 using RestSharp;
 

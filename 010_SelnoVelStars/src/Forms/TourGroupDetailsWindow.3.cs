@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using SelnoVel.Stars.DataSets.TourGroupDetail;
+using static SelnoVel.Stars.DataSets.TourGroupDetail;
 using SelnoVel.Stars.Forms;
 
 namespace SelnoVel.Stars.Forms {

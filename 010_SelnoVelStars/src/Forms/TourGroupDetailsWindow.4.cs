@@ -3,14 +3,14 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 
-using StarsDB;
-using StarsDB.Enums;
-using StarsDB.Enums.Financial;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.Business;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.WordTemplating;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -2,13 +2,12 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using StarsDB.Enums;
-using StarsDB.Writers;
+using static SelnoVel.Stars.StarsDB.Enums;
 using System.ComponentModel;
 using System.Globalization;
 using SelnoVel.Stars.DataSets;
 using System.Data;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.FeeDetailTableAdapters;
 using SelnoVel.Stars.DataSets.FeeSimpleTableAdapters;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using SelnoVel.Stars.DataSets.OfferDetail;
+using static SelnoVel.Stars.DataSets.OfferDetail;
 
 namespace SelnoVel.Stars.Installments
 {

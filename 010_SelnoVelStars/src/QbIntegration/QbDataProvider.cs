@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.QBIntegration;
+using static SelnoVel.Stars.DataSets.QBIntegration;
 using SelnoVel.Stars.DataSets.QBIntegrationTableAdapters;
 using SelnoVel.Stars.Synchronization;
 using SelnoVel.Stars.Synchronization.Quickbooks;

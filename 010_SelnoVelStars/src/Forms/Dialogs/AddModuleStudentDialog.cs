@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Data;
-using SelnoVel.Stars.DataSets.ModuleClasses;
+using static SelnoVel.Stars.DataSets.ModuleClasses;
 using SelnoVel.Stars.DataSets.ModuleClassesTableAdapters;
 
 namespace SelnoVel.Stars.Forms.Dialogs

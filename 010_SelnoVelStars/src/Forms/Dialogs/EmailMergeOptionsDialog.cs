@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Email;
 using SelnoVel.Stars.Services.Client;
 

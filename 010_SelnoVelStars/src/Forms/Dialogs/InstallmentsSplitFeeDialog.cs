@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.DataSets.LanguageEnrolDetail;
-using SelnoVel.Stars.DataSets.OfferDetail;
+using static SelnoVel.Stars.DataSets.LanguageEnrolDetail;
+using static SelnoVel.Stars.DataSets.OfferDetail;
 
 namespace SelnoVel.Stars.Forms.Dialogs {
     /// <summary>

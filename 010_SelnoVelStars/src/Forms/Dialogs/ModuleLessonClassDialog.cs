@@ -5,16 +5,13 @@ using System.Drawing;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Classes;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets.ModuleClassesTableAdapters;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Win32API;
 using SelnoVel.Stars.Forms.Controls;
-using StarsDB.DataAbstraction;
-using StarsConfiguration;
-using StarsConfiguration.DataAbstraction;
-using StarsDB.Classes.Config;
+using static SelnoVel.Stars.StarsConfiguration;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 #endregion
 
 namespace SelnoVel.Stars.Forms.Dialogs

@@ -2,8 +2,8 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 
 namespace SelnoVel.Stars.Forms.Dialogs
 {

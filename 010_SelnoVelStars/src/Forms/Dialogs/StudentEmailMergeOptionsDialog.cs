@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SelnoVel.Stars.DataSets.SystemConfiguration;
+using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Email;
 
 namespace SelnoVel.Stars.Forms.Dialogs

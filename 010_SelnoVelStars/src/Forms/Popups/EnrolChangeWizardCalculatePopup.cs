@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.LanguageEnrolDetail;
+using static SelnoVel.Stars.DataSets.LanguageEnrolDetail;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
-using StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms.Popups
 {

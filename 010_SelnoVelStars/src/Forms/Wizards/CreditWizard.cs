@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Data;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 
 namespace SelnoVel.Stars.Forms.Wizards
 {

@@ -7,8 +7,8 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
-using StarsConfiguration.DataAbstraction;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 
 namespace SelnoVel.Stars.Forms.Wizards
