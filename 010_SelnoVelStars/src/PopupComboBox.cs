@@ -297,7 +297,7 @@ namespace SelnoVel.Stars
 			// list, but only once 300 ms plus the pop-up's animation time have passed since it
 			// closed; the message never reaches the base when a pop-up exists.
 			if(m.Msg == 8465
-				&& Win32API.Utilities.HIWORD(m.WParam.ToInt32()) == 7)
+				&& Utilities.HIWORD(m.WParam.ToInt32()) == 7)
 			{
 				if(dropDownPopup != null)
 				{

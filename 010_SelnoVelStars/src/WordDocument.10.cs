@@ -5,7 +5,6 @@ using System.Data;
 using Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic;
 using Document = Microsoft.Office.Interop.Word.Document;
-using SelnoVel.Stars.Enums;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars

@@ -33,7 +33,7 @@ namespace SelnoVel.Stars.Documents
         private const string DOCUMENTS_TAB_PAGE_NAME = "DocumentsPage";
 
         private readonly ActionItemsGroup _actionItemsGroup = new ActionItemsGroup("Documents");
-        private readonly FileListView _fileListView = new SelnoVel.Stars.Documents.FileListView
+        private readonly FileListView _fileListView = new SelnoVel.Stars.FileListView
         {
             DisplayDateColumn = true,
             DisplayNameColumn = true,

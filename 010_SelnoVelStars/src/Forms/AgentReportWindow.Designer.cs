@@ -5,7 +5,7 @@ namespace SelnoVel.Stars.Forms
         /// <summary>
         /// Required designer variable.
         /// </summary>
-        Udon.UI.BackgroundProgressBar excelProgress1;
+        SelnoVel.Stars.BackgroundProgressBar excelProgress1;
         System.ComponentModel.IContainer components = null;
         System.Windows.Forms.Panel SetupPanel;
         System.Windows.Forms.GroupBox InvoiceDateFilterGroup;
@@ -62,7 +62,7 @@ namespace SelnoVel.Stars.Forms
             this.processingAnimation = new System.Windows.Forms.Label();
             this.SetupPanel = new System.Windows.Forms.Panel();
             this.progressPanel = new System.Windows.Forms.Panel();
-            this.excelProgress1 = new Udon.UI.BackgroundProgressBar();
+            this.excelProgress1 = new SelnoVel.Stars.BackgroundProgressBar();
             this.label9 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.listCountries = new System.Windows.Forms.CheckedListBox();

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using System.Drawing;
-using Udon.UI;
 using static SelnoVel.Stars.StarsConfiguration;
 using System.Linq;
 using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;

@@ -299,7 +299,7 @@ namespace SelnoVel.Stars.Forms
 
             var emailsEnrollTable = new DataTable();
             var emailAddrs = new List<MailAddress>(recList.Count);
-            using (var conn = new StarsDB.StarsDB(true))
+            using (var conn = new StarsDB(true))
             {
                 using (var cmd = conn.NewCommand(enryollRecordQuery))
                 {

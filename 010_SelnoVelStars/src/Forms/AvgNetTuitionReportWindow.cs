@@ -7,7 +7,6 @@ using System.ComponentModel;
 using SelnoVel.Stars.Properties;
 using SelnoVel.Stars.Services.Client;
 using System.IO;
-using SelnoVel.Stars.Enums;
 using Microsoft.Reporting.WinForms;
 using System.Data.SqlClient;
 using System.Drawing;

@@ -10,7 +10,7 @@ namespace SelnoVel.Stars.Forms
     using System.Data;
     using System.Diagnostics.CodeAnalysis;
     using Data;
-    using static SelnoVel.Stars.DataRepresentation.StarsDBEnums;
+    using ProductAutoIncludeDuplicateResolution = SelnoVel.Stars.DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution;
     using static SelnoVel.Stars.StarsConfiguration;
     using System.Linq;
     using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.DrawdownsTableAdapters;
-using SelnoVel.Stars.Enums;
 using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms

@@ -21,7 +21,7 @@ namespace SelnoVel.Stars.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EaSurveyReportWindow));
             this.SetupPanel = new System.Windows.Forms.Panel();
             this.progressPanel = new System.Windows.Forms.Panel();
-            this.excelProgress1 = new SelnoVel.Stars.Forms.BackgroundProgressBar();
+            this.excelProgress1 = new SelnoVel.Stars.BackgroundProgressBar();
             this.label9 = new System.Windows.Forms.Label();
             this.processingAnimation = new System.Windows.Forms.Label();
             this.ExcelButton = new System.Windows.Forms.Button();
@@ -32,9 +32,9 @@ namespace SelnoVel.Stars.Forms
             this.label3 = new System.Windows.Forms.Label();
             this.comboLocation = new System.Windows.Forms.ComboBox();
             this.comboFaculty = new System.Windows.Forms.ComboBox();
-            this.cRSETYPEBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+            this.cRSETYPEBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.enrolmentReport = new SelnoVel.Stars.DataSets.EsosArcReport();
-            this.FromDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.FromDate = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.cRSE_TYPETableAdapter = new SelnoVel.Stars.DataSets.EsosArcReportTableAdapters.CRSE_TYPETableAdapter();
             this.label1 = new System.Windows.Forms.Label();
             this.TopSplit.Panel1.SuspendLayout();

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.DataSets;
 using SelnoVel.Stars.CometUI.FeeRules;
-using static SelnoVel.Stars.DataRepresentation.StarsDBEnums;
+using ProductAutoIncludeDuplicateResolution = SelnoVel.Stars.DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.FeeDetailTableAdapters;
 using SelnoVel.Stars.Data;

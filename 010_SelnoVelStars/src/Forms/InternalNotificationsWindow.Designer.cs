@@ -31,7 +31,7 @@ namespace SelnoVel.Stars.Forms
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.dataGrid = new SelnoVel.Stars.Forms.StarsDataGridView();
+            this.dataGrid = new SelnoVel.Stars.StarsDataGridView();
             this.colCheckBox = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colDiaryDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colDiaryType = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -213,7 +213,7 @@ namespace SelnoVel.Stars.Forms
 
         #endregion
 
-        private SelnoVel.Stars.Forms.StarsDataGridView dataGrid;
+        private SelnoVel.Stars.StarsDataGridView dataGrid;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colCheckBox;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDiaryDate;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDiaryType;

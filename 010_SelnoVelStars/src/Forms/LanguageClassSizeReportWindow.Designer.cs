@@ -32,13 +32,13 @@ namespace SelnoVel.Stars.Forms
             this.processingAnimation = new System.Windows.Forms.Label();
             this.SetupPanel = new System.Windows.Forms.Panel();
             this.progressPanel = new System.Windows.Forms.Panel();
-            this.excelProgress1 = new SelnoVel.Stars.Forms.BackgroundProgressBar();
+            this.excelProgress1 = new SelnoVel.Stars.BackgroundProgressBar();
             this.label9 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.processingAnimationNoView = new System.Windows.Forms.Label();
             this.PDFButton = new System.Windows.Forms.Button();
             this.PrintButton = new System.Windows.Forms.Button();
-            this.FromDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.FromDate = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.ExcelButton = new System.Windows.Forms.Button();
             this.PreviewButton = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();

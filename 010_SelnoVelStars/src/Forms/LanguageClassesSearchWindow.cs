@@ -1231,10 +1231,10 @@ namespace SelnoVel.Stars.Forms
 			this.ClearButton = new System.Windows.Forms.Button();
 			this.label2 = new System.Windows.Forms.Label();
 			this.comboSession = new System.Windows.Forms.ComboBox();
-			this.dateAsOf = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+			this.dateAsOf = new SelnoVel.Stars.AdvancedDateTimePicker();
 			this.labelLocation = new System.Windows.Forms.Label();
 			this.comboLocation = new System.Windows.Forms.ComboBox();
-			this.dataGrid = new SelnoVel.Stars.Forms.StarsDataGridView();
+			this.dataGrid = new SelnoVel.Stars.StarsDataGridView();
 			this.cLASSCODEDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.SESSION_NODataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.lEVELNAMEDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1259,7 +1259,7 @@ namespace SelnoVel.Stars.Forms
 			this.ciCustom8Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.ciCustom9Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.ciCustom10Column = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.pLISTLANGCLASSESNEWBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+			this.pLISTLANGCLASSESNEWBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
 			this.langClasses = new SelnoVel.Stars.DataSets.LangClasses();
 			this.p_LIST_LANG_CLASSES_NEWTableAdapter = new SelnoVel.Stars.DataSets.LangClassesTableAdapters.P_LIST_LANG_CLASSES_NEWTableAdapter();
 			((System.ComponentModel.ISupportInitialize)(this.TopSplit)).BeginInit();
@@ -1485,7 +1485,7 @@ namespace SelnoVel.Stars.Forms
             this.ciCustom10Column});
 			this.dataGrid.DataSource = this.pLISTLANGCLASSESNEWBindingSource;
 			this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.dataGrid.Identifier = SelnoVel.Stars.Forms.StarsDataGridViewIdentifiers.LangClasses;
+			this.dataGrid.Identifier = SelnoVel.Stars.StarsDataGridViewIdentifiers.LangClasses;
 			this.dataGrid.Location = new System.Drawing.Point(0, 0);
 			this.dataGrid.Margin = new System.Windows.Forms.Padding(4);
 			this.dataGrid.Name = "dataGrid";

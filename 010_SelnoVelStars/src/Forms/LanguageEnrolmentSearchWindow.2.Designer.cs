@@ -31,10 +31,10 @@ namespace SelnoVel.Stars.Forms
             this.label4 = new System.Windows.Forms.Label();
             this.labelLocation = new System.Windows.Forms.Label();
             this.comboLocation = new System.Windows.Forms.ComboBox();
-            this.textFName = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
-            this.textMName = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
-            this.textLName = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
-            this.textSNo = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
+            this.textFName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.textMName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.textLName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.textSNo = new SelnoVel.Stars.EnterSensitiveTextBox();
             this.ClearButton = new System.Windows.Forms.Button();
             this.label6 = new System.Windows.Forms.Label();
             this.comboDateOption = new System.Windows.Forms.ComboBox();
@@ -55,11 +55,11 @@ namespace SelnoVel.Stars.Forms
             this.label12 = new System.Windows.Forms.Label();
             this.comboArrived = new System.Windows.Forms.ComboBox();
             this.chkQuickSearch = new System.Windows.Forms.CheckBox();
-            this.dataGrid = new SelnoVel.Stars.Forms.StarsDataGridView();
+            this.dataGrid = new SelnoVel.Stars.StarsDataGridView();
             this.sTUDNOTEXTDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EMP_FullNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EMP_EMAILColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.aRVDDataGridViewTextBoxColumn = new SelnoVel.Stars.Forms.FixedDataGridViewCheckBoxColumn();
+            this.aRVDDataGridViewTextBoxColumn = new SelnoVel.Stars.FixedDataGridViewCheckBoxColumn();
             this.FNAME = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.NICKNAME = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.textNickname = new EnterSensitiveTextBox();
@@ -103,8 +103,8 @@ namespace SelnoVel.Stars.Forms
             this.BALANCEColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.STUDENT_BALANCEColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.vISATYPESDataGridViewTextBoxColumn = new SelnoVel.Stars.Forms.DataGridViewAutoFilterTextBoxColumn();
-            this.AWARDEDColumn = new SelnoVel.Stars.Forms.FixedDataGridViewCheckBoxColumn();
-            this.FORM_SIGNEDColumn = new SelnoVel.Stars.Forms.FixedDataGridViewCheckBoxColumn();
+            this.AWARDEDColumn = new SelnoVel.Stars.FixedDataGridViewCheckBoxColumn();
+            this.FORM_SIGNEDColumn = new SelnoVel.Stars.FixedDataGridViewCheckBoxColumn();
             this.CUSTOM_1 = new SelnoVel.Stars.Forms.DataGridViewAutoFilterTextBoxColumn();
             this.CUSTOM_2 = new SelnoVel.Stars.Forms.DataGridViewAutoFilterTextBoxColumn();
             this.CUSTOM_3 = new SelnoVel.Stars.Forms.DataGridViewAutoFilterTextBoxColumn();
@@ -711,7 +711,7 @@ namespace SelnoVel.Stars.Forms
             this.MoodleAccess});
             this.dataGrid.DataSource = this.lANGUAGEENROLSIMPLEBindingSource1;
             this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGrid.Identifier = new SelnoVel.Stars.Forms.StarsDataGridViewIdentifiers?(SelnoVel.Stars.Forms.StarsDataGridViewIdentifiers.LanguageEnrolSearch);
+            this.dataGrid.Identifier = new SelnoVel.Stars.StarsDataGridViewIdentifiers?(SelnoVel.Stars.StarsDataGridViewIdentifiers.LanguageEnrolSearch);
             this.dataGrid.Location = new System.Drawing.Point(0, 0);
             this.dataGrid.Margin = new System.Windows.Forms.Padding(4);
             this.dataGrid.Name = "dataGrid";

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using static SelnoVel.Stars.DataSets.LanguageEnrolSimple;
 using SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters;
-using SelnoVel.Stars.Enums;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Services;
 using static SelnoVel.Stars.DataSets.LangClasses;
@@ -56,7 +55,7 @@ namespace SelnoVel.Stars.Forms
 					+ string.Format("\r\nAttachment template(s): {0}. Attachment format: {1}.",
 						attachNames, options.AttachmentFormat)
 					+ string.Format("\r\n{0} enrolment(s) in this merge. {1}", rows.Count, savedNote);
-				SelnoVel.Stars.Forms.AutoDiary.TryWrite(row.STUD_NO, "Email Merge — " + title, noteText);
+				SelnoVel.Stars.AutoDiary.TryWrite(row.STUD_NO, "Email Merge — " + title, noteText);
 			}
 		}
 

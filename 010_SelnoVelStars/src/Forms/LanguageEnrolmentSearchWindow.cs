@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets;
 using Microsoft.Reporting.WinForms;
-using Globals = SelnoVel.Stars.Forms.Globals;
+using Globals = SelnoVel.Stars.Globals;
 using Newtonsoft.Json;
 using System.Net;
 using System.Collections.Specialized;

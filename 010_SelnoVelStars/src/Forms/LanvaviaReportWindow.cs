@@ -147,7 +147,7 @@ namespace SelnoVel.Stars.Forms
                 OS, CourseCode, CourseName, PROVIDER_CODE, LANVAVIA_DeliverySiteCode from dbo.LANVAVIA_GET_ENROLLMENTS(@FromDate, @ToDate)";
 				
 				var recordList = new List<LanvaviaPortalRecord>();
-				using (var conn = new StarsDB.StarsDB(true))
+				using (var conn = new StarsDB(true))
 				{
 					// Only getting students in our date range
 					using (var sqlStudent = conn.NewCommand(ssql))
@@ -358,7 +358,7 @@ namespace SelnoVel.Stars.Forms
 		              TuitionFees, TOTAL_DAYS from dbo.LANVAVIA_GET_TOUR_GROUPS(@FromDate, @ToDate)";
 
 			var recordList = new List<TourGroupPortalRecord>();
-			using (var conn = new StarsDB.StarsDB(true))
+			using (var conn = new StarsDB(true))
 			{
 				// Only getting groups in our date range
 				using (var sqlGroup = conn.NewCommand(ssql))

@@ -9,7 +9,7 @@ using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Forms.Wizards;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.Util;
+using static SelnoVel.Stars.Util;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars.Forms

@@ -109,7 +109,7 @@ namespace SelnoVel.Stars.Forms
             this.textBox4 = new System.Windows.Forms.TextBox();
             this.labelLocation = new System.Windows.Forms.Label();
             this.label17 = new System.Windows.Forms.Label();
-            this.comboLocation = new SelnoVel.Stars.Forms.ReadOnlyComboBox();
+            this.comboLocation = new SelnoVel.Stars.ReadOnlyComboBox();
             this.IncentiveDueLabel = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this.textBox5 = new System.Windows.Forms.TextBox();
@@ -150,8 +150,8 @@ namespace SelnoVel.Stars.Forms
             this.label21 = new System.Windows.Forms.Label();
             this.label18 = new System.Windows.Forms.Label();
             this.label20 = new System.Windows.Forms.Label();
-            this.comboAvetmissFundingSource = new SelnoVel.Stars.Forms.ReadOnlyComboBox();
-            this.comboAvetmissStudyReason = new SelnoVel.Stars.Forms.ReadOnlyComboBox();
+            this.comboAvetmissFundingSource = new SelnoVel.Stars.ReadOnlyComboBox();
+            this.comboAvetmissStudyReason = new SelnoVel.Stars.ReadOnlyComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.textAvetmissYearCompleted = new SelnoVel.Stars.RestrictedInputTextBox();
             this.AvetmissSpecificFundingIdentifier = new System.Windows.Forms.TextBox();
@@ -233,7 +233,7 @@ namespace SelnoVel.Stars.Forms
             this.pLISTENROLASSIGNEDMODULESBindingSource = new UIThreadSafeBindingSource(this.components);
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.label11 = new System.Windows.Forms.Label();
-            this.comboLevel = new SelnoVel.Stars.Forms.ReadOnlyComboBox();
+            this.comboLevel = new SelnoVel.Stars.ReadOnlyComboBox();
             this.ModulesPage = new System.Windows.Forms.TabPage();
             this.dataModules = new SelnoVel.Stars.StarsDataGridView();
             this.cODEDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -266,7 +266,7 @@ namespace SelnoVel.Stars.Forms
             this.InvoiceContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.splitFeeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.changeDueDateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.eNGLISHRESULTSBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+            this.eNGLISHRESULTSBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.mODULE_ENROL_DETAILTableAdapter = new SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters.MODULE_ENROL_DETAILTableAdapter();
             this.eNROL_PERIODTableAdapter = new SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters.ENROL_PERIODTableAdapter();
             this.eNGLISH_RESULTSTableAdapter = new SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters.ENGLISH_RESULTSTableAdapter();

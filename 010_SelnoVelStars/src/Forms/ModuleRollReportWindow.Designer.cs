@@ -35,9 +35,9 @@ namespace SelnoVel.Stars.Forms
             this.processingAnimation = new System.Windows.Forms.Label();
             this.SetupPanel = new System.Windows.Forms.Panel();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.ToDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.ToDate = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.label1 = new System.Windows.Forms.Label();
-            this.FromDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.FromDate = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.label2 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.radioSortLastName = new System.Windows.Forms.RadioButton();

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
-using StarsDB = SelnoVel.Stars.Business.StarsDB;
+using StarsDB = SelnoVel.Stars.StarsDB;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
-using SelnoVel.Stars.Enums;
 using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SelnoVel.Stars.Bookmarks;
+using static SelnoVel.Stars.Bookmarks;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Email;
@@ -708,7 +708,7 @@ namespace SelnoVel.Stars.Forms
 
             try
             {
-                using (var db = new SelnoVel.Stars.Data.StarsDB(true))
+                using (var db = new SelnoVel.Stars.StarsDB(true))
                 {
                     using (var cmd = db.NewCommand("SELECT CONFIG_VALUE FROM dbo.APP_CONFIG WHERE CONFIG_NAME = 'INVOICE_DUE_DAYS'"))
                     {

@@ -137,7 +137,7 @@ namespace SelnoVel.Stars.Forms
                     string s = "SELECT * FROM OFFER_HOLIDAY_ITEM WHERE OFFER_NO = @OFFER_NO";
 
                     System.Data.DataTable dt = new System.Data.DataTable();
-                    using (StarsDB.StarsDB Starsdbb = new StarsDB.StarsDB(true))
+                    using (StarsDB Starsdbb = new StarsDB(true))
                     {
                         using (System.Data.SqlClient.SqlCommand SqlComm = Starsdbb.NewCommand(s))
                         {
@@ -423,7 +423,7 @@ namespace SelnoVel.Stars.Forms
                         string s = "SELECT * FROM OFFER_HOLIDAY_ITEM WHERE OFFER_NO = @OFFER_NO";
 
                         System.Data.DataTable dt = new System.Data.DataTable();
-                        using (StarsDB.StarsDB Starsdbb = new StarsDB.StarsDB(true))
+                        using (StarsDB Starsdbb = new StarsDB(true))
                         {
                             using (System.Data.SqlClient.SqlCommand SqlComm = Starsdbb.NewCommand(s))
                             {

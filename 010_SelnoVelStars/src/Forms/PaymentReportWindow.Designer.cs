@@ -35,7 +35,7 @@ namespace SelnoVel.Stars.Forms
 			this.processingAnimation = new System.Windows.Forms.Label();
 			this.SetupPanel = new System.Windows.Forms.Panel();
 			this.progressPanel = new System.Windows.Forms.Panel();
-			this.excelProgress1 = new SelnoVel.Stars.Forms.BackgroundProgressBar();
+			this.excelProgress1 = new SelnoVel.Stars.BackgroundProgressBar();
 			this.label9 = new System.Windows.Forms.Label();
 			this.processingAnimationNoView = new System.Windows.Forms.Label();
 			this.PDFButton = new System.Windows.Forms.Button();
@@ -47,14 +47,14 @@ namespace SelnoVel.Stars.Forms
 			this.label3 = new System.Windows.Forms.Label();
 			this.comboLocation = new System.Windows.Forms.ComboBox();
 			this.comboFaculty = new System.Windows.Forms.ComboBox();
-			this.cRSETYPEBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+			this.cRSETYPEBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
 			this.offerReport = new SelnoVel.Stars.DataSets.PaymentReport();
 			this.InvoiceDateFilterGroup = new System.Windows.Forms.GroupBox();
 			this.EnrolPeriodPanel = new System.Windows.Forms.Panel();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
-			this.ToDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
-			this.FromDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+			this.ToDate = new SelnoVel.Stars.AdvancedDateTimePicker();
+			this.FromDate = new SelnoVel.Stars.AdvancedDateTimePicker();
 			this.cRSE_TYPETableAdapter = new SelnoVel.Stars.DataSets.PaymentReportTableAdapters.CRSE_TYPETableAdapter();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.FeeAccomArr = new System.Windows.Forms.CheckBox();

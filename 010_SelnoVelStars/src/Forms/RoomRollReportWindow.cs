@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Properties;
-using StarsConfiguration = SelnoVel.Stars.DataSets.StarsConfiguration;
+using StarsConfiguration = SelnoVel.Stars.StarsConfiguration;
 using System.Linq;
 using System.ComponentModel;
 using SelnoVel.Stars.DataSets.RoomRollReportTableAdapters;

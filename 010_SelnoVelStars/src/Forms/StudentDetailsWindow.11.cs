@@ -694,7 +694,7 @@ namespace SelnoVel.Stars.Forms
                 return tabControl1;
             }
         }
-        SelnoVel.Stars.Forms.VerticalFlowLayoutPanel IEntityDetailsWindow.ActionItemsLayout
+        SelnoVel.Stars.VerticalFlowLayoutPanel IEntityDetailsWindow.ActionItemsLayout
         {
             get
             {

@@ -11,7 +11,6 @@ using static SelnoVel.Stars.DataSets.AgentDetail;
 using static SelnoVel.Stars.DataSets.FamilyDetail;
 using static SelnoVel.Stars.DataSets.StudentDetail;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
-using SelnoVel.Stars.Enums;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
 using SelnoVel.Stars.Lanvavia.Controls;

@@ -439,7 +439,7 @@ namespace SelnoVel.Stars.Forms
         /// the student's documents. Any error is logged and swallowed, and the temp file is always
         /// deleted.
         /// </summary>
-        private void AutoSaveDocument(SelnoVel.Stars.WordTemplating.WordDocument document, SelnoVel.Stars.DataSets.SystemConfiguration.TEMPLATESRow template)
+        private void AutoSaveDocument(SelnoVel.Stars.WordDocument document, SelnoVel.Stars.DataSets.SystemConfiguration.TEMPLATESRow template)
         {
             string tempPath = null;
             try

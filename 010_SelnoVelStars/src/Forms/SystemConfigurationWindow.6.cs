@@ -51,7 +51,7 @@ namespace SelnoVel.Stars.Forms
             // Class material links are read straight from CLASS_TYPE_MATERIAL, not from the shared
             // configuration tables.
             var MaterialDt = new DataTable();
-            using (var db = new StarsDB.StarsDB(true))
+            using (var db = new StarsDB(true))
             {
                 // Any failure in the query or the fill leaves MaterialDt empty. The matching loop
                 // below then does nothing and the material column stays as it was.

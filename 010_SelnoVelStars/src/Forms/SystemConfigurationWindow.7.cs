@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;
 using SelnoVel.Stars.Azure;
-using SelnoVel.Stars.Azure.Settings;
 using SelnoVel.Stars.Azure.Storage;
 using SelnoVel.Stars.Forms.Dialogs;
 using static SelnoVel.Stars.StarsDB.Enums;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.DataSets;
 using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms
 {

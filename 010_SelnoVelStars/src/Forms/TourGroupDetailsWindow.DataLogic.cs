@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -7,7 +7,6 @@ namespace SelnoVel.Stars.Forms
     using System.Windows.Forms;
 
     using SelnoVel.Stars;
-    using Udon.Controls;
 
     partial class TourGroupDetailsWindow : ActionsWindow
     {
@@ -46,7 +45,7 @@ namespace SelnoVel.Stars.Forms
             this.label5 = new System.Windows.Forms.Label();
             this.comboLocation = new SelnoVel.Stars.ReadOnlyComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.comboAgent = new Udon.Controls.PopupComboBox();
+            this.comboAgent = new SelnoVel.Stars.PopupComboBox();
             this.label8 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.IncentiveDueLabel = new System.Windows.Forms.Label();

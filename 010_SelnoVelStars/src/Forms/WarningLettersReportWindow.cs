@@ -386,7 +386,7 @@ namespace SelnoVel.Stars.Forms
             this.processingAnimation = new System.Windows.Forms.Label();
             this.SetupPanel = new System.Windows.Forms.Panel();
             this.progressPanel = new System.Windows.Forms.Panel();
-            this.excelProgress1 = new SelnoVel.Stars.Forms.BackgroundProgressBar();
+            this.excelProgress1 = new SelnoVel.Stars.BackgroundProgressBar();
             this.label9 = new System.Windows.Forms.Label();
             this.processingAnimationNoView = new System.Windows.Forms.Label();
             this.PDFButton = new System.Windows.Forms.Button();
@@ -399,8 +399,8 @@ namespace SelnoVel.Stars.Forms
             this.groupDates = new System.Windows.Forms.GroupBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.ToDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
-            this.FromDate = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.ToDate = new SelnoVel.Stars.AdvancedDateTimePicker();
+            this.FromDate = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.TopSplit.Panel1.SuspendLayout();
             this.TopSplit.Panel2.SuspendLayout();
             this.TopSplit.SuspendLayout();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.WordTemplating
 {

@@ -728,11 +728,11 @@ namespace SelnoVel.Stars.Forms.Dialogs
                                     string postData = string.Format("field=email&values[0]={0}", Uri.EscapeDataString(row[3].ToString()));
 
                                     var result = RestCall("core_user_get_users_by_field", postData, out response);
-                                    List<CourseDetailsWindow.MoodleCreateUserResponse> userData = new List<CourseDetailsWindow.MoodleCreateUserResponse>();
+                                    List<StudentDetailsWindow.MoodleCreateUserResponse> userData = new List<StudentDetailsWindow.MoodleCreateUserResponse>();
                                     System.Web.Script.Serialization.JavaScriptSerializer ser = new System.Web.Script.Serialization.JavaScriptSerializer();
                                     if (!result.Contains("exception"))
                                     {
-                                        userData = ser.Deserialize<List<CourseDetailsWindow.MoodleCreateUserResponse>>(result);
+                                        userData = ser.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(result);
                                     }
 
                                     //Unassign teacher from ALL classes
@@ -834,11 +834,11 @@ namespace SelnoVel.Stars.Forms.Dialogs
                                     string postData = string.Format("field=email&values[0]={0}", Uri.EscapeDataString(row[3].ToString()));
 
                                     var result = RestCall("core_user_get_users_by_field", postData, out response);
-                                    List<CourseDetailsWindow.MoodleCreateUserResponse> userData = new List<CourseDetailsWindow.MoodleCreateUserResponse>();
+                                    List<StudentDetailsWindow.MoodleCreateUserResponse> userData = new List<StudentDetailsWindow.MoodleCreateUserResponse>();
                                     System.Web.Script.Serialization.JavaScriptSerializer ser = new System.Web.Script.Serialization.JavaScriptSerializer();
                                     if (!result.Contains("exception"))
                                     {
-                                        userData = ser.Deserialize<List<CourseDetailsWindow.MoodleCreateUserResponse>>(result);
+                                        userData = ser.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(result);
                                     }
 
                                     if (userData.Count != 0)
@@ -926,11 +926,11 @@ namespace SelnoVel.Stars.Forms.Dialogs
                             string postData = string.Format("field=email&values[0]={0}", Uri.EscapeDataString(row[0].ToString()));
 
                             var result = RestCall("core_user_get_users_by_field", postData, out response);
-                            List<CourseDetailsWindow.MoodleCreateUserResponse> userData = new List<CourseDetailsWindow.MoodleCreateUserResponse>();
+                            List<StudentDetailsWindow.MoodleCreateUserResponse> userData = new List<StudentDetailsWindow.MoodleCreateUserResponse>();
                             System.Web.Script.Serialization.JavaScriptSerializer ser = new System.Web.Script.Serialization.JavaScriptSerializer();
                             if (!result.Contains("exception"))
                             {
-                                userData = ser.Deserialize<List<CourseDetailsWindow.MoodleCreateUserResponse>>(result);
+                                userData = ser.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(result);
                             }
 
                             //Adding to group 

@@ -86,13 +86,13 @@ namespace SelnoVel.Stars.Forms.Dialogs
             this.pAYTYPENODataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dETAILDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aMOUNTDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.rECEIPTITEMBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+            this.rECEIPTITEMBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.receiptInfo = new SelnoVel.Stars.DataSets.ReceiptInfo();
             this.FeesInfoDataGridView = new System.Windows.Forms.DataGridView();
             this.iNVOICENODataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.fEENAMEDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.aMOUNTDataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.cREDITBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+            this.cREDITBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.rECEIPT_ITEMTableAdapter = new SelnoVel.Stars.DataSets.ReceiptInfoTableAdapters.RECEIPT_ITEMTableAdapter();
             this.cREDITTableAdapter = new SelnoVel.Stars.DataSets.ReceiptInfoTableAdapters.CREDITTableAdapter();
             this.labelReceiptNo = new System.Windows.Forms.Label();

@@ -357,8 +357,8 @@ namespace SelnoVel.Stars.Forms.Dialogs
             this.buttonMoveDown = new System.Windows.Forms.Button();
             this.buttonMoveUp = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
-            this.etchedLine1 = new SelnoVel.Stars.Forms.Dialogs.EtchedLine();
-            this.etchedLine2 = new SelnoVel.Stars.Forms.Dialogs.EtchedLine();
+            this.etchedLine1 = new SelnoVel.Stars.EtchedLine();
+            this.etchedLine2 = new SelnoVel.Stars.EtchedLine();
             this.label3 = new System.Windows.Forms.Label();
             this.ResultGroupsGrid = new System.Windows.Forms.DataGridView();
             this.GroupNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
