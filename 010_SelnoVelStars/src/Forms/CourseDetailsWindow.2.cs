@@ -394,7 +394,7 @@ namespace SelnoVel.Stars.Forms
                     // for the whole process, not just this request.
                     System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
-                    MoodleUser user = new MoodleUser();
+                    StudentDetailsWindow.MoodleUser user = new StudentDetailsWindow.MoodleUser();
                     // Each value is URL-encoded because it is placed into a form-encoded body. For
                     // example, the name "A&B" becomes "A%26B", so the ampersand cannot split the
                     // field.
@@ -410,17 +410,17 @@ namespace SelnoVel.Stars.Forms
                     HttpStatusCode statusCode;
                     output = RestCall("core_course_create_courses", postData, out statusCode);
                     var s = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    List<MoodleCreateUserResponse> newCourse;
+                    List<StudentDetailsWindow.MoodleCreateUserResponse> newCourse;
                     // The platform returns an error as a JSON object containing "exception", with
                     // a normal status, so the body is checked before it is read as a list of
                     // created courses.
                     if (output.Contains("exception"))
                     {
-                        var emEx = s.Deserialize<MoodleException>(output);
+                        var emEx = s.Deserialize<StudentDetailsWindow.MoodleException>(output);
                     }
                     else
                     {
-                        newCourse = s.Deserialize<List<MoodleCreateUserResponse>>(output);
+                        newCourse = s.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(output);
                     }
                     break;
             }

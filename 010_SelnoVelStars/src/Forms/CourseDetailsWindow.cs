@@ -12,9 +12,9 @@ namespace SelnoVel.Stars.Forms
     using Data;
     using ProductAutoIncludeDuplicateResolution = SelnoVel.Stars.DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution;
     using static SelnoVel.Stars.StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
     using System.Linq;
     using System.Windows.Forms;
-    using B = Classes.Business;
     using Dialogs;
 
     internal partial class CourseDetailsWindow : ActionsWindow

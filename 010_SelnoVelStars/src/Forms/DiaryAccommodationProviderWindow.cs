@@ -10,6 +10,7 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.DiaryTableAdapters;
 using SelnoVel.StarsBusiness;
 using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Codes;
 
 namespace SelnoVel.Stars.Forms
 {

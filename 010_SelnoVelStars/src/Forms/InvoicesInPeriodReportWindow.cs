@@ -16,7 +16,6 @@ using SelnoVel.Stars.Services.Client;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
-using Resources = SelnoVel.Stars.Res.Resources;
 using System.ServiceModel;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.InvoicesInPeriodReportTableAdapters;

@@ -10,10 +10,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Linq;
-using StarsOperations = SelnoVel.Stars.CommonOperations;
-using CommonForms = SelnoVel.Stars.Forms.Common.CommonForms;
 using System.Threading.Tasks;
-using StarsConstants = SelnoVel.Stars.Common.Constants;
 using System.ServiceModel;
 using SelnoVel.Stars.Services;
 
@@ -193,7 +190,7 @@ namespace SelnoVel.Stars.Forms
 
             string response = RestCall("core_user_get_users_by_field", entries, out code);
 
-            List<MoodleCreateUserResponse> serializeMoodle1 = new List<MoodleCreateUserResponse>();
+            List<StudentDetailsWindow.MoodleCreateUserResponse> serializeMoodle1 = new List<StudentDetailsWindow.MoodleCreateUserResponse>();
 
             var serializerData = new JavaScriptSerializer();
 
@@ -202,7 +199,7 @@ namespace SelnoVel.Stars.Forms
             if (!response.Contains("exception"))
             {
                 //Deserialize the response from Core_user_get_users_by_field
-                var array = serializerData.Deserialize<List<MoodleCreateUserResponse>>(response);
+                var array = serializerData.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(response);
                 serializeMoodle1 = array;
             }
 

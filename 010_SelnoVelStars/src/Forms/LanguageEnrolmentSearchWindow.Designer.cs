@@ -8,7 +8,6 @@ namespace SelnoVel.Stars.Forms
     using System.Data.SqlClient;
     using System.Windows.Forms;
 
-    using BusObj = Business.Objects;
     using SelnoVel.Stars.Business;
 
 

@@ -17,7 +17,7 @@ using AgentDetailTableAdapters = SelnoVel.Stars.DataSets.AgentDetailTableAdapter
 using LanguageEnrolDetailTableAdapters = SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Properties;
-using Util = SelnoVel.Stars.Logic.Util;
+using Util = SelnoVel.Stars.Util;
 
 using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 

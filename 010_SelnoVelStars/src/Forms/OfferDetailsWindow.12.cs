@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using DetailsData = SelnoVel.Stars.Installments.DetailsData;
 using OfferDetail = SelnoVel.Stars.DataSets.OfferDetail;
 using OfferInstallment = SelnoVel.Stars.Installments.OfferInstallment;
 

@@ -17,7 +17,6 @@ using SelnoVel.Stars.Lanvavia.Controls;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 using Newtonsoft.Json.Linq;
-using BorderStyle = SelnoVel.Stars.Lanvavia.Controls.BorderStyle;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -16,7 +16,6 @@ using SelnoVel.Stars.Services.Client;
 using SelnoVel.Stars.Synchronization.Quickbooks;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 using SelnoVel.Stars.CometUI;
-using UAS = SelnoVel.Stars.AccountsEngine;
 using Timer = System.Windows.Forms.Timer;
 
 namespace SelnoVel.Stars.Forms

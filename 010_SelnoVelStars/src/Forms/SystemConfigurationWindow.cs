@@ -19,8 +19,6 @@ namespace SelnoVel.Stars.Forms
     using LANVAVIA = SelnoVel.Stars.Lanvavia;
     using AVT = SelnoVel.Stars.Avetmiss;
 
-    using FINANCIAL_PAYMENT_TYPE_LOOKUP = StarsDB.FinancialPaymentTypeLookup;
-    using ConsoleMessagesWindow = SelnoVel.Stars.Forms.ConsoleMessagesWindow;
     using System.Diagnostics.CodeAnalysis;
 
 

@@ -15,8 +15,8 @@ using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.Properties;
 using _accounts = SelnoVel.Stars.DataSets.OfferDetail.P_LIST_AGENT_COMMISSION_NEWDataTable;
 using _account = SelnoVel.Stars.DataSets.OfferDetail.P_LIST_AGENT_COMMISSION_NEWRow;
-using _commissionTaxes = System.Collections.Generic.IEnumerable<StarsConfiguration.DataAbstraction.TaxRateInfo>;
-using _taxRates = System.Collections.Generic.IEnumerable<StarsConfiguration.DataAbstraction.TaxRateInfo>;
+using _commissionTaxes = System.Collections.Generic.IEnumerable<SelnoVel.Stars.StarsConfiguration.DataAbstraction.TaxRateInfo>;
+using _taxRates = System.Collections.Generic.IEnumerable<SelnoVel.Stars.StarsConfiguration.DataAbstraction.TaxRateInfo>;
 using _item = SelnoVel.Stars.DataSets.TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow;
 
 namespace SelnoVel.Stars.Forms
