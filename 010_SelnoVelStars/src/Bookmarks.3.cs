@@ -5,7 +5,6 @@ using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars {
 	partial class Bookmarks : Dictionary<string, object> {
-		TemplateFieldSet _t;
         /// <summary>
         /// Dictionary.Add throws on a duplicate key, so this method can run only once per instance,
         /// and no other step may add a field with one of these names.

@@ -9,7 +9,7 @@ using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars
 {
-    partial class Bookmarks : Dictionary<string, dynamic>
+    partial class Bookmarks : Dictionary<string, object>
     {
         public Bookmarks AddHomestayBookmarksByEnrolNo(int enrolNo)
         {

@@ -11,13 +11,6 @@ namespace SelnoVel.Stars
     /// <summary>
     /// An enumerated type to differentiate between types of ExplorerListViewItems.
     /// </summary>
-    public enum ShellItemType
-    {
-        FileSystemFolder,
-        File,
-        SpecialFolder
-    };
-
     /// <summary>
     /// A specialized type of ListViewItem that references an item in a SelnoVel.Stars.ExplorerControl.
     /// </summary>

@@ -2,6 +2,8 @@ namespace SelnoVel.Stars
 {
     public static class StringExtensionMethods
     {
+        public static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
+
         public static string TruncateAt(this string s, int length)
         {
             // Null passes through; length must be non-negative when the string is longer.

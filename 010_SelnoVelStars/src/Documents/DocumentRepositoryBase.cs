@@ -73,7 +73,7 @@ namespace SelnoVel.Stars.Documents
 
         public async Task DownloadBlobToFile(Guid documentId, string path)
         {
-            await BlobStorage.DownloadToFile(documentId, path);
+            await Task.Run(() => BlobStorage.DownloadToFile(documentId, path));
             // A fixed one-second wait after the download finishes, before the task completes.
             await Task.Delay(1000);
         }

@@ -60,7 +60,7 @@ namespace SelnoVel.Stars.Forms
                 return result;
             }
         }
-        internal class MoodleStudentSimple
+        public partial class MoodleStudentSimple
         {
             public string Studno { get; set; }
 

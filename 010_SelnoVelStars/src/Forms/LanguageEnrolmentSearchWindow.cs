@@ -55,7 +55,7 @@ namespace SelnoVel.Stars.Forms
         /// Property names stay lower-case because they must match the JSON keys returned by the
         /// student service.
         /// </summary>
-        public class MoodleStudentSimple
+        public partial class MoodleStudentSimple
         {
             public string username { get; set; }
             public string idnumber { get; set; }

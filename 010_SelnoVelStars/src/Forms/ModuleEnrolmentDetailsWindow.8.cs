@@ -312,9 +312,5 @@ namespace SelnoVel.Stars.Forms
 			Student, Agent
 		}
 
-		public enum TabPages
-		{
-			Details, Changes, Fees, Leave, Results, Classes
-		}
 	}
 }

@@ -24,7 +24,7 @@ namespace SelnoVel.Stars.Forms
         /// Ordered by GroupNo first, then by DueDate; Equals, == and != all go through CompareTo,
         /// so two instances with the same group and due date count as equal.
         /// </summary>
-        private class InstallmentsGroupData : IComparable
+        private partial class InstallmentsGroupData : IComparable
         {
             public short GroupNo { get; private set; }
             public DateTime DueDate { get; private set; }
@@ -127,8 +127,6 @@ namespace SelnoVel.Stars.Forms
         }
 
         /*--- Definitions and Enumerations ---*/
-        private enum InstallmentEditorTypes { Simple, Advanced }
-
         private enum EmailTarget
         {
             Student, 

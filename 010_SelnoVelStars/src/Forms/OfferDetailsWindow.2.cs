@@ -18,20 +18,14 @@ namespace SelnoVel.Stars.Forms
 	{
 		// A helper class for tracking the course and due date of a group of installment data rows, so
 		//  that we can display sum data grouped by name.
-		private class InstallmentsGroupData : IEquatable<InstallmentsGroupData>
+		private partial class InstallmentsGroupData : IEquatable<InstallmentsGroupData>
 		{
-			public short GroupNo;
-			public DateTime DueDate;
-
-			public InstallmentsGroupData(short groupNo, DateTime dueDate) { GroupNo = groupNo; DueDate = dueDate; }
-
 			#region IEquatable<InstallmentsGroupData>
 			public bool Equals(InstallmentsGroupData other)
 			{
 				// Groups compare equal only when both the course group and the due date match.
 				// Installments of one course due on different dates therefore show as separate
-				// rows. GetHashCode is not overridden, so any hash-based lookup falls back to
-				// reference equality.
+				// rows.
 				return GroupNo == other.GroupNo && DueDate == other.DueDate;
 			}
 			#endregion

@@ -466,7 +466,7 @@ namespace SelnoVel.Stars.Forms
             {
                 case "New":
                     // Create a new offer
-                    var ow = new OfferDetailsWindow(null);
+                    var ow = new OfferDetailsWindow((int?)null);
                     ow.MdiParent = this.MdiParent;
                     ow.Show();
                     break;

@@ -292,7 +292,6 @@ namespace SelnoVel.Stars.Forms
             };
         }
     
-        private SelnoVel.Stars.DataSets.DrawdownsSetup drawdownsSetup;
         private CheckedComboBox comboDrawdownsUseForVisas;
         private System.Windows.Forms.ComboBox comboDrawdownsUseFor;
         private System.Windows.Forms.ComboBox comboDrawdownRulesSet;

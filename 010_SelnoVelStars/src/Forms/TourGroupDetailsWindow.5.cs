@@ -14,42 +14,6 @@ namespace SelnoVel.Stars.Forms
 {
 	internal partial class TourGroupDetailsWindow : ActionsWindow, IEntityDetailsWindow
 	{
-		private int? EnrolNo { get; }
-		private ActionItemsGroup ActionsGroup;
-		private ActionItemsGroup ViewGroup;
-		private ActionItemsGroup FeesGroup;
-		private ActionItemsGroup ExportGroup;
-		private ActionItemsGroup ItemsGroup;
-		private ActionItemsGroup HomestayGroup;
-		private ActionItemsGroup AirportGroup;
-		private ActionItemsGroup StudentsGroup;
-		private ActionItemsGroup ClassesGroup;
-		private ActionItemsGroup OutlookGroup;
-		private ToolStripDropDownButton assignDropDownButton;
-		private ToolStrip toolStrip4;
-		private ToolStripDropDownButton unassignDropDownButton;
-		private ToolStrip toolStrip3;
-		private ToolStripDropDownButton toolStripDropDownButton1;
-		private ToolStripMenuItem courseToolStripMenuItem;
-		private ToolStrip toolStrip2;
-		private TabControl tabControl1;
-		private TabPage AccommodationPage;
-		private ReadOnlyDateTimePicker dateStart;
-		private ReadOnlyDateTimePicker dateAccomStart;
-		private CheckBox checkAccommodation;
-		private DataSets.TourGroupDetail tourGroupDetail;
-		private ToolStripMenuItem insuranceToolStripMenuItem;
-		private ToolStripMenuItem accommodationToolStripMenuItem;
-		private ToolStripMenuItem accommodationArrangementToolStripMenuItem;
-		private ToolStripMenuItem airportTransferToolStripMenuItem;
-		private ToolStripMenuItem otherToolStripMenuItem;
-		private StarsDataGridView AirportDataGridView;
-		private StarsDataGridView AccomDataGrid;
-		private DataGridViewTextBoxColumn FAMILY_NO;
-		private bool editing;
-
-		private ActionButton withdrawOfferButton;
-		private ActionButton reinstateOfferButton;
 
 		private void InitializeActionItems()
 		{

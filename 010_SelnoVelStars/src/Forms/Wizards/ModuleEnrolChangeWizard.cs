@@ -14,7 +14,6 @@ namespace SelnoVel.Stars.Forms.Wizards
 {
     public partial class ModuleEnrolChangeWizard : WizardBase
     {
-        static string CurrencyZero;
         private string courseName;
         private string student;
         private int enrolNo;

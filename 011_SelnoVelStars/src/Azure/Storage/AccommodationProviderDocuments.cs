@@ -27,5 +27,12 @@ namespace SelnoVel.Stars.Azure.Storage
 
         }
 
+        private static AccommodationProviderDocuments _instance;
+
+        /// <summary>
+        /// Built on first read with DefaultCredentials; building contacts storage.
+        /// </summary>
+        public static AccommodationProviderDocuments Instance => _instance ?? (_instance = new AccommodationProviderDocuments(DefaultCredentials));
+
     }
 }

@@ -26,5 +26,12 @@ namespace SelnoVel.Stars.Azure.Storage
 
         }
 
+        private static AgentDocuments _instance;
+
+        /// <summary>
+        /// Built on first read with DefaultCredentials; building contacts storage.
+        /// </summary>
+        public static AgentDocuments Instance => _instance ?? (_instance = new AgentDocuments(DefaultCredentials));
+
     }
 }

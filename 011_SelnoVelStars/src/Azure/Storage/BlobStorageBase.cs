@@ -12,6 +12,11 @@ namespace SelnoVel.Stars.Azure.Storage
     /// </summary>
     public abstract class BlobStorageBase
     {
+        /// <summary>
+        /// The credentials each subclass's Instance connects with; the program sets them from its
+        /// settings before the first Instance is read.
+        /// </summary>
+        public static StorageCredentials DefaultCredentials { get; set; }
 
         /// <summary>
         /// Set once in the constructor; every operation in this class and its subclasses uses this

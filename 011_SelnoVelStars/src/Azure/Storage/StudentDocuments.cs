@@ -25,5 +25,12 @@ namespace SelnoVel.Stars.Azure.Storage
 
         }
 
+        private static StudentDocuments _instance;
+
+        /// <summary>
+        /// Built on first read with DefaultCredentials; building contacts storage.
+        /// </summary>
+        public static StudentDocuments Instance => _instance ?? (_instance = new StudentDocuments(DefaultCredentials));
+
     }
 }

@@ -25,5 +25,12 @@ namespace SelnoVel.Stars.Azure.Storage
         {
 
         }
+
+        private static StudentPhotos _instance;
+
+        /// <summary>
+        /// Built on first read with DefaultCredentials; building contacts storage.
+        /// </summary>
+        public static StudentPhotos Instance => _instance ?? (_instance = new StudentPhotos(DefaultCredentials));
     }
 }

@@ -26,5 +26,12 @@ namespace SelnoVel.Stars.Azure.Storage
 
         }
 
+        private static Templates _instance;
+
+        /// <summary>
+        /// Built on first read with DefaultCredentials; building contacts storage.
+        /// </summary>
+        public static Templates Instance => _instance ?? (_instance = new Templates(DefaultCredentials));
+
     }
 }

@@ -25,5 +25,12 @@ namespace SelnoVel.Stars.Azure.Storage
 
         }
 
+        private static TourGroupDocuments _instance;
+
+        /// <summary>
+        /// Built on first read with DefaultCredentials; building contacts storage.
+        /// </summary>
+        public static TourGroupDocuments Instance => _instance ?? (_instance = new TourGroupDocuments(DefaultCredentials));
+
     }
 }
