@@ -5,12 +5,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters;
-using SelnoVel.Stars.Synchronization.Core.Logging;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars
 {
-    partial class Bookmarks : Dictionary<string, dynamic>
+    partial class Bookmarks : Dictionary<string, object>
     {
         public Bookmarks AddHomestayBookmarksByEnrolNo(int enrolNo)
         {

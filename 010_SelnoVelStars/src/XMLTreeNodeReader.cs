@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
-using Stars.Business.Helpers;
 
 namespace SelnoVel.Stars
 {
@@ -104,7 +103,7 @@ namespace SelnoVel.Stars
                     }
                     catch (ArgumentException)
                     {
-                        Business.ErrorLog.WriteError("Permission not found (skipping menu item): " + permission, "Load menu tree");
+                        ErrorLog.WriteError("Permission not found (skipping menu item): " + permission, "Load menu tree");
                         continue;
                     }
                 }

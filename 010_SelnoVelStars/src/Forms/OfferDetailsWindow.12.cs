@@ -3,16 +3,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using DetailsData = SelnoVel.Stars.Installments.DetailsData;
 using OfferDetail = SelnoVel.Stars.DataSets.OfferDetail;
 using OfferInstallment = SelnoVel.Stars.Installments.OfferInstallment;
 
-using SelnoVel.Stars.Accounting;
-using SelnoVel.Stars.ExternalAccess;
-using SelnoVel.Stars.Validation;
-using SelnoVel.Stars.Reporting;
-using SelnoVel.Stars.BusinessObjects;
-using SelnoVel.Extensions;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -1,5 +1,5 @@
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -7,12 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Globalization;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Business.Models;
-using SelnoVel.Stars.Common;
-using SelnoVel.Stars.Common.Models;
-using SelnoVel.Stars.Data.Offer;
-using SelnoVel.Stars.Data.StarsSystem;
-using SelnoVel.Stars.Printing;
 using SelnoVel.Stars.Synchronization;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
@@ -24,20 +18,14 @@ namespace SelnoVel.Stars.Forms
 	{
 		// A helper class for tracking the course and due date of a group of installment data rows, so
 		//  that we can display sum data grouped by name.
-		private class InstallmentsGroupData : IEquatable<InstallmentsGroupData>
+		private partial class InstallmentsGroupData : IEquatable<InstallmentsGroupData>
 		{
-			public short GroupNo;
-			public DateTime DueDate;
-
-			public InstallmentsGroupData(short groupNo, DateTime dueDate) { GroupNo = groupNo; DueDate = dueDate; }
-
 			#region IEquatable<InstallmentsGroupData>
 			public bool Equals(InstallmentsGroupData other)
 			{
 				// Groups compare equal only when both the course group and the due date match.
 				// Installments of one course due on different dates therefore show as separate
-				// rows. GetHashCode is not overridden, so any hash-based lookup falls back to
-				// reference equality.
+				// rows.
 				return GroupNo == other.GroupNo && DueDate == other.DueDate;
 			}
 			#endregion

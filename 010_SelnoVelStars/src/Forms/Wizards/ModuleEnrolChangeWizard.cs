@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using StarsConfiguration.DataAbstraction;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
@@ -14,7 +14,6 @@ namespace SelnoVel.Stars.Forms.Wizards
 {
     public partial class ModuleEnrolChangeWizard : WizardBase
     {
-        static string CurrencyZero;
         private string courseName;
         private string student;
         private int enrolNo;
