@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -262,9 +263,9 @@ namespace SelnoVel.Stars.DataSets
             return dataTable;
         }
 
-        protected int UpdateRows(DataTable dataTable) => Adapter.Update(dataTable);
+        protected internal int UpdateRows(DataTable dataTable) => Adapter.Update(dataTable);
 
-        protected int UpdateRows(DataRow[] dataRows) => Adapter.Update(dataRows);
+        protected internal int UpdateRows(DataRow[] dataRows) => Adapter.Update(dataRows);
 
         /// <summary>Runs a stored procedure or statement of the command collection without a result set.</summary>
         protected int NonQuery(int command, params object[] values) =>
@@ -307,6 +308,72 @@ namespace SelnoVel.Stars.DataSets
             {
                 if (previousState == ConnectionState.Closed)
                     command.Connection.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Base of the TableAdapterManagers: writes the changes of several tables in one transaction,
+    /// inserts and updates in the order given (parents first), deletes in the reverse order.
+    /// </summary>
+    public abstract class TypedTableAdapterManager : Component
+    {
+        /// <summary>One adapter of the manager and the table it writes back.</summary>
+        protected sealed class ManagedTable
+        {
+            internal Func<SqlConnection> GetConnection;
+            internal Action<SqlConnection> SetConnection;
+            internal Action<SqlTransaction> SetTransaction;
+            internal Func<DataRow[], int> Update;
+            internal DataTable Table;
+        }
+
+        protected static ManagedTable Managed(TypedTableAdapter adapter, DataTable table) =>
+            adapter == null ? null : Managed(() => adapter.Connection, c => adapter.Connection = c, t => adapter.Transaction = t, adapter.UpdateRows, table);
+
+        protected static ManagedTable Managed(Func<SqlConnection> getConnection, Action<SqlConnection> setConnection, Action<SqlTransaction> setTransaction, Func<DataRow[], int> update, DataTable table) =>
+            new ManagedTable { GetConnection = getConnection, SetConnection = setConnection, SetTransaction = setTransaction, Update = update, Table = table };
+
+        protected int UpdateAll(params ManagedTable[] tables)
+        {
+            tables = Array.FindAll(tables, t => t != null);
+            if (tables.Length == 0)
+                return 0;
+            SqlConnection connection = tables[0].GetConnection();
+            bool opened = connection.State == ConnectionState.Closed;
+            if (opened)
+                connection.Open();
+            SqlConnection[] previous = Array.ConvertAll(tables, t => t.GetConnection());
+            SqlTransaction transaction = connection.BeginTransaction();
+            int result = 0;
+            try
+            {
+                foreach (ManagedTable t in tables)
+                {
+                    t.SetConnection(connection);
+                    t.SetTransaction(transaction);
+                }
+                foreach (ManagedTable t in tables)
+                    result += t.Update(t.Table.Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent));
+                for (int i = tables.Length - 1; i >= 0; i--)
+                    result += tables[i].Update(tables[i].Table.Select(null, null, DataViewRowState.Deleted));
+                transaction.Commit();
+                return result;
+            }
+            catch
+            {
+                transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                for (int i = 0; i < tables.Length; i++)
+                {
+                    tables[i].SetTransaction(null);
+                    tables[i].SetConnection(previous[i]);
+                }
+                if (opened)
+                    connection.Close();
             }
         }
     }
