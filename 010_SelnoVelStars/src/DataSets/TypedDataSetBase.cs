@@ -213,8 +213,8 @@ namespace SelnoVel.Stars.DataSets
         protected static SqlParameter P(string name, SqlDbType type, string sourceColumn = "", DataRowVersion version = DataRowVersion.Current) =>
             new SqlParameter(name, type) { SourceColumn = sourceColumn, SourceVersion = version };
 
-        protected static SqlParameter Out(string name, SqlDbType type) =>
-            new SqlParameter(name, type) { Direction = ParameterDirection.InputOutput };
+        protected static SqlParameter Out(string name, SqlDbType type, ParameterDirection direction = ParameterDirection.InputOutput) =>
+            new SqlParameter(name, type) { Direction = direction };
 
         /// <summary>
         /// Insert, update and delete of one table by its key, each value a parameter bound to its
@@ -290,7 +290,7 @@ namespace SelnoVel.Stars.DataSets
             SqlCommand command = CommandCollection[index];
             int value = 0;
             foreach (SqlParameter parameter in command.Parameters)
-                if (parameter.Direction != ParameterDirection.ReturnValue && value < values.Length)
+                if (parameter.Direction != ParameterDirection.ReturnValue && parameter.Direction != ParameterDirection.Output && value < values.Length)
                     parameter.Value = values[value++] ?? DBNull.Value;
             return command;
         }
