@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using Stars.Common.Resources;
 using System.Windows.Forms;
 
 namespace SelnoVel.Stars.Win32API
