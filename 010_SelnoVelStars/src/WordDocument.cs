@@ -8,11 +8,11 @@ namespace SelnoVel.Stars
     partial class WordDocument
     {
         /// <summary>
-        /// The Word application is kept as object and reached through dynamic calls, so members
+        /// The Word application and document are kept as dynamic, so members
         /// bind at run time.
         /// </summary>
-        private object _word;
-        private object _document;
+        private dynamic _word;
+        private dynamic _document;
 
         /// <summary>
         /// The constructor is protected, so instances come from derived types. It only attaches to
