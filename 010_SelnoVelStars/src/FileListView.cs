@@ -147,7 +147,7 @@ namespace SelnoVel.Stars
             // come from the virtual desktop root.
             if (folder.Title == "Desktop")
             {
-                Shell shell = (Shell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+                Shell shell = new ShellClass();
                 folder = shell.NameSpace(ShellFolder.Desktop);
             }
 
@@ -217,7 +217,7 @@ namespace SelnoVel.Stars
                     else
                     {
                         // Get desktop shell object
-                        Shell shell = (Shell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+                        Shell shell = new ShellClass();
                         parentItem = shell.NameSpace(ShellFolder.DesktopDirectory); //parent item
                         folders = parentItem.ParentFolder.Items();
 
@@ -293,7 +293,7 @@ namespace SelnoVel.Stars
         /// </summary>
         public void Initialize()
         {
-            Shell shell = (Shell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+            Shell shell = new ShellClass();
             Folder oFolder = shell.NameSpace(ShellFolder.Desktop);
 
             //Get Parent
@@ -317,7 +317,7 @@ namespace SelnoVel.Stars
                 Initialize(); // Load desktop.
             else
             {
-                Shell shell = (Shell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+                Shell shell = new ShellClass();
                 Folder oFolder = shell.NameSpace(startingPath);
 
                 // NameSpace returns null for a path the shell cannot resolve, which is raised as
