@@ -14,10 +14,14 @@ namespace SelnoVel.Stars
 	{
 		private const int NUM_RETRIES = 5;
 
+		// The service's address: the appSettings key StarsAdminServiceAddress, else the vendor's.
+		private static readonly string ServiceAddress =
+			System.Configuration.ConfigurationManager.AppSettings["StarsAdminServiceAddress"] ?? "http://203.0.113.10/StarsAdminService.svc";
+
 		private static readonly System.ServiceModel.Channels.Binding QueryBinding = new BasicHttpBinding();
 
 		private static readonly EndpointAddress QueryEndpointAddress =
-			new EndpointAddress("http://203.0.113.10/StarsAdminService.svc/UpdateQuery");
+			new EndpointAddress(ServiceAddress + "/UpdateQuery");
 
 		private static readonly System.ServiceModel.Channels.Binding DownloadBinding = new BasicHttpBinding
 		{
@@ -28,7 +32,7 @@ namespace SelnoVel.Stars
 		};
 
 		private static readonly EndpointAddress DownloadEndpointAddress =
-			new EndpointAddress("http://203.0.113.10/StarsAdminService.svc/UpdateDownload");
+			new EndpointAddress(ServiceAddress + "/UpdateDownload");
 
 		private static readonly Regex serverRegex = new Regex(@"^(.*?)\.database\.windows\.net(?:,1433)?$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
 
