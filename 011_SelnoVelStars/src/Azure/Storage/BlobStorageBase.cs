@@ -20,6 +20,13 @@ namespace SelnoVel.Stars.Azure.Storage
         protected CloudBlobContainer container { get; private set; }
 
         /// <summary>
+        /// The blob service address, from the appSettings key AzureBlobEndpoint (for Azurite
+        /// http://127.0.0.1:10000/devstoreaccount1); null means the account's own Azure endpoint.
+        /// </summary>
+        public static Uri BlobEndpoint { get; set; } =
+            System.Configuration.ConfigurationManager.AppSettings["AzureBlobEndpoint"] is string endpoint ? new Uri(endpoint) : null;
+
+        /// <summary>
         ///     Use to connect to the Azure Blob Storage.
         /// </summary>
         /// <param name="credentials">
@@ -29,8 +36,10 @@ namespace SelnoVel.Stars.Azure.Storage
         {
             // This self-assignment has no effect; the real assignment follows below.
             container = container;
-            // The true flag makes the account use HTTPS endpoints.
-            CloudStorageAccount cloudStorageAccount = new CloudStorageAccount(credentials, true);
+            // The true flag makes the account use HTTPS endpoints; a BlobEndpoint setting replaces them.
+            CloudStorageAccount cloudStorageAccount = BlobEndpoint == null
+                ? new CloudStorageAccount(credentials, true)
+                : new CloudStorageAccount(credentials, BlobEndpoint, null, null, null);
             CloudBlobClient blobClient = cloudStorageAccount.CreateCloudBlobClient();
             this.container = blobClient.GetContainerReference(containerName);
             // This makes a network call on every construction, so creating an instance can throw
