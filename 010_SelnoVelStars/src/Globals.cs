@@ -64,6 +64,19 @@ namespace SelnoVel.Stars
             MainForm.Update();
         }
 
+        /// <summary>
+        /// Shows the dialog modally over the main form, from any thread.
+        /// </summary>
+        public static DialogResult ShowDialogOnMainForm(Form dialog)
+        {
+            return MainForm.InvokeOnUiThread(() => dialog.ShowDialog(MainForm));
+        }
+
+        public static void InvokeOnUIThread(Action action)
+        {
+            MainForm.InvokeOnUiThread(action);
+        }
+
         public static void ReloadPermissions()
         {
             // No null check here; calling this before MainForm is set throws

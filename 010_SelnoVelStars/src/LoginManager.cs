@@ -42,7 +42,7 @@ namespace SelnoVel.Stars
             {
                 // This inserts a USER_UPDATES row with PASSWORD_CHANGED = 1 only when the user has
                 // no row yet. An existing row is left unchanged.
-                using (StarsDB db = new StarsDB(silent: true))
+                using (StarsDB db = new StarsDB(openConnection: true))
                 using (SqlCommand cmd = db.NewCommand("IF NOT EXISTS (SELECT 1 FROM USER_UPDATES WHERE USER_ID = @USERID) INSERT INTO USER_UPDATES (USER_ID, PASSWORD_CHANGED) VALUES (@USERID, 1)"))
                 {
                     cmd.Parameters.AddWithValue("@USERID", _user.UserNo);
@@ -99,7 +99,7 @@ namespace SelnoVel.Stars
                 {
                     try
                     {
-                        using (StarsDB db = new StarsDB(silent: true))
+                        using (StarsDB db = new StarsDB(openConnection: true))
                         {
                             if (!db.IsConnected)
                                 db.Connect();
@@ -223,7 +223,7 @@ namespace SelnoVel.Stars
                 {
                     try
                     {
-                        using (StarsDB db = new StarsDB(silent: true))
+                        using (StarsDB db = new StarsDB(openConnection: true))
                         {
                             if (!db.IsConnected)
                             {
@@ -267,7 +267,7 @@ namespace SelnoVel.Stars
             {
                 try
                 {
-                    using (StarsDB db = new StarsDB(silent: true))
+                    using (StarsDB db = new StarsDB(openConnection: true))
                     using (SqlCommand cmd = db.NewCommand("P_SESSION_DELETE"))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
@@ -340,7 +340,7 @@ namespace SelnoVel.Stars
             }
             catch
             {
-                if (!Globals.GetNewLicenseKey(this, currentKey, currentCompany))
+                if (!Globals.GetNewLicenseKey(this, currentCompany, currentKey))
                     Environment.Exit(-2);
             }
         }
@@ -480,7 +480,7 @@ namespace SelnoVel.Stars
 
             try
             {
-                using (StarsDB db = new StarsDB(silent: true))
+                using (StarsDB db = new StarsDB(openConnection: true))
                 using (SqlCommand cmd = db.NewCommand("SELECT TOP 1 PASSWORD_CHANGED FROM dbo.USER_UPDATES WHERE USER_ID = @USERID"))
                 {
                     cmd.Parameters.AddWithValue("@USERID", _user.UserNo.ToString());
@@ -581,6 +581,7 @@ namespace SelnoVel.Stars
         public async Task<bool> LoginAsync(string email, string password, string tenantId = null)
         {
             LoginClient client = new LoginClient(null);
+            _email = email;
             _state = await client.GetTokenAsync(email, password, tenantId);
             // Returns false when the service issues no access token. _state is replaced either
             // way.
@@ -619,6 +620,46 @@ namespace SelnoVel.Stars
             // The validator is started only once a user has been loaded.
             StartSessionValidator();
             return true;
+        }
+
+        private string _email;
+
+        /// <summary>
+        /// Reads the signed-in user's row (matched by sign-in email) from the tenant database, or
+        /// null when the organization has no such user.
+        /// </summary>
+        private async Task<UserInfo> GetUserInfoAsync()
+        {
+            using (StarsDB db = new StarsDB(openConnection: true))
+            {
+                UserInfo user;
+                using (SqlCommand cmd = db.NewCommand("SELECT USER_NO, FNAME, LNAME, LOCATION_NO, RESTRICT_LOCATION, DEFAULT_ALL_LOCATION FROM USERS WHERE Email = @email"))
+                {
+                    cmd.Parameters.AddWithValue("@email", _email);
+                    using (SqlDataReader reader = await cmd.ExecuteReaderAsync())
+                    {
+                        if (!await reader.ReadAsync())
+                            return null;
+                        user = new UserInfo(_email, Convert.ToInt32(reader["USER_NO"]),
+                            reader["LOCATION_NO"] as int?, !(reader["RESTRICT_LOCATION"] is DBNull) && Convert.ToInt32(reader["RESTRICT_LOCATION"]) == 1,
+                            reader["DEFAULT_ALL_LOCATION"] as bool? ?? false)
+                        {
+                            FirstName = reader["FNAME"] as string,
+                            LastName = reader["LNAME"] as string,
+                            Email = _email,
+                        };
+                    }
+                }
+                user.DisplayName = (user.FirstName + " " + user.LastName).Trim();
+                using (SqlCommand cmd = db.NewCommand("SELECT LOCATION_NO FROM USER_LOCATION WHERE USER_NO = @UserNo"))
+                {
+                    cmd.Parameters.AddWithValue("@UserNo", user.UserNo);
+                    using (SqlDataReader reader = await cmd.ExecuteReaderAsync())
+                        while (await reader.ReadAsync())
+                            user.LocationNos.Add(reader.GetInt32(0));
+                }
+                return user;
+            }
         }
 
         public ApiClient GetApiClient()

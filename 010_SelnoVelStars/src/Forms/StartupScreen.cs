@@ -35,8 +35,9 @@ namespace SelnoVel.Stars.Forms
         private bool UpdateFailedOnce = false;
         private Mutex _loginMutex;
 
-        // URL used to probe whether the login server is reachable.
-        private const string LoginServerProbeUrl = "https://www.vendor.example/connect/token";
+        // URL used to probe whether the login server is reachable: the token endpoint of the
+        // configured service address.
+        private static readonly string LoginServerProbeUrl = new Uri(ServiceConnection.BaseAddress, "connect/token").ToString();
         private const int LoginServerProbeTimeoutMs = 15000;
 
         public StartupScreen(LoginManager loginManager, bool allowVersionMismatch = false, bool noUpdateCheck = false)
@@ -443,6 +444,51 @@ namespace SelnoVel.Stars.Forms
                 ReleaseLoginMutex();
                 RemoveLoginLockFile(userName.Text);
             }
+        }
+
+        /// <summary>
+        /// Signs in with the service, picks the organization, begins its database session and
+        /// then runs the after-login tasks. Refusals are told to the user; other failures are
+        /// thrown to the caller.
+        /// </summary>
+        private async Task DoLoginInternalAsync()
+        {
+            bool signedIn;
+            try
+            {
+                signedIn = await _loginManager.LoginAsync(userName.Text, password.Text);
+            }
+            catch (Exception ex) when (IsNetworkError(ex) && !IsLoginServerHealthy())
+            {
+                MessageBox.Show(this, "The Stars login server isn't answering right now. Please check your Internet connection and try again in a few minutes.", "Login Server Unreachable", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            if (!signedIn)
+            {
+                MessageBox.Show(this, "That email and password don't match our records. Please check them and try again.", "Login Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                password.Focus();
+                return;
+            }
+            SaveUsername();
+
+            List<TenantInfo> tenants = await _loginManager.ListAuthorizedTenantsAsync();
+            TenantInfo? tenant = tenants.Count == 1 ? tenants[0] : tenants.Count > 1 ? AskUserWhichTenant(tenants) : null;
+            if (tenant == null)
+            {
+                if (tenants.Count == 0)
+                    MessageBox.Show(this, "Your account isn't linked to any organization yet. Please contact your administrator.", "No Organization", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            tenantKey = tenant.Value.Id;
+            if (!await _loginManager.BeginLocalSessionAsync(tenant.Value))
+            {
+                MessageBox.Show(this, "Your account isn't set up as a user in this organization's Stars database. Please contact your administrator.", "Login Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            await DoTasksAfterLoginAsync();
         }
 
         private static bool IsNetworkError(Exception ex)

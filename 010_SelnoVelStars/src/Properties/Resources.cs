@@ -23,7 +23,7 @@ namespace SelnoVel.Stars.Properties
             {
                 if (resourceMan == null)
                 {
-                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("SelnoVel.Stars.Properties.Resources", typeof(Resources).Assembly);
+                    System.Resources.ResourceManager manager = new PlaceholderResourceManager("SelnoVel.Stars.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = manager;
                 }
                 return resourceMan;
