@@ -10,10 +10,8 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.CourseDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Services.Client.Interfaces;
 using SelnoVel.Stars.Services.Client;
-using SelnoVel.Stars.Business.Accounts;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataRepresentation;
 using System.Runtime.CompilerServices;
 

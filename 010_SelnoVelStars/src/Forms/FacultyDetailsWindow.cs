@@ -4,13 +4,12 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars;
 using SelnoVel.Stars.Azure;
 using SelnoVel.Stars.Azure.Storage;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.TemplateService;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars.Forms {

@@ -6,12 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CometUI.Dialogs.MessageBoxWindow;
-using CometUI.Dialogs.OfficeWindows;
-using CometUI.Dialogs.ProgressWindow;
-using CometUI.Theming;
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 
 namespace SelnoVel.Stars.Forms

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using SelnoVel.Stars.DetailsForms;
 
 namespace SelnoVel.Stars.Forms
 {
@@ -14,10 +13,9 @@ namespace SelnoVel.Stars.Forms
     using DataSets;
     using DataSets.StudentDetailTableAdapters;
     using Documents;
-    using Extensions;
     using Popups;
     using Properties;
-    using StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration;
     using HOMESTAYTableAdapter = DataSets.StudentDetailTableAdapters.HOMESTAYTableAdapter;
 
     using Microsoft.VisualBasic;

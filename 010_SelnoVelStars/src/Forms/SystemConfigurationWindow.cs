@@ -1,6 +1,5 @@
 namespace SelnoVel.Stars.Forms
 {
-    using StarsBusiness.Resources;
     using System.ComponentModel.Design;
     using System.IO.Compression;
     using System.Windows.Forms;
@@ -8,34 +7,21 @@ namespace SelnoVel.Stars.Forms
 
     using Qb = SelnoVel.Stars.Synchronization.Quickbooks;
 
-    using StarsDB;
-    using StarsDB.Enums;
+    using static SelnoVel.Stars.StarsDB;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
-    using StarsData;
 
-    using StarsBusiness;
-    using StarsBusiness.Utils;
-    using StarsBusiness.Documents;
 
-    using StarsConfiguration;
-    using StarsConfiguration.DataAbstraction;
+    using static SelnoVel.Stars.StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
-    using StarsSync;
-    using StarsSync.Core;
-    using StarsSync.Core.Models;
 
     using LANVAVIA = SelnoVel.Stars.Lanvavia;
     using AVT = SelnoVel.Stars.Avetmiss;
 
-    using SelnoVel.Stars.StarsUI;
-    using SelnoVel.Stars.StarsServicesClient;
     using FINANCIAL_PAYMENT_TYPE_LOOKUP = StarsDB.FinancialPaymentTypeLookup;
     using ConsoleMessagesWindow = SelnoVel.Stars.Forms.ConsoleMessagesWindow;
-    using StarsBusiness.Security;
-    using SelnoVel.Stars.StarsUI.Utils;
-    using SelnoVel.DataAccess;
     using System.Diagnostics.CodeAnalysis;
-    using SelnoVel.Stars.StarsUI.Hoverbox;
 
 
     /// <summary>
