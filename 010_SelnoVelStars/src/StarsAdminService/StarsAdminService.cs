@@ -25,7 +25,7 @@ namespace SelnoVel.Stars.StarsAdminService {
         public StarsConfigRequestClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }
-        public SelnoVel.Stars.StarsConfiguration QueryClientConfiguration(string ConfigKey) {
+        public SelnoVel.Stars.StarsAdminService.StarsConfiguration QueryClientConfiguration(string ConfigKey) {
             return base.Channel.QueryClientConfiguration(ConfigKey);
         }
     }
