@@ -2,6 +2,7 @@
 // (tenants) and the database session of one of them.
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using DotNetOpenAuth.OAuth2;
@@ -31,9 +32,12 @@ namespace SelnoVel.Stars.Services.Client
                 form["tenant"] = tenantId;
             using (var response = await ServiceConnection.Http.PostAsync(new Uri(BaseAddress, "connect/token"), new FormUrlEncodedContent(form)).ConfigureAwait(false))
             {
-                var json = JObject.Parse(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-                if (!response.IsSuccessStatusCode && (string)json["error"] == null)
+                // OAuth2 refuses a grant with 400 (or 401); anything else that fails is an error.
+                if (response.StatusCode != HttpStatusCode.BadRequest && response.StatusCode != HttpStatusCode.Unauthorized)
                     response.EnsureSuccessStatusCode();
+                if (!response.IsSuccessStatusCode)
+                    return new AuthorizationState();
+                var json = JObject.Parse(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
                 return new AuthorizationState { AccessToken = (string)json["access_token"] };
             }
         }
