@@ -8,11 +8,8 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using SelnoVel.Stars.BackgroundTasks;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.Definitions.Documents;
 using SelnoVel.Stars.Forms;
-using SelnoVel.Stars.Forms.EntityDetailsWindows;
 using SelnoVel.Stars.OutlookIntegration;
 using FileIO = Microsoft.VisualBasic.FileIO;
 
@@ -36,7 +33,7 @@ namespace SelnoVel.Stars.Documents
         private const string DOCUMENTS_TAB_PAGE_NAME = "DocumentsPage";
 
         private readonly ActionItemsGroup _actionItemsGroup = new ActionItemsGroup("Documents");
-        private readonly FileListView _fileListView = new SelnoVel.Stars.Documents.FileListView
+        private readonly FileListView _fileListView = new SelnoVel.Stars.FileListView
         {
             DisplayDateColumn = true,
             DisplayNameColumn = true,

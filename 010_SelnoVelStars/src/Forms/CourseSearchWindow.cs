@@ -2,12 +2,8 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using SelnoVel.Stars.DataSetExtensions;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Properties;
-using SelnoVel.Stars.StarsDataGridViewSupport;
-using SelnoVel.Stars.UsersAndPermissions;
-using SelnoVel.Stars.Utility;
 
 namespace SelnoVel.Stars.Forms
 {

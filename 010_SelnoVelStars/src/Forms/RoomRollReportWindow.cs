@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Properties;
-using StarsConfiguration = SelnoVel.Stars.DataSets.StarsConfiguration;
+using StarsConfiguration = SelnoVel.Stars.StarsConfiguration;
 using System.Linq;
 using System.ComponentModel;
 using SelnoVel.Stars.DataSets.RoomRollReportTableAdapters;
@@ -14,7 +14,7 @@ using System.Data.Common;
 using System.IO;
 using Microsoft.Reporting.WinForms;
 using SelnoVel.Stars.Business;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.Forms {
     partial class RoomRollReportWindow : ActionsWindow {

@@ -13,12 +13,10 @@ namespace SelnoVel.Stars.Forms
     using System.Collections.Specialized;
     using Properties;
     using DataSets;
-    using Services;
     using NaturalLanguageParsing;
-    using StarsDB;
-    using StarsDB.Business;
+    using static SelnoVel.Stars.StarsDB;
     using Newtonsoft.Json;
-    using StarsDB.Enums;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
 	internal partial class SystemConfigurationWindow : Form
 	{

@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
-using SelnoVel.Stars.Forms.Items;
 using SelnoVel.Stars.Properties;
-using StarsCommon.Utilities;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms.Wizards
 {
