@@ -33,6 +33,11 @@ namespace Microsoft.Office.Interop.Word
 
     public interface Control { }
 
+    public interface Window
+    {
+        bool Visible { get; set; }
+    }
+
     public interface Fields : IEnumerable { }
 
     public interface Field
