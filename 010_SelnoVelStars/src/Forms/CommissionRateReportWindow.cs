@@ -7,7 +7,6 @@ using Microsoft.Reporting.WinForms;
 using System.ComponentModel;
 
 using SelnoVel.Stars.DataSets.CommissionRateReportTableAdapters;
-using SelnoVel.Stars.Classes;
 using SelnoVel.Stars.Business;
 using static SelnoVel.Stars.Utilities;
 using System.Data.Common;

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Drawing;
 using SelnoVel.Stars.Data;
 using System.ComponentModel;
-using SelnoVel.Stars.Classes;
 using System.Collections.Generic;
 
 namespace SelnoVel.Stars.Forms

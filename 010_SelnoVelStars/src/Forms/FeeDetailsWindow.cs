@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using static SelnoVel.Stars.StarsDB.Enums;
-using SelnoVel.DataSets;
 using SelnoVel.Stars.CometUI.FeeRules;
 using ProductAutoIncludeDuplicateResolution = SelnoVel.Stars.DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution;
 using SelnoVel.Stars.DataSets;
@@ -37,7 +36,7 @@ namespace SelnoVel.Stars.Forms {
         public FeeDetailsWindow(int? productNo) {
             InitializeComponent();
 
-            SelnoVel.DataSets.ExtendedTableAdapter.NoTimeoutAll(this);
+            ExtendedTableAdapter.NoTimeoutAll(this);
 
             _dataLoadHelper = new DataLoadHelper(this);
             
@@ -392,7 +391,7 @@ namespace SelnoVel.Stars.Forms {
         }
 
         private void SaveAutoIncludeChanges() {
-            using (var pRODUCT_AUTO_INCLUDETableAdapter = SelnoVel.DataSets.ExtendedTableAdapter.NoTimeout(new ProductAutoIncludeTableAdapter())) {
+            using (var pRODUCT_AUTO_INCLUDETableAdapter = ExtendedTableAdapter.NoTimeout(new ProductAutoIncludeTableAdapter())) {
                 pRODUCT_AUTO_INCLUDETableAdapter.Update(feeDetail.ProductAutoInclude);
             }
         }

@@ -12,8 +12,6 @@ using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.OutlookIntegration;
 using SelnoVel.Stars.Services;
 using SelnoVel.Stars.Services.Client;
-using SelnoVel.Stars.Util.Extensions;
-using SelnoVel.Stars.Util.Moodle;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Data;
 

@@ -13,7 +13,6 @@ using static SelnoVel.Stars.DataSets.StudentDetail;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
-using SelnoVel.Stars.Lanvavia.Controls;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 using Newtonsoft.Json.Linq;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
 using static SelnoVel.Stars.StarsDB.Enums;
-using SelnoVel.Stars.Classes;
 using SelnoVel.Stars.Properties;
 using System.Collections.Generic;
 using System.Data;
