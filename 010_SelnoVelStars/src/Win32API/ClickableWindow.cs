@@ -16,7 +16,7 @@ namespace SelnoVel.Stars.Win32API
     {
         #region Protected Methods
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             // Only a left button press raises Click; there is no press-and-release pairing, so any
             // press inside the window counts.
