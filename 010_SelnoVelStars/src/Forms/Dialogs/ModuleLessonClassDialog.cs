@@ -16,6 +16,9 @@ using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
 namespace SelnoVel.Stars.Forms.Dialogs
 {
+    // The window SelnoVel.Stars.Forms.ModuleClasses would hide the DataSet of the same name here.
+    using ModuleClasses = SelnoVel.Stars.DataSets.ModuleClasses;
+
     public partial class ModuleLessonClassDialog : Form
     {
         #region Private members
