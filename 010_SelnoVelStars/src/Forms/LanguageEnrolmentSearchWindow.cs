@@ -14,8 +14,6 @@ using System.Collections.Specialized;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using RestSharp;
-using SelnoVel.Stars.APIInfo.MoodleAPI.MoodleMethod;
-using static SelnoVel.Stars.APIInfo.MoodleAPI.MoodleMethod.eSoMethod;
 using System.Security.Cryptography;
 
 namespace SelnoVel.Stars.Forms

@@ -20,7 +20,6 @@ using SelnoVel.Stars.Synchronization;
 using SelnoVel.Stars.Synchronization.Quickbooks;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Data;
-using static SelnoVel.Stars.Synchronization.Quickbooks.QuickbooksExportData;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 
 
