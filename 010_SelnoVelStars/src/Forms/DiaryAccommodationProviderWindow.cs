@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.DiaryTableAdapters;
-using SelnoVel.StarsBusiness;
 using static SelnoVel.Stars.StarsDB.Enums;
 using static SelnoVel.Stars.StarsDB.Codes;
 

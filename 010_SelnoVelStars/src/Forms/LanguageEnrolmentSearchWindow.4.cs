@@ -19,7 +19,6 @@ using Newtonsoft.Json;
 using System.Net;
 using System.Net.Http;
 using System.Web;
-using SelnoVel.Stars.RestSharp;
 using System.Reflection;
 using DotNetOpenAuth.OAuth2;
 using System.Web.Script.Serialization;

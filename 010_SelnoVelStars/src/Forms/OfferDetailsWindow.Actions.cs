@@ -9,7 +9,6 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
 using SelnoVel.Stars.Email;
 using SelnoVel.Stars.Lanvavia;
-using SelnoVel.Stars.Word;
 using SelnoVel.Stars.WordTemplating;
 
 namespace SelnoVel.Stars.Forms
