@@ -239,12 +239,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
         }
 
         /// <summary>
-        /// Hash of "(Id) Name" is case sensitive while Equals ignores case, so two accounts that
-        /// are equal but differ only in case can hash differently.
+        /// Hash of "(Id) Name" ignoring case, as Equals does.
         /// </summary>
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(ToString());
         }
     }
 }

@@ -100,8 +100,12 @@ namespace QBFC13Lib
         {
             bool isTxn = Transactions.Contains(kind);
             var name = (string)request.GetValue("Name");
-            if (!isTxn && name != null && _records.Any(r => r.Key == kind && string.Equals((string)r.Value.GetValue("Name"), name, StringComparison.OrdinalIgnoreCase)))
-                throw new QbStatus(3100, $"The name \"{name}\" of the list element is already in use.");
+            var parentId = (string)request.Child("ParentRef").GetValue("ListID");
+            var parent = (string)request.Child("ParentRef").GetValue("FullName")
+                ?? _records.Where(r => parentId != null && (string)r.Value.GetValue("ListID") == parentId).Select(r => (string)r.Value.GetValue("FullName")).FirstOrDefault();
+            var fullName = parent == null ? name : parent + ":" + name;
+            if (!isTxn && name != null && _records.Any(r => r.Key == kind && string.Equals((string)r.Value.GetValue("FullName"), fullName, StringComparison.OrdinalIgnoreCase)))
+                throw new QbStatus(3100, $"The name \"{fullName}\" of the list element is already in use.");
             var record = QbObject.Of(QbObject.Create(RecordType(kind)));
             Copy(request, record);
             if (record.Interface == typeof(IORItemRet))
@@ -114,9 +118,8 @@ namespace QBFC13Lib
             }
             else
             {
-                var parent = (string)request.Child("ParentRef").GetValue("FullName");
                 record.SetValue("ListID", id);
-                record.SetValue("FullName", parent == null ? name : parent + ":" + name);
+                record.SetValue("FullName", fullName);
             }
             record.SetValue("EditSequence", _nextId.ToString());
             var macro = (string)request.GetValue("defMacro");

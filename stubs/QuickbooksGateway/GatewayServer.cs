@@ -234,7 +234,7 @@ namespace Stars.Stubs.QuickbooksGateway
 
         private JObject AddListElement(string resource, string name, JObject value, string idName)
         {
-            if (Records(resource).Any(r => SameName(r.Name, name)))
+            if (Records(resource).Any(r => SameName(r.Name, name) && (string)r.Value["ParentListId"] == (string)value["ParentListId"]))
                 throw new GatewayError(HttpStatusCode.BadRequest, QuickbooksErrorBody(QuickbooksErrorType.DuplicateNameExists, $"The name supplied already exists: {name}"));
             if (idName != null) value[idName] = (_nextId++).ToString();
             _records.Add(new Record { Resource = resource, Id = idName == null ? null : (string)value[idName], Name = name, Value = value });
