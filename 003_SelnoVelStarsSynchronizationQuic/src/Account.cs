@@ -181,10 +181,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                 throw new ArgumentException("Returned account number does not match", nameof(qbAccount));
             }
 
-            // An empty local sub-type is taken as unknown, not as a mismatch.
+            // An empty sub-type on either side (QuickBooks Desktop returns none) is taken as
+            // unknown, not as a mismatch, as in Equals.
             if (!string.IsNullOrEmpty(this.QbOnlineAccountSubType))
             {
-                if (!string.Equals(qbAccount.QbOnlineAccountSubType, this.QbOnlineAccountSubType))
+                if (!string.IsNullOrEmpty(qbAccount.QbOnlineAccountSubType) && !string.Equals(qbAccount.QbOnlineAccountSubType, this.QbOnlineAccountSubType))
                 {
                     throw new ArgumentException("Returned account sub-type does not match", nameof(qbAccount));
                 }

@@ -122,6 +122,7 @@ namespace QBFC13Lib
                 record.SetValue("FullName", fullName);
             }
             record.SetValue("EditSequence", _nextId.ToString());
+            ResolveReferences(record);
             var macro = (string)request.GetValue("defMacro");
             if (macro != null) _macros[macro] = id;
             _records.Add(new KeyValuePair<string, QbObject>(kind, record));
@@ -137,6 +138,7 @@ namespace QBFC13Lib
                 record.Values.Remove(total);
             Copy(request, record);
             SetTotal(record);
+            ResolveReferences(record);
             record.SetValue("EditSequence", (_nextId++).ToString());
             return record.GetTransparentProxy();
         }
@@ -270,6 +272,21 @@ namespace QBFC13Lib
                     target.Values["ortype"] = Enum.Parse(ortype.PropertyType, Enum.GetNames(ortype.PropertyType).First(n => n.EndsWith(key)));
                 if (copy.Interface.GetProperty("TxnLineID") != null && !(copy.GetValue("TxnLineID") is string lineId && lineId != "-1"))
                     copy.SetValue("TxnLineID", (_nextId++).ToString("X") + "-L");
+            }
+        }
+
+        /// <summary>A reference given by ListID gets the list element's FullName, and the other way round.</summary>
+        private void ResolveReferences(QbObject record)
+        {
+            foreach (var reference in record.Descendants().Where(d => d.Interface == typeof(IQBBaseRef)))
+            {
+                var listId = (string)reference.GetValue("ListID");
+                var fullName = (string)reference.GetValue("FullName");
+                var element = _records.Select(r => r.Value).FirstOrDefault(r => r.GetValue("ListID") != null
+                    && (listId != null ? (string)r.GetValue("ListID") == listId : string.Equals((string)r.GetValue("FullName"), fullName, StringComparison.OrdinalIgnoreCase)));
+                if (element == null) continue;
+                reference.SetValue("ListID", element.GetValue("ListID"));
+                reference.SetValue("FullName", element.GetValue("FullName"));
             }
         }
 

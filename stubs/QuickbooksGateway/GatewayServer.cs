@@ -21,7 +21,7 @@ namespace Stars.Stubs.QuickbooksGateway
         private readonly HttpListener _listener = new HttpListener();
         private readonly List<Record> _records = new List<Record>();
         private readonly HashSet<string> _sessions = new HashSet<string>();
-        private readonly Queue<KeyValuePair<HttpStatusCode, string>> _failures = new Queue<KeyValuePair<HttpStatusCode, string>>();
+        private readonly Dictionary<string, KeyValuePair<HttpStatusCode, string>> _failures = new Dictionary<string, KeyValuePair<HttpStatusCode, string>>();
         private int _nextId = 1;
 
         /// <summary>Listens on the address given, e.g. http://127.0.0.1:5000/.</summary>
@@ -77,10 +77,10 @@ namespace Stars.Stubs.QuickbooksGateway
             lock (_records) return _records.Where(r => r.Resource == resource).Select(r => r.Value.ToObject<T>(Serializer)).ToList();
         }
 
-        /// <summary>The next request is answered with this status and body.</summary>
-        public void FailNext(HttpStatusCode status, string body)
+        /// <summary>The next request of this method and resource (e.g. "POST Invoice") is answered with this status and body.</summary>
+        public void FailNext(string request, HttpStatusCode status, string body)
         {
-            lock (_records) _failures.Enqueue(new KeyValuePair<HttpStatusCode, string>(status, body));
+            lock (_records) _failures[request] = new KeyValuePair<HttpStatusCode, string>(status, body);
         }
 
         /// <summary>A 400 answer in the gateway's form: Message holds the QuickbooksError as JSON.</summary>
@@ -118,16 +118,17 @@ namespace Stars.Stubs.QuickbooksGateway
 
         private string Route(HttpListenerRequest request, ref HttpStatusCode status)
         {
-            if (_failures.Count > 0)
-            {
-                var failure = _failures.Dequeue();
-                throw new GatewayError(failure.Key, failure.Value);
-            }
             var path = request.Url.AbsolutePath;
             const string root = "/api/v1/Quickbooks/";
             if (!path.StartsWith(root)) throw new GatewayError(HttpStatusCode.NotFound, "");
             var segments = path.Substring(root.Length).Split('/').Select(Uri.UnescapeDataString).ToArray();
             var resource = segments[0];
+            KeyValuePair<HttpStatusCode, string> failure;
+            if (_failures.TryGetValue(request.HttpMethod + " " + resource, out failure))
+            {
+                _failures.Remove(request.HttpMethod + " " + resource);
+                throw new GatewayError(failure.Key, failure.Value);
+            }
             var id = segments.Length > 1 ? segments[1] : null;
             var query = request.QueryString;
             JObject body = null;

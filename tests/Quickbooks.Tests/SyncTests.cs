@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Windows.Forms;
 using QBFC13Lib;
+using SelnoVel.Stars;
 using SelnoVel.Stars.Synchronization.Quickbooks;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 using Stars.Stubs.QuickbooksGateway;
@@ -27,9 +32,8 @@ namespace Quickbooks.Tests
         [Fact]
         public void Online_sync_adds_a_new_invoice()
         {
-            using (var gateway = new GatewayServer(TestHost.FreeGatewayAddress()))
+            using (var gateway = StartGateway())
             {
-                gateway.Start();
                 var host = new TestHost(ConnectionType.Online, gateway.Address);
                 var invoice = TestDataProvider.NewInvoice(1002, 300m);
                 host.Data.Invoices.Add(invoice);
@@ -41,6 +45,86 @@ namespace Quickbooks.Tests
                 Assert.Equal("1002", added.QbRefNumber);
                 Assert.Equal(added.TxnId, invoice.TxnId);
             }
+        }
+
+        [Fact]
+        public void Desktop_sync_links_an_invoice_already_in_QuickBooks()
+        {
+            var first = new TestHost(ConnectionType.Desktop);
+            first.Data.Invoices.Add(TestDataProvider.NewInvoice(1003, 120m));
+            first.PerformSync();
+            var second = new TestHost(ConnectionType.Desktop, companyFileName: first.CompanyFileName);
+            var invoice = TestDataProvider.NewInvoice(1003, 120m);
+            second.Data.Invoices.Add(invoice);
+
+            second.PerformSync();
+
+            var inQuickbooks = QbCompanyFile.Open(first.CompanyFileName).List<IInvoiceRet>("Invoice").Single();
+            Assert.Equal(inQuickbooks.TxnID.GetValue(), invoice.TxnId);
+        }
+
+        [Theory]
+        [InlineData(HttpStatusCode.BadRequest, "Duplicate Document Number Error", "Add invoice #1004: Duplicate Document Number Error")]
+        [InlineData(HttpStatusCode.ServiceUnavailable, "down for maintenance", "ServiceUnavailable: down for maintenance")]
+        public void Online_sync_reports_a_gateway_error(HttpStatusCode status, string message, string reported)
+        {
+            using (var gateway = StartGateway())
+            {
+                var host = new TestHost(ConnectionType.Online, gateway.Address);
+                var invoice = TestDataProvider.NewInvoice(1004, 80m);
+                host.Data.Invoices.Add(invoice);
+                gateway.FailNext("POST Invoice", status, status == HttpStatusCode.BadRequest ? GatewayServer.QuickbooksErrorBody(QuickbooksErrorType.Other, message) : message);
+
+                host.PerformSync();
+
+                Assert.Contains(reported, host.Errors);
+                Assert.Null(invoice.TxnId);
+                Assert.Empty(gateway.Stored<QbInvoice>("Invoice"));
+            }
+        }
+
+        [Fact]
+        public void Desktop_invoice_before_the_closing_date_asks_for_manual_entry()
+        {
+            var host = new TestHost(ConnectionType.Desktop) { ManualEntryAnswer = DialogResult.Ignore };
+            var invoice = TestDataProvider.NewInvoice(1005, 60m);
+            host.Data.Invoices.Add(invoice);
+            QbCompanyFile.Open(host.CompanyFileName).FailNext("InvoiceAdd", 3171, "The transaction date is on or before the closing date.");
+
+            host.PerformSync();
+
+            Assert.Equal("", host.Errors);
+            Assert.True(invoice.IsIgnored);
+        }
+
+        [Fact]
+        public void Desktop_sync_adds_a_homestay_bill_and_removes_it_once_deleted()
+        {
+            var host = new TestHost(ConnectionType.Desktop);
+            var bill = new HomestayBill
+            {
+                HomestayPayNo = 31, Vendor = new PayeeVendor { Name = "Host Family Lee" }, TxnDate = DateTime.Today, DueDate = DateTime.Today.AddDays(7),
+                PayFrom = DateTime.Today.AddDays(-7), PayTo = DateTime.Today,
+                BillItems = new List<BillItem> { new BillItem { Item = new Item { Code = "HOMESTAY", StarsItemType = ItemType.AccomodationPayment }, Student = new Student { FirstName = "Ana", LastName = "Silva" }, Amount = 210m, Dirty = true } }
+            };
+            host.Data.Bills.Add(bill);
+            host.PerformSync();
+            var company = QbCompanyFile.Open(host.CompanyFileName);
+            Assert.Equal(bill.TxnId, company.List<IBillRet>("Bill").Single().TxnID.GetValue());
+
+            host.Data.DeletedBillTxnIds.Add(bill.TxnId);
+            host.PerformSync();
+
+            Assert.Equal("", host.Errors);
+            Assert.Empty(company.List<IBillRet>("Bill"));
+            Assert.Empty(host.Data.DeletedBillTxnIds);
+        }
+
+        private static GatewayServer StartGateway()
+        {
+            var gateway = new GatewayServer(TestHost.FreeGatewayAddress());
+            gateway.Start();
+            return gateway;
         }
     }
 }

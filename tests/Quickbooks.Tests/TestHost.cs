@@ -23,11 +23,11 @@ namespace Quickbooks.Tests
         public readonly TestDataProvider Data = new TestDataProvider();
         public readonly List<string> Log = new List<string>();
 
-        public TestHost(ConnectionType connectionType, string gatewayAddress = null)
+        public TestHost(ConnectionType connectionType, string gatewayAddress = null, string companyFileName = null)
         {
             ConnectionType = connectionType;
             GatewayAddress = gatewayAddress;
-            CompanyFileName = "company-" + Guid.NewGuid().ToString("N") + ".qbw";
+            CompanyFileName = companyFileName ?? "company-" + Guid.NewGuid().ToString("N") + ".qbw";
             DefaultCheckAccountName = "Checking";
             new QuickbooksSynchronizationProvider(this, Data, this, this).Bootstrap(this, this, () => true);
         }
@@ -44,7 +44,10 @@ namespace Quickbooks.Tests
             _finished.Reset();
         }
 
-        public string Errors { get { System.IO.File.WriteAllLines("/tmp/qblog-" + ConnectionType + ".txt", Log); return string.Join("\n", Log.Where(l => l.StartsWith("ERROR"))); } }
+        public string Errors => string.Join("\n", Log.Where(l => l.StartsWith("ERROR")));
+
+        /// <summary>The answer given to the manual entry dialog.</summary>
+        public DialogResult ManualEntryAnswer = DialogResult.Cancel;
 
         public static string FreeGatewayAddress()
         {
@@ -67,6 +70,8 @@ namespace Quickbooks.Tests
             }
             if (dialog.GetType().Name == "QbSyncMessagesWindow")
                 _finished.Set();
+            if (dialog.GetType().Name == "QbManualEntryNeededDialog")
+                return ManualEntryAnswer;
             return DialogResult.OK;
         }
 

@@ -508,7 +508,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 									   },
 									   delegate(QuickbooksError err)
                                        {
-                                           // Only general errors are offered for manual entry. The
+                                           // Only closing-date errors are offered for manual entry. The
                                            // dialog's retry callback re-runs matching, so an
                                            // invoice the user entered by hand gets associated.
                                            if (err.ErrorType == QuickbooksErrorType.BeforeClosingDate)
