@@ -59,8 +59,12 @@ namespace QBFC13Lib
             var set = QbObject.Create<IMsgSetResponse>();
             var responses = QbObject.Of(set).Child("ResponseList").Items;
             lock (_records)
+            {
+                // Macros name the transactions added earlier in the same request set only.
+                _macros.Clear();
                 foreach (var request in QbObject.Of(requestSet).Child("RequestList").Items.Select(QbObject.Of))
                     responses.Add(Answer(request).GetTransparentProxy());
+            }
             return set;
         }
 
@@ -263,6 +267,12 @@ namespace QBFC13Lib
                     if (element == null) { copy.Items.Add(item); continue; }
                     var copied = QbObject.Of(QbObject.Create(elementType ?? element.Interface));
                     Copy(element, copied);
+                    foreach (var line in copied.Descendants().Where(d => d.Interface.GetProperty("Amount") != null && d.GetValue("Amount") == null))
+                    {
+                        // A line given by rate has the amount rate × quantity, the quantity 1 when not given.
+                        var rate = line.Descendants().Select(d => d.GetValue("Rate")).OfType<double>().FirstOrDefault();
+                        if (rate != 0) line.SetValue("Amount", rate * ((double?)line.GetValue("Quantity") ?? 1));
+                    }
                     copy.Items.Add(copied.GetTransparentProxy());
                 }
                 if (child.Items.Count == 0) Copy(child, copy);
@@ -275,9 +285,19 @@ namespace QBFC13Lib
             }
         }
 
-        /// <summary>A reference given by ListID gets the list element's FullName, and the other way round.</summary>
+        /// <summary>
+        /// A reference given by ListID gets the list element's FullName, and the other way round;
+        /// a transaction applied to or linked by TxnID gets its type and number.
+        /// </summary>
         private void ResolveReferences(QbObject record)
         {
+            foreach (var applied in record.Descendants().Skip(1).Where(d => d.Interface.GetProperty("TxnType") != null && d.GetValue("TxnID") != null))
+            {
+                var txn = _records.FirstOrDefault(r => Transactions.Contains(r.Key) && (string)r.Value.GetValue("TxnID") == (string)applied.GetValue("TxnID"));
+                if (txn.Value == null) continue;
+                applied.SetValue("TxnType", Enum.Parse(typeof(ENTxnType), "tt" + txn.Key));
+                applied.SetValue("RefNumber", txn.Value.GetValue("RefNumber"));
+            }
             foreach (var reference in record.Descendants().Where(d => d.Interface == typeof(IQBBaseRef)))
             {
                 var listId = (string)reference.GetValue("ListID");

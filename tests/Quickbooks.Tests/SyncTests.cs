@@ -47,6 +47,47 @@ namespace Quickbooks.Tests
             }
         }
 
+        [Theory]
+        [InlineData(ConnectionType.Desktop)]
+        [InlineData(ConnectionType.Online)]
+        public void Sync_adds_an_invoice_its_receipt_credit_and_refund(ConnectionType connectionType)
+        {
+            using (var gateway = StartGateway())
+            {
+                var host = new TestHost(connectionType, gateway.Address);
+                var invoice = TestDataProvider.NewInvoice(1010, 500m);
+                var student = invoice.Customer;
+                host.Data.Invoices.Add(invoice);
+                var receipt = new Receipt
+                {
+                    ReceiptNo = 2010, ReceiptDate = DateTime.Today, Dirty = true,
+                    Items = new List<ReceiptItem> { new ReceiptItem { ReceiptItemNo = 1, Amount = 300m, PayType = ReceiptPayType.Cash, Dirty = true } },
+                    Credits = new List<ReceiptCredit> { new ReceiptCredit { Amount = 300m, InvoiceNo = 1010, Customer = student } }
+                };
+                host.Data.Receipts.Add(receipt);
+                var credit = new Credit { CreditNo = 3010, CreditDate = DateTime.Today, CreditType = CreditType.Discount, Amount = 50m, InvoiceNo = 1010, Customer = student, Item = invoice.InvoiceDetails[0].Item };
+                host.Data.Credits.Add(credit);
+                var refund = new Debit
+                {
+                    DebitNo = 4010, DebitDate = DateTime.Today, TransactionType = DebitTransactionType.RefundToStudent, DebitType = DebitType.Cash,
+                    DebitItems = new List<DebitItem> { new DebitItem { DebitItemNo = 1, Item = invoice.InvoiceDetails[0].Item, Customer = student, Amount = 20m, Dirty = true } }
+                };
+                host.Data.Debits.Add(refund);
+                host.AddCheckingAccount();
+
+                host.PerformSync();
+
+                Assert.Equal("", host.Errors);
+                var kinds = connectionType == ConnectionType.Online ? new[] { "Invoice", "Payment", "CreditMemo", "Purchase" } : new[] { "Invoice", "ReceivePayment", "CreditMemo", "Check" };
+                var counts = kinds.Select(k => connectionType == ConnectionType.Online ? gateway.Stored<object>(k).Count : QbCompanyFile.Open(host.CompanyFileName).List<object>(k).Count);
+                // The receipt, and the payments applying the credit and the refund's credit memo.
+                Assert.Equal(new[] { 1, 3, 2, 1 }, counts);
+                Assert.NotNull(invoice.TxnId);
+                Assert.NotNull(credit.TxnId);
+                Assert.NotNull(refund.TxnId);
+            }
+        }
+
         [Fact]
         public void Desktop_sync_links_an_invoice_already_in_QuickBooks()
         {

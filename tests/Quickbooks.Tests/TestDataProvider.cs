@@ -17,6 +17,9 @@ namespace Quickbooks.Tests
         public readonly List<Invoice> Invoices = new List<Invoice>();
         public readonly List<HomestayBill> Bills = new List<HomestayBill>();
         public readonly List<string> DeletedBillTxnIds = new List<string>();
+        public readonly List<Receipt> Receipts = new List<Receipt>();
+        public readonly List<Credit> Credits = new List<Credit>();
+        public readonly List<Debit> Debits = new List<Debit>();
 
         public static Invoice NewInvoice(int invoiceNo, decimal amount) => new Invoice
         {
@@ -52,7 +55,10 @@ namespace Quickbooks.Tests
         public void AssociateInvoiceDetailsDiscount(InvoiceDetail invoiceDetail, string txnId) { }
         public void SetInvoiceEditSequence(Invoice invoice) { }
 
-        public IEnumerable<Credit> GetDirtyCredits() => new Credit[0];
+        /// <summary>A receipt, credit or debit refers to its invoice's TxnId, as the database join gives it.</summary>
+        private string InvoiceTxnId(int invoiceNo) => Invoices.FirstOrDefault(i => i.InvoiceNo == invoiceNo)?.TxnId;
+
+        public IEnumerable<Credit> GetDirtyCredits() => Credits.Where(c => c.TxnId == null).Select(c => { c.InvoiceTxnId = InvoiceTxnId(c.InvoiceNo); return c; }).ToList();
         public IEnumerable<DeletedCreditInfo> GetDeletedCreditTxnIds() => new DeletedCreditInfo[0];
         public void ClearCreditDirty(Credit credit) { }
         public void IgnoreCredit(Credit credit) { }
@@ -65,9 +71,9 @@ namespace Quickbooks.Tests
         public void SetCreditCheckEditSequence(Credit credit) { }
         public bool IsCreditCheckTxnIdInUse(string txnId) => false;
 
-        public IEnumerable<Receipt> GetDirtyReceipts() => new Receipt[0];
+        public IEnumerable<Receipt> GetDirtyReceipts() => Receipts.Where(r => r.Dirty).Select(r => { r.Credits.ForEach(c => c.InvoiceTxnId = InvoiceTxnId(c.InvoiceNo)); return r; }).ToList();
         public IEnumerable<DeletedReceipt> GetDeletedReceipts() => new DeletedReceipt[0];
-        public void ClearReceiptDirty(Receipt receipt) { }
+        public void ClearReceiptDirty(Receipt receipt) => receipt.Dirty = false;
         public void DeleteReceipt(DeletedReceipt receipt) { }
         public void AddReceipt(ReceiptAllocation allocation, Receipt receipt) { }
         public void AddReceiptInvoice(ReceiptAllocation allocation, ReceiptCredit credit) { }
@@ -79,7 +85,7 @@ namespace Quickbooks.Tests
         public IEnumerable<string> GetDeletedHomestayBillTxnIds() => DeletedBillTxnIds.ToList();
         public void ClearDeletedHomestayBill(string txnId) => DeletedBillTxnIds.Remove(txnId);
 
-        public IEnumerable<Debit> GetDirtyDebits() => new Debit[0];
+        public IEnumerable<Debit> GetDirtyDebits() => Debits.Where(d => d.TxnId == null).ToList();
         public IEnumerable<DeletedDebitInfo> GetDeletedDebitTxnIds() => new DeletedDebitInfo[0];
         public void SetDebitEditSequence(Debit debit) { }
         public void ClearDebitDirty(Debit debit) { }

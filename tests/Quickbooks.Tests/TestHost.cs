@@ -2,7 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using QBFC13Lib;
+using Xunit;
 using System.Threading;
 using System.Windows.Forms;
 using SelnoVel.Stars;
@@ -41,7 +46,32 @@ namespace Quickbooks.Tests
             while (!_finished.Wait(20) && DateTime.Now < deadline)
                 Application.DoEvents();
             if (!_finished.IsSet) throw new TimeoutException("The sync did not finish.");
-            _finished.Reset();
+            _finished.Reset(); System.IO.File.WriteAllLines("/tmp/qblog-" + ConnectionType + ".txt", Log);
+        }
+
+        /// <summary>The company's bank account, entered in QuickBooks as a user would before syncing.</summary>
+        public void AddCheckingAccount()
+        {
+            if (ConnectionType == ConnectionType.Online)
+            {
+                using (var client = new HttpClient { BaseAddress = new Uri(new Uri(GatewayAddress), "api/v1/Quickbooks/") })
+                {
+                    var session = JObject.Parse(client.PostAsync("Session", new StringContent("{}")).Result.Content.ReadAsStringAsync().Result);
+                    client.DefaultRequestHeaders.Add("SessionToken", (string)session["SessionToken"]);
+                    client.PostAsync("Account", new StringContent(JsonConvert.SerializeObject(new QbAccount { Name = "Checking", AccountType = AccountType.Bank }))).Result.EnsureSuccessStatusCode();
+                }
+                return;
+            }
+            var sessionManager = new QBSessionManager();
+            sessionManager.OpenConnection2("", "Test", ENConnectionType.ctLocalQBD);
+            sessionManager.BeginSession(CompanyFileName, ENOpenMode.omDontCare);
+            var request = sessionManager.CreateMsgSetRequest("US", 13, 0);
+            var account = request.AppendAccountAddRq();
+            account.Name.SetValue("Checking");
+            account.AccountType.SetValue(ENAccountType.atBank);
+            Assert.Equal(0, sessionManager.DoRequests(request).ResponseList.GetAt(0).StatusCode);
+            sessionManager.EndSession();
+            sessionManager.CloseConnection();
         }
 
         public string Errors => string.Join("\n", Log.Where(l => l.StartsWith("ERROR")));

@@ -2144,24 +2144,27 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
 
         /// <summary>
         /// Sends the pending batch in one call and runs each request's callback in request order.
-        /// The batch and its callbacks are cleared only after every callback has run, so an
-        /// exception thrown by a callback leaves both in place.
+        /// The batch is taken before its callbacks run, so requests they queue form the next batch.
         /// </summary>
         public override void ExecuteQueuedRequests()
         {
-            if (_requestMsgSet == null)
-                return;
-            var responseList = DoRequests(_requestMsgSet).ResponseList;
-            if (responseList == null)
-                return;
-            for (int x = 0; x < responseList.Count; x++)
+            // Requests that callbacks queue go into a new batch, which is sent in turn.
+            while (_requestMsgSet != null)
             {
-                // Requests added without QueueRequestCore have no entry here and are skipped.
-                if (_requestExecutedActions.ContainsKey(x))
-                    _requestExecutedActions[x](responseList.GetAt(x));
+                var requestMsgSet = _requestMsgSet;
+                var requestExecutedActions = _requestExecutedActions;
+                _requestMsgSet = null;
+                _requestExecutedActions = null;
+                var responseList = DoRequests(requestMsgSet).ResponseList;
+                if (responseList == null)
+                    return;
+                for (int x = 0; x < responseList.Count; x++)
+                {
+                    // Requests added without QueueRequestCore have no entry here and are skipped.
+                    if (requestExecutedActions.ContainsKey(x))
+                        requestExecutedActions[x](responseList.GetAt(x));
+                }
             }
-            _requestMsgSet = null;
-            _requestExecutedActions = null;
         }
 
         /// <summary>
