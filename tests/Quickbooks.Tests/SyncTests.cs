@@ -105,16 +105,16 @@ namespace Quickbooks.Tests
         }
 
         [Theory]
-        [InlineData(HttpStatusCode.BadRequest, "Duplicate Document Number Error", "Add invoice #1004: Duplicate Document Number Error")]
-        [InlineData(HttpStatusCode.ServiceUnavailable, "down for maintenance", "ServiceUnavailable: down for maintenance")]
-        public void Online_sync_reports_a_gateway_error(HttpStatusCode status, string message, string reported)
+        [InlineData("POST Invoice", HttpStatusCode.BadRequest, "Duplicate Document Number Error", "Add invoice #1004: Duplicate Document Number Error")]
+        [InlineData("GET Invoice", HttpStatusCode.ServiceUnavailable, "down for maintenance", "The QuickBooks service is temporarily unavailable. Try again later.Additional info: down for maintenance")]
+        public void Online_sync_reports_a_gateway_error(string request, HttpStatusCode status, string message, string reported)
         {
             using (var gateway = StartGateway())
             {
                 var host = new TestHost(ConnectionType.Online, gateway.Address);
                 var invoice = TestDataProvider.NewInvoice(1004, 80m);
                 host.Data.Invoices.Add(invoice);
-                gateway.FailNext("POST Invoice", status, status == HttpStatusCode.BadRequest ? GatewayServer.QuickbooksErrorBody(QuickbooksErrorType.Other, message) : message);
+                gateway.FailNext(request, status, status == HttpStatusCode.BadRequest ? GatewayServer.QuickbooksErrorBody(QuickbooksErrorType.Other, message) : message);
 
                 host.PerformSync();
 

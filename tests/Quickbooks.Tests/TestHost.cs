@@ -46,7 +46,7 @@ namespace Quickbooks.Tests
             while (!_finished.Wait(20) && DateTime.Now < deadline)
                 Application.DoEvents();
             if (!_finished.IsSet) throw new TimeoutException("The sync did not finish.");
-            _finished.Reset(); System.IO.File.WriteAllLines("/tmp/qblog-" + ConnectionType + ".txt", Log);
+            _finished.Reset();
         }
 
         /// <summary>The company's bank account, entered in QuickBooks as a user would before syncing.</summary>
