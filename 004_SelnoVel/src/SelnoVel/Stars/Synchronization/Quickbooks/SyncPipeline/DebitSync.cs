@@ -101,7 +101,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                                     // A vendor debit with no vendor name is skipped entirely, so
                                     // it stays dirty and comes back on the next sync. The fallback
                                     // in QueueAddVendorCheck is therefore reached only for a
-                                    // HomestayProvider debit that has been turned into a check.
+                                    // Accommodation debit that has been turned into a check.
                                     continue;
                                 }
 
@@ -382,7 +382,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             switch (debit.TransactionType)
             {
                 case DebitTransactionType.Accommodation:
-                    // HomestayProvider debits are assumed to always be HomestayDebit instances;
+                    // Accommodation debits are assumed to always be HomestayDebit instances;
                     // the cast throws otherwise.
                     HomestayDebit hd = (HomestayDebit)debit;
 
@@ -757,7 +757,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                     ReportInfo("Finding matching refund checks for customer.", MessageLevel.Verbose);
                     break;
                 case DebitTransactionType.RefundToAgent:
-                    // For Company refunds the agent is named in messages and the customer is not.
+                    // For refunds to agents the agent is named in messages and the customer is not.
                     customerFullName = firstItem.Agent.FullName;
                     ReportInfo("Finding matching refund checks for agent.", MessageLevel.Verbose);
                     break;
@@ -984,7 +984,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
         private void QueueAddVendorCheck(Debit debit)
         {
-            // This case is reached only for HomestayProvider debits that are turned into checks.
+            // This case is reached only for Accommodation debits that are turned into checks.
             // Their checks are sent to the first item's customer instead.
             if (string.IsNullOrEmpty(debit.Vendor.FullName))
             {
