@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace SelnoVel.Stars.Win32API
 {
     /// <summary>
-    /// A balloon shown beside a status strip item, which raises Click when clicked. It shows
-    /// through the Windows Forms balloon tool tip.
+    /// A balloon shown beside a status strip item, through the Windows Forms balloon tool tip.
+    /// Click is raised when the item is next clicked.
     /// </summary>
     internal class BalloonToolTip
     {
@@ -24,17 +24,17 @@ namespace SelnoVel.Stars.Win32API
             var owner = tsItem.Owner;
             if (owner == null || !owner.IsHandleCreated || !owner.Visible)
                 return;
-            var toolTip = new ToolTip { IsBalloon = true, ToolTipIcon = ToolTipIcon, ToolTipTitle = title };
-            toolTip.Popup += (s, e) => owner.Click += OwnerClick;
+            EventHandler itemClick = null;
+            itemClick = (s, e) =>
+            {
+                tsItem.Click -= itemClick;
+                Click?.Invoke(this, e);
+            };
+            tsItem.Click += itemClick;
             bool top = Alignment == BalloonAlignment.TopLeft || Alignment == BalloonAlignment.TopMiddle || Alignment == BalloonAlignment.TopRight;
             var bounds = tsItem.Bounds;
-            toolTip.Show(text, owner, new Point(bounds.Left + bounds.Width / 2, top ? bounds.Top : bounds.Bottom), 5000);
-        }
-
-        private void OwnerClick(object sender, EventArgs e)
-        {
-            ((Control)sender).Click -= OwnerClick;
-            Click?.Invoke(this, e);
+            new ToolTip { IsBalloon = true, ToolTipIcon = ToolTipIcon, ToolTipTitle = title }
+                .Show(text, owner, new Point(bounds.Left + bounds.Width / 2, top ? bounds.Top : bounds.Bottom), 5000);
         }
     }
 }
