@@ -138,28 +138,37 @@ namespace Quickbooks.Tests
             Assert.True(invoice.IsIgnored);
         }
 
-        [Fact]
-        public void Desktop_sync_adds_a_homestay_bill_and_removes_it_once_deleted()
+        [Theory]
+        [InlineData(ConnectionType.Desktop)]
+        [InlineData(ConnectionType.Online)]
+        public void Sync_adds_a_homestay_bill_and_removes_it_once_deleted(ConnectionType connectionType)
         {
-            var host = new TestHost(ConnectionType.Desktop);
-            var bill = new HomestayBill
+            using (var gateway = StartGateway())
             {
-                HomestayPayNo = 31, Vendor = new PayeeVendor { Name = "Host Family Lee" }, TxnDate = DateTime.Today, DueDate = DateTime.Today.AddDays(7),
-                PayFrom = DateTime.Today.AddDays(-7), PayTo = DateTime.Today,
-                BillItems = new List<BillItem> { new BillItem { Item = new Item { Code = "HOMESTAY", StarsItemType = ItemType.AccomodationPayment }, Student = new Student { FirstName = "Ana", LastName = "Silva" }, Amount = 210m, Dirty = true } }
-            };
-            host.Data.Bills.Add(bill);
-            host.PerformSync();
-            var company = QbCompanyFile.Open(host.CompanyFileName);
-            Assert.Equal(bill.TxnId, company.List<IBillRet>("Bill").Single().TxnID.GetValue());
+                gateway.Entitlements["Managing Bills to Pay Later"] = OffOn.On;
+                var host = new TestHost(connectionType, gateway.Address);
+                var bill = new HomestayBill
+                {
+                    HomestayPayNo = 31, Vendor = new PayeeVendor { Name = "Host Family Lee" }, TxnDate = DateTime.Today, DueDate = DateTime.Today.AddDays(7),
+                    PayFrom = DateTime.Today.AddDays(-7), PayTo = DateTime.Today,
+                    BillItems = new List<BillItem> { new BillItem { Item = new Item { Code = "HOMESTAY", StarsItemType = ItemType.AccomodationPayment }, Student = new Student { FirstName = "Ana", LastName = "Silva" }, Amount = 210m, Dirty = true } }
+                };
+                host.Data.Bills.Add(bill);
+                host.PerformSync();
+                Assert.Equal(new[] { bill.TxnId }, BillTxnIds(host, gateway));
 
-            host.Data.DeletedBillTxnIds.Add(bill.TxnId);
-            host.PerformSync();
+                host.Data.DeletedBillTxnIds.Add(bill.TxnId);
+                host.PerformSync();
 
-            Assert.Equal("", host.Errors);
-            Assert.Empty(company.List<IBillRet>("Bill"));
-            Assert.Empty(host.Data.DeletedBillTxnIds);
+                Assert.Equal("", host.Errors);
+                Assert.Empty(BillTxnIds(host, gateway));
+                Assert.Empty(host.Data.DeletedBillTxnIds);
+            }
         }
+
+        private static string[] BillTxnIds(TestHost host, GatewayServer gateway) => host.ConnectionType == ConnectionType.Online
+            ? gateway.Stored<QbBill>("Bill").Select(b => b.TxnId).ToArray()
+            : QbCompanyFile.Open(host.CompanyFileName).List<IBillRet>("Bill").Select(b => b.TxnID.GetValue()).ToArray();
 
         private static GatewayServer StartGateway()
         {
