@@ -39,12 +39,6 @@ namespace QBFC13Lib
             lock (_records) return _records.Where(r => r.Key == kind).Select(r => (T)r.Value.GetTransparentProxy()).ToList();
         }
 
-        /// <summary>Names of the list records of one kind (Customer, Vendor, Account, ...).</summary>
-        public IList<string> Names(string kind)
-        {
-            lock (_records) return _records.Where(r => r.Key == kind).Select(r => (string)r.Value.GetValue("Name")).ToList();
-        }
-
         /// <summary>The next request of this name (InvoiceAdd, CheckQuery, ...) fails with the given status.</summary>
         public void FailNext(string requestName, int statusCode, string statusMessage)
         {
