@@ -50,6 +50,14 @@ namespace SelnoVel.Stars
         /// <summary>Lets the user resize the popup by its bottom-right corner.</summary>
         public bool Resizable { get; set; }
 
+        /// <summary>Shows the popup under <paramref name="control"/>, left edges aligned.</summary>
+        public void Show(Control control)
+        {
+            if (control == null)
+                throw new ArgumentNullException("control");
+            Show(control, new Point(0, control.Height));
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);

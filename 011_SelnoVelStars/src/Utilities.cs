@@ -17,6 +17,12 @@ namespace SelnoVel.Stars
             return value.Equals(Convert.ChangeType(1, typeof(T))) ? singular : plural;
         }
 
+        /// <summary>The high 16 bits of a message parameter.</summary>
+        public static int HIWORD(int value)
+        {
+            return (value >> 16) & 0xFFFF;
+        }
+
         public static int CombineHashCodes(int hash1, int hash2)
         {
             // hash*33 XOR next, wrapping on overflow; for example 1 and 2 give 33^2=35.
