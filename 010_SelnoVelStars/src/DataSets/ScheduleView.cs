@@ -62,9 +62,9 @@ namespace SelnoVel.Stars.DataSets
                 Column("CUSTOM_8", typeof(string));
                 Column("CUSTOM_9", typeof(string));
                 Column("CUSTOM_10", typeof(string));
-                Column("INSURANCE_TYPE", typeof(string));
-                Column("INSURANCE_FROM", typeof(string));
-                Column("INSURANCE_TO", typeof(string));
+                Column("INSURANCE_TYPE", typeof(int));
+                Column("INSURANCE_FROM", typeof(DateTime));
+                Column("INSURANCE_TO", typeof(DateTime));
                 Column("INSURANCE_MONTHS", typeof(int));
                 Column("PAY_AMOUNT", typeof(decimal));
             }
@@ -114,9 +114,9 @@ namespace SelnoVel.Stars.DataSets
             public string CUSTOM_8 { get => GetValue<string>("CUSTOM_8"); set => this["CUSTOM_8"] = value; }
             public string CUSTOM_9 { get => GetValue<string>("CUSTOM_9"); set => this["CUSTOM_9"] = value; }
             public string CUSTOM_10 { get => GetValue<string>("CUSTOM_10"); set => this["CUSTOM_10"] = value; }
-            public string INSURANCE_TYPE { get => GetValue<string>("INSURANCE_TYPE"); set => this["INSURANCE_TYPE"] = value; }
-            public string INSURANCE_FROM { get => GetValue<string>("INSURANCE_FROM"); set => this["INSURANCE_FROM"] = value; }
-            public string INSURANCE_TO { get => GetValue<string>("INSURANCE_TO"); set => this["INSURANCE_TO"] = value; }
+            public int INSURANCE_TYPE { get => GetValue<int>("INSURANCE_TYPE"); set => this["INSURANCE_TYPE"] = value; }
+            public DateTime INSURANCE_FROM { get => GetValue<DateTime>("INSURANCE_FROM"); set => this["INSURANCE_FROM"] = value; }
+            public DateTime INSURANCE_TO { get => GetValue<DateTime>("INSURANCE_TO"); set => this["INSURANCE_TO"] = value; }
             public int INSURANCE_MONTHS { get => GetValue<int>("INSURANCE_MONTHS"); set => this["INSURANCE_MONTHS"] = value; }
             public decimal PAY_AMOUNT { get => GetValue<decimal>("PAY_AMOUNT"); set => this["PAY_AMOUNT"] = value; }
             public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
