@@ -60,12 +60,14 @@ namespace SelnoVel.Stars.DataSets
             {
                 Column("MODULES_ASSIGNED", typeof(int));
                 Column("TOTAL_MODULES", typeof(int));
+                Column("AUTO_ASSIGNED", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_GET_MODULE_ASSIGNED_CNT_BY_STRow(builder);
 
             public DataColumn MODULES_ASSIGNEDColumn => Columns["MODULES_ASSIGNED"];
             public DataColumn TOTAL_MODULESColumn => Columns["TOTAL_MODULES"];
+            public DataColumn AUTO_ASSIGNEDColumn => Columns["AUTO_ASSIGNED"];
         }
 
         public partial class P_GET_MODULE_ASSIGNED_CNT_BY_STRow : TypedDataRow
@@ -74,6 +76,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int MODULES_ASSIGNED { get => GetValue<int>("MODULES_ASSIGNED"); set => this["MODULES_ASSIGNED"] = value; }
             public int TOTAL_MODULES { get => GetValue<int>("TOTAL_MODULES"); set => this["TOTAL_MODULES"] = value; }
+            public int AUTO_ASSIGNED { get => GetValue<int>("AUTO_ASSIGNED"); set => this["AUTO_ASSIGNED"] = value; }
         }
 
         public partial class P_LIST_ASSIGNABLE_MODULE_STUDDataTable : TypedDataTable<P_LIST_ASSIGNABLE_MODULE_STUDRow>

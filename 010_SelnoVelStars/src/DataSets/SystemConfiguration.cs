@@ -1253,6 +1253,7 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
+            Procedure("dbo.P_GET_BED_CATEGORY_COUNT", P("@LOOKUP_CODE_NO", SqlDbType.Int)),
             Procedure("dbo.P_GET_CUSTOMER_CATEGORY_COUNT", P("@LOOKUP_CODE_NO", SqlDbType.Int)),
             Procedure("dbo.P_GET_DIARY_CATEGORY_COUNT", P("@LOOKUP_CODE_NO", SqlDbType.Int)),
             Procedure("dbo.P_GET_FEE_CATEGORY_COUNT", P("@FEE_CATEGORY_ID", SqlDbType.Int)),
@@ -1262,12 +1263,13 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
             Procedure("dbo.P_IS_SURVEY_TYPE_IN_USE", P("@SURVEY_TYPE_ID", SqlDbType.Int)),
         };
 
-        public virtual object P_GET_CUSTOMER_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => Scalar(0, LOOKUP_CODE_NO);
-        public virtual object P_GET_DIARY_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => Scalar(1, LOOKUP_CODE_NO);
-        public virtual object P_GET_FEE_CATEGORY_COUNT(int? FEE_CATEGORY_ID) => Scalar(2, FEE_CATEGORY_ID);
-        public virtual object P_GET_VISA_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => Scalar(3, LOOKUP_CODE_NO);
-        public virtual object P_IS_MARKETING_MANAGER_IN_USE(int? MARKETING_MANAGER_ID) => Scalar(4, MARKETING_MANAGER_ID);
-        public virtual object P_IS_RESULT_TYPE_IN_USE(int? RESULT_TYPE_ID) => Scalar(5, RESULT_TYPE_ID);
-        public virtual object P_IS_SURVEY_TYPE_IN_USE(int? SURVEY_TYPE_ID) => Scalar(6, SURVEY_TYPE_ID);
+        public virtual int P_GET_BED_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => (int)Scalar(0, LOOKUP_CODE_NO);
+        public virtual int P_GET_CUSTOMER_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => (int)Scalar(1, LOOKUP_CODE_NO);
+        public virtual int P_GET_DIARY_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => (int)Scalar(2, LOOKUP_CODE_NO);
+        public virtual int P_GET_FEE_CATEGORY_COUNT(int? FEE_CATEGORY_ID) => (int)Scalar(3, FEE_CATEGORY_ID);
+        public virtual int P_GET_VISA_CATEGORY_COUNT(int? LOOKUP_CODE_NO) => (int)Scalar(4, LOOKUP_CODE_NO);
+        public virtual object P_IS_MARKETING_MANAGER_IN_USE(int? MARKETING_MANAGER_ID) => Scalar(5, MARKETING_MANAGER_ID);
+        public virtual object P_IS_RESULT_TYPE_IN_USE(int? RESULT_TYPE_ID) => Scalar(6, RESULT_TYPE_ID);
+        public virtual object P_IS_SURVEY_TYPE_IN_USE(int? SURVEY_TYPE_ID) => Scalar(7, SURVEY_TYPE_ID);
     }
 }

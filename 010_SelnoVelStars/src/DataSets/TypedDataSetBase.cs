@@ -217,33 +217,39 @@ namespace SelnoVel.Stars.DataSets
             new SqlParameter(name, type) { Direction = direction };
 
         /// <summary>
-        /// Insert, update and delete of one table by its key, each value a parameter bound to its
-        /// column; an identity key is read back after the insert.
+        /// Insert, update and delete of one table by its key (one column, or several separated by
+        /// spaces), each value a parameter bound to its column; an identity key is read back after
+        /// the insert.
         /// </summary>
         protected static void TableCommands(SqlDataAdapter adapter, string table, string key, bool identity, params (string Column, SqlDbType Type)[] columns)
         {
+            string[] keys = key.Split(' ');
             List<string> written = new List<string>();
             foreach (var column in columns)
                 if (!(identity && column.Column == key))
                     written.Add(column.Column);
-            string select = "SELECT " + string.Join(", ", Array.ConvertAll(columns, c => c.Column)) + " FROM " + table + " WHERE (" + key + " = ";
-            SqlDbType keyType = Array.Find(columns, c => c.Column == key).Type;
+            string select = "SELECT " + string.Join(", ", Array.ConvertAll(columns, c => c.Column)) + " FROM " + table + " WHERE (";
+            string byKey = string.Join(" AND ", Array.ConvertAll(keys, k => "[" + k + "] = @Original_" + k));
 
             adapter.InsertCommand = Text("INSERT INTO [" + table + "] (" + string.Join(", ", written.ConvertAll(c => "[" + c + "]")) + ") VALUES (" + string.Join(", ", written.ConvertAll(c => "@" + c)) + ");\r\n" +
-                select + (identity ? "SCOPE_IDENTITY()" : "@" + key) + ")");
-            adapter.UpdateCommand = Text("UPDATE [" + table + "] SET " + string.Join(", ", written.ConvertAll(c => "[" + c + "] = @" + c)) + " WHERE (([" + key + "] = @Original_" + key + "));\r\n" +
-                select + "@" + key + ")");
-            adapter.DeleteCommand = Text("DELETE FROM [" + table + "] WHERE (([" + key + "] = @Original_" + key + "))");
+                select + (identity ? key + " = SCOPE_IDENTITY()" : string.Join(" AND ", Array.ConvertAll(keys, k => k + " = @" + k))) + ")");
+            adapter.UpdateCommand = Text("UPDATE [" + table + "] SET " + string.Join(", ", written.ConvertAll(c => "[" + c + "] = @" + c)) + " WHERE (" + byKey + ");\r\n" +
+                select + string.Join(" AND ", Array.ConvertAll(keys, k => k + " = @" + k)) + ")");
+            adapter.DeleteCommand = Text("DELETE FROM [" + table + "] WHERE (" + byKey + ")");
             foreach (var column in columns)
                 if (written.Contains(column.Column))
                 {
                     adapter.InsertCommand.Parameters.Add(P("@" + column.Column, column.Type, column.Column));
                     adapter.UpdateCommand.Parameters.Add(P("@" + column.Column, column.Type, column.Column));
                 }
-            adapter.UpdateCommand.Parameters.Add(P("@Original_" + key, keyType, key, DataRowVersion.Original));
-            if (identity)
-                adapter.UpdateCommand.Parameters.Add(P("@" + key, keyType, key));
-            adapter.DeleteCommand.Parameters.Add(P("@Original_" + key, keyType, key, DataRowVersion.Original));
+            foreach (string k in keys)
+            {
+                SqlDbType keyType = Array.Find(columns, c => c.Column == k).Type;
+                adapter.UpdateCommand.Parameters.Add(P("@Original_" + k, keyType, k, DataRowVersion.Original));
+                adapter.DeleteCommand.Parameters.Add(P("@Original_" + k, keyType, k, DataRowVersion.Original));
+                if (identity)
+                    adapter.UpdateCommand.Parameters.Add(P("@" + k, keyType, k));
+            }
         }
 
         /// <summary>Runs a select of the command collection into the table; null arguments go as DBNull.</summary>
