@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataSets.Tests")]
+
 namespace SelnoVel.Stars.DataSets
 {
     // The plumbing Visual Studio's typed DataSet generator repeats in every table, row and adapter,
