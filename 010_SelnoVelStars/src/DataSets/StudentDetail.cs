@@ -1260,13 +1260,13 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
         public virtual int P_UPDATE_STUDENT_SURVEY(int? STUDENT_SURVEY_ID, DateTime? SURVEY_DATE, string COMMENTS, int? USER_NO) => NonQuery(23, STUDENT_SURVEY_ID, SURVEY_DATE, COMMENTS, USER_NO);
         public virtual int P_UPDATE_STUDENT_VISA(int? CUSTOMER_VISA_NO, int? VISA_TYPE, string VISA_NO, DateTime? FROM_DATE, DateTime? TO_DATE, int? USER_NO) => NonQuery(24, CUSTOMER_VISA_NO, VISA_TYPE, VISA_NO, FROM_DATE, TO_DATE, USER_NO);
         public virtual int QB_RESET_STUD_TRANS(int? STUD_NO, DateTime? FROM_DATE, bool? RESYNC_ACCOMMODATION) => NonQuery(25, STUD_NO, FROM_DATE, RESYNC_ACCOMMODATION);
-        public virtual int UpdateStudentPhoto(int STUD_NO, byte[] PHOTO) => NonQuery(26, STUD_NO, PHOTO);
-        public virtual int UpdateStudentPhotoBlobId(int STUD_NO, Guid? PHOTO_BLOB_ID) => NonQuery(27, STUD_NO, PHOTO_BLOB_ID);
+        public virtual int UpdateStudentPhoto(int? STUD_NO, byte[] PHOTO) => NonQuery(26, STUD_NO, PHOTO);
+        public virtual int UpdateStudentPhotoBlobId(int? STUD_NO, Guid? PHOTO_BLOB_ID) => NonQuery(27, STUD_NO, PHOTO_BLOB_ID);
 
         // The document list of the student's documents window (Documents.DocumentRepositoryBase).
-        void Documents.IDocumentRepositoryQueriesTableAdapter.Add(int entityId, string fileName, byte[] data) => P_ADD_STUDENT_DOCUMENT(entityId, fileName, data);
-        void Documents.IDocumentRepositoryQueriesTableAdapter.Add(int entityId, string fileName, Guid blobId, int length) => P_ADD_STUDENT_DOCUMENT(entityId, fileName, blobId, length);
-        void Documents.IDocumentRepositoryQueriesTableAdapter.Delete(int id) => P_DELETE_STUDENT_DOCUMENT(id);
-        void Documents.IDocumentRepositoryQueriesTableAdapter.Get(int id, out byte[] data) => data = (byte[])P_GET_STUDENT_DOCUMENT(id);
+        public void Add(int entityId, string fileName, byte[] data) => P_ADD_STUDENT_DOCUMENT(entityId, fileName, data);
+        public void Add(int entityId, string fileName, Guid blobId, int length) => P_ADD_STUDENT_DOCUMENT(entityId, fileName, blobId, length);
+        public void Delete(int id) => P_DELETE_STUDENT_DOCUMENT(id);
+        public void Get(int id, out byte[] data) => data = (byte[])P_GET_STUDENT_DOCUMENT(id);
     }
 }

@@ -825,7 +825,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("LOCATION_NO", typeof(int));
                 Column("WARNING_MESSAGE", typeof(string));
                 Column("AutoSaveToDocuments", typeof(bool));
-                Column("AutoSaveFormat", typeof(string));
+                Column("AutoSaveFormat", typeof(int));
                 Column("AZURE_BLOB_ID", typeof(Guid));
             }
 
@@ -854,7 +854,7 @@ namespace SelnoVel.Stars.DataSets
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
             public string WARNING_MESSAGE { get => GetValue<string>("WARNING_MESSAGE"); set => this["WARNING_MESSAGE"] = value; }
             public bool AutoSaveToDocuments { get => GetValue<bool>("AutoSaveToDocuments"); set => this["AutoSaveToDocuments"] = value; }
-            public string AutoSaveFormat { get => GetValue<string>("AutoSaveFormat"); set => this["AutoSaveFormat"] = value; }
+            public int AutoSaveFormat { get => GetValue<int>("AutoSaveFormat"); set => this["AutoSaveFormat"] = value; }
             public Guid AZURE_BLOB_ID { get => GetValue<Guid>("AZURE_BLOB_ID"); set => this["AZURE_BLOB_ID"] = value; }
             public bool IsLOCATION_NONull() => IsNull("LOCATION_NO");
             public void SetLOCATION_NONull() => this["LOCATION_NO"] = Convert.DBNull;
@@ -1239,7 +1239,7 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TEMPLATES", "TEMPLATE_NO", true,
-            ("TEMPLATE_NO", SqlDbType.Int), ("TEMPLATE_NAME", SqlDbType.NVarChar), ("TEMPLATE_TYPE", SqlDbType.NVarChar), ("WORD_NAME", SqlDbType.NVarChar), ("LOCATION_NO", SqlDbType.Int), ("WARNING_MESSAGE", SqlDbType.NVarChar), ("AutoSaveToDocuments", SqlDbType.Bit), ("AutoSaveFormat", SqlDbType.NVarChar), ("AZURE_BLOB_ID", SqlDbType.UniqueIdentifier));
+            ("TEMPLATE_NO", SqlDbType.Int), ("TEMPLATE_NAME", SqlDbType.NVarChar), ("TEMPLATE_TYPE", SqlDbType.NVarChar), ("WORD_NAME", SqlDbType.NVarChar), ("LOCATION_NO", SqlDbType.Int), ("WARNING_MESSAGE", SqlDbType.NVarChar), ("AutoSaveToDocuments", SqlDbType.Bit), ("AutoSaveFormat", SqlDbType.Int), ("AZURE_BLOB_ID", SqlDbType.UniqueIdentifier));
 
         public virtual int Fill(SystemConfiguration.TEMPLATESDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.TEMPLATESDataTable GetData() => GetDataWith<SystemConfiguration.TEMPLATESDataTable>(0);
