@@ -1,0 +1,164 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SelnoVel.Stars.Forms
+{
+    partial class ContactPopup
+    {
+        private System.ComponentModel.IContainer components = null;
+        private Label label1;
+        private TextBox textName;
+        private Label label2;
+        private TextBox textAddress1;
+        private Label label3;
+        private TextBox textAddress2;
+        private Label label4;
+        private TextBox textCity;
+        private Label label5;
+        private TextBox textState;
+        private Label label6;
+        private TextBox textZip;
+        private Label label7;
+        private TextBox textPhone1;
+        private Label label8;
+        private TextBox textPhone2;
+        private Label label9;
+        private TextBox textEmail;
+        private Label label10;
+        private TextBox textInfo;
+        private Button buttonOK;
+        private Button buttonCancel;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null)) components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            label1 = new Label();
+            textName = new TextBox();
+            label2 = new Label();
+            textAddress1 = new TextBox();
+            label3 = new Label();
+            textAddress2 = new TextBox();
+            label4 = new Label();
+            textCity = new TextBox();
+            label5 = new Label();
+            textState = new TextBox();
+            label6 = new Label();
+            textZip = new TextBox();
+            label7 = new Label();
+            textPhone1 = new TextBox();
+            label8 = new Label();
+            textPhone2 = new TextBox();
+            label9 = new Label();
+            textEmail = new TextBox();
+            label10 = new Label();
+            textInfo = new TextBox();
+            buttonOK = new Button();
+            buttonCancel = new Button();
+            SuspendLayout();
+            label1.AutoSize = true;
+            label1.Location = new Point(8, 11);
+            label1.Name = "label1";
+            label1.Text = "Name";
+            textName.Location = new Point(110, 8);
+            textName.Name = "textName";
+            textName.Size = new Size(220, 20);
+            textName.TabIndex = 0;
+            label2.AutoSize = true;
+            label2.Location = new Point(8, 37);
+            label2.Name = "label2";
+            label2.Text = "Address";
+            textAddress1.Location = new Point(110, 34);
+            textAddress1.Name = "textAddress1";
+            textAddress1.Size = new Size(220, 20);
+            textAddress1.TabIndex = 1;
+            label3.AutoSize = true;
+            label3.Location = new Point(8, 63);
+            label3.Name = "label3";
+            label3.Text = "";
+            textAddress2.Location = new Point(110, 60);
+            textAddress2.Name = "textAddress2";
+            textAddress2.Size = new Size(220, 20);
+            textAddress2.TabIndex = 2;
+            label4.AutoSize = true;
+            label4.Location = new Point(8, 89);
+            label4.Name = "label4";
+            label4.Text = "City/Suburb";
+            textCity.Location = new Point(110, 86);
+            textCity.Name = "textCity";
+            textCity.Size = new Size(220, 20);
+            textCity.TabIndex = 3;
+            label5.AutoSize = true;
+            label5.Location = new Point(8, 115);
+            label5.Name = "label5";
+            label5.Text = "State";
+            textState.Location = new Point(110, 112);
+            textState.Name = "textState";
+            textState.Size = new Size(220, 20);
+            textState.TabIndex = 4;
+            label6.AutoSize = true;
+            label6.Location = new Point(8, 141);
+            label6.Name = "label6";
+            label6.Text = "Postcode";
+            textZip.Location = new Point(110, 138);
+            textZip.Name = "textZip";
+            textZip.Size = new Size(220, 20);
+            textZip.TabIndex = 5;
+            label7.AutoSize = true;
+            label7.Location = new Point(8, 167);
+            label7.Name = "label7";
+            label7.Text = "Phone 1";
+            textPhone1.Location = new Point(110, 164);
+            textPhone1.Name = "textPhone1";
+            textPhone1.Size = new Size(220, 20);
+            textPhone1.TabIndex = 6;
+            label8.AutoSize = true;
+            label8.Location = new Point(8, 193);
+            label8.Name = "label8";
+            label8.Text = "Phone 2";
+            textPhone2.Location = new Point(110, 190);
+            textPhone2.Name = "textPhone2";
+            textPhone2.Size = new Size(220, 20);
+            textPhone2.TabIndex = 7;
+            label9.AutoSize = true;
+            label9.Location = new Point(8, 219);
+            label9.Name = "label9";
+            label9.Text = "Email";
+            textEmail.Location = new Point(110, 216);
+            textEmail.Name = "textEmail";
+            textEmail.Size = new Size(220, 20);
+            textEmail.TabIndex = 8;
+            label10.AutoSize = true;
+            label10.Location = new Point(8, 245);
+            label10.Name = "label10";
+            label10.Text = "Information";
+            textInfo.Location = new Point(110, 242);
+            textInfo.Name = "textInfo";
+            textInfo.Size = new Size(220, 60);
+            textInfo.TabIndex = 9;
+            textInfo.Multiline = true;
+            textInfo.ScrollBars = ScrollBars.Vertical;
+            buttonOK.Location = new Point(174, 312);
+            buttonOK.Name = "buttonOK";
+            buttonOK.Size = new Size(75, 23);
+            buttonOK.TabIndex = 10;
+            buttonOK.Text = "OK";
+            buttonOK.Click += buttonOK_Click;
+            buttonCancel.Location = new Point(255, 312);
+            buttonCancel.Name = "buttonCancel";
+            buttonCancel.Size = new Size(75, 23);
+            buttonCancel.TabIndex = 11;
+            buttonCancel.Text = "Cancel";
+            buttonCancel.Click += buttonCancel_Click;
+            Controls.AddRange(new Control[] { label1, textName, label2, textAddress1, label3, textAddress2, label4, textCity, label5, textState, label6, textZip, label7, textPhone1, label8, textPhone2, label9, textEmail, label10, textInfo, buttonOK, buttonCancel });
+            Name = "ContactPopup";
+            Size = new Size(340, 343);
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}
