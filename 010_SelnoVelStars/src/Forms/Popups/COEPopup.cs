@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using static SelnoVel.Stars.StarsDB.Enums;
 
-namespace SelnoVel.Stars.Forms
+namespace SelnoVel.Stars.Forms.Popups
 {
     /// <summary>
     /// Enters or changes a student's eCoE (an ATTEND_TRACKING row): number, dates and status.

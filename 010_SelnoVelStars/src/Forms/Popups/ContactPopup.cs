@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 
-namespace SelnoVel.Stars.Forms
+namespace SelnoVel.Stars.Forms.Popups
 {
     /// <summary>
     /// Enters or changes one of a student's contacts (a CONTACTS row).

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace SelnoVel.Stars.Forms
+namespace SelnoVel.Stars.Forms.Popups
 {
     /// <summary>
     /// Edits the notes of a homestay placement.

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace SelnoVel.Stars.Forms
+namespace SelnoVel.Stars.Forms.Popups
 {
     partial class InsurancePopup
     {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 
-namespace SelnoVel.Stars.Forms
+namespace SelnoVel.Stars.Forms.Popups
 {
     /// <summary>
     /// Changes a student's insurance cover: dates and notes.

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using static SelnoVel.Stars.StarsDB;
 
-namespace SelnoVel.Stars.Forms
+namespace SelnoVel.Stars.Forms.Popups
 {
     /// <summary>
     /// Enters or changes a student's visa: type (from the visa type lookup list), number and
