@@ -10,7 +10,7 @@ namespace SelnoVel.Stars.Forms.Popups
     /// <summary>
     /// Lists the fees (products) of a FeeSimple DataSet, filtered by the typed code, name or
     /// faculty. When the PRODUCT table carries the faculty type (CRT_TYPE), only fees of the given
-    /// faculty types are listed.
+    /// faculty types are listed. Throws NoFeesException when there are no fees to choose from.
     /// </summary>
     internal partial class FeeSearchPopup : UserControl
     {
@@ -19,6 +19,7 @@ namespace SelnoVel.Stars.Forms.Popups
 
         public FeeSearchPopup(FeeSimple feeSimple, params FacultyType[] facultyTypes)
         {
+            if (feeSimple.PRODUCT.Count == 0) throw new NoFeesException("There are no fees.");
             InitializeComponent();
             if (facultyTypes.Length > 0 && feeSimple.PRODUCT.Columns.Contains("CRT_TYPE"))
                 _facultyFilter = "CRT_TYPE IN (" + string.Join(", ", facultyTypes.Select(t => (short)t)) + ")";
