@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Avetmiss;
+using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms.Dialogs;
 using Xunit;
 
@@ -57,6 +58,30 @@ namespace Dialogs.Tests
                 Assert.Null(dialog.DateStarted);
                 Assert.Equal(new DateTime(2026, 2, 1), dialog.DateFinished);
             }
+        }
+    
+        [Fact]
+        public void CompanyAvetmissDetails_writes_the_AVETMISS_columns_of_the_company_on_OK()
+        {
+            var companies = new SystemConfiguration().COMPANY;
+            foreach (var column in new[] { "ORG_ID", "CONTACT_NAME", "EMAIL", "TEL", "FAX", "ADDR1", "ADDR2", "LOCALITY", "POSTCODE" })
+                companies.Columns.Add("AVETMISS_" + column, typeof(string));
+            companies.Columns.Add("AVETMISS_ORG_TYPE", typeof(short));
+            companies.Columns.Add("AVETMISS_STATE", typeof(short));
+            companies.Columns.Add("AVETMISS_IS_RTO", typeof(bool));
+            var company = (SystemConfiguration.COMPANYRow)companies.NewRow();
+            company["AVETMISS_STATE"] = (short)StateIdentifier.Victoria;
+            company["AVETMISS_ORG_ID"] = "12345";
+
+            using (var dialog = new CompanyAvetmissDetailsDialog(company))
+            {
+                Find<TextBox>(dialog, "textPostcode").Text = "3000";
+                Click(dialog, "buttonOK");
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.Equal("3000", company["AVETMISS_POSTCODE"]);
+            Assert.Equal("12345", company["AVETMISS_ORG_ID"]);
+            Assert.Equal((short)StateIdentifier.Victoria, company["AVETMISS_STATE"]);
         }
     }
 }
