@@ -63,5 +63,25 @@ namespace Dialogs.Tests
         {
             Assert.Throws<NoFeesException>(() => new CourseSearchPopup(new CourseSimple()));
         }
+    
+        [Fact]
+        public void StudentNameEditor_cancel_puts_the_name_back()
+        {
+            var students = new StudentDetail().STUDENT;
+            var student = students.NewSTUDENTRow();
+            student.STUD_NO = 1;
+            student.FNAME = "Ann";
+            student.LNAME = "Lee";
+            students.Rows.Add(student);
+            using (var editor = new StudentNameEditor())
+            {
+                var source = new BindingSource(students, null);
+                editor.Bind(source);
+                editor.Show();
+                student.FNAME = "Anna";
+                ((Button)editor.Controls.Find("buttonCancel", true)[0]).PerformClick();
+                Assert.Equal("Ann", student.FNAME);
+            }
+        }
     }
 }
