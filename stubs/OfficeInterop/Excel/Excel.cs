@@ -1,7 +1,11 @@
 // Stands in for Microsoft.Office.Interop.Excel (the Excel primary interop assembly): the types and
 // members the program names, shaped as the embedded interop types are (cells and ranges reached
-// through indexers answer dynamic). Excel itself can't be had here: starting it fails as it does
-// on a machine without Excel, with "class not registered".
+// through indexers answer dynamic). Excel stays "not installed" here: every caller (ExcelDocument,
+// BedAvailabilityReportWindow) starts Excel by its COM class id and frees it with
+// Marshal.FinalReleaseComObject, which no plain object can pass, so a working Excel could never be
+// reached; starting it fails as on a machine without Excel, with "class not registered". The
+// spreadsheet import (ExcelDataExtractor, ImportDiaryEntriesWizard) reads through System.Data.OleDb
+// and the ACE/Jet provider, not through Excel.
 using System.Collections;
 using System.Runtime.InteropServices;
 
@@ -76,6 +80,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         object Bold { get; set; }
         object Size { get; set; }
+        object Color { get; set; }
     }
 
     public interface Interior

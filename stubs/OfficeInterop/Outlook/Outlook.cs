@@ -1,6 +1,10 @@
 // Stands in for Microsoft.Office.Interop.Outlook (the Outlook primary interop assembly): the types
-// and members the program names. Outlook itself can't be had here: starting it fails as it does on
-// a machine without Outlook, with "class not registered".
+// and members the program names. Outlook stays "not installed" here, on purpose: Mail releases its
+// MailItem and Application with Marshal.FinalReleaseComObject (which throws for any plain object) and
+// OutlookEmailProvider starts Outlook by its COM class id, while every window that sends mail treats
+// a COMException as the normal no-Outlook case ("error when communicating with Outlook") and
+// OutlookEmailProvider.IsAvailable answers false. Starting it fails as on a machine without Outlook,
+// with "class not registered".
 using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Outlook
