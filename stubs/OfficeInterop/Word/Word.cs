@@ -102,12 +102,80 @@ namespace Microsoft.Office.Interop.Word
                 .Select(root => Word.Range.Over(this, root.ChildElements.Where(e => !(e is W.SectionProperties))))
                 .ToList();
 
-        /// <summary>Only the end of the main text can be reached by position (Content.End - 1).</summary>
+        /// <summary>A stretch of the main text by character positions, as Start and End give them.</summary>
         public Range Range(object Start = null, object End = null)
         {
-            if (Convert.ToInt32(Start) != Content.End - 1 || Convert.ToInt32(End) != Content.End - 1)
-                throw new NotSupportedException("The Word stand-in reaches only the end of the document by character position.");
-            return new Range(this, new List<OpenXmlElement>()) { Anchor = Body.Elements<W.Paragraph>().Last() };
+            var range = new Range(this, new List<OpenXmlElement>()) { Anchor = Locate(Convert.ToInt32(Start)) };
+            if (Convert.ToInt32(End) > Convert.ToInt32(Start)) range.EndAnchor = Locate(Convert.ToInt32(End));
+            return range;
+        }
+
+        // Positions count text characters, tabs, breaks and pictures one each and a paragraph end as
+        // one ("\r"); a position is held by the element it comes after (a paragraph: its start).
+        internal int Offset(OpenXmlElement target, bool through)
+        {
+            var count = 0;
+            Walk(Body, target, through, ref count);
+            return count;
+        }
+
+        internal static bool Walk(OpenXmlElement element, OpenXmlElement target, bool through, ref int count)
+        {
+            if (element == target && !through) return true;
+            if (element is W.Drawing || element is W.Picture) count++;
+            else
+            {
+                count += element is W.Text t ? t.Text.Length : element is W.TabChar || element is W.Break ? 1 : 0;
+                foreach (var child in element.ChildElements)
+                    if (Walk(child, target, through, ref count)) return true;
+                if (element is W.Paragraph) count++;
+            }
+            return element == target;
+        }
+
+        private OpenXmlElement Locate(int position)
+        {
+            var count = 0;
+            foreach (var paragraph in Body.Descendants<W.Paragraph>().Where(p => !p.Ancestors().Any(a => a is W.Drawing || a is W.Picture)))
+            {
+                OpenXmlElement anchor = paragraph;
+                foreach (var child in paragraph.ChildElements)
+                {
+                    var length = 0;
+                    Walk(child, null, true, ref length);
+                    if (count + length > position)
+                        return count == position ? anchor : Split(child, position - count);
+                    count += length;
+                    anchor = child;
+                }
+                if (count == position) return anchor;
+                count++;
+            }
+            throw new ArgumentOutOfRangeException(nameof(position));
+        }
+
+        /// <summary>Splits a run after its first characters; other elements are not split.</summary>
+        private static OpenXmlElement Split(OpenXmlElement element, int offset)
+        {
+            if (!(element is W.Run run)) return element;
+            var rest = new W.Run();
+            if (run.RunProperties != null) rest.AppendChild(run.RunProperties.CloneNode(true));
+            var count = 0;
+            foreach (var child in run.ChildElements.Where(c => !(c is W.RunProperties)).ToList())
+            {
+                var length = 0;
+                Walk(child, null, true, ref length);
+                if (count >= offset) { child.Remove(); rest.AppendChild(child); }
+                else if (count + length > offset && child is W.Text text)
+                {
+                    rest.AppendChild(new W.Text(text.Text.Substring(offset - count)) { Space = SpaceProcessingModeValues.Preserve });
+                    text.Text = text.Text.Substring(0, offset - count);
+                    text.Space = SpaceProcessingModeValues.Preserve;
+                }
+                count += length;
+            }
+            run.InsertAfterSelf(rest);
+            return run;
         }
 
         public void SaveAs(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null, object AddToRecentFiles = null)
@@ -269,11 +337,18 @@ namespace Microsoft.Office.Interop.Word
             else
             {
                 if (first != null) first.InsertBeforeSelf(element);
-                else if (Anchor is W.Paragraph anchorParagraph) anchorParagraph.AppendChild(element);
-                else Anchor.InsertAfterSelf(element);
+                else InsertAfter(Anchor, element);
                 foreach (var node in Nodes) node.Remove();
             }
             Nodes = new List<OpenXmlElement> { element };
+        }
+
+        /// <summary>After the anchor; a paragraph anchor stands for the paragraph's start.</summary>
+        internal static void InsertAfter(OpenXmlElement anchor, OpenXmlElement element)
+        {
+            if (!(anchor is W.Paragraph paragraph)) anchor.InsertAfterSelf(element);
+            else if (paragraph.ParagraphProperties != null) paragraph.ParagraphProperties.InsertAfterSelf(element);
+            else paragraph.PrependChild(element);
         }
 
         public void Select() => Doc.Application.Selection = this;
@@ -288,24 +363,45 @@ namespace Microsoft.Office.Interop.Word
 
         public void TypeBackspace() => Delete();
 
-        /// <summary>The character position just after the range in the main text.</summary>
-        public int End
+        internal OpenXmlElement EndAnchor;
+
+        public int Start => Nodes.Count > 0 ? Doc.Offset(Nodes[0], false) : Doc.Offset(Anchor, !(Anchor is W.Paragraph));
+        public int End => Nodes.Count > 0 ? Doc.Offset(Nodes.Last(), true) : EndAnchor != null ? Doc.Offset(EndAnchor, !(EndAnchor is W.Paragraph)) : Start;
+
+        /// <summary>A copy of the content; set on an empty range, a copy goes in there (bookmarks left out).</summary>
+        public object FormattedText
         {
-            get
+            get { return Nodes.Select(n => n.CloneNode(true)).ToList(); }
+            set
             {
-                var count = 0;
-                CountTo(Doc.Body, Nodes.LastOrDefault() ?? Anchor, ref count);
-                return count;
+                var anchor = Anchor;
+                foreach (var node in (List<OpenXmlElement>)value)
+                {
+                    if (node is W.BookmarkStart || node is W.BookmarkEnd) continue;
+                    var copy = node.CloneNode(true);
+                    foreach (var mark in copy.Descendants().Where(d => d is W.BookmarkStart || d is W.BookmarkEnd).ToList()) mark.Remove();
+                    if (copy is W.Paragraph || copy is W.Table) (anchor as W.Paragraph ?? anchor.Ancestors<W.Paragraph>().First()).InsertAfterSelf(copy);
+                    else InsertAfter(anchor, copy);
+                    anchor = copy;
+                }
             }
         }
 
-        private static bool CountTo(OpenXmlElement element, OpenXmlElement stop, ref int count)
+        /// <summary>Ends the paragraph here; the range then sits at the start of the new one.</summary>
+        public void TypeParagraph()
         {
-            count += element is W.Text t ? t.Text.Length : element is W.TabChar || element is W.Break ? 1 : 0;
-            foreach (var child in element.ChildElements)
-                if (CountTo(child, stop, ref count)) return true;
-            if (element is W.Paragraph) count++;
-            return element == stop;
+            if (Nodes.Count > 0) Delete();
+            var paragraph = Anchor as W.Paragraph ?? Anchor.Ancestors<W.Paragraph>().First();
+            var next = new W.Paragraph();
+            if (paragraph.ParagraphProperties != null) next.AppendChild(paragraph.ParagraphProperties.CloneNode(true));
+            var top = Anchor == paragraph ? paragraph.ParagraphProperties : new[] { Anchor }.Concat(Anchor.Ancestors()).First(a => a.Parent == paragraph);
+            foreach (var child in (top == null ? paragraph.ChildElements.Where(c => !(c is W.ParagraphProperties)) : top.ElementsAfter()).ToList())
+            {
+                child.Remove();
+                next.AppendChild(child);
+            }
+            paragraph.InsertAfterSelf(next);
+            Anchor = next;
         }
 
         public Fields Fields => new Fields(this);
@@ -340,7 +436,8 @@ namespace Microsoft.Office.Interop.Word
             var main = Doc.Package.MainDocumentPart;
             var part = main.AddAlternativeFormatImportPart(AlternativeFormatImportPartType.WordprocessingML);
             using (var file = File.OpenRead(FileName)) part.FeedData(file);
-            var paragraph = Anchor.Ancestors<W.Paragraph>().FirstOrDefault() ?? (OpenXmlElement)Anchor;
+            var paragraph = Anchor as W.Paragraph ?? Anchor.Ancestors<W.Paragraph>().First();
+            paragraph.InsertAfterSelf(new W.Paragraph());
             paragraph.InsertAfterSelf(new W.AltChunk { Id = main.GetIdOfPart(part) });
         }
 
@@ -432,6 +529,27 @@ namespace Microsoft.Office.Interop.Word
             All.FirstOrDefault(b => string.Equals(b.Name, (string)Index, StringComparison.OrdinalIgnoreCase))
             ?? throw new COMException("The requested member of the collection does not exist.");
 
+        /// <summary>Marks the range; a bookmark of that name moves there.</summary>
+        public Bookmark Add(string Name, object Range = null)
+        {
+            if (Exists(Name)) this[Name].Delete();
+            var target = (Word.Range)Range;
+            var id = (_document.Root.Descendants<W.BookmarkStart>().Select(s => int.TryParse(s.Id?.Value, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1).ToString();
+            var start = new W.BookmarkStart { Id = id, Name = Name };
+            var end = new W.BookmarkEnd { Id = id };
+            if (target.Nodes.Count > 0)
+            {
+                target.Nodes.Last().InsertAfterSelf(end);
+                target.Nodes[0].InsertBeforeSelf(start);
+            }
+            else
+            {
+                Word.Range.InsertAfter(target.EndAnchor ?? target.Anchor, end);
+                Word.Range.InsertAfter(target.Anchor, start);
+            }
+            return new Bookmark(_document, start);
+        }
+
         public IEnumerator GetEnumerator() => All.GetEnumerator();
     }
 
@@ -450,7 +568,9 @@ namespace Microsoft.Office.Interop.Word
 
         public string Name => _start.Name.Value;
         public Range Range => new Range(_document, Fields.Span(_start, EndMark)) { Anchor = _start };
-        public bool Empty => Range.Text.Length == 0 && !Range.Nodes.Any(n => n.Descendants<W.Drawing>().Any());
+        public bool Empty => Start == End;
+        public int Start => _document.Offset(_start, true);
+        public int End => _document.Offset(EndMark, false);
         public void Select() => Range.Select();
 
         public void Delete()
