@@ -32,32 +32,28 @@ namespace Microsoft.Office.Interop.Word
 
         public void Quit(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
         {
-            foreach (var document in Documents.ToList()) document.Close(SaveChanges);
+            foreach (var document in Documents.Open.ToList()) document.Close(SaveChanges);
         }
     }
 
-    public class Documents : IEnumerable<Document>
+    public class Documents
     {
         private readonly Application _application;
-        private readonly List<Document> _open = new List<Document>();
+        internal readonly List<Document> Open = new List<Document>();
         private int _made;
 
         internal Documents(Application application) { _application = application; }
 
-        public int Count => _open.Count;
+        public int Count => Open.Count;
 
         /// <summary>A new document from a .docx/.dotx template, or a blank one.</summary>
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
         {
             var document = new Document(_application, "Document" + ++_made, Template as string);
-            _open.Add(document);
+            Open.Add(document);
             return document;
         }
 
-        internal void Remove(Document document) => _open.Remove(document);
-
-        public IEnumerator<Document> GetEnumerator() => _open.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Document
@@ -223,7 +219,7 @@ namespace Microsoft.Office.Interop.Word
         public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
         {
             Package.Dispose();
-            Application.Documents.Remove(this);
+            Application.Documents.Open.Remove(this);
         }
     }
 
@@ -441,7 +437,6 @@ namespace Microsoft.Office.Interop.Word
             paragraph.InsertAfterSelf(new W.AltChunk { Id = main.GetIdOfPart(part) });
         }
 
-        // Rows and cells of the table the range is in.
         internal W.TableRow Row() => Cell().Parent as W.TableRow;
     }
 
