@@ -85,6 +85,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("CourseWeeks", typeof(int));
                 Column("CourseModules", typeof(int));
                 Column("DuplicateResolution", typeof(int));
+                Column("TAXABLE_AMOUNT", typeof(decimal));
+                Column("TAX_AMOUNT", typeof(decimal));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new GetProductAutoIncludesRow(builder);
@@ -101,6 +103,8 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn CourseWeeksColumn => Columns["CourseWeeks"];
             public DataColumn CourseModulesColumn => Columns["CourseModules"];
             public DataColumn DuplicateResolutionColumn => Columns["DuplicateResolution"];
+            public DataColumn TAXABLE_AMOUNTColumn => Columns["TAXABLE_AMOUNT"];
+            public DataColumn TAX_AMOUNTColumn => Columns["TAX_AMOUNT"];
         }
 
         public partial class GetProductAutoIncludesRow : TypedDataRow
@@ -119,6 +123,8 @@ namespace SelnoVel.Stars.DataSets
             public int CourseWeeks { get => GetValue<int>("CourseWeeks"); set => this["CourseWeeks"] = value; }
             public int CourseModules { get => GetValue<int>("CourseModules"); set => this["CourseModules"] = value; }
             public int DuplicateResolution { get => GetValue<int>("DuplicateResolution"); set => this["DuplicateResolution"] = value; }
+            public decimal TAXABLE_AMOUNT { get => GetValue<decimal>("TAXABLE_AMOUNT"); set => this["TAXABLE_AMOUNT"] = value; }
+            public decimal TAX_AMOUNT { get => GetValue<decimal>("TAX_AMOUNT"); set => this["TAX_AMOUNT"] = value; }
             public bool IsPRODUCT_NONull() => IsNull("PRODUCT_NO");
             public void SetPRODUCT_NONull() => this["PRODUCT_NO"] = Convert.DBNull;
             public bool IsToDateNull() => IsNull("ToDate");
@@ -274,7 +280,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("OFFER_NO", typeof(int));
                 Column("PRODUCT_NO", typeof(int));
                 Column("PRODUCT_TYPE_NO", typeof(int));
-                Column("GROUP_NO", typeof(int));
+                Column("GROUP_NO", typeof(short));
                 Column("DisplayOrder", typeof(int));
                 Column("DESCRIPTION", typeof(string));
                 Column("NOTES", typeof(string));
@@ -356,7 +362,7 @@ namespace SelnoVel.Stars.DataSets
             public int OFFER_NO { get => GetValue<int>("OFFER_NO"); set => this["OFFER_NO"] = value; }
             public int PRODUCT_NO { get => GetValue<int>("PRODUCT_NO"); set => this["PRODUCT_NO"] = value; }
             public int PRODUCT_TYPE_NO { get => GetValue<int>("PRODUCT_TYPE_NO"); set => this["PRODUCT_TYPE_NO"] = value; }
-            public int GROUP_NO { get => GetValue<int>("GROUP_NO"); set => this["GROUP_NO"] = value; }
+            public short GROUP_NO { get => GetValue<short>("GROUP_NO"); set => this["GROUP_NO"] = value; }
             public int DisplayOrder { get => GetValue<int>("DisplayOrder"); set => this["DisplayOrder"] = value; }
             public string DESCRIPTION { get => GetValue<string>("DESCRIPTION"); set => this["DESCRIPTION"] = value; }
             public string NOTES { get => GetValue<string>("NOTES"); set => this["NOTES"] = value; }
@@ -651,7 +657,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "OFFER_ITEM", "OFFER_ITEM_NO", true,
-            ("OFFER_ITEM_NO", SqlDbType.Int), ("OFFER_NO", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("PRODUCT_TYPE_NO", SqlDbType.Int), ("GROUP_NO", SqlDbType.Int), ("DisplayOrder", SqlDbType.Int), ("DESCRIPTION", SqlDbType.NVarChar), ("NOTES", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("PERIOD_LENGTH", SqlDbType.SmallInt), ("MODULE_COUNT", SqlDbType.SmallInt), ("AMOUNT", SqlDbType.Decimal), ("TAX_AMOUNT", SqlDbType.Decimal), ("DISC_AMOUNT", SqlDbType.Decimal), ("DISC_TAX_AMOUNT", SqlDbType.Decimal), ("COMMISSION_AMOUNT", SqlDbType.Decimal), ("AGENT_COMMISSION_NO", SqlDbType.Int), ("PROVIDER_CUSTOMER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("CUSTOM_1", SqlDbType.NVarChar), ("CUSTOM_2", SqlDbType.NVarChar), ("CUSTOM_3", SqlDbType.NVarChar), ("CUSTOM_4", SqlDbType.NVarChar), ("ENROL_CUSTOM_1", SqlDbType.NVarChar), ("ENROL_CUSTOM_2", SqlDbType.NVarChar), ("ENROL_CUSTOM_3", SqlDbType.NVarChar), ("ENROL_CUSTOM_4", SqlDbType.NVarChar), ("ENROL_CUSTOM_5", SqlDbType.NVarChar), ("ENROL_CUSTOM_6", SqlDbType.NVarChar), ("ENROL_CUSTOM_7", SqlDbType.NVarChar), ("ENROL_CUSTOM_8", SqlDbType.NVarChar), ("ENROL_CUSTOM_9", SqlDbType.NVarChar), ("ENROL_CUSTOM_10", SqlDbType.NVarChar));
+            ("OFFER_ITEM_NO", SqlDbType.Int), ("OFFER_NO", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("PRODUCT_TYPE_NO", SqlDbType.Int), ("GROUP_NO", SqlDbType.SmallInt), ("DisplayOrder", SqlDbType.Int), ("DESCRIPTION", SqlDbType.NVarChar), ("NOTES", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("PERIOD_LENGTH", SqlDbType.SmallInt), ("MODULE_COUNT", SqlDbType.SmallInt), ("AMOUNT", SqlDbType.Decimal), ("TAX_AMOUNT", SqlDbType.Decimal), ("DISC_AMOUNT", SqlDbType.Decimal), ("DISC_TAX_AMOUNT", SqlDbType.Decimal), ("COMMISSION_AMOUNT", SqlDbType.Decimal), ("AGENT_COMMISSION_NO", SqlDbType.Int), ("PROVIDER_CUSTOMER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("CUSTOM_1", SqlDbType.NVarChar), ("CUSTOM_2", SqlDbType.NVarChar), ("CUSTOM_3", SqlDbType.NVarChar), ("CUSTOM_4", SqlDbType.NVarChar), ("ENROL_CUSTOM_1", SqlDbType.NVarChar), ("ENROL_CUSTOM_2", SqlDbType.NVarChar), ("ENROL_CUSTOM_3", SqlDbType.NVarChar), ("ENROL_CUSTOM_4", SqlDbType.NVarChar), ("ENROL_CUSTOM_5", SqlDbType.NVarChar), ("ENROL_CUSTOM_6", SqlDbType.NVarChar), ("ENROL_CUSTOM_7", SqlDbType.NVarChar), ("ENROL_CUSTOM_8", SqlDbType.NVarChar), ("ENROL_CUSTOM_9", SqlDbType.NVarChar), ("ENROL_CUSTOM_10", SqlDbType.NVarChar));
 
         public virtual int Fill(OfferDetail.OFFER_ITEMDataTable dataTable, int OFFER_NO) => FillWith(0, dataTable, OFFER_NO);
         public virtual OfferDetail.OFFER_ITEMDataTable GetData(int OFFER_NO) => GetDataWith<OfferDetail.OFFER_ITEMDataTable>(0, OFFER_NO);

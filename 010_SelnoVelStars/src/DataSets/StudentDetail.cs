@@ -538,16 +538,24 @@ namespace SelnoVel.Stars.DataSets
 
             protected override void InitClass()
             {
+                Column("STUD_NO", typeof(int));
+                Column("STUD_NO_TEXT", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_GET_EXISTING_STUD_BY_NAME_DOBRow(builder);
 
+            public DataColumn STUD_NOColumn => Columns["STUD_NO"];
+            public DataColumn STUD_NO_TEXTColumn => Columns["STUD_NO_TEXT"];
         }
 
         public partial class P_GET_EXISTING_STUD_BY_NAME_DOBRow : TypedDataRow
         {
             internal P_GET_EXISTING_STUD_BY_NAME_DOBRow(DataRowBuilder builder) : base(builder) { }
 
+            public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
+            public bool IsSTUD_NONull() => IsNull("STUD_NO");
+            public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
         }
 
         public partial class P_GET_STUD_CUR_ENROL_GROUP_INFODataTable : TypedDataTable<P_GET_STUD_CUR_ENROL_GROUP_INFORow>
