@@ -18,7 +18,7 @@ namespace SelnoVel.Stars.Forms
         private CourseSearchPopup coursePopup;
         private int? selectedCourse;
 
-        SelnoVel.Stars.DataSets.AbsenceReportTableAdapters.P_ABSENCE_REPORTTableAdapter p_ABSENCE_REPORTTableAdapter = ExtendedTableAdapter.NoTimeout<AbsenceReportTableAdapters.P_ABSENCE_REPORTTableAdapter>(new AbsenceReportTableAdapters.P_ABSENCE_REPORTTableAdapter());
+        SelnoVel.Stars.DataSets.AbsenceReportTableAdapters.P_ABSENCE_REPORTTableAdapter p_ABSENCE_REPORTTableAdapter = ExtendedTableAdapter.NoTimeout<DataSets.AbsenceReportTableAdapters.P_ABSENCE_REPORTTableAdapter>(new DataSets.AbsenceReportTableAdapters.P_ABSENCE_REPORTTableAdapter());
 
         BindingSource p_ABSENCE_REPORTBindingSource;
         Microsoft.Reporting.WinForms.ReportViewer ReportView;
@@ -43,7 +43,7 @@ namespace SelnoVel.Stars.Forms
         private System.Windows.Forms.Label label4;
         private AbsenceReport absenceReport;
         private UIThreadSafeBindingSource cRSETYPEBindingSource;
-        private AbsenceReportTableAdapters.CRSE_TYPETableAdapter cRSE_TYPETableAdapter;
+        private DataSets.AbsenceReportTableAdapters.CRSE_TYPETableAdapter cRSE_TYPETableAdapter;
         private System.Windows.Forms.Label labelLocation;
         private System.Windows.Forms.ComboBox comboLocation;
         private Panel progressPanel;

@@ -491,7 +491,7 @@ namespace SelnoVel.Stars.Forms
 
         #endregion
         private SelnoVel.Stars.DataSets.ChangesInPeriodReport changesInPeriodReport;
-        private SelnoVel.Stars.DataSets.ChangesInPeriodReportTableAdapters.P_CHANGES_IN_PERIOD_REPORTTableAdapter p_CHANGES_IN_PERIOD_REPORTTableAdapter = SelnoVel.Stars.DataSets.ExtendedTableAdapter.NoTimeout(new SelnoVel.Stars.DataSets.ChangesInPeriodReportTableAdapters.P_CHANGES_IN_PERIOD_REPORTTableAdapter());
+        private SelnoVel.Stars.DataSets.ChangesInPeriodReportTableAdapters.P_CHANGES_IN_PERIOD_REPORTTableAdapter p_CHANGES_IN_PERIOD_REPORTTableAdapter = SelnoVel.Stars.ExtendedTableAdapter.NoTimeout(new SelnoVel.Stars.DataSets.ChangesInPeriodReportTableAdapters.P_CHANGES_IN_PERIOD_REPORTTableAdapter());
         private System.Windows.Forms.BindingSource p_CHANGES_IN_PERIOD_REPORTBindingSource;
         private Microsoft.Reporting.WinForms.ReportViewer ReportView;
         private System.Windows.Forms.Label processingAnimation;

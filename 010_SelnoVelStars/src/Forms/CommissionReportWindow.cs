@@ -37,10 +37,10 @@ namespace SelnoVel.Stars.Forms
 
         BindingSource p_COMMISSION_REPORTBindingSource;
 
-        readonly CommissionReportTableAdapters.P_COMMISSION_REPORTTableAdapter
+        readonly DataSets.CommissionReportTableAdapters.P_COMMISSION_REPORTTableAdapter
             p_COMMISSION_REPORTTableAdapter =
             ExtendedTableAdapter.NoTimeout(
-            new CommissionReportTableAdapters.P_COMMISSION_REPORTTableAdapter());
+            new DataSets.CommissionReportTableAdapters.P_COMMISSION_REPORTTableAdapter());
 
         public CommissionReportWindow()
         {

@@ -190,13 +190,13 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            using (var P_GET_DRAWDOWN_METADATAAdapter = new DrawdownsReportTableAdapters.P_GET_DRAWDOWN_METADATATableAdapter().NoTimeout())
+            using (var P_GET_DRAWDOWN_METADATAAdapter = new DataSets.DrawdownsReportTableAdapters.P_GET_DRAWDOWN_METADATATableAdapter().NoTimeout())
             {
                 P_GET_DRAWDOWN_METADATAAdapter.Fill(drawdownsReport.P_GET_DRAWDOWN_METADATA, drawdownNo);
             }
 
             // Run the LineItems Report
-            using (var P_LIST_DRAWDOWN_DETAILSAdapter = new DrawdownsReportTableAdapters.P_LIST_DRAWDOWN_DETAILSTableAdapter().NoTimeout())
+            using (var P_LIST_DRAWDOWN_DETAILSAdapter = new DataSets.DrawdownsReportTableAdapters.P_LIST_DRAWDOWN_DETAILSTableAdapter().NoTimeout())
             {
                 P_LIST_DRAWDOWN_DETAILSAdapter.Fill(drawdownsReport.P_LIST_DRAWDOWN_DETAILS, drawdownNo);
             }

@@ -311,9 +311,9 @@ namespace SelnoVel.Stars.Forms
             // Current only gives Current and Future only gives Future. Both ticked, or neither
             // ticked, gives Both, so clearing both boxes never empties the report.
             if (StatusCurrent.Checked)
-                args.StudentOption = StatusFuture.Checked ? StudentOption.Both : StudentOption.Current;
+                args.StudentOption = StatusFuture.Checked ? StudentOption.CurrentAndFuture : StudentOption.CurrentOnly;
             else
-                args.StudentOption = StatusFuture.Checked ? StudentOption.Future : StudentOption.Both;
+                args.StudentOption = StatusFuture.Checked ? StudentOption.FutureOnly : StudentOption.CurrentAndFuture;
             args.FeeFilters = new FeeFilters()
             {
                 Tuition = FeeTuition.Checked,
