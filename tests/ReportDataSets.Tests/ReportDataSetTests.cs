@@ -56,5 +56,19 @@ namespace ReportDataSets.Tests
             Assert.Null(scores[0].CUSTOM_1);
             Assert.Throws<StrongTypingException>(() => scores[0].ENROL_NO);
         }
+
+        [Fact]
+        public void TheCommissionRateIsThePercentageOrElseTheAmount()
+        {
+            var agents = new AgentReport().AgentData;
+            agents.Columns.Add("RATE_PERCENT", typeof(decimal));
+            agents.Columns.Add("RATE_AMOUNT", typeof(decimal));
+            agents.Rows.Add(12.5m, null);
+            agents.Rows.Add(0m, 150m);
+
+            agents.PopulateCommRateColumn();
+
+            Assert.Equal(new[] { "12.5%", $"{150m:c}" }, agents.Select(r => (string)r["COMM_RATE"]));
+        }
     }
 }

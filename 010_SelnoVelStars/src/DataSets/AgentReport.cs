@@ -17,21 +17,24 @@ namespace SelnoVel.Stars.DataSets
             public AgentDataDataTable() : base("AgentData") { }
 
             /// <summary>
-            /// Writes COMM_RATE, the agent's commission rate as the report shows it: the
-            /// RATE_PERCENT the query returns as a percentage, or else its RATE_AMOUNT as an amount.
+            /// Writes COMM_RATE, the agent's commission rate as the windows show one: the
+            /// RATE_PERCENT the query returns with a % sign, or where that is empty or 0, its
+            /// RATE_AMOUNT as currency.
             /// </summary>
             public void PopulateCommRateColumn()
             {
                 if (!Columns.Contains("COMM_RATE"))
                     Columns.Add("COMM_RATE", typeof(string));
+                if (!Columns.Contains("RATE_PERCENT") || !Columns.Contains("RATE_AMOUNT"))
+                    return;
                 foreach (DataRow row in Rows)
                 {
                     if (row.RowState == DataRowState.Deleted)
                         continue;
-                    if (Columns.Contains("RATE_PERCENT") && !row.IsNull("RATE_PERCENT"))
-                        row["COMM_RATE"] = System.Convert.ToDecimal(row["RATE_PERCENT"]).ToString("0.##") + "%";
-                    else if (Columns.Contains("RATE_AMOUNT") && !row.IsNull("RATE_AMOUNT"))
-                        row["COMM_RATE"] = System.Convert.ToDecimal(row["RATE_AMOUNT"]).ToString("C");
+                    if (!row.IsNull("RATE_PERCENT") && (decimal)row["RATE_PERCENT"] != 0)
+                        row["COMM_RATE"] = $"{row["RATE_PERCENT"]}%";
+                    else if (!row.IsNull("RATE_AMOUNT"))
+                        row["COMM_RATE"] = $"{row["RATE_AMOUNT"]:c}";
                 }
             }
         }
