@@ -166,7 +166,7 @@ namespace SelnoVel.Stars
             e.CellStyle.Font = new Font(e.CellStyle.Font ?? _grid.Font, FontStyle.Bold);
             e.CellStyle.BackColor = SystemColors.ControlLight;
             e.FormattingApplied = true;
-            DataGridViewColumn first = _grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            DataGridViewColumn first = _grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
             if (first != null && e.ColumnIndex == first.Index)
             {
                 e.Value = HeadingText(group);
