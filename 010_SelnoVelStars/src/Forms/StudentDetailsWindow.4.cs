@@ -23,7 +23,7 @@ namespace SelnoVel.Stars.Forms
         private void NewAirport()
         {
             // Check if the student has non-tour-group enrollments
-            if (studentDetail.ENROL_SIMPLE.All(x => x.CRT_TYPE == (int)CourseRateType.TourGroup))
+            if (studentDetail.ENROL_SIMPLE.All(x => x.CRT_TYPE == (int)FacultyType.TourGroup))
             {
                 MessageBox.Show(this, "The student must have a non-tour-group enrollment to add an airport transfer.",
                     "Add Airport Transfer", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -84,7 +84,7 @@ namespace SelnoVel.Stars.Forms
         private void NewInsurance()
         {
             // Check if the student has non-tour-group enrollments
-            if (studentDetail.ENROL_SIMPLE.All(x => x.CRT_TYPE == (int)CourseRateType.TourGroup))
+            if (studentDetail.ENROL_SIMPLE.All(x => x.CRT_TYPE == (int)FacultyType.TourGroup))
             {
                 MessageBox.Show(this, "The student must have a non-tour-group enrollment to add insurance.",
                     "Add Insurance", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -183,7 +183,7 @@ namespace SelnoVel.Stars.Forms
         private void NewHomestay()
         {
             // Check if the student has non-tour-group enrollments
-            if (studentDetail.ENROL_SIMPLE.All(x => x.CRT_TYPE == (int)CourseRateType.TourGroup))
+            if (studentDetail.ENROL_SIMPLE.All(x => x.CRT_TYPE == (int)FacultyType.TourGroup))
             {
                 MessageBox.Show(this, "The student must have a non-tour-group enrollment to add an accommodation.",
                     "Add Accommodation", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -614,7 +614,7 @@ namespace SelnoVel.Stars.WordTemplating
                             {
                                 // Casting to the enum cannot throw. An unnamed value is printed as
                                 // its number either way.
-                                return ((ApuStatus)r.StatusNo).ToString();
+                                return ((AirportStatus)r.StatusNo).ToString();
                             }
                             catch
                             {
