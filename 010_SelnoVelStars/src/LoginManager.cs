@@ -630,7 +630,8 @@ namespace SelnoVel.Stars
         /// </summary>
         private async Task<UserInfo> GetUserInfoAsync()
         {
-            using (StarsDB db = new StarsDB(openConnection: true))
+            // Connecting can take minutes when the server does not answer: it runs off the UI thread.
+            using (StarsDB db = await Task.Run(() => new StarsDB(openConnection: true)))
             {
                 UserInfo user;
                 using (SqlCommand cmd = db.NewCommand("SELECT USER_NO, FNAME, LNAME, LOCATION_NO, RESTRICT_LOCATION, DEFAULT_ALL_LOCATION FROM USERS WHERE Email = @email"))

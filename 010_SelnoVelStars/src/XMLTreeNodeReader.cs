@@ -103,7 +103,7 @@ namespace SelnoVel.Stars
                     }
                     catch (ArgumentException)
                     {
-                        Business.ErrorLog.WriteError("Permission not found (skipping menu item): " + permission, "Load menu tree");
+                        ErrorLog.WriteError("Permission not found (skipping menu item): " + permission, "Load menu tree");
                         continue;
                     }
                 }
