@@ -10,11 +10,11 @@ namespace SelnoVel.Stars.Forms
     using System.Data;
     using System.Diagnostics.CodeAnalysis;
     using Data;
-    using static SelnoVel.Stars.DataRepresentation.StarsDBEnums;
+    using ProductAutoIncludeDuplicateResolution = SelnoVel.Stars.DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution;
     using static SelnoVel.Stars.StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
     using System.Linq;
     using System.Windows.Forms;
-    using B = Classes.Business;
     using Dialogs;
 
     internal partial class CourseDetailsWindow : ActionsWindow

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
@@ -466,7 +467,7 @@ namespace SelnoVel.Stars.Forms
             {
                 case "New":
                     // Create a new offer
-                    var ow = new OfferDetailsWindow(null);
+                    var ow = new OfferDetailsWindow((int?)null);
                     ow.MdiParent = this.MdiParent;
                     ow.Show();
                     break;
@@ -1372,10 +1373,10 @@ namespace SelnoVel.Stars.Forms
             this.label4 = new System.Windows.Forms.Label();
             this.labelLocation = new System.Windows.Forms.Label();
             this.comboLocation = new System.Windows.Forms.ComboBox();
-            this.textFName = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
-            this.textMName = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
-            this.textLName = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
-            this.textSNo = new SelnoVel.Stars.Forms.EnterSensitiveTextBox();
+            this.textFName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.textMName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.textLName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.textSNo = new SelnoVel.Stars.EnterSensitiveTextBox();
             this.ClearButton = new System.Windows.Forms.Button();
             this.label6 = new System.Windows.Forms.Label();
             this.comboDateOption = new System.Windows.Forms.ComboBox();
@@ -1384,15 +1385,15 @@ namespace SelnoVel.Stars.Forms
             this.comboStatus = new System.Windows.Forms.ComboBox();
             this.comboCountry = new System.Windows.Forms.ComboBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ToDatePicker = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.ToDatePicker = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.ToDateLabel = new System.Windows.Forms.Label();
-            this.FromDatePicker = new SelnoVel.Stars.Forms.AdvancedDateTimePicker();
+            this.FromDatePicker = new SelnoVel.Stars.AdvancedDateTimePicker();
             this.FromDateLabel = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
-            this.comboAgent = new SelnoVel.Stars.Forms.PopupComboBox();
-            this.aGENTBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+            this.comboAgent = new SelnoVel.Stars.PopupComboBox();
+            this.aGENTBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.offerSimple = new SelnoVel.Stars.DataSets.OfferSimple();
-            this.dataGrid = new SelnoVel.Stars.Forms.StarsDataGridView();
+            this.dataGrid = new SelnoVel.Stars.StarsDataGridView();
             this.oFFERNODataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.oFFERDATEDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.iNITDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1418,7 +1419,7 @@ namespace SelnoVel.Stars.Forms
             this.MOBILEColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.O_PHColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.O_FAXColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.oFFERSIMPLEBindingSource = new SelnoVel.Stars.Forms.UIThreadSafeBindingSource(this.components);
+            this.oFFERSIMPLEBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.TopSplit)).BeginInit();
             this.TopSplit.Panel2.SuspendLayout();
             this.TopSplit.SuspendLayout();
@@ -1856,7 +1857,7 @@ namespace SelnoVel.Stars.Forms
             this.O_FAXColumn});
             this.dataGrid.DataSource = this.oFFERSIMPLEBindingSource;
             this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGrid.Identifier = SelnoVel.Stars.Forms.StarsDataGridViewIdentifiers.OfferSearch;
+            this.dataGrid.Identifier = SelnoVel.Stars.StarsDataGridViewIdentifiers.OfferSearch;
             this.dataGrid.Location = new System.Drawing.Point(0, 0);
             this.dataGrid.Margin = new System.Windows.Forms.Padding(4);
             this.dataGrid.Name = "dataGrid";
@@ -2166,9 +2167,9 @@ namespace SelnoVel.Stars.Forms
         private PopupComboBox comboAgent;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label FromDateLabel;
-        private SelnoVel.Stars.Forms.AdvancedDateTimePicker ToDatePicker;
+        private SelnoVel.Stars.AdvancedDateTimePicker ToDatePicker;
         private System.Windows.Forms.Label ToDateLabel;
-        private SelnoVel.Stars.Forms.AdvancedDateTimePicker FromDatePicker;
+        private SelnoVel.Stars.AdvancedDateTimePicker FromDatePicker;
         private UIThreadSafeBindingSource aGENTBindingSource;
         private UIThreadSafeBindingSource oFFERSIMPLEBindingSource;
         private DataGridViewTextBoxColumn oFFERNODataGridViewTextBoxColumn;

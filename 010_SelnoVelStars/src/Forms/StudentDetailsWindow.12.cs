@@ -11,14 +11,11 @@ using static SelnoVel.Stars.DataSets.AgentDetail;
 using static SelnoVel.Stars.DataSets.FamilyDetail;
 using static SelnoVel.Stars.DataSets.StudentDetail;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
-using SelnoVel.Stars.Enums;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
-using SelnoVel.Stars.Lanvavia.Controls;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Concurrent;
 using Newtonsoft.Json.Linq;
-using BorderStyle = SelnoVel.Stars.Lanvavia.Controls.BorderStyle;
 
 namespace SelnoVel.Stars.Forms
 {

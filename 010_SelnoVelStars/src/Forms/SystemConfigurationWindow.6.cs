@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
 using static SelnoVel.Stars.StarsDB.Enums;
-using SelnoVel.Stars.Classes;
 using SelnoVel.Stars.Properties;
 using System.Collections.Generic;
 using System.Data;
@@ -51,7 +50,7 @@ namespace SelnoVel.Stars.Forms
             // Class material links are read straight from CLASS_TYPE_MATERIAL, not from the shared
             // configuration tables.
             var MaterialDt = new DataTable();
-            using (var db = new StarsDB.StarsDB(true))
+            using (var db = new StarsDB(true))
             {
                 // Any failure in the query or the fill leaves MaterialDt empty. The matching loop
                 // below then does nothing and the material column stays as it was.
