@@ -255,7 +255,11 @@ namespace SelnoVel.Stars.DataSets.LangClassesTableAdapters
             Text("SELECT ROOM_NO, ROOM_CODE, ROOM_DESC, ROOM_CAPACITY, LOCATION_NO, STATUS FROM ROOM ORDER BY ROOM_CODE"),
         };
 
+        protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "ROOM", "ROOM_NO", true,
+            ("ROOM_NO", SqlDbType.Int), ("ROOM_CODE", SqlDbType.NVarChar), ("ROOM_DESC", SqlDbType.NVarChar), ("ROOM_CAPACITY", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("STATUS", SqlDbType.SmallInt));
+
         public virtual int Fill(LangClasses.ROOMDataTable dataTable) => FillWith(0, dataTable);
+        public virtual int Update(LangClasses.ROOMDataTable dataTable) => UpdateRows(dataTable);
         public virtual LangClasses.ROOMDataTable GetData() => GetDataWith<LangClasses.ROOMDataTable>(0);
     }
 
@@ -267,7 +271,11 @@ namespace SelnoVel.Stars.DataSets.LangClassesTableAdapters
             Text("SELECT TEACHER_NO, TEACHER_CODE, TEACHER_EMAIL, TEACHER_LEVEL, STATUS_NO, LOCATION_NO FROM TEACHER WHERE LOCATION_NO = @LOCATION_NO ORDER BY TEACHER_CODE", P("@LOCATION_NO", SqlDbType.Int)),
         };
 
+        protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TEACHER", "TEACHER_NO", true,
+            ("TEACHER_NO", SqlDbType.Int), ("TEACHER_CODE", SqlDbType.NVarChar), ("TEACHER_EMAIL", SqlDbType.NVarChar), ("TEACHER_LEVEL", SqlDbType.SmallInt), ("STATUS_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int));
+
         public virtual int Fill(LangClasses.TEACHERDataTable dataTable) => FillWith(0, dataTable);
+        public virtual int Update(LangClasses.TEACHERDataTable dataTable) => UpdateRows(dataTable);
         public virtual LangClasses.TEACHERDataTable GetData() => GetDataWith<LangClasses.TEACHERDataTable>(0);
         public virtual LangClasses.TEACHERDataTable GetDataByLocation(int LOCATION_NO) => GetDataWith<LangClasses.TEACHERDataTable>(1, LOCATION_NO);
     }

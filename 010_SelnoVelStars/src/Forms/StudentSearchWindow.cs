@@ -1,0 +1,152 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using SelnoVel.Stars.DataSets;
+
+namespace SelnoVel.Stars.Forms
+{
+    /// <summary>
+    /// Searches students on the server (P_SEARCH_STUDENT, as the student search popup does) and
+    /// opens the chosen student's details.
+    /// </summary>
+    internal partial class StudentSearchWindow : ActionsWindow
+    {
+        private readonly QuickPrinter _quickPrinter;
+        private readonly DataLoadHelper _dataLoadHelper;
+        private ActionItemsGroup ActionsGroup;
+        private ActionItemsGroup ExportGroup;
+
+        public StudentSearchWindow()
+        {
+            InitializeComponent();
+            ExtendedTableAdapter.NoTimeoutAll(this);
+            _dataLoadHelper = new DataLoadHelper(this);
+
+            InitializeActionItems();
+            Globals.Configuration.BindLocationComboBox(comboLocation, true, "(All)", true);
+            new StarsConfiguration.ReloadProtector(this).AddControl(comboLocation);
+
+            _quickPrinter = new QuickPrinter(dataGrid) { Title = "Student Search Results" };
+
+            labelComboLocation.DataBindings.Add("Visible", Globals.Configuration, "MultiLocation");
+            comboLocation.DataBindings.Add("Visible", Globals.Configuration, "MultiLocation");
+        }
+
+        private void InitializeActionItems()
+        {
+            ActionsGroup = new ActionItemsGroup("Actions");
+            if (Globals.HasPermission(Permissions.StudentNew))
+                ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.New));
+            ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Search));
+            ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.ViewModify));
+            ActionsGroup.ActionItemClick += ActionsGroup_ActionItemClick;
+            ActionItemsLayout.Controls.Add(ActionsGroup);
+            ActionsGroup.DisableItem("ViewModify");
+
+            ExportGroup = new ActionItemsGroup("Export");
+            ExportGroup.AddItem(new ActionButton(ActionButtonStyle.QuickPrint));
+            ExportGroup.AddItem(new ActionButton(ActionButtonStyle.Excel));
+            ExportGroup.ActionItemClick += ActionsGroup_ActionItemClick;
+            ActionItemsLayout.Controls.Add(ExportGroup);
+        }
+
+        private void ActionsGroup_ActionItemClick(object sender, ActionItemClickArgs e)
+        {
+            switch (e.ItemName)
+            {
+                case "New":
+                    ShowStudent(null);
+                    break;
+                case "Search":
+                    DoSearch();
+                    break;
+                case "ViewModify":
+                    if (dataGrid.SelectedRows.Count == 1)
+                        ShowStudent(dataGrid.SelectedRows[0].Index);
+                    break;
+                case "QuickPrint":
+                    _quickPrinter.DoPrintPreview(this, true);
+                    break;
+                case "Excel":
+                    using (ExcelDocument excel = ExcelDocument.NewWorkbook(1))
+                    {
+                        excel.ExportData(dataGrid);
+                        excel.ShowDocument();
+                    }
+                    break;
+            }
+        }
+
+        protected void DoSearch()
+        {
+            using (new WaitCursorWrapper())
+            {
+                Globals.SetStatus("Gathering Data...");
+                _dataLoadHelper.TryLoad(() => sTUDENTTableAdapter.StudentSearch(studentSimple.STUDENT,
+                    textSNo.Text, textFName.Text, textMName.Text, textLName.Text,
+                    "", "", "", "", "", "", "", "", "", "",
+                    comboLocation.SelectedValue as int?, textNickname.Text, textEmail.Text), "Student List");
+                Globals.SetStatus("Ready");
+                _dataLoadHelper.ShowWarningIfNeeded();
+            }
+        }
+
+        /// <summary>A null row index opens a new student.</summary>
+        private void ShowStudent(int? rowIndex)
+        {
+            int? studNo = null;
+            if (rowIndex.HasValue)
+                studNo = ((StudentSimple.STUDENTRow)((DataRowView)dataGrid.Rows[rowIndex.Value].DataBoundItem).Row).STUD_NO;
+
+            var window = studNo.HasValue ? Globals.FindWindow<StudentDetailsWindow>(studNo.Value) : null;
+            if (window == null)
+            {
+                using (new WaitCursorWrapper())
+                {
+                    window = new StudentDetailsWindow(studNo) { MdiParent = MdiParent };
+                    window.Show();
+                }
+            }
+            else
+            {
+                window.Focus();
+            }
+        }
+
+        private void dataGrid_SelectionChanged(object sender, EventArgs e)
+        {
+            if (dataGrid.SelectedRows.Count == 1)
+                ActionsGroup.EnableItem("ViewModify");
+            else
+                ActionsGroup.DisableItem("ViewModify");
+        }
+
+        private void dataGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+                ShowStudent(e.RowIndex);
+        }
+
+        private void SearchButton_Click(object sender, EventArgs e)
+        {
+            DoSearch();
+        }
+
+        private void anEnterSensitiveText_EnterPressed(object sender, EventArgs e)
+        {
+            DoSearch();
+        }
+
+        /// <summary>The location choice is left as it is.</summary>
+        private void ClearButton_Click(object sender, EventArgs e)
+        {
+            studentSimple.STUDENT.Clear();
+            textSNo.Text = "";
+            textFName.Text = "";
+            textMName.Text = "";
+            textLName.Text = "";
+            textNickname.Text = "";
+            textEmail.Text = "";
+        }
+    }
+}
