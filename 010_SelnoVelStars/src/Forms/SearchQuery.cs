@@ -60,6 +60,14 @@ namespace SelnoVel.Stars.Forms
             return Where(column + " = {0}", value);
         }
 
+        /// <summary>The column's date falls within from..to (whole days).</summary>
+        public SearchQuery Between(string column, DateTime from, DateTime to) =>
+            Where(column + " >= {0} AND " + column + " < {1}", from.Date, to.Date.AddDays(1));
+
+        /// <summary>The period startColumn..endColumn overlaps from..to (whole days); an open end counts as running on.</summary>
+        public SearchQuery Overlapping(string startColumn, string endColumn, DateTime from, DateTime to) =>
+            Where(startColumn + " < {1} AND (" + endColumn + " IS NULL OR " + endColumn + " >= {0})", from.Date, to.Date.AddDays(1));
+
         /// <summary>Adds a condition whose {0}, {1}, ... stand for the values, passed as parameters.</summary>
         public SearchQuery Where(string condition, params object[] values)
         {
