@@ -1,0 +1,307 @@
+namespace SelnoVel.Stars.Forms
+{
+    partial class FamilySearchWindow
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle alternatingRowStyle = new System.Windows.Forms.DataGridViewCellStyle();
+
+            this.DataGridSplitter = new System.Windows.Forms.SplitContainer();
+            this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
+            this.labelTextName = new System.Windows.Forms.Label();
+            this.textName = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.labelTextFirstNames = new System.Windows.Forms.Label();
+            this.textFirstNames = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.labelTextSuburb = new System.Windows.Forms.Label();
+            this.textSuburb = new SelnoVel.Stars.EnterSensitiveTextBox();
+            this.labelComboLocation = new System.Windows.Forms.Label();
+            this.comboLocation = new System.Windows.Forms.ComboBox();
+            this.ClearButton = new System.Windows.Forms.Button();
+            this.SearchButton = new System.Windows.Forms.Button();
+            this.dataGrid = new SelnoVel.Stars.StarsDataGridView();
+            this.fAMILYNAMEColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.fIRSTNAMESColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.sUBURBColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.pHONEColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.eMAILColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.lOCATIONNOColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.fAMILYBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
+            this.TopSplit.Panel2.SuspendLayout();
+            this.TopSplit.SuspendLayout();
+            this.MainSplit.SuspendLayout();
+            this.DataGridSplitter.Panel1.SuspendLayout();
+            this.DataGridSplitter.Panel2.SuspendLayout();
+            this.DataGridSplitter.SuspendLayout();
+            this.tableLayoutPanel4.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fAMILYBindingSource)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // TopSplit.Panel2
+            // 
+            this.TopSplit.Panel2.Controls.Add(this.DataGridSplitter);
+            // 
+            // DataGridSplitter
+            // 
+            // 
+            // tableLayoutPanel4
+            // 
+            this.tableLayoutPanel4.ColumnCount = 7;
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel4.Controls.Add(this.labelTextName, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.textName, 1, 0);
+            this.tableLayoutPanel4.Controls.Add(this.labelTextFirstNames, 2, 0);
+            this.tableLayoutPanel4.Controls.Add(this.textFirstNames, 3, 0);
+            this.tableLayoutPanel4.Controls.Add(this.labelTextSuburb, 4, 0);
+            this.tableLayoutPanel4.Controls.Add(this.textSuburb, 5, 0);
+            this.tableLayoutPanel4.Controls.Add(this.labelComboLocation, 0, 1);
+            this.tableLayoutPanel4.Controls.Add(this.comboLocation, 1, 1);
+            this.tableLayoutPanel4.Controls.Add(this.ClearButton, 6, 0);
+            this.tableLayoutPanel4.Controls.Add(this.SearchButton, 6, 1);
+            this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel4.Name = "tableLayoutPanel4";
+            this.tableLayoutPanel4.RowCount = 2;
+            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
+            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
+            this.tableLayoutPanel4.TabIndex = 0;
+            this.DataGridSplitter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.DataGridSplitter.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.DataGridSplitter.Name = "DataGridSplitter";
+            this.DataGridSplitter.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.DataGridSplitter.Panel1.Controls.Add(this.tableLayoutPanel4);
+            this.DataGridSplitter.Panel2.Controls.Add(this.dataGrid);
+            this.DataGridSplitter.SplitterDistance = 66;
+            this.DataGridSplitter.TabIndex = 1;
+            // 
+            // labelTextName
+            // 
+            this.labelTextName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelTextName.AutoSize = true;
+            this.labelTextName.Name = "labelTextName";
+            this.labelTextName.Text = "Name";
+            // 
+            // textName
+            // 
+            this.textName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.textName.Name = "textName";
+            this.textName.TabIndex = 0;
+            this.textName.Size = new System.Drawing.Size(121, 20);
+            this.textName.EnterPressed += new System.EventHandler(this.anEnterSensitiveText_EnterPressed);
+            // 
+            // labelTextFirstNames
+            // 
+            this.labelTextFirstNames.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelTextFirstNames.AutoSize = true;
+            this.labelTextFirstNames.Name = "labelTextFirstNames";
+            this.labelTextFirstNames.Text = "First Names";
+            // 
+            // textFirstNames
+            // 
+            this.textFirstNames.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.textFirstNames.Name = "textFirstNames";
+            this.textFirstNames.TabIndex = 1;
+            this.textFirstNames.Size = new System.Drawing.Size(121, 20);
+            this.textFirstNames.EnterPressed += new System.EventHandler(this.anEnterSensitiveText_EnterPressed);
+            // 
+            // labelTextSuburb
+            // 
+            this.labelTextSuburb.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelTextSuburb.AutoSize = true;
+            this.labelTextSuburb.Name = "labelTextSuburb";
+            this.labelTextSuburb.Text = "Suburb";
+            // 
+            // textSuburb
+            // 
+            this.textSuburb.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.textSuburb.Name = "textSuburb";
+            this.textSuburb.TabIndex = 2;
+            this.textSuburb.Size = new System.Drawing.Size(121, 20);
+            this.textSuburb.EnterPressed += new System.EventHandler(this.anEnterSensitiveText_EnterPressed);
+            // 
+            // labelComboLocation
+            // 
+            this.labelComboLocation.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelComboLocation.AutoSize = true;
+            this.labelComboLocation.Name = "labelComboLocation";
+            this.labelComboLocation.Text = "Location";
+            // 
+            // comboLocation
+            // 
+            this.comboLocation.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.comboLocation.Name = "comboLocation";
+            this.comboLocation.TabIndex = 3;
+            this.comboLocation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboLocation.FormattingEnabled = true;
+            this.comboLocation.Size = new System.Drawing.Size(121, 21);
+            // 
+            // ClearButton
+            // 
+            this.ClearButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.ClearButton.Name = "ClearButton";
+            this.ClearButton.Size = new System.Drawing.Size(64, 23);
+            this.ClearButton.TabIndex = 4;
+            this.ClearButton.Text = "&Clear";
+            this.ClearButton.UseVisualStyleBackColor = true;
+            this.ClearButton.Click += new System.EventHandler(this.ClearButton_Click);
+            // 
+            // SearchButton
+            // 
+            this.SearchButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.SearchButton.Name = "SearchButton";
+            this.SearchButton.Size = new System.Drawing.Size(64, 23);
+            this.SearchButton.Text = "&Search";
+            this.SearchButton.UseVisualStyleBackColor = true;
+            this.SearchButton.Click += new System.EventHandler(this.SearchButton_Click);
+            // 
+            // dataGrid
+            // 
+            this.dataGrid.AllowUserToAddRows = false;
+            this.dataGrid.AllowUserToDeleteRows = false;
+            this.dataGrid.AllowUserToOrderColumns = true;
+            this.dataGrid.AllowUserToResizeRows = false;
+            alternatingRowStyle.BackColor = System.Drawing.Color.LightBlue;
+            this.dataGrid.AlternatingRowsDefaultCellStyle = alternatingRowStyle;
+            this.dataGrid.AutoGenerateColumns = false;
+            this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dataGrid.BackgroundColor = System.Drawing.SystemColors.Window;
+            this.dataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.fAMILYNAMEColumn,
+            this.fIRSTNAMESColumn,
+            this.sUBURBColumn,
+            this.pHONEColumn,
+            this.eMAILColumn,
+            this.lOCATIONNOColumn});
+            this.dataGrid.DataSource = this.fAMILYBindingSource;
+            this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGrid.Identifier = SelnoVel.Stars.StarsDataGridViewIdentifiers.FamilySearch;
+            this.dataGrid.MultiSelect = false;
+            this.dataGrid.Name = "dataGrid";
+            this.dataGrid.ReadOnly = true;
+            this.dataGrid.RowHeadersVisible = false;
+            this.dataGrid.RowTemplate.Height = 18;
+            this.dataGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGrid.ShowCellToolTips = false;
+            this.dataGrid.TabIndex = 3;
+            this.dataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGrid_CellDoubleClick);
+            this.dataGrid.SelectionChanged += new System.EventHandler(this.dataGrid_SelectionChanged);
+            this.dataGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGrid_CellFormatting);
+            // 
+            // fAMILYNAMEColumn
+            // 
+            this.fAMILYNAMEColumn.DataPropertyName = "FAMILY_NAME";
+            this.fAMILYNAMEColumn.HeaderText = "Name";
+            this.fAMILYNAMEColumn.Name = "fAMILYNAMEColumn";
+            this.fAMILYNAMEColumn.ReadOnly = true;
+            // 
+            // fIRSTNAMESColumn
+            // 
+            this.fIRSTNAMESColumn.DataPropertyName = "FIRST_NAMES";
+            this.fIRSTNAMESColumn.HeaderText = "First Names";
+            this.fIRSTNAMESColumn.Name = "fIRSTNAMESColumn";
+            this.fIRSTNAMESColumn.ReadOnly = true;
+            // 
+            // sUBURBColumn
+            // 
+            this.sUBURBColumn.DataPropertyName = "SUBURB";
+            this.sUBURBColumn.HeaderText = "Suburb";
+            this.sUBURBColumn.Name = "sUBURBColumn";
+            this.sUBURBColumn.ReadOnly = true;
+            // 
+            // pHONEColumn
+            // 
+            this.pHONEColumn.DataPropertyName = "PHONE";
+            this.pHONEColumn.HeaderText = "Phone";
+            this.pHONEColumn.Name = "pHONEColumn";
+            this.pHONEColumn.ReadOnly = true;
+            // 
+            // eMAILColumn
+            // 
+            this.eMAILColumn.DataPropertyName = "EMAIL";
+            this.eMAILColumn.HeaderText = "Email";
+            this.eMAILColumn.Name = "eMAILColumn";
+            this.eMAILColumn.ReadOnly = true;
+            // 
+            // lOCATIONNOColumn
+            // 
+            this.lOCATIONNOColumn.DataPropertyName = "LOCATION_NO";
+            this.lOCATIONNOColumn.HeaderText = "Location";
+            this.lOCATIONNOColumn.Name = "lOCATIONNOColumn";
+            this.lOCATIONNOColumn.ReadOnly = true;
+
+            // 
+            // FamilySearchWindow
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(900, 480);
+            this.MinimumSize = new System.Drawing.Size(600, 300);
+            this.Name = "FamilySearchWindow";
+            this.Text = "Accommodation Provider Search";
+            this.TopSplit.Panel2.ResumeLayout(false);
+            this.TopSplit.ResumeLayout(false);
+            this.MainSplit.ResumeLayout(false);
+            this.DataGridSplitter.Panel1.ResumeLayout(false);
+            this.DataGridSplitter.Panel2.ResumeLayout(false);
+            this.DataGridSplitter.ResumeLayout(false);
+            this.tableLayoutPanel4.ResumeLayout(false);
+            this.tableLayoutPanel4.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fAMILYBindingSource)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private System.Windows.Forms.SplitContainer DataGridSplitter;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
+        private System.Windows.Forms.Button ClearButton;
+        private System.Windows.Forms.Button SearchButton;
+        private SelnoVel.Stars.StarsDataGridView dataGrid;
+        private System.Windows.Forms.Label labelTextName;
+        private SelnoVel.Stars.EnterSensitiveTextBox textName;
+        private System.Windows.Forms.Label labelTextFirstNames;
+        private SelnoVel.Stars.EnterSensitiveTextBox textFirstNames;
+        private System.Windows.Forms.Label labelTextSuburb;
+        private SelnoVel.Stars.EnterSensitiveTextBox textSuburb;
+        private System.Windows.Forms.Label labelComboLocation;
+        private System.Windows.Forms.ComboBox comboLocation;
+        private System.Windows.Forms.DataGridViewTextBoxColumn fAMILYNAMEColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn fIRSTNAMESColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn sUBURBColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn pHONEColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn eMAILColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn lOCATIONNOColumn;
+        private SelnoVel.Stars.UIThreadSafeBindingSource fAMILYBindingSource;
+    }
+}
