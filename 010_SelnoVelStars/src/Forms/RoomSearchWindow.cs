@@ -114,7 +114,7 @@ namespace SelnoVel.Stars.Forms
             rOOMBindingSource.EndEdit();
             using (new WaitCursorWrapper())
             {
-                if (_dataLoadHelper.TryLoad(() => rOOMTableAdapter.Update(langClasses.ROOM), "Room Changes"))
+                if (_dataLoadHelper.TryLoad(() => { rOOMTableAdapter.Update(langClasses.ROOM); }, "Room Changes"))
                     PopulateData();
                 _dataLoadHelper.ShowWarningIfNeeded();
             }

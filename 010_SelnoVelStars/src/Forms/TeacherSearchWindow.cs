@@ -114,7 +114,7 @@ namespace SelnoVel.Stars.Forms
             tEACHERBindingSource.EndEdit();
             using (new WaitCursorWrapper())
             {
-                if (_dataLoadHelper.TryLoad(() => tEACHERTableAdapter.Update(langClasses.TEACHER), "Teacher Changes"))
+                if (_dataLoadHelper.TryLoad(() => { tEACHERTableAdapter.Update(langClasses.TEACHER); }, "Teacher Changes"))
                     PopulateData();
                 _dataLoadHelper.ShowWarningIfNeeded();
             }

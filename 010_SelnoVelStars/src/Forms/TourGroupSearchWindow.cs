@@ -168,25 +168,18 @@ namespace SelnoVel.Stars.Forms
         private void ClearButton_Click(object sender, EventArgs e)
         {
             tOURGROUPSBindingSource.DataSource = null;
-            textSNo.Text = "";
-            textFName.Text = "";
-            textFamily.Text = "";
-            comboStatus.SelectedValue = (int)HomestaySearchStatusOption.AllUnplaced;
-            textLName.Text = "";
+            textName.Text = "";
+            textAgent.Text = "";
+            comboStatus.SelectedValue = StatusAllValue;
             comboDateOption.SelectedValue = (int)TourSearchDateOption.All;
         }
 
         private void dataGrid_SelectionChanged(object sender, EventArgs e)
         {
             if (dataGrid.SelectedRows.Count == 1)
-            {
                 ActionsGroup.EnableItem("ViewModify");
-                ActionsGroup.EnableItem("View Provider");
-            }
             else
-            {
                 ActionsGroup.DisableItem("ViewModify");
-                }
         }
 
         private void dataGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
