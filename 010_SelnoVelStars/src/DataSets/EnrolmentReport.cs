@@ -19,7 +19,7 @@ namespace SelnoVel.Stars.DataSets
         /// <summary>The columns the EnrollmentReport_Starting, _Current and _Finishing functions return (P_ENROLMENT_REPORTTableAdapter).</summary>
         public partial class P_ENROLMENT_REPORTDataTable : TypedDataTable<P_ENROLMENT_REPORTRow>
         {
-            private const string Columns_ =
+            private const string ColumnNames =
                 "ADDRESS_COUNTRY ADDRESS1 ADDRESS2 ADDRESS3 ADDRESS4 AGENT_CODE AGENT_NAME ARRIVED AWARDED CLASS_TYPE_NO COUNTRY_NAME COURSE_CODE COURSE_NAME CUR_ATT CURRENT_WK " +
                 "CUSTOM_1 CUSTOM_10 CUSTOM_2 CUSTOM_3 CUSTOM_4 CUSTOM_5 CUSTOM_6 CUSTOM_7 CUSTOM_8 CUSTOM_9 DOB E_CUSTOM_1 E_CUSTOM_10 E_CUSTOM_2 E_CUSTOM_3 E_CUSTOM_4 E_CUSTOM_5 E_CUSTOM_6 E_CUSTOM_7 E_CUSTOM_8 E_CUSTOM_9 " +
                 "EMAIL END_DATE ENROL_NO FACULTY_NAME FAX FNAME FORM_SIGNED GENDER HOLIDAYS_IN_PERIOD L_FAX L_PH LANGUAGE_DESC LNAME MNAME MOBILE O_FAX O_PH OFFER_DATE OUT_LOC_NO " +
@@ -30,15 +30,15 @@ namespace SelnoVel.Stars.DataSets
                 "CON2_NAME CON2_ADDRESS1 CON2_ADDRESS2 CON2_SUBURB CON2_STATE CON2_PHONE1 CON2_PHONE2 CON2_EMAIL CON2_CONTACT_INFO CON2_POSTCODE AUSI";
 
             private const string Dates = " DOB END_DATE OFFER_DATE START_DATE MaxVisaExpiry GroupFromDate GroupToDate COE_From COE_To ";
-            private const string Numbers = " CLASS_TYPE_NO CURRENT_WK ENROL_NO HOLIDAYS_IN_PERIOD OUT_LOC_NO TOTAL_WKS WEEKS_IN_PERIOD ";
-            private const string Amounts = " CUR_ATT OVR_ATT OUTSTANDING_FEES BALANCE STUDENT_BALANCE GroupCurrentAttendance GroupOverallAttendance COE_CurrentAttendance COE_OverallAttendance ";
+            private const string Numbers = " CLASS_TYPE_NO CURRENT_WK ENROL_NO HOLIDAYS_IN_PERIOD OUT_LOC_NO TOTAL_WKS ";
+            private const string Amounts = " WEEKS_IN_PERIOD CUR_ATT OVR_ATT OUTSTANDING_FEES BALANCE STUDENT_BALANCE GroupCurrentAttendance GroupOverallAttendance COE_CurrentAttendance COE_OverallAttendance ";
             private const string Flags = " ARRIVED AWARDED FORM_SIGNED OVERSEAS_STUDENT PENDING_RE_ENROL RE_ENROL ";
 
             public P_ENROLMENT_REPORTDataTable() : base("P_ENROLMENT_REPORT") { }
 
             protected override void InitClass()
             {
-                foreach (string name in Columns_.Split(' '))
+                foreach (string name in ColumnNames.Split(' '))
                 {
                     string key = " " + name + " ";
                     Column(name, Dates.Contains(key) ? typeof(DateTime) : Numbers.Contains(key) ? typeof(int) : Amounts.Contains(key) ? typeof(decimal) : Flags.Contains(key) ? typeof(bool) : typeof(string));
