@@ -1,5 +1,5 @@
 using System.Data;
-using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Codes;
 
 namespace SelnoVel.Stars.Forms
 {

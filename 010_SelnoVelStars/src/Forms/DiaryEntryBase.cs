@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.DataSets.DiaryTableAdapters;
 using SelnoVel.Stars.DataSets.UserSimpleTableAdapters;
 using SelnoVel.Stars.Properties;
 
@@ -49,7 +48,7 @@ namespace SelnoVel.Stars.Forms
             // A saved entry shows the users already asked to attend to it; a new one has none.
             if (!diaryRow.IsNull("DIARY_NO"))
             {
-                using (var adapter = new QueriesTableAdapter().NoTimeout())
+                using (var adapter = new DataSets.DiaryTableAdapters.QueriesTableAdapter().NoTimeout())
                 {
                     var userNos = adapter.GetDiaryAttentionUsers((int)diaryRow["DIARY_NO"]).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["USER_NO"])).ToList();
                     for (var i = 0; i < listAttention.Items.Count; i++)

@@ -47,17 +47,18 @@ namespace SelnoVel.Stars.Forms
                         control = combo;
                         break;
                     case SurveyFieldType.CheckBox:
-                        control = new CheckBox { Checked = answer != null && !answer.IsFILLIN_TEXTNull() && answer.FILLIN_TEXT == bool.TrueString };
+                        control = new CheckBox { Checked = answer != null && !answer.IsNull("FILLIN_TEXT") && answer.FILLIN_TEXT == bool.TrueString };
                         break;
                     default:
-                        control = new TextBox { Text = answer == null || answer.IsFILLIN_TEXTNull() ? "" : answer.FILLIN_TEXT };
+                        control = new TextBox { Text = answer == null || answer.IsNull("FILLIN_TEXT") ? "" : answer.FILLIN_TEXT };
                         break;
                 }
                 control.Width = 250;
                 tableFields.Controls.Add(new Label { Text = field.NAME, AutoSize = true, Anchor = AnchorStyles.Left });
                 tableFields.Controls.Add(control);
                 _fieldControls[field.SURVEY_TYPE_FIELDS_ID] = control;
-                if (control is ComboBox groupCombo && answer != null && !answer.IsSURVEY_GROUP_VALUE_IDNull())
+                var groupCombo = control as ComboBox;
+                if (groupCombo != null && answer != null && !answer.IsNull("SURVEY_GROUP_VALUE_ID"))
                     Shown += (s, e) => groupCombo.SelectedValue = answer.SURVEY_GROUP_VALUE_ID;
             }
         }
@@ -68,7 +69,7 @@ namespace SelnoVel.Stars.Forms
             _survey.COMMENTS = textComments.Text;
 
             foreach (var old in _answers.Where(a => a.RowState != DataRowState.Deleted && a.STUDENT_SURVEY_ID == _survey.STUDENT_SURVEY_ID).ToList())
-                _answers.RemoveSTUDENT_SURVEY_DATARow(old);
+                _answers.Rows.Remove(old);
             using (var db = new StarsDB())
             {
                 SqlTransaction transaction = db.BeginTransaction();
@@ -79,7 +80,7 @@ namespace SelnoVel.Stars.Forms
                 }
                 foreach (var field in _fields)
                 {
-                    var answer = _answers.NewSTUDENT_SURVEY_DATARow();
+                    var answer = (StudentDetail.STUDENT_SURVEY_DATARow)_answers.NewRow();
                     answer.STUDENT_SURVEY_ID = _survey.STUDENT_SURVEY_ID;
                     answer.SURVEY_FIELDS_ID = field.SURVEY_TYPE_FIELDS_ID;
                     var control = _fieldControls[field.SURVEY_TYPE_FIELDS_ID];
@@ -90,11 +91,11 @@ namespace SelnoVel.Stars.Forms
                     {
                         insert.Parameters.Add("@survey", SqlDbType.Int).Value = answer.STUDENT_SURVEY_ID;
                         insert.Parameters.Add("@field", SqlDbType.Int).Value = answer.SURVEY_FIELDS_ID;
-                        insert.Parameters.Add("@text", SqlDbType.NVarChar, -1).Value = answer.IsFILLIN_TEXTNull() ? (object)DBNull.Value : answer.FILLIN_TEXT;
-                        insert.Parameters.Add("@value", SqlDbType.Int).Value = answer.IsSURVEY_GROUP_VALUE_IDNull() ? (object)DBNull.Value : answer.SURVEY_GROUP_VALUE_ID;
+                        insert.Parameters.Add("@text", SqlDbType.NVarChar, -1).Value = answer["FILLIN_TEXT"];
+                        insert.Parameters.Add("@value", SqlDbType.Int).Value = answer["SURVEY_GROUP_VALUE_ID"];
                         insert.ExecuteNonQuery();
                     }
-                    _answers.AddSTUDENT_SURVEY_DATARow(answer);
+                    _answers.Rows.Add(answer);
                 }
                 transaction.Commit();
             }

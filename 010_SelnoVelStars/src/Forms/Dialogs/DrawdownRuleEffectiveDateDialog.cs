@@ -8,7 +8,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
     /// Asks from when changed drawdown rules apply: to enrolments accepted, offered or starting on
     /// or after a date.
     /// </summary>
-    public partial class DrawdownRuleEffectiveDateDialog : Form
+    internal partial class DrawdownRuleEffectiveDateDialog : Form
     {
         public DrawdownRuleEffectiveDateDialog()
         {

@@ -14,7 +14,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
     /// the fees given; with no fees given the fee stays as set and cannot be changed), its
     /// quantity, how the quantity is worked out, and what happens when the fee is already there.
     /// </summary>
-    public partial class ProductAutoIncludeEditor : Form
+    internal partial class ProductAutoIncludeEditor : Form
     {
         private readonly FeeSimple _fees;
         private readonly FeeSearchPopup _feePopup;

@@ -99,7 +99,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			// The row is created from the shared table but not added to it, so it stays detached
 			// until OK. Cancel simply drops it, and the remove button skips the confirmation for
 			// it.
-			var newField = _masterSurveyTypeFieldsDataTable.NewSURVEY_TYPE_FIELDSRow();
+			var newField = (SURVEY_TYPE_FIELDSRow)_masterSurveyTypeFieldsDataTable.NewRow();
 			newField.SURVEY_TYPERow = _surveyTypeRow;
 			// The new field goes after the current highest position, or takes 0 when the list is
 			// empty. For example, positions 0,1,2 give 3.
@@ -112,10 +112,10 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			{
 				case SurveyFieldType.TextField:
 				case SurveyFieldType.CheckBox:
-					newField.SURVEY_GROUPRow = null;
+					newField["SURVEY_GROUP_ID"] = DBNull.Value;
 					break;
 				case SurveyFieldType.SurveyGroup:
-					newField.SURVEY_GROUPRow = surveyGroup;
+					newField.SURVEY_GROUP_ID = surveyGroup.SURVEY_GROUP_ID;
 					break;
 			}
 			_surveyTypeFieldsRows.Add(newField);
@@ -290,7 +290,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			                 select field;
 			foreach (var field in itemsToAdd.ToList())
 			{
-				_masterSurveyTypeFieldsDataTable.AddSURVEY_TYPE_FIELDSRow(field);
+				_masterSurveyTypeFieldsDataTable.Rows.Add(field);
 			}
 
 			textName.DataBindings.WriteAllValues();

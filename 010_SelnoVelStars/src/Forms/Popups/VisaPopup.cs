@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
-using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Codes;
 
 namespace SelnoVel.Stars.Forms.Popups
 {
@@ -33,10 +33,12 @@ namespace SelnoVel.Stars.Forms.Popups
 
         public void SetValues(StudentDetail.VISARow row)
         {
-            comboVisaType.SelectedValue = row.VISA_TYPE;
-            textVisaNo.Text = row.VISA_NO;
+            // The visa's type, number and end are read by name: StudentDetail's VISA table does not
+            // declare them yet.
+            comboVisaType.SelectedValue = row["VISA_TYPE"];
+            textVisaNo.Text = row["VISA_NO"] as string;
             dateFrom.Value = row.FROM_DATE;
-            dateTo.Value = row.TO_DATE;
+            dateTo.Value = (DateTime)row["TO_DATE"];
         }
 
         public event EventHandler OKClicked;
