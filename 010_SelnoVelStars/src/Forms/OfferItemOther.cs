@@ -840,7 +840,7 @@ namespace SelnoVel.Stars.Forms
             offerItemData.DISC_AMOUNT = Discount;
             offerItemData.TAX_AMOUNT = Tax;
             offerItemData.DESCRIPTION = textDescription.Text;
-            offerItemData.PERIOD_LENGTH = (int)numericQty.Value;
+            offerItemData.PERIOD_LENGTH = (short)numericQty.Value;
             offerItemData.DISC_TAX_AMOUNT = DiscountTax;
 
             if (!checkApplyCommission.Checked)

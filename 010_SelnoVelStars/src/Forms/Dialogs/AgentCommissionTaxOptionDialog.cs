@@ -10,7 +10,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
     /// </summary>
     public partial class AgentCommissionTaxOptionDialog : Form
     {
-        public byte SelectedTaxOption => radioIncludeTax.Checked ? (byte)1 : (byte)0;
+        public short SelectedTaxOption => radioIncludeTax.Checked ? (short)1 : (short)0;
 
         public AgentCommissionTaxOptionDialog(DataRow commissionRow)
         {
