@@ -83,5 +83,27 @@ namespace Dialogs.Tests
             Assert.Equal("12345", company["AVETMISS_ORG_ID"]);
             Assert.Equal((short)StateIdentifier.Victoria, company["AVETMISS_STATE"]);
         }
+    
+        [Fact]
+        public void SelectEnrol_gives_back_the_chosen_enrolment()
+        {
+            var enrols = new StudentDetail().ENROL_SIMPLE;
+            foreach (var (no, agent, start) in new[] { (11, 3, new DateTime(2026, 1, 5)), (12, 4, new DateTime(2026, 4, 6)) })
+            {
+                var enrol = (StudentDetail.ENROL_SIMPLERow)enrols.NewRow();
+                enrol.ENROL_NO = no; enrol.AGENT_NO = agent; enrol.ST_DATE = start; enrol.END_DATE = start.AddDays(60); enrol.COURSE_NAME = "General English";
+                enrols.Rows.Add(enrol);
+            }
+            using (var dialog = new SelectEnrolDialog(enrols))
+            {
+                dialog.Show();
+                var grid = Find<DataGridView>(dialog, "dataGrid");
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                Assert.Equal(12, dialog.SelectedEnrolNo);
+                Assert.Equal(4, dialog.SelectedEnrolAgentNo);
+                Assert.Equal(new DateTime(2026, 4, 6), dialog.SelectedEnrolStartDate);
+                Assert.True(Find<Button>(dialog, "buttonOK").Enabled);
+            }
+        }
     }
 }
