@@ -23,7 +23,7 @@ namespace Dialogs.Tests
         }
 
         [Fact]
-        public void AgentSearch_lists_nothing_until_searched_and_gives_back_the_agent_chosen()
+        public void AgentSearch_filters_by_code_and_country_and_leaves_out_agent_1_unless_showAll()
         {
             using (var form = new Form())
             {
@@ -31,8 +31,7 @@ namespace Dialogs.Tests
                 form.Controls.Add(popup);
                 form.Show();
                 var grid = (DataGridView)popup.Controls.Find("dataGrid", true)[0];
-                Assert.Equal(0, grid.Rows.Count);
-                Assert.Null(popup.SelectedAgent);
+                Assert.Equal(2, grid.Rows.Count);
 
                 popup.SearchCode = "gl";
                 Assert.Equal(2, grid.Rows.Count);
@@ -42,19 +41,14 @@ namespace Dialogs.Tests
                 // Wildcard characters typed in the search match themselves.
                 popup.SearchCountry = null;
                 popup.SearchCode = "[50%]";
-                Assert.Equal(1, popup.SelectedAgent);
+                Assert.Null(popup.SelectedAgent);
             }
-        }
-
-        [Fact]
-        public void AgentSearch_with_showAll_lists_every_agent_at_once()
-        {
             using (var form = new Form())
             {
-                var popup = new AgentSearchPopup(Agents(), showAll: true);
+                var popup = new AgentSearchPopup(Agents(), showAll: true) { SearchCode = "[50%]" };
                 form.Controls.Add(popup);
                 form.Show();
-                Assert.Equal(3, ((DataGridView)popup.Controls.Find("dataGrid", true)[0]).Rows.Count);
+                Assert.Equal(1, popup.SelectedAgent);
             }
         }
 

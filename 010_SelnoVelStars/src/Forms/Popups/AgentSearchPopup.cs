@@ -6,8 +6,8 @@ namespace SelnoVel.Stars.Forms.Popups
 {
     /// <summary>
     /// Lists the agents of the AGENT table it is given (OfferSimple's or TourGroupSimple's),
-    /// filtered by the typed code or name and by SearchCountry. With showAll the whole list shows
-    /// before anything is typed; otherwise it stays empty until a search is given.
+    /// filtered by the typed code or name and by SearchCountry. Agent 1 stands for no agent (all
+    /// agents, in a search); it is listed only with showAll.
     /// </summary>
     internal partial class AgentSearchPopup : UserControl
     {
@@ -43,8 +43,7 @@ namespace SelnoVel.Stars.Forms.Popups
         private void ApplyFilter()
         {
             var country = _searchCountry.HasValue && _agents.Table.Columns.Contains("COUNTRY_NO") ? $"COUNTRY_NO = {_searchCountry.Value}" : "";
-            var text = PopupSearch.Contains(textSearch.Text, "CODE", "AGENT_NAME");
-            _agents.RowFilter = !_showAll && text == "" && country == "" ? "1 = 0" : PopupSearch.And(text, country);
+            _agents.RowFilter = PopupSearch.And(_showAll ? "" : "AGENT_NO <> 1", PopupSearch.Contains(textSearch.Text, "CODE", "AGENT_NAME"), country);
         }
 
         protected override void WndProc(ref Message m)
