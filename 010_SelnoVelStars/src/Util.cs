@@ -16,7 +16,7 @@ namespace SelnoVel.Stars
 {
     public static partial class Util
     {
-        public static string EscapeStringForLikeExpression(string s)
+        public static string EscapeStringForLikeExpression(this string s)
         {
             return s.Replace("[", "[[]").Replace("_", "[_]").Replace("%", "[%]");
         }

@@ -535,5 +535,11 @@ namespace SelnoVel.Stars.Forms
                 airportPopup.Show(dataGrid, dataGrid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true).Location, ToolStripDropDownDirection.Right);
             }
         }
+
+        private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (dataGrid.Columns[e.ColumnIndex].DataPropertyName == "STATUS_NO")
+                e.ShowEnumDescription(typeof(AirportStatus));
+        }
     }
 }

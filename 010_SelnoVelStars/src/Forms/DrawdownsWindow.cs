@@ -272,6 +272,17 @@ namespace SelnoVel.Stars.Forms
             ConfirmFeesLayoutPanelL.ResumeLayout(true);
         }
 
+        /// <summary>
+        /// Adds one line of the summary to <paramref name="panel"/>: the fee type's name and its
+        /// amount, or "Total" in bold for the grand total (no fee type).
+        /// </summary>
+        private void AddSumsControls(TableLayoutPanel panel, FeeDefNo? feeType, decimal amount)
+        {
+            var font = new Font("Arial", 12F, feeType == null ? FontStyle.Bold : FontStyle.Regular);
+            panel.Controls.Add(new Label { AutoSize = true, Font = font, Margin = new Padding(4, 0, 4, 0), Padding = new Padding(4, 7, 4, 7), Text = feeType == null ? "Total" : feeType.Value.GetDescription() });
+            panel.Controls.Add(new Label { AutoSize = true, Font = font, Margin = new Padding(4, 0, 4, 0), Padding = new Padding(4, 7, 4, 7), Text = string.Format("{0:c}", amount) });
+        }
+
         private void comboLocation_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Ignores the change while the list has no selection, for example during binding.
@@ -556,5 +567,11 @@ namespace SelnoVel.Stars.Forms
         #endregion Design Handlers
 
 
+
+        private void CalculatedDetailDataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (CalculatedDetailDataGrid.Columns[e.ColumnIndex].DataPropertyName == "FEE_DEF_NO")
+                e.ShowEnumDescription(typeof(FeeDefNo));
+        }
     }
 }

@@ -894,5 +894,18 @@ namespace SelnoVel.Stars.Forms {
             }
         }
         #endregion
+
+        private void AutoIncludeDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            switch (AutoIncludeDataGridView.Columns[e.ColumnIndex].DataPropertyName)
+            {
+                case "QtyCalculationType":
+                    e.ShowEnumDescription(typeof(ProductAutoIncludeQtyCalculationType));
+                    break;
+                case "DuplicateResolution":
+                    e.ShowEnumDescription(typeof(ProductAutoIncludeDuplicateResolution));
+                    break;
+            }
+        }
     }
 }

@@ -60,6 +60,12 @@ namespace SelnoVel.Stars.Forms
                 return result;
             }
         }
+        /// <summary>True when the saved column settings hide the column.</summary>
+        private static bool IsColumnHiddenInSettings(List<ColumnData> savedSettings, string columnName)
+        {
+            var state = new ColumnSettingsState { savedSettings = savedSettings };
+            return !IsColumnVisible(columnName, ref state);
+        }
         public partial class MoodleStudentSimple
         {
             public string Studno { get; set; }
@@ -161,5 +167,37 @@ namespace SelnoVel.Stars.Forms
         private static string _apilink = Globals.Configuration.__MoodleAPILink;
 
         static string _CompanyName = Globals.Configuration.Company.Name;
+
+        private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            string column = dataGrid.Columns[e.ColumnIndex].DataPropertyName;
+            if (column == "STATUS_NO")
+            {
+                e.ShowEnumDescription(typeof(StarsDB.Enums.EnrolmentStatus));
+                return;
+            }
+            // The numbers the configuration holds are shown by their names.
+            if (!(e.Value is int))
+                return;
+            var tables = Globals.Configuration.DataTables;
+            switch (column)
+            {
+                case "CLASS_TYPE_NO":
+                    e.Value = tables.CLASS_TYPE.FindByCLASS_TYPE_NO((int)e.Value).CLASS_TYPE_DESC;
+                    break;
+                case "LOCATION_NO":
+                    e.Value = tables.LOCATION.FindByLOCATION_NO((int)e.Value).LOCATION_NAME;
+                    break;
+                case "COUNTRY_NO":
+                    e.Value = tables.COUNTRY.FindByCOUNTRY_NO((int)e.Value).COUNTRY_NAME;
+                    break;
+                case "LANGUAGE_NO":
+                    e.Value = tables.LANGUAGE.FindByLANGUAGE_NO((int)e.Value).LANGUAGE_DESC;
+                    break;
+                default:
+                    return;
+            }
+            e.FormattingApplied = true;
+        }
     }
 }

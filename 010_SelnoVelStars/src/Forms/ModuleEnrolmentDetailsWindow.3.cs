@@ -454,6 +454,11 @@ namespace SelnoVel.Stars.Forms
             this.eNROL_HOLIDAYTableAdapter.Fill(languageEnrolDetail.ENROL_HOLIDAY, _enrolNo);
         }
 
+        private void SetStatusText()
+        {
+            this.DetailsStatus.Text = ((StarsDB.Enums.EnrolmentStatus)this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].STATUS_NO).GetDescription();
+        }
+
         private void SetCaption()
         {
             var row = this.languageEnrolDetail.MODULE_ENROL_DETAIL[0];

@@ -412,5 +412,23 @@ namespace SelnoVel.Stars.Forms
             }
             base.Dispose(disposing);
         }
+
+        private void ChangesData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (ChangesData.Columns[e.ColumnIndex].DataPropertyName == "TYPE_NO")
+                e.ShowEnumDescription(typeof(StarsDB.Enums.EnrolPeriodType));
+        }
+
+        private void LeaveData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (LeaveData.Columns[e.ColumnIndex].DataPropertyName == "OPTION_NO")
+                e.ShowEnumDescription(typeof(StarsDB.Enums.EnrolHolidayOption));
+        }
+
+        private void dataModules_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (dataModules.Columns[e.ColumnIndex].DataPropertyName == "AVETMISS_OUTCOME")
+                e.ShowEnumDescription(typeof(OutcomeIdentifierNational));
+        }
     }
 }

@@ -252,6 +252,16 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+        /// <summary>
+        /// Chooses the advice by whether the current user may create fees.
+        /// </summary>
+        private void ShowNoFeesMessage(String FeeTypeDesc)
+        {
+            MessageBox.Show(this, "Whoops, it looks like there are no " + FeeTypeDesc + " fees set up yet!\n\n" +
+                (Globals.HasPermission(Permissions.UtilitiesFeesNew) ? "Go to Utilities>Fees to set one up." : "Please ask your manager to set one up."),
+                "No " + FeeTypeDesc + " Fees", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         private void airportTransferToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var airportRow = offerDetail.OFFER_ITEM.NewOFFER_ITEMRow();

@@ -2196,5 +2196,23 @@ namespace SelnoVel.Stars.Forms
         private DataGridViewTextBoxColumn MOBILEColumn;
         private DataGridViewTextBoxColumn O_PHColumn;
         private DataGridViewTextBoxColumn O_FAXColumn;
+
+        private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            switch (dataGrid.Columns[e.ColumnIndex].DataPropertyName)
+            {
+                case "STATUS_NO":
+                    e.ShowEnumDescription(typeof(StarsDB.Enums.OfferStatus));
+                    break;
+                case "COUNTRY_NO":
+                    // Shows the country name instead of its number.
+                    if (e.Value is int)
+                    {
+                        e.Value = Globals.Configuration.DataTables.COUNTRY.FindByCOUNTRY_NO((int)e.Value).COUNTRY_NAME;
+                        e.FormattingApplied = true;
+                    }
+                    break;
+            }
+        }
     }
 }

@@ -1025,5 +1025,11 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+
+        private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (dataGrid.Columns[e.ColumnIndex].DataPropertyName == "FEE_DEF_NO")
+                e.ShowEnumDescription(typeof(StarsDB.Enums.Financial.FeeDefNo));
+        }
     }
 }

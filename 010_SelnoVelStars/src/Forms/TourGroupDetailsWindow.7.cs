@@ -66,6 +66,11 @@ namespace SelnoVel.Stars.Forms
             HideOrShowAccomPage();
         }
 
+        private void SetStatusText()
+        {
+            DetailsStatus.Text = ((StarsDB.Enums.TourGroupStatus)tourGroupDetail.TOUR_GROUPS[0].STATUS).GetDescription();
+        }
+
         private void SetCaption()
         {
             // DetailsStatus must already hold the current status text, which is why SetStatusText

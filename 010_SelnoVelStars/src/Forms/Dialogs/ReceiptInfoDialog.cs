@@ -415,5 +415,11 @@ namespace SelnoVel.Stars.Forms.Dialogs
         private GroupBox groupBox1;
         private GroupBox groupBox2;
         private System.ComponentModel.IContainer components = null;
+
+        private void PaymentDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (PaymentDataGridView.Columns[e.ColumnIndex].DataPropertyName == "PAY_TYPE_NO")
+                e.ShowEnumDescription(typeof(StarsDB.Enums.Financial.ReceiptPayType));
+        }
     }
 }

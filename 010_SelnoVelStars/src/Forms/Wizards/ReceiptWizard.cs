@@ -1168,5 +1168,12 @@ namespace SelnoVel.Stars.Forms.Wizards
                 }
             }
         }
+
+        private void PaymentData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // The payment type column holds the number the type combo gave.
+            if (PaymentData.Columns[e.ColumnIndex].Name == "PaymentTypeColumn")
+                e.ShowEnumDescription(typeof(StarsDB.Enums.Financial.ReceiptPayType));
+        }
     }
 }
