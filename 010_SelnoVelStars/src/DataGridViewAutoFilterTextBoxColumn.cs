@@ -88,15 +88,16 @@ namespace SelnoVel.Stars
         }
 
         /// <summary>
-        /// The column's values in the rows the other filters leave, as invariant text, sorted.
+        /// The column's values in the rows the other filters leave: each as invariant text (what
+        /// SetFilter takes) with the text the grid shows for it, sorted by the shown text.
         /// </summary>
-        private List<string> DistinctValues(out bool anyBlank)
+        private List<KeyValuePair<string, string>> DistinctValues(out bool anyBlank)
         {
             anyBlank = false;
-            var values = new SortedSet<string>(StringComparer.CurrentCultureIgnoreCase);
+            var values = new Dictionary<string, string>();
             BindingSource source = Source;
             if (source == null)
-                return values.ToList();
+                return new List<KeyValuePair<string, string>>();
 
             string filter = source.Filter;
             string others = FilterWithoutThisColumn(filter);
@@ -105,43 +106,43 @@ namespace SelnoVel.Stars
                 source.Filter = others;
             try
             {
-                PropertyDescriptor property = source.GetItemProperties(null).Find(DataPropertyName, true);
-                if (property != null)
-                    foreach (object item in source.List)
-                    {
-                        object v = property.GetValue(item);
-                        string text = v == null || v == DBNull.Value ? null : Convert.ToString(v, CultureInfo.InvariantCulture);
-                        if (string.IsNullOrEmpty(text))
-                            anyBlank = true;
-                        else
-                            values.Add(text);
-                    }
+                foreach (DataGridViewRow row in DataGridView.Rows)
+                {
+                    if (row.IsNewRow)
+                        continue;
+                    DataGridViewCell cell = row.Cells[Index];
+                    object v = cell.Value;
+                    string raw = v == null || v == DBNull.Value ? null : Convert.ToString(v, CultureInfo.InvariantCulture);
+                    if (string.IsNullOrEmpty(raw))
+                        anyBlank = true;
+                    else if (!values.ContainsKey(raw))
+                        values.Add(raw, Convert.ToString(cell.FormattedValue));
+                }
             }
             finally
             {
                 if (swap)
                     source.Filter = filter;
             }
-            return values.ToList();
+            return values.OrderBy(pair => pair.Value, StringComparer.CurrentCultureIgnoreCase).ToList();
         }
 
         private void ShowDropDown(Rectangle headerBounds)
         {
             bool anyBlank;
-            List<string> values = DistinctValues(out anyBlank);
-            var menu = new ContextMenuStrip();
-            var choices = new List<string> { All };
-            choices.AddRange(values);
+            var choices = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>(All, All) };
+            choices.AddRange(DistinctValues(out anyBlank));
             if (anyBlank)
             {
-                choices.Add(Blanks);
-                choices.Add(NonBlanks);
+                choices.Add(new KeyValuePair<string, string>(Blanks, Blanks));
+                choices.Add(new KeyValuePair<string, string>(NonBlanks, NonBlanks));
             }
             string current = IsFiltered ? _currentChoice : All;
-            foreach (string choice in choices)
+            var menu = new ContextMenuStrip();
+            foreach (var choice in choices)
             {
-                string picked = choice;
-                var item = new ToolStripMenuItem(choice) { Checked = choice == current };
+                string picked = choice.Key;
+                var item = new ToolStripMenuItem(choice.Value) { Checked = picked == current };
                 item.Click += (s, e) => SetFilter(picked);
                 menu.Items.Add(item);
             }
