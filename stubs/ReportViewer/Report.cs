@@ -39,7 +39,7 @@ namespace Microsoft.Reporting.WinForms
 
     public sealed class ReportDataSourceCollection : Collection<ReportDataSource> { }
 
-    public sealed class LocalReport
+    public sealed partial class LocalReport
     {
         internal readonly Dictionary<string, ReportParameter> Parameters = new Dictionary<string, ReportParameter>();
 
