@@ -20,7 +20,7 @@ namespace SelnoVel.Stars
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
 			// An earlier handler that already set Handled gets its decision kept.
-			if (InputType == RestrictedInputType.None || e.Handled)
+			if (InputType == RestrictedInputType.Any || e.Handled)
 			{
 				// Allow keypress to go through
 				base.OnKeyPress(e);

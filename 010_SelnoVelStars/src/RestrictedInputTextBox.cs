@@ -21,7 +21,7 @@ namespace SelnoVel.Stars
         {
             // A key press already marked handled by an earlier handler goes straight to the base
             // class without filtering.
-            if (InputType == RestrictedInputType.NoRestriction || e.Handled)
+            if (InputType == RestrictedInputType.Any || e.Handled)
             {
                 base.OnKeyPress(e);
                 return;

@@ -196,7 +196,7 @@ namespace SelnoVel.Stars.Forms
                 DataSets.Diary.DIARYRow modifyDiary = (DataSets.Diary.DIARYRow)((DataRowView)dataGrid.Rows[rowIndex].DataBoundItem).Row;
                 // Edit rights depend on authorship: own notes need the own-edit permission,
                 // others' notes the other-edit permission.
-                bool allowEdit = Globals.HasPermission(modifyDiary.USER_NO == Globals.CurrentUser.UserNo ? Permissions.DiaryAgentOwnEdit : Permissions.DiaryAgentOtherEdit);
+                bool allowEdit = Globals.HasPermission(modifyDiary.USER_NO == Globals.CurrentUser.UserNo ? Permissions.DiaryAgentOwnModify : Permissions.DiaryAgentOtherModify);
 
                 // BeginEdit lets the dialog edit the bound row directly while CancelEdit can still
                 // roll back every field if the dialog is dismissed.

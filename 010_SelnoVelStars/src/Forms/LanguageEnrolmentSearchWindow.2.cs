@@ -41,9 +41,9 @@ namespace SelnoVel.Stars.Forms
 						position++;
 					bindingSource.Position = position;
 				}
-				// The date option is forced to AsAt and both pickers take the same date, so the
+				// The date option is forced to Current and both pickers take the same date, so the
 				// search covers that single date.
-				comboDateOption.SelectedValue = (int)LanguageEnrolmentSearchDateOption.AsAt;
+				comboDateOption.SelectedValue = (int)LanguageEnrolmentSearchDateOption.Current;
 				FromDatePicker.Value = ToDatePicker.Value = dateAsOf;
 				DoSearch();
 			};
@@ -100,7 +100,7 @@ namespace SelnoVel.Stars.Forms
 			comboLevel.SetConditionalFormatting(i => { var item = (LevelInfoIdAsObject)i; return item.STATUS != LevelStatus.Inactive ? null : (Color?)SystemColors.GrayText; });
 
 			comboDateOption.BindKvpList(Util.EnumToList<int>(typeof(LanguageEnrolmentSearchDateOption)));
-			comboDateOption.SelectedValue = (int)LanguageEnrolmentSearchDateOption.AsAt;
+			comboDateOption.SelectedValue = (int)LanguageEnrolmentSearchDateOption.Current;
 			comboArrived.BindKvpList(Util.EnumToList<int>(typeof(EnrolArrivedFilter)));
 			comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList().AddKvp(-1, "(All)"));
 			// The window starts with every session selected, via the -1 "(All)" key.

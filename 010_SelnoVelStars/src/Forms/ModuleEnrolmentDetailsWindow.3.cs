@@ -398,7 +398,7 @@ namespace SelnoVel.Stars.Forms
         {
             // A canceled enrolment can be edited only when the configuration allows changes to
             // canceled enrollments.
-            if (this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].STATUS_NO == (byte)StarsDB.Enums.EnrolmentStatusType.Canceled && !Globals.Configuration.AllowChangesToCanceledEnrollments)
+            if (this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].STATUS_NO == (byte)StarsDB.Enums.EnrolmentStatus.Cancelled && !Globals.Configuration.AllowChangesToCanceledEnrollments)
             {
                 this.ActionsGroup.DisableItem("Modify");
             }

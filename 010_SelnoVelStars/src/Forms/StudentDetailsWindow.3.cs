@@ -750,12 +750,13 @@ namespace SelnoVel.Stars.Forms {
                     ((System.Data.DataRowView)DiaryData.Rows[rowIndex]
                         .DataBoundItem).Row;
 
-            // The author needs DiaryEdit. Anyone else needs DiaryDelOvr. The result decides
-            // whether the dialog allows changes and whether attention users are synced.
+            // The author needs DiaryStudentOwnModify. Anyone else needs DiaryStudentOtherModify.
+            // The result decides whether the dialog allows changes and whether attention users
+            // are synced.
             bool userHasOverride = Globals.HasPermission(
                 diaryRow.USER_NO == Globals.CurrentUser.UserNo
-                    ? Permissions.DiaryEdit
-                    : Permissions.DiaryDelOvr);
+                    ? Permissions.DiaryStudentOwnModify
+                    : Permissions.DiaryStudentOtherModify);
 
             // BeginEdit lets Cancel roll the row back to its pre-dialog values through CancelEdit.
             diaryRow.BeginEdit();
