@@ -69,7 +69,7 @@ namespace SelnoVel.Stars
 
 
             // Add course information
-            var cosItem = (from item in dt where item.TYPE_NO == (int)StarsEnums.TourGroupOfferItemType.Course select item);
+            var cosItem = (from item in dt where item.TYPE_NO == (int)StarsDB.Enums.ProductType.Course select item);
             if (cosItem.Any())
             {
                 var row = cosItem.First();
@@ -155,7 +155,7 @@ namespace SelnoVel.Stars
 
 
             // Add fee information
-            var feeItem = (from item in dt where item.TYPE_NO == (int)StarsEnums.TourGroupOfferItemType.Other select item);
+            var feeItem = (from item in dt where item.TYPE_NO == (int)StarsDB.Enums.ProductType.Other select item);
             if (feeItem.Any())
             {
                 var row = feeItem.First();
@@ -174,7 +174,7 @@ namespace SelnoVel.Stars
 
 
             // Add transfer information
-            var transfItem = (from item in dt where item.TYPE_NO == (int)StarsEnums.TourGroupOfferItemType.Transfer orderby DateTime.ParseExact(item.DATA_5, "o", CultureInfo.InvariantCulture) select item);
+            var transfItem = (from item in dt where item.TYPE_NO == (int)StarsDB.Enums.ProductType.AirportTransfer orderby DateTime.ParseExact(item.DATA_5, "o", CultureInfo.InvariantCulture) select item);
             if (transfItem.Any())
             {
                 var row = transfItem.First();

@@ -47,7 +47,7 @@ namespace SelnoVel.Stars.Forms
 
             listCategories.BeginUpdate();
             // Only lookup rows of the agent category type are listed.
-            listCategories.Items.AddRange(Globals.Configuration.DataTables.LOOKUP_CODE.Where(dataRow => dataRow.LOOKUP_TYPE_NO == (int)LookupTypes.AgentCategories).Select(row => new CategoryInfo(row)).ToArray());
+            listCategories.Items.AddRange(Globals.Configuration.DataTables.LOOKUP_CODE.Where(dataRow => dataRow.LOOKUP_TYPE_NO == StarsDB.Codes.LookupType.Category.Agent).Select(row => new CategoryInfo(row)).ToArray());
             for (int i = 0; i < listCategories.Items.Count; i++)
             {
                 listCategories.SetItemChecked(i, true);

@@ -36,7 +36,7 @@ namespace SelnoVel.Stars.Forms
 		/// </summary>
 		private void DoWordMerge()
 		{
-			var optionsDialog = new WordMergeOptionsDialog(WordMergeTemplateTypeFilter.Student);
+			var optionsDialog = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Student);
 			if (optionsDialog.ShowDialog(this) == DialogResult.OK
 				&& optionsDialog.SelectedTemplates.Count > 0)
 			{

@@ -512,7 +512,7 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void DoWordMerge()
         {
-            var dlg = new WordMergeOptionsDialog(WordTemplateDocumentType.Offer);
+            var dlg = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Offer);
             var dialogResult = dlg.ShowDialog(this);
 
             if (dialogResult == DialogResult.OK && dlg.SelectedTemplates.Count > 0)
@@ -675,7 +675,7 @@ namespace SelnoVel.Stars.Forms
                 .ToList();
 
             // Show the dialog
-            using (var dialog = new EmailMergeOptionsDialog(rows.Count, WordTemplateDocumentType.Offer))
+            using (var dialog = new EmailMergeOptionsDialog(rows.Count, StarsDB.Codes.WordTemplates.Offer))
             {
                 // Set default target based on whether all have agents.
                 if (rows.All(x => x.IsAGENT_NONull() || x.AGENT_NO == 1))

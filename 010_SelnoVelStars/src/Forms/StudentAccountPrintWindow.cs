@@ -587,7 +587,7 @@ namespace SelnoVel.Stars.Forms
 
         private void DoWordMerge()
         {
-            var options = new WordMergeOptionsDialog(MailMergeDataSource.StudentAccounts);
+            var options = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Enrolment);
 
             if (options.ShowDialog(this) == DialogResult.OK && options.SelectedTemplates.Count > 0)
             {

@@ -409,7 +409,7 @@ namespace SelnoVel.Stars.Forms {
 			// The row is created detached and only joins the table through AddNewOfferItem after
 			// OK. A cancelled dialog therefore leaves no trace in the dataset.
 			TOUR_GROUP_OFFER_ITEMSRow item = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
-			item.TYPE_NO = (int)TourGroupOfferItemTypes.Homestay;
+			item.TYPE_NO = (int)StarsDB.Enums.ProductType.Accommodation;
 			// Every money field starts at zero rather than DBNull. The cell formatting above reads
 			// all of them, and a typed row throws when a null column is read.
 			item.AMOUNT = item.DISC_AMOUNT = item.COMMISSION_AMOUNT = item.TAX_AMOUNT = item.DISC_TAX_AMOUNT = decimal.Zero;
@@ -435,7 +435,7 @@ namespace SelnoVel.Stars.Forms {
 
 		private void airportTransferToolStripMenuItem_Click(object sender, EventArgs e) {
 			TOUR_GROUP_OFFER_ITEMSRow item = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
-			item.TYPE_NO = (int)TourGroupOfferItemTypes.AirportTransfer;
+			item.TYPE_NO = (int)StarsDB.Enums.ProductType.AirportTransfer;
 			item.AMOUNT = item.DISC_AMOUNT = item.COMMISSION_AMOUNT = item.TAX_AMOUNT = item.DISC_TAX_AMOUNT = decimal.Zero;
 			item.DESCRIPTION = "";
 			item.QTY = numericNumStudents.Value >= 1 ? (int)numericNumStudents.Value : 1;
@@ -469,7 +469,7 @@ namespace SelnoVel.Stars.Forms {
 
 		private void accommodationArrangementToolStripMenuItem_Click(object sender, EventArgs e) {
 			TOUR_GROUP_OFFER_ITEMSRow item = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
-			item.TYPE_NO = (int)TourGroupOfferItemTypes.ArrangementFee;
+			item.TYPE_NO = (int)StarsDB.Enums.ProductType.AccomArrangement;
 			item.AMOUNT = item.DISC_AMOUNT = item.COMMISSION_AMOUNT = item.TAX_AMOUNT = item.DISC_TAX_AMOUNT = decimal.Zero;
 			item.DESCRIPTION = "";
 			item.QTY = numericNumStudents.Value >= 1 ? (int)numericNumStudents.Value : 1;
@@ -489,7 +489,7 @@ namespace SelnoVel.Stars.Forms {
 
 		private void otherToolStripMenuItem_Click(object sender, EventArgs e) {
 			TOUR_GROUP_OFFER_ITEMSRow item = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
-			item.TYPE_NO = (int)TourGroupOfferItemTypes.Other;
+			item.TYPE_NO = (int)StarsDB.Enums.ProductType.Other;
 			item.AMOUNT = item.DISC_AMOUNT = item.COMMISSION_AMOUNT = item.TAX_AMOUNT = item.DISC_TAX_AMOUNT = decimal.Zero;
 			item.DESCRIPTION = "";
 			item.QTY = numericNumStudents.Value >= 1 ? (int)numericNumStudents.Value : 1;
