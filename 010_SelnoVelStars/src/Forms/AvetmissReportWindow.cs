@@ -489,5 +489,33 @@ namespace SelnoVel.Stars.Forms
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Shows the run's result in textcolor, and the error box when showErrors. The worker
+		/// calls it, so it passes itself to the UI thread.
+		/// </summary>
+		private void SetOutcome(string text, bool showErrors = false, Color textcolor = default(Color))
+		{
+			if (InvokeRequired)
+			{
+				Invoke((Action)(() => SetOutcome(text, showErrors, textcolor)));
+				return;
+			}
+			labelResult.Text = text;
+			labelResult.ForeColor = textcolor;
+			labelResult.Visible = true;
+			groupErrors.Visible = showErrors;
+		}
+
+		/// <summary>Adds a line to the error box, from any thread.</summary>
+		private void ReportError(string message)
+		{
+			if (InvokeRequired)
+			{
+				Invoke((Action)(() => ReportError(message)));
+				return;
+			}
+			textErrorReport.AppendText(message + Environment.NewLine);
+		}
 	}
 }

@@ -166,7 +166,7 @@ namespace SelnoVel.Stars.Forms
             // actions itself because RenderingComplete may not bring them back.
             if (e.Error != null)
             {
-                ReportRunFailed(this, e.Error, () => ActionsGroup.EnableAll());
+                ReportWindowSupport.ReportRunFailed(this, e.Error, () => ActionsGroup.EnableAll());
             }
         }
 
@@ -181,7 +181,7 @@ namespace SelnoVel.Stars.Forms
             // handles only the error case.
             if (e.Error != null)
             {
-                ReportRunFailed(this, e.Error, () => EnableButtons());
+                ReportWindowSupport.ReportRunFailed(this, e.Error, () => EnableButtons());
             }
         }
 
