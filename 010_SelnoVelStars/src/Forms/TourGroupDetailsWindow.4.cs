@@ -104,6 +104,12 @@ namespace SelnoVel.Stars.Forms
 			ItemsGrouper.DisplayGroup += ItemsGrouper_DisplayGroup;
 		}
 
+		private void ItemsGrouper_DisplayGroup(object sender, GroupDisplayEventArgs e)
+		{
+			// The items are grouped on their product type, which names the group.
+			e.DisplayValue = e.Value == null ? "" : ((Enum)Enum.ToObject(typeof(StarsDB.Enums.ProductType), e.Value)).GetDescription();
+		}
+
 		private void RemoveGrouping()
 		{
 			ItemsGrouper.RemoveGrouping();
