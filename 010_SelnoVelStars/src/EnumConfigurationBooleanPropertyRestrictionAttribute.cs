@@ -3,27 +3,22 @@ using System;
 namespace SelnoVel.Stars
 {
     /// <summary>
-    /// Puts an enum value in use only while the named boolean property of the configuration is
-    /// true, e.g. [EnumConfigurationBooleanPropertyRestriction("Language")] for the faculty types
-    /// of the language product.
+    /// Marks an enum value as allowed only while the named boolean property of the configuration
+    /// (for example "Language" or "Academic") is true.
     /// </summary>
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class EnumConfigurationBooleanPropertyRestrictionAttribute : Attribute
+    internal sealed class EnumConfigurationBooleanPropertyRestrictionAttribute : Attribute
     {
         public EnumConfigurationBooleanPropertyRestrictionAttribute(string propertyName)
         {
             PropertyName = propertyName;
         }
 
-        public string PropertyName { get; private set; }
+        public string PropertyName { get; }
 
-        /// <summary>True while the configuration's property is true.</summary>
         public bool IsAllowed(object configuration)
         {
-            var property = configuration.GetType().GetProperty(PropertyName);
-            if (property == null || property.PropertyType != typeof(bool))
-                throw new InvalidOperationException("The configuration has no boolean property " + PropertyName + ".");
-            return (bool)property.GetValue(configuration, null);
+            return (bool)configuration.GetType().GetProperty(PropertyName).GetValue(configuration);
         }
     }
 }

@@ -39,12 +39,6 @@ namespace QBFC13Lib
             lock (_records) return _records.Where(r => r.Key == kind).Select(r => (T)r.Value.GetTransparentProxy()).ToList();
         }
 
-        /// <summary>Names of the list records of one kind (Customer, Vendor, Account, ...).</summary>
-        public IList<string> Names(string kind)
-        {
-            lock (_records) return _records.Where(r => r.Key == kind).Select(r => (string)r.Value.GetValue("Name")).ToList();
-        }
-
         /// <summary>The next request of this name (InvoiceAdd, CheckQuery, ...) fails with the given status.</summary>
         public void FailNext(string requestName, int statusCode, string statusMessage)
         {
@@ -59,8 +53,12 @@ namespace QBFC13Lib
             var set = QbObject.Create<IMsgSetResponse>();
             var responses = QbObject.Of(set).Child("ResponseList").Items;
             lock (_records)
+            {
+                // Macros name the transactions added earlier in the same request set only.
+                _macros.Clear();
                 foreach (var request in QbObject.Of(requestSet).Child("RequestList").Items.Select(QbObject.Of))
                     responses.Add(Answer(request).GetTransparentProxy());
+            }
             return set;
         }
 
@@ -100,8 +98,12 @@ namespace QBFC13Lib
         {
             bool isTxn = Transactions.Contains(kind);
             var name = (string)request.GetValue("Name");
-            if (!isTxn && name != null && _records.Any(r => r.Key == kind && string.Equals((string)r.Value.GetValue("Name"), name, StringComparison.OrdinalIgnoreCase)))
-                throw new QbStatus(3100, $"The name \"{name}\" of the list element is already in use.");
+            var parentId = (string)request.Child("ParentRef").GetValue("ListID");
+            var parent = (string)request.Child("ParentRef").GetValue("FullName")
+                ?? _records.Where(r => parentId != null && (string)r.Value.GetValue("ListID") == parentId).Select(r => (string)r.Value.GetValue("FullName")).FirstOrDefault();
+            var fullName = parent == null ? name : parent + ":" + name;
+            if (!isTxn && name != null && _records.Any(r => r.Key == kind && string.Equals((string)r.Value.GetValue("FullName"), fullName, StringComparison.OrdinalIgnoreCase)))
+                throw new QbStatus(3100, $"The name \"{fullName}\" of the list element is already in use.");
             var record = QbObject.Of(QbObject.Create(RecordType(kind)));
             Copy(request, record);
             if (record.Interface == typeof(IORItemRet))
@@ -114,11 +116,11 @@ namespace QBFC13Lib
             }
             else
             {
-                var parent = (string)request.Child("ParentRef").GetValue("FullName");
                 record.SetValue("ListID", id);
-                record.SetValue("FullName", parent == null ? name : parent + ":" + name);
+                record.SetValue("FullName", fullName);
             }
             record.SetValue("EditSequence", _nextId.ToString());
+            ResolveReferences(record);
             var macro = (string)request.GetValue("defMacro");
             if (macro != null) _macros[macro] = id;
             _records.Add(new KeyValuePair<string, QbObject>(kind, record));
@@ -134,6 +136,7 @@ namespace QBFC13Lib
                 record.Values.Remove(total);
             Copy(request, record);
             SetTotal(record);
+            ResolveReferences(record);
             record.SetValue("EditSequence", (_nextId++).ToString());
             return record.GetTransparentProxy();
         }
@@ -258,6 +261,12 @@ namespace QBFC13Lib
                     if (element == null) { copy.Items.Add(item); continue; }
                     var copied = QbObject.Of(QbObject.Create(elementType ?? element.Interface));
                     Copy(element, copied);
+                    foreach (var line in copied.Descendants().Where(d => d.Interface.GetProperty("Amount") != null && d.GetValue("Amount") == null))
+                    {
+                        // A line given by rate has the amount rate × quantity, the quantity 1 when not given.
+                        var rate = line.Descendants().Select(d => d.GetValue("Rate")).OfType<double>().FirstOrDefault();
+                        if (rate != 0) line.SetValue("Amount", rate * ((double?)line.GetValue("Quantity") ?? 1));
+                    }
                     copy.Items.Add(copied.GetTransparentProxy());
                 }
                 if (child.Items.Count == 0) Copy(child, copy);
@@ -267,6 +276,31 @@ namespace QBFC13Lib
                     target.Values["ortype"] = Enum.Parse(ortype.PropertyType, Enum.GetNames(ortype.PropertyType).First(n => n.EndsWith(key)));
                 if (copy.Interface.GetProperty("TxnLineID") != null && !(copy.GetValue("TxnLineID") is string lineId && lineId != "-1"))
                     copy.SetValue("TxnLineID", (_nextId++).ToString("X") + "-L");
+            }
+        }
+
+        /// <summary>
+        /// A reference given by ListID gets the list element's FullName, and the other way round;
+        /// a transaction applied to or linked by TxnID gets its type and number.
+        /// </summary>
+        private void ResolveReferences(QbObject record)
+        {
+            foreach (var applied in record.Descendants().Skip(1).Where(d => d.Interface.GetProperty("TxnType") != null && d.GetValue("TxnID") != null))
+            {
+                var txn = _records.FirstOrDefault(r => Transactions.Contains(r.Key) && (string)r.Value.GetValue("TxnID") == (string)applied.GetValue("TxnID"));
+                if (txn.Value == null) continue;
+                applied.SetValue("TxnType", Enum.Parse(typeof(ENTxnType), "tt" + txn.Key));
+                applied.SetValue("RefNumber", txn.Value.GetValue("RefNumber"));
+            }
+            foreach (var reference in record.Descendants().Where(d => d.Interface == typeof(IQBBaseRef)))
+            {
+                var listId = (string)reference.GetValue("ListID");
+                var fullName = (string)reference.GetValue("FullName");
+                var element = _records.Select(r => r.Value).FirstOrDefault(r => r.GetValue("ListID") != null
+                    && (listId != null ? (string)r.GetValue("ListID") == listId : string.Equals((string)r.GetValue("FullName"), fullName, StringComparison.OrdinalIgnoreCase)));
+                if (element == null) continue;
+                reference.SetValue("ListID", element.GetValue("ListID"));
+                reference.SetValue("FullName", element.GetValue("FullName"));
             }
         }
 
