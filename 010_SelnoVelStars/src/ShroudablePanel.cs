@@ -40,6 +40,10 @@ namespace SelnoVel.Stars
                 _shroud.Visible = value;
                 if (value)
                     _shroud.BringToFront();
+                // What lies under the shroud cannot be reached with the keyboard either.
+                foreach (Control control in Controls)
+                    if (control != _shroud)
+                        control.Enabled = !value;
             }
         }
     }
