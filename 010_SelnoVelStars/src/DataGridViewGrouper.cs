@@ -15,7 +15,7 @@ namespace SelnoVel.Stars
         object Value { get; }
 
         /// <summary>The group's items (DataRowViews for grids on DataTables), in grid order.</summary>
-        IList Rows { get; }
+        IList<object> Rows { get; }
     }
 
     /// <summary>
@@ -216,7 +216,7 @@ namespace SelnoVel.Stars
 
             public object Value { get; }
 
-            public IList Rows { get; } = new List<object>();
+            public IList<object> Rows { get; } = new List<object>();
 
             public override string ToString()
             {
@@ -249,7 +249,7 @@ namespace SelnoVel.Stars
                 foreach (GroupRow group in groups)
                 {
                     Add(group);
-                    AddRange(group.Rows);
+                    AddRange((ICollection)group.Rows);
                 }
                 _properties = new PropertyDescriptorCollection(
                     source.GetItemProperties(null).Cast<PropertyDescriptor>().Select(p => (PropertyDescriptor)new ItemProperty(p)).ToArray());

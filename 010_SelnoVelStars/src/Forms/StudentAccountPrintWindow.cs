@@ -814,6 +814,35 @@ namespace SelnoVel.Stars.Forms
         /// <summary>
         /// Creates a details window for all enrolments in the row/group
         /// </summary>
+        /// <summary>
+        /// Takes a receipt for each enrolment of the row (or of the student's group row) with the
+        /// receipt wizard, and searches again once a receipt has been saved.
+        /// </summary>
+        private void DoReceipt(int rowIndex)
+        {
+            if (rowIndex < 0) return;
+
+            var dataBoundItem = dataGrid.Rows[rowIndex].DataBoundItem;
+
+            IEnumerable<DataSets.StudentAccountPrint.DUERow> dataRows = dataBoundItem is IGroupRow
+                ? ((IGroupRow)dataBoundItem).Rows.Cast<DataRowView>().Select(x => (DataSets.StudentAccountPrint.DUERow)x.Row)
+                : new[] { (DataSets.StudentAccountPrint.DUERow)((DataRowView)dataBoundItem).Row };
+
+            bool saved = false;
+            // Agent number 1 is "no agent", as in the selection handler.
+            foreach (var enrol in dataRows.Select(dataRow => new { dataRow.ENROL_NO, dataRow.AGENT_NO }).Distinct().ToList())
+            {
+                var invoiceDetails = new DataSets.LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLDataTable();
+                using (var tableAdapter = new DataSets.LanguageEnrolDetailTableAdapters.P_LIST_INVOICE_DETAILS_BY_ENROLTableAdapter().NoTimeout())
+                    tableAdapter.Fill(invoiceDetails, enrol.ENROL_NO);
+
+                using (var wizard = new Wizards.ReceiptWizard(invoiceDetails, enrol.AGENT_NO != 1, enrol.ENROL_NO))
+                    saved |= wizard.ShowDialog(this) == DialogResult.OK;
+            }
+
+            if (saved) DoSearch();
+        }
+
         private void ShowEnrolment(int rowIndex)
         {
             if (rowIndex < 0) return;

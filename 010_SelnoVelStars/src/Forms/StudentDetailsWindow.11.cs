@@ -243,6 +243,12 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+        /// <summary>The enrolment's status as the enrolments grid shows it.</summary>
+        private static string GetStatusText(StudentDetail.ENROL_SIMPLERow r)
+        {
+            return ((StarsDB.Enums.EnrolmentStatus)r.STATUS_NO).GetDescription();
+        }
+
         void SetColumnHeaders()
         {
             EnrolmentsData.Columns["cLASS1NAMEDataGridViewTextBoxColumn"].HeaderText = Globals.Configuration.ClassSessions.Class1;
