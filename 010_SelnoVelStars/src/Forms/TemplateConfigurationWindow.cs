@@ -535,5 +535,25 @@ namespace SelnoVel.Stars.Forms
             }
         }
         #endregion
+
+        /// <summary>
+        /// Runs <paramref name="action"/>; when it fails the user is told why, with what it was
+        /// working on, and may retry. Null when the user gives up.
+        /// </summary>
+        private static T? PromptOnError<T>(Func<T> action, string caption, string subject) where T : struct
+        {
+            while (true)
+            {
+                try
+                {
+                    return action();
+                }
+                catch (Exception ex)
+                {
+                    if (MessageBox.Show(subject + "\n\n" + ex.Message, caption, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) != DialogResult.Retry)
+                        return null;
+                }
+            }
+        }
     }
 }
