@@ -507,15 +507,15 @@ namespace SelnoVel.Stars.Forms
 			groupErrors.Visible = showErrors;
 		}
 
-		/// <summary>Adds a line to the error box, from any thread.</summary>
-		private void ReportError(string message)
+		/// <summary>Adds a line to the error box, from any thread (IErrorReporter: the NAT files report through it too).</summary>
+		public void ReportError(string error)
 		{
 			if (InvokeRequired)
 			{
-				Invoke((Action)(() => ReportError(message)));
+				Invoke((Action)(() => ReportError(error)));
 				return;
 			}
-			textErrorReport.AppendText(message + Environment.NewLine);
+			textErrorReport.AppendText(error + Environment.NewLine);
 		}
 	}
 }
