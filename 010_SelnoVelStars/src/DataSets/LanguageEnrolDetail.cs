@@ -978,6 +978,16 @@ namespace SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters
         public virtual LanguageEnrolDetail.ENGLISH_RESULTSDataTable GetData(int ENROL_NO) => GetDataWith<LanguageEnrolDetail.ENGLISH_RESULTSDataTable>(0, ENROL_NO);
     }
 
+    public partial class LANGUAGE_ENROL_DETAILTableAdapter : TypedTableAdapter
+    {
+        protected override SqlCommand[] InitCommandCollection() => new[]
+        {
+            Text("SELECT ENROL_NO, STUD_NO_TEXT, FNAME, MNAME, LNAME, EMAIL, COURSE_NO, COURSE_NAME, CRSE_LEN, ST_DATE, END_DATE, STATUS_NO, AGENT_NO, AGENT_NAME, AGENT_EMAIL, AGENT_EMP_NO FROM LANGUAGE_ENROL_DETAIL WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int)),
+        };
+
+        public virtual int Fill(LanguageEnrolDetail.LANGUAGE_ENROL_DETAILDataTable dataTable, int ENROL_NO) => FillWith(0, dataTable, ENROL_NO);
+    }
+
     public partial class ENROL_COURSE_MODULESTableAdapter : TypedTableAdapter
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
