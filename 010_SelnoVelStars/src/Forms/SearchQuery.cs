@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Text;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Windows.Tests")]
+
 namespace SelnoVel.Stars.Forms
 {
     /// <summary>
