@@ -79,9 +79,6 @@ namespace SelnoVel.Stars.Forms
             // 
             this.TopSplit.Panel2.Controls.Add(this.DataGridSplitter);
             // 
-            // DataGridSplitter
-            // 
-            // 
             // tableLayoutPanel4
             // 
             this.tableLayoutPanel4.ColumnCount = 9;
@@ -118,6 +115,9 @@ namespace SelnoVel.Stars.Forms
             this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.tableLayoutPanel4.TabIndex = 0;
+            // 
+            // DataGridSplitter
+            // 
             this.DataGridSplitter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.DataGridSplitter.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.DataGridSplitter.Name = "DataGridSplitter";
