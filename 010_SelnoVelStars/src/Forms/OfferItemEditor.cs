@@ -129,7 +129,8 @@ namespace SelnoVel.Stars.Forms
 
         OfferItemEditor(short productType, string title, FacultyType[] facultyTypes) {
             this.productType = productType;
-            this.facultyTypes = facultyTypes;
+            // With no faculty type given, the fees of the two offer faculty types are listed.
+            this.facultyTypes = facultyTypes.Length > 0 ? facultyTypes : new[] { FacultyType.Language, FacultyType.ModuleLessons };
             Icon = Resources.mainicon;
 
             InitializeComponent();
@@ -440,10 +441,7 @@ namespace SelnoVel.Stars.Forms
 
         private void InitializePopups()
         {
-            // Each faculty type adds its fees to the list (ClearBeforeFill is off); with no
-            // faculty type given, the fees of every faculty are listed.
-            if (facultyTypes.Length == 0)
-                pRODUCTTableAdapter.FillByTypeNo(feeSimple.PRODUCT, productType, null);
+            // Each faculty type adds its fees to the list (ClearBeforeFill is off).
             foreach (var facultyType in facultyTypes)
                 pRODUCTTableAdapter.FillByTypeNo(feeSimple.PRODUCT, productType, (short)facultyType);
 

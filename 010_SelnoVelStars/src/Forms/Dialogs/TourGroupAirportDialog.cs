@@ -53,10 +53,10 @@ namespace SelnoVel.Stars.Forms.Dialogs
             var assigned = Assignments().Select(a => a.TOUR_GROUP_STUDENT_ID).ToList();
             foreach (var studentId in ticked.Where(id => !assigned.Contains(id)))
             {
-                var assignment = _tourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTS.NewTOUR_GROUP_AIRPORT_STUDENTSRow();
+                var assignment = (TourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTSRow)_tourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTS.NewRow();
                 assignment.TOUR_GROUP_AIRPORT_ID = _airport.TOUR_GROUP_AIRPORT_ID;
                 assignment.TOUR_GROUP_STUDENT_ID = studentId;
-                _tourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTS.AddTOUR_GROUP_AIRPORT_STUDENTSRow(assignment);
+                _tourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTS.Rows.Add(assignment);
             }
             DialogResult = DialogResult.OK;
         }
