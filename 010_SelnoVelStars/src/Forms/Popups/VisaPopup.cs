@@ -33,12 +33,10 @@ namespace SelnoVel.Stars.Forms.Popups
 
         public void SetValues(StudentDetail.VISARow row)
         {
-            // The visa's type, number and end are read by name: StudentDetail's VISA table does not
-            // declare them yet.
-            comboVisaType.SelectedValue = row["VISA_TYPE"];
-            textVisaNo.Text = row["VISA_NO"] as string;
+            comboVisaType.SelectedValue = row.VISA_TYPE;
+            textVisaNo.Text = row.VISA_NO;
             dateFrom.Value = row.FROM_DATE;
-            dateTo.Value = (DateTime)row["TO_DATE"];
+            dateTo.Value = row.TO_DATE;
         }
 
         public event EventHandler OKClicked;
