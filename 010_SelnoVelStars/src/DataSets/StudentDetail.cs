@@ -64,7 +64,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("PU_BY", typeof(string));
                 Column("PU_FROM", typeof(string));
                 Column("PU_TO", typeof(string));
-                Column("STATUS_NO", typeof(int));
+                Column("STATUS_NO", typeof(short));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AIRPORTRow(builder);
@@ -98,7 +98,7 @@ namespace SelnoVel.Stars.DataSets
             public string PU_BY { get => GetValue<string>("PU_BY"); set => this["PU_BY"] = value; }
             public string PU_FROM { get => GetValue<string>("PU_FROM"); set => this["PU_FROM"] = value; }
             public string PU_TO { get => GetValue<string>("PU_TO"); set => this["PU_TO"] = value; }
-            public int STATUS_NO { get => GetValue<int>("STATUS_NO"); set => this["STATUS_NO"] = value; }
+            public short STATUS_NO { get => GetValue<short>("STATUS_NO"); set => this["STATUS_NO"] = value; }
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsOFFER_NONull() => IsNull("OFFER_NO");
