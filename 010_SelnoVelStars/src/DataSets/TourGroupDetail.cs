@@ -204,7 +204,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("TYPE_NO", typeof(int));
                 Column("DisplayOrder", typeof(int));
                 Column("DESCRIPTION", typeof(string));
-                Column("QTY", typeof(decimal));
+                Column("QTY", typeof(int));
                 Column("AMOUNT", typeof(decimal));
                 Column("TAX_AMOUNT", typeof(decimal));
                 Column("DISC_AMOUNT", typeof(decimal));
@@ -253,7 +253,7 @@ namespace SelnoVel.Stars.DataSets
             public int TYPE_NO { get => GetValue<int>("TYPE_NO"); set => this["TYPE_NO"] = value; }
             public int DisplayOrder { get => GetValue<int>("DisplayOrder"); set => this["DisplayOrder"] = value; }
             public string DESCRIPTION { get => GetValue<string>("DESCRIPTION"); set => this["DESCRIPTION"] = value; }
-            public decimal QTY { get => GetValue<decimal>("QTY"); set => this["QTY"] = value; }
+            public int QTY { get => GetValue<int>("QTY"); set => this["QTY"] = value; }
             public decimal AMOUNT { get => GetValue<decimal>("AMOUNT"); set => this["AMOUNT"] = value; }
             public decimal TAX_AMOUNT { get => GetValue<decimal>("TAX_AMOUNT"); set => this["TAX_AMOUNT"] = value; }
             public decimal DISC_AMOUNT { get => GetValue<decimal>("DISC_AMOUNT"); set => this["DISC_AMOUNT"] = value; }
@@ -617,7 +617,7 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TOUR_GROUP_OFFER_ITEMS", "TOUR_GROUP_OFFER_ITEM_ID", true,
-            ("TOUR_GROUP_OFFER_ITEM_ID", SqlDbType.Int), ("TOUR_GROUP_ID", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("DisplayOrder", SqlDbType.Int), ("DESCRIPTION", SqlDbType.NVarChar), ("QTY", SqlDbType.Decimal), ("AMOUNT", SqlDbType.Decimal), ("TAX_AMOUNT", SqlDbType.Decimal), ("DISC_AMOUNT", SqlDbType.Decimal), ("DISC_TAX_AMOUNT", SqlDbType.Decimal), ("COMMISSION_AMOUNT", SqlDbType.Decimal), ("AGENT_COMMISSION_NO", SqlDbType.Int), ("DATA_1", SqlDbType.NVarChar), ("DATA_2", SqlDbType.NVarChar), ("DATA_3", SqlDbType.NVarChar), ("DATA_4", SqlDbType.NVarChar), ("DATA_5", SqlDbType.NVarChar));
+            ("TOUR_GROUP_OFFER_ITEM_ID", SqlDbType.Int), ("TOUR_GROUP_ID", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("DisplayOrder", SqlDbType.Int), ("DESCRIPTION", SqlDbType.NVarChar), ("QTY", SqlDbType.Int), ("AMOUNT", SqlDbType.Decimal), ("TAX_AMOUNT", SqlDbType.Decimal), ("DISC_AMOUNT", SqlDbType.Decimal), ("DISC_TAX_AMOUNT", SqlDbType.Decimal), ("COMMISSION_AMOUNT", SqlDbType.Decimal), ("AGENT_COMMISSION_NO", SqlDbType.Int), ("DATA_1", SqlDbType.NVarChar), ("DATA_2", SqlDbType.NVarChar), ("DATA_3", SqlDbType.NVarChar), ("DATA_4", SqlDbType.NVarChar), ("DATA_5", SqlDbType.NVarChar));
 
         public virtual int Fill(TourGroupDetail.TOUR_GROUP_OFFER_ITEMSDataTable dataTable, int TOUR_GROUP_ID) => FillWith(0, dataTable, TOUR_GROUP_ID);
         public virtual TourGroupDetail.TOUR_GROUP_OFFER_ITEMSDataTable GetData(int TOUR_GROUP_ID) => GetDataWith<TourGroupDetail.TOUR_GROUP_OFFER_ITEMSDataTable>(0, TOUR_GROUP_ID);

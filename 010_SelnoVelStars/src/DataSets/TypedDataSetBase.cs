@@ -87,6 +87,8 @@ namespace SelnoVel.Stars.DataSets
         protected T GetValue<T>(string column)
         {
             object value = this[column];
+            if (value is DBNull && Nullable.GetUnderlyingType(typeof(T)) != null)
+                return default(T);
             if (value is DBNull)
                 throw new StrongTypingException("The value for column '" + column + "' in table '" + Table.TableName + "' is DBNull.", new InvalidCastException());
             return (T)value;
