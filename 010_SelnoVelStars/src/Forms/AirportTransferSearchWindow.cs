@@ -7,8 +7,8 @@ using System.Linq;
 using System.Net.Mail;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AirportTransferTableAdapters;
 using SelnoVel.Stars.Forms.Popups;
@@ -299,7 +299,7 @@ namespace SelnoVel.Stars.Forms
 
             var emailsEnrollTable = new DataTable();
             var emailAddrs = new List<MailAddress>(recList.Count);
-            using (var conn = new StarsDB.StarsDB(true))
+            using (var conn = new StarsDB(true))
             {
                 using (var cmd = conn.NewCommand(enryollRecordQuery))
                 {

@@ -1,10 +1,8 @@
 namespace SelnoVel.Stars.Forms
 {
     using SelnoVel.Stars.Avetmiss;
-    using DataAbstraction;
     using DataSets;
-    using StarsDB.Enums;
-    using Tools;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
     using System;
     using System.Collections.Generic;
@@ -12,12 +10,11 @@ namespace SelnoVel.Stars.Forms
     using System.Data;
     using System.Diagnostics.CodeAnalysis;
     using Data;
-    using DataRepresentation.StarsDBEnums;
-    using Moodle;
-    using StarsConfiguration;
+    using ProductAutoIncludeDuplicateResolution = SelnoVel.Stars.DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution;
+    using static SelnoVel.Stars.StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
     using System.Linq;
     using System.Windows.Forms;
-    using B = Classes.Business;
     using Dialogs;
 
     internal partial class CourseDetailsWindow : ActionsWindow

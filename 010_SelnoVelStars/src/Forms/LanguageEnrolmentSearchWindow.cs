@@ -4,22 +4,16 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDatabaseDll;
-using SelnoVel.Stars.APIInfo.MoodleAPI;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.DataSets;
 using Microsoft.Reporting.WinForms;
-using Globals = SelnoVel.Stars.Forms.Globals;
-using SelnoVel.Stars.APIInfo;
+using Globals = SelnoVel.Stars.Globals;
 using Newtonsoft.Json;
 using System.Net;
 using System.Collections.Specialized;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using RestSharp;
-using SelnoVel.Stars.APIInfo.MoodleAPI.MoodleMethod;
-using static SelnoVel.Stars.APIInfo.MoodleAPI.MoodleMethod.eSoMethod;
-using SelnoVel.Stars.Forms.Communications;
 using System.Security.Cryptography;
 
 namespace SelnoVel.Stars.Forms
@@ -59,7 +53,7 @@ namespace SelnoVel.Stars.Forms
         /// Property names stay lower-case because they must match the JSON keys returned by the
         /// student service.
         /// </summary>
-        public class MoodleStudentSimple
+        public partial class MoodleStudentSimple
         {
             public string username { get; set; }
             public string idnumber { get; set; }

@@ -8,11 +8,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using BusinessLogic;
-using Common.Logic;
-using Common.Models;
-using StarsDB;
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Properties;
 using SelnoVel.Stars.Lanvavia;
 
@@ -150,7 +147,7 @@ namespace SelnoVel.Stars.Forms
                 OS, CourseCode, CourseName, PROVIDER_CODE, LANVAVIA_DeliverySiteCode from dbo.LANVAVIA_GET_ENROLLMENTS(@FromDate, @ToDate)";
 				
 				var recordList = new List<LanvaviaPortalRecord>();
-				using (var conn = new StarsDB.StarsDB(true))
+				using (var conn = new StarsDB(true))
 				{
 					// Only getting students in our date range
 					using (var sqlStudent = conn.NewCommand(ssql))
@@ -361,7 +358,7 @@ namespace SelnoVel.Stars.Forms
 		              TuitionFees, TOTAL_DAYS from dbo.LANVAVIA_GET_TOUR_GROUPS(@FromDate, @ToDate)";
 
 			var recordList = new List<TourGroupPortalRecord>();
-			using (var conn = new StarsDB.StarsDB(true))
+			using (var conn = new StarsDB(true))
 			{
 				// Only getting groups in our date range
 				using (var sqlGroup = conn.NewCommand(ssql))

@@ -1,21 +1,17 @@
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Forms.Popups;
-using SelnoVel.Stars.Internal;
-using SelnoVel.Stars.Office;
-using SelnoVel.Stars.Sync;
 using static SelnoVel.Stars.StarsConfiguration;
-using SelnoVel.Stars.Internal.Financial;
 using System.Linq;
 using System;
 using System.Windows.Forms;
-using StarsDB.Enums;
-using StarsDB.Enums.Financial;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -4,13 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Avetmiss;
-using SelnoVel.Stars.Configuration;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Model.ModuleEnrolment;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Windows;
 
-using StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums;
 
-using SelnoVel.Stars.Controls;
-using SelnoVel.Stars.ViewModels;
-using SelnoVel.Stars.ViewModels.EnrolmentStudentFees;
 
-using UI.CommonClasses;
 
 namespace SelnoVel.Stars.Forms
 {
@@ -316,9 +312,5 @@ namespace SelnoVel.Stars.Forms
 			Student, Agent
 		}
 
-		public enum TabPages
-		{
-			Details, Changes, Fees, Leave, Results, Classes
-		}
 	}
 }

@@ -3,8 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.AgentDetailTableAdapters;
-using StarsDB.Enums;
-using SelnoVel.Stars.Classes;
+using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.Properties;
 using System.Collections.Generic;
 using System.Data;
@@ -12,9 +11,8 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using RestSharp;
-using StarsDB;
+using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Business;
-using SelnoVel.Stars.Communications;
 namespace SelnoVel.Stars.Forms
 {
     internal partial class SystemConfigurationWindow : Form
@@ -52,7 +50,7 @@ namespace SelnoVel.Stars.Forms
             // Class material links are read straight from CLASS_TYPE_MATERIAL, not from the shared
             // configuration tables.
             var MaterialDt = new DataTable();
-            using (var db = new StarsDB.StarsDB(true))
+            using (var db = new StarsDB(true))
             {
                 // Any failure in the query or the fill leaves MaterialDt empty. The matching loop
                 // below then does nothing and the material column stays as it was.

@@ -1,6 +1,5 @@
 namespace SelnoVel.Stars.Forms
 {
-    using StarsBusiness.Resources;
     using System.ComponentModel.Design;
     using System.IO.Compression;
     using System.Windows.Forms;
@@ -8,34 +7,19 @@ namespace SelnoVel.Stars.Forms
 
     using Qb = SelnoVel.Stars.Synchronization.Quickbooks;
 
-    using StarsDB;
-    using StarsDB.Enums;
+    using static SelnoVel.Stars.StarsDB;
+    using static SelnoVel.Stars.StarsDB.Enums;
 
-    using StarsData;
 
-    using StarsBusiness;
-    using StarsBusiness.Utils;
-    using StarsBusiness.Documents;
 
-    using StarsConfiguration;
-    using StarsConfiguration.DataAbstraction;
+    using static SelnoVel.Stars.StarsConfiguration;
+    using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 
-    using StarsSync;
-    using StarsSync.Core;
-    using StarsSync.Core.Models;
 
     using LANVAVIA = SelnoVel.Stars.Lanvavia;
     using AVT = SelnoVel.Stars.Avetmiss;
 
-    using SelnoVel.Stars.StarsUI;
-    using SelnoVel.Stars.StarsServicesClient;
-    using FINANCIAL_PAYMENT_TYPE_LOOKUP = StarsDB.FinancialPaymentTypeLookup;
-    using ConsoleMessagesWindow = SelnoVel.Stars.Forms.ConsoleMessagesWindow;
-    using StarsBusiness.Security;
-    using SelnoVel.Stars.StarsUI.Utils;
-    using SelnoVel.DataAccess;
     using System.Diagnostics.CodeAnalysis;
-    using SelnoVel.Stars.StarsUI.Hoverbox;
 
 
     /// <summary>
@@ -53,8 +37,6 @@ namespace SelnoVel.Stars.Forms
 
         private OperatingWeekType originalOperatingWeekType;
 
-        private BindingSource drawdownRulesSetBindingSource;
-        private CheckedComboBoxListSelectionWrapper<CategoryInfo> drawdownsVisaComboBoxList;
 
         TextBox updatingTextBox;
 
@@ -485,7 +467,6 @@ namespace SelnoVel.Stars.Forms
         private CheckBox StudentRequiredCustom10;
         private CheckBox StudentRequiredCustom9;
         private GroupBox DrawdownsGroup;
-        private ComboBox comboDrawdownsUseFor;
         private Label label94;
         /// <summary>
         /// Each drawdown tab (tuition, airport, accommodation, accommodation on arrival, other,
@@ -495,252 +476,111 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private TabControl tabDrawdownsRuleDetails;
         private TabPage tabDrawdownTuition;
-        private Panel panelDrawdownTuitionRule3;
         /// <summary>
         /// Rule rows are numbered 1 to 3 in every category, and the days, dollar and percent
         /// controls carry the same suffix as their row.
         /// </summary>
-        private Panel panelDrawdownTuitionPercentDays3;
-        private FixedNumericUpDown numericDrawdownTuitionDays3;
         private Label label106;
-        private Panel panelDrawdownTuitionPercentDollar3;
-        private RestrictedInputTextBox textDrawdownTuitionDollar3;
-        private RestrictedInputTextBox textDrawdownTuitionPercent3;
         private Label label107;
         private Label label108;
         private Label label109;
         private Label label110;
-        private ComboBox comboDrawdownTuitionRule3;
-        private Panel panelDrawdownTuitionRule2;
-        private Panel panelDrawdownTuitionPercentDays2;
-        private FixedNumericUpDown numericDrawdownTuitionDays2;
         private Label label97;
-        private Panel panelDrawdownTuitionPercentDollar2;
-        private RestrictedInputTextBox textDrawdownTuitionDollar2;
-        private RestrictedInputTextBox textDrawdownTuitionPercent2;
         private Label label98;
         private Label label103;
         private Label label104;
         private Label label105;
-        private ComboBox comboDrawdownTuitionRule2;
-        private Panel panelDrawdownTuitionRule1;
-        private Panel panelDrawdownTuitionPercentDays1;
-        private FixedNumericUpDown numericDrawdownTuitionDays1;
         private Label label99;
-        private Panel panelDrawdownTuitionPercentDollar1;
-        private RestrictedInputTextBox textDrawdownTuitionDollar1;
-        private RestrictedInputTextBox textDrawdownTuitionPercent1;
         private Label label101;
         private Label label102;
         private Label label100;
         private Label label96;
-        private ComboBox comboDrawdownTuitionRule1;
-        private CheckBox checkDrawdownTuitionUse;
         private Button buttonDrawdownCustomize;
         private Label label95;
-        private CheckBox checkDrawdownTuitionIncludeComm;
         private TabPage tabDrawdownAirport;
-        private Panel panelDrawdownAirportRule3;
-        private Panel panelDrawdownAirportPercentDays3;
-        private FixedNumericUpDown numericDrawdownAirportDays3;
         private Label labela106;
-        private Panel panelDrawdownAirportPercentDollar3;
-        private RestrictedInputTextBox textDrawdownAirportDollar3;
-        private RestrictedInputTextBox textDrawdownAirportPercent3;
         private Label labela107;
         private Label labela108;
         private Label labela109;
         private Label labela110;
-        private ComboBox comboDrawdownAirportRule3;
-        private Panel panelDrawdownAirportRule2;
-        private Panel panelDrawdownAirportPercentDays2;
-        private FixedNumericUpDown numericDrawdownAirportDays2;
         private Label labela97;
-        private Panel panelDrawdownAirportPercentDollar2;
-        private RestrictedInputTextBox textDrawdownAirportDollar2;
-        private RestrictedInputTextBox textDrawdownAirportPercent2;
         private Label labela98;
         private Label labela103;
         private Label labela104;
         private Label labela105;
-        private ComboBox comboDrawdownAirportRule2;
-        private Panel panelDrawdownAirportRule1;
-        private Panel panelDrawdownAirportPercentDays1;
-        private FixedNumericUpDown numericDrawdownAirportDays1;
         private Label labela99;
-        private Panel panelDrawdownAirportPercentDollar1;
-        private RestrictedInputTextBox textDrawdownAirportDollar1;
-        private RestrictedInputTextBox textDrawdownAirportPercent1;
         private Label labela101;
         private Label labela102;
         private Label labela100;
         private Label labela96;
-        private ComboBox comboDrawdownAirportRule1;
-        private CheckBox checkDrawdownAirportUse;
-        private CheckBox checkDrawdownAirportIncludeComm;
         private TabPage tabDrawdownAccom;
-        private Panel panelDrawdownAccomRule3;
-        private Panel panelDrawdownAccomPercentDays3;
-        private FixedNumericUpDown numericDrawdownAccomDays3;
         private Label labelb106;
-        private Panel panelDrawdownAccomPercentDollar3;
-        private RestrictedInputTextBox textDrawdownAccomDollar3;
-        private RestrictedInputTextBox textDrawdownAccomPercent3;
         private Label labelb107;
         private Label labelb108;
         private Label labelb109;
         private Label labelb110;
-        private ComboBox comboDrawdownAccomRule3;
-        private Panel panelDrawdownAccomRule2;
-        private Panel panelDrawdownAccomPercentDays2;
-        private FixedNumericUpDown numericDrawdownAccomDays2;
         private Label labelb97;
-        private Panel panelDrawdownAccomPercentDollar2;
-        private RestrictedInputTextBox textDrawdownAccomDollar2;
-        private RestrictedInputTextBox textDrawdownAccomPercent2;
         private Label labelb98;
         private Label labelb103;
         private Label labelb104;
         private Label labelb105;
-        private ComboBox comboDrawdownAccomRule2;
-        private Panel panelDrawdownAccomRule1;
-        private Panel panelDrawdownAccomPercentDays1;
-        private FixedNumericUpDown numericDrawdownAccomDays1;
         private Label labelb99;
-        private Panel panelDrawdownAccomPercentDollar1;
-        private RestrictedInputTextBox textDrawdownAccomDollar1;
-        private RestrictedInputTextBox textDrawdownAccomPercent1;
         private Label labelb101;
         private Label labelb102;
         private Label labelb100;
         private Label labelb96;
-        private ComboBox comboDrawdownAccomRule1;
-        private CheckBox checkDrawdownAccomUse;
-        private CheckBox checkDrawdownAccomIncludeComm;
         private TabPage tabDrawdownAccomArr;
-        private Panel panelDrawdownAccomArrRule3;
-        private Panel panelDrawdownAccomArrPercentDays3;
-        private FixedNumericUpDown numericDrawdownAccomArrDays3;
         private Label labelc106;
-        private Panel panelDrawdownAccomArrPercentDollar3;
-        private RestrictedInputTextBox textDrawdownAccomArrDollar3;
-        private RestrictedInputTextBox textDrawdownAccomArrPercent3;
         private Label labelc107;
         private Label labelc108;
         private Label labelc109;
         private Label labelc110;
-        private ComboBox comboDrawdownAccomArrRule3;
-        private Panel panelDrawdownAccomArrRule2;
-        private Panel panelDrawdownAccomArrPercentDays2;
-        private FixedNumericUpDown numericDrawdownAccomArrDays2;
         private Label labelc97;
-        private Panel panelDrawdownAccomArrPercentDollar2;
-        private RestrictedInputTextBox textDrawdownAccomArrDollar2;
-        private RestrictedInputTextBox textDrawdownAccomArrPercent2;
         private Label labelc98;
         private Label labelc103;
         private Label labelc104;
         private Label labelc105;
-        private ComboBox comboDrawdownAccomArrRule2;
-        private Panel panelDrawdownAccomArrRule1;
-        private Panel panelDrawdownAccomArrPercentDays1;
-        private FixedNumericUpDown numericDrawdownAccomArrDays1;
         private Label labelc99;
-        private Panel panelDrawdownAccomArrPercentDollar1;
-        private RestrictedInputTextBox textDrawdownAccomArrDollar1;
-        private RestrictedInputTextBox textDrawdownAccomArrPercent1;
         private Label labelc101;
         private Label labelc102;
         private Label labelc100;
         private Label labelc96;
-        private ComboBox comboDrawdownAccomArrRule1;
-        private CheckBox checkDrawdownAccomArrUse;
-        private CheckBox checkDrawdownAccomArrIncludeComm;
         private TabPage tabDrawdownOther;
-        private Panel panelDrawdownOtherRule3;
-        private Panel panelDrawdownOtherPercentDays3;
-        private FixedNumericUpDown numericDrawdownOtherDays3;
         private Label labeld106;
-        private Panel panelDrawdownOtherPercentDollar3;
-        private RestrictedInputTextBox textDrawdownOtherDollar3;
-        private RestrictedInputTextBox textDrawdownOtherPercent3;
         private Label labeld107;
         private Label labeld108;
         private Label labeld109;
         private Label labeld110;
-        private ComboBox comboDrawdownOtherRule3;
-        private Panel panelDrawdownOtherRule2;
-        private Panel panelDrawdownOtherPercentDays2;
-        private FixedNumericUpDown numericDrawdownOtherDays2;
         private Label labeld97;
-        private Panel panelDrawdownOtherPercentDollar2;
-        private RestrictedInputTextBox textDrawdownOtherDollar2;
-        private RestrictedInputTextBox textDrawdownOtherPercent2;
         private Label labeld98;
         private Label labeld103;
         private Label labeld104;
         private Label labeld105;
-        private ComboBox comboDrawdownOtherRule2;
-        private Panel panelDrawdownOtherRule1;
-        private Panel panelDrawdownOtherPercentDays1;
-        private FixedNumericUpDown numericDrawdownOtherDays1;
         private Label labeld99;
-        private Panel panelDrawdownOtherPercentDollar1;
-        private RestrictedInputTextBox textDrawdownOtherDollar1;
-        private RestrictedInputTextBox textDrawdownOtherPercent1;
         private Label labeld101;
         private Label labeld102;
         private Label labeld100;
         private Label labeld96;
-        private ComboBox comboDrawdownOtherRule1;
-        private CheckBox checkDrawdownOtherUse;
-        private CheckBox checkDrawdownOtherIncludeComm;
         private TabPage tabDrawdownInsurance;
-        private Panel panelDrawdownInsuranceRule3;
-        private Panel panelDrawdownInsurancePercentDays3;
-        private FixedNumericUpDown numericDrawdownInsuranceDays3;
         private Label labele106;
-        private Panel panelDrawdownInsurancePercentDollar3;
-        private RestrictedInputTextBox textDrawdownInsuranceDollar3;
-        private RestrictedInputTextBox textDrawdownInsurancePercent3;
         private Label labele107;
         private Label labele108;
         private Label labele109;
         private Label labele110;
-        private ComboBox comboDrawdownInsuranceRule3;
-        private Panel panelDrawdownInsuranceRule2;
-        private Panel panelDrawdownInsurancePercentDays2;
-        private FixedNumericUpDown numericDrawdownInsuranceDays2;
         private Label labele97;
-        private Panel panelDrawdownInsurancePercentDollar2;
-        private RestrictedInputTextBox textDrawdownInsuranceDollar2;
-        private RestrictedInputTextBox textDrawdownInsurancePercent2;
         private Label labele98;
         private Label labele103;
         private Label labele104;
         private Label labele105;
-        private ComboBox comboDrawdownInsuranceRule2;
-        private Panel panelDrawdownInsuranceRule1;
-        private Panel panelDrawdownInsurancePercentDays1;
-        private FixedNumericUpDown numericDrawdownInsuranceDays1;
         private Label labele99;
-        private Panel panelDrawdownInsurancePercentDollar1;
-        private RestrictedInputTextBox textDrawdownInsuranceDollar1;
-        private RestrictedInputTextBox textDrawdownInsurancePercent1;
         private Label labele101;
         private Label labele102;
         private Label labele100;
         private Label labele96;
-        private ComboBox comboDrawdownInsuranceRule1;
-        private CheckBox checkDrawdownInsuranceUse;
-        private CheckBox checkDrawdownInsuranceIncludeComm;
         /// <summary>
         /// A checked combo box, unlike the single-choice drawdown combos, so more than one visa
         /// type can be selected at once.
         /// </summary>
-        private CheckedComboBox comboDrawdownsUseForVisas;
-        private ComboBox comboDrawdownRulesSet;
-        private Panel panelDrawdownsSetup;
         private Panel panelDrawdownTuition;
         private Panel panelDrawdownAirport;
         private Panel panelDrawdownAccom;

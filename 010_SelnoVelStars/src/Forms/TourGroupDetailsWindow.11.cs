@@ -12,26 +12,16 @@ using System.Drawing.Printing;
 
 using Microsoft.Reporting.WinForms;
 
-using SelnoVel.Stars.Reporting;
-using SelnoVel.Stars.AddressLookup;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Services;
-using SelnoVel.Stars.FinancialWebGateways;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.Synchronization;
 using SelnoVel.Stars.Synchronization.Quickbooks;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Data;
-using static SelnoVel.Stars.Synchronization.Quickbooks.QuickbooksExportData;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
-using SelnoVel.Stars.ModelConversions;
-using SelnoVel.Stars.Forms.Actions;
-using StarsCometAddIn.Ribbon;
-using SelnoVel.Stars.Lanvavia.LANVAVIAService;
-using SelnoVel.Stars.Users;
 
-using StarsCometAddIn;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -6,10 +6,8 @@ using System.Data;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.DataSets;
-using Dev.Common.Extensions;
-using StarsDB.Enums;
-using SelnoVel.Stars.Exceptions;
-using SelnoVel.Stars.Forms.ComponentModel;
+using static SelnoVel.Stars.StarsDB.Enums;
+using static SelnoVel.Stars.StarsDB.Enums.Financial;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using static SelnoVel.Stars.StarsDB.Enums;
 
 namespace SelnoVel.Stars.WordTemplating
 {
@@ -613,7 +614,7 @@ namespace SelnoVel.Stars.WordTemplating
                             {
                                 // Casting to the enum cannot throw. An unnamed value is printed as
                                 // its number either way.
-                                return ((ApuStatus)r.StatusNo).ToString();
+                                return ((AirportStatus)r.StatusNo).ToString();
                             }
                             catch
                             {
