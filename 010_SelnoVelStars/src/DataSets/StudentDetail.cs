@@ -977,14 +977,18 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("CUSTOMER_VISA_NO", typeof(int)));
                 Column("STUD_NO", typeof(int));
+                Column("TYPE_NO", typeof(int));
                 Column("FROM_DATE", typeof(DateTime));
+                Column("TO_DATE", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VISARow(builder);
 
             public DataColumn CUSTOMER_VISA_NOColumn => Columns["CUSTOMER_VISA_NO"];
             public DataColumn STUD_NOColumn => Columns["STUD_NO"];
+            public DataColumn TYPE_NOColumn => Columns["TYPE_NO"];
             public DataColumn FROM_DATEColumn => Columns["FROM_DATE"];
+            public DataColumn TO_DATEColumn => Columns["TO_DATE"];
         }
 
         public partial class VISARow : TypedDataRow
@@ -993,9 +997,13 @@ namespace SelnoVel.Stars.DataSets
 
             public int CUSTOMER_VISA_NO { get => GetValue<int>("CUSTOMER_VISA_NO"); set => this["CUSTOMER_VISA_NO"] = value; }
             public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
+            public int TYPE_NO { get => GetValue<int>("TYPE_NO"); set => this["TYPE_NO"] = value; }
             public DateTime FROM_DATE { get => GetValue<DateTime>("FROM_DATE"); set => this["FROM_DATE"] = value; }
+            public DateTime TO_DATE { get => GetValue<DateTime>("TO_DATE"); set => this["TO_DATE"] = value; }
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
             public bool IsFROM_DATENull() => IsNull("FROM_DATE");
+            public bool IsTO_DATENull() => IsNull("TO_DATE");
+            public void SetTO_DATENull() => this["TO_DATE"] = Convert.DBNull;
         }
     }
 }
@@ -1196,7 +1204,8 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT CUSTOMER_VISA_NO, STUD_NO, FROM_DATE FROM VISA WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text(@"SELECT V.CUSTOMER_VISA_NO, S.STUD_NO, V.TYPE_NO, V.FROM_DATE, V.TO_DATE FROM CUSTOMER_VISA V INNER JOIN STUDENT S ON S.CUSTOMER_NO = V.CUSTOMER_NO
+WHERE S.STUD_NO = @STUD_NO AND V.DELETE_DATE IS NULL ORDER BY V.FROM_DATE", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.VISADataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
