@@ -21,16 +21,31 @@ namespace SelnoVel.Stars.DataSets
 
             protected override void InitClass()
             {
+                Column("STUD_NO_TEXT", typeof(string));
+                Column("FNAME", typeof(string));
+                Column("LNAME", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AgentStudentDiaryRow(builder);
 
+            public DataColumn STUD_NO_TEXTColumn => Columns["STUD_NO_TEXT"];
+            public DataColumn FNAMEColumn => Columns["FNAME"];
+            public DataColumn LNAMEColumn => Columns["LNAME"];
         }
 
-        public partial class AgentStudentDiaryRow : TypedDataRow
+        public partial class AgentStudentDiaryRow : TypedDataRow, IStudentDiaryRow
         {
             internal AgentStudentDiaryRow(DataRowBuilder builder) : base(builder) { }
 
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
+            public string FNAME { get => GetValue<string>("FNAME"); set => this["FNAME"] = value; }
+            public string LNAME { get => GetValue<string>("LNAME"); set => this["LNAME"] = value; }
+            public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
+            public bool IsFNAMENull() => IsNull("FNAME");
+            public bool IsLNAMENull() => IsNull("LNAME");
+
+            /// <summary>The student the entry is about: number and name.</summary>
+            public string FormattedStudentLine => STUD_NO_TEXT + " - " + ((IsNull("FNAME") ? "" : FNAME + " ") + (IsNull("LNAME") ? "" : LNAME)).Trim();
         }
 
         public partial class DIARYDataTable : TypedDataTable<DIARYRow>
