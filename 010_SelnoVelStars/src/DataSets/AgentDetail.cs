@@ -7,6 +7,8 @@ namespace SelnoVel.Stars.DataSets
     public partial class AgentDetail : TypedDataSet
     {
         public AgentDetail() : base("AgentDetail",
+            new AGENTDataTable(),
+            new AGENT_EMPSDataTable(),
             new AGENT_COMMISSION_LogDataTable(),
             new AGENT_TAX_RATEDataTable(),
             new CRSE_TYPEDataTable(),
@@ -14,10 +16,146 @@ namespace SelnoVel.Stars.DataSets
         {
         }
 
+        public AGENTDataTable AGENT => (AGENTDataTable)Tables["AGENT"];
+        public AGENT_EMPSDataTable AGENT_EMPS => (AGENT_EMPSDataTable)Tables["AGENT_EMPS"];
         public AGENT_COMMISSION_LogDataTable AGENT_COMMISSION_Log => (AGENT_COMMISSION_LogDataTable)Tables["AGENT_COMMISSION_Log"];
         public AGENT_TAX_RATEDataTable AGENT_TAX_RATE => (AGENT_TAX_RATEDataTable)Tables["AGENT_TAX_RATE"];
         public CRSE_TYPEDataTable CRSE_TYPE => (CRSE_TYPEDataTable)Tables["CRSE_TYPE"];
         public P_LIST_AGENT_DOCUMENTSDataTable P_LIST_AGENT_DOCUMENTS => (P_LIST_AGENT_DOCUMENTSDataTable)Tables["P_LIST_AGENT_DOCUMENTS"];
+
+        public partial class AGENTDataTable : TypedDataTable<AGENTRow>
+        {
+            public AGENTDataTable() : base("AGENT") { }
+
+            protected override void InitClass()
+            {
+                Key(true, Column("AGENT_NO", typeof(int)));
+                Column("AGENT_NAME", typeof(string));
+                Column("CODE", typeof(string));
+                Column("ABN", typeof(string));
+                Column("ADDRESS1", typeof(string));
+                Column("ADDRESS2", typeof(string));
+                Column("ADDRESS3", typeof(string));
+                Column("ADDRESS4", typeof(string));
+                Column("COUNTRY_NO", typeof(int));
+                Column("PHONE", typeof(string));
+                Column("FAX", typeof(string));
+                Column("MOBILE", typeof(string));
+                Column("EMAIL", typeof(string));
+                Column("WWW", typeof(string));
+                Column("NOTES", typeof(string));
+                Column("PAYMENT_TYPE", typeof(short));
+                Column("PAYEE", typeof(string));
+                Column("ACCOUNT_NO", typeof(string));
+                Column("BSB_NO", typeof(string));
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AGENTRow(builder);
+
+            public DataColumn AGENT_NOColumn => Columns["AGENT_NO"];
+            public DataColumn AGENT_NAMEColumn => Columns["AGENT_NAME"];
+            public DataColumn CODEColumn => Columns["CODE"];
+            public DataColumn ABNColumn => Columns["ABN"];
+            public DataColumn ADDRESS1Column => Columns["ADDRESS1"];
+            public DataColumn ADDRESS2Column => Columns["ADDRESS2"];
+            public DataColumn ADDRESS3Column => Columns["ADDRESS3"];
+            public DataColumn ADDRESS4Column => Columns["ADDRESS4"];
+            public DataColumn COUNTRY_NOColumn => Columns["COUNTRY_NO"];
+            public DataColumn PHONEColumn => Columns["PHONE"];
+            public DataColumn FAXColumn => Columns["FAX"];
+            public DataColumn MOBILEColumn => Columns["MOBILE"];
+            public DataColumn EMAILColumn => Columns["EMAIL"];
+            public DataColumn WWWColumn => Columns["WWW"];
+            public DataColumn NOTESColumn => Columns["NOTES"];
+            public DataColumn PAYMENT_TYPEColumn => Columns["PAYMENT_TYPE"];
+            public DataColumn PAYEEColumn => Columns["PAYEE"];
+            public DataColumn ACCOUNT_NOColumn => Columns["ACCOUNT_NO"];
+            public DataColumn BSB_NOColumn => Columns["BSB_NO"];
+
+            public AGENTRow NewAGENTRow() => (AGENTRow)NewRow();
+            public void AddAGENTRow(AGENTRow row) => Rows.Add(row);
+        }
+
+        public partial class AGENTRow : TypedDataRow
+        {
+            internal AGENTRow(DataRowBuilder builder) : base(builder) { }
+
+            public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
+            public string AGENT_NAME { get => GetValue<string>("AGENT_NAME"); set => this["AGENT_NAME"] = value; }
+            public string CODE { get => GetValue<string>("CODE"); set => this["CODE"] = value; }
+            public string ABN { get => GetValue<string>("ABN"); set => this["ABN"] = value; }
+            public string ADDRESS1 { get => GetValue<string>("ADDRESS1"); set => this["ADDRESS1"] = value; }
+            public string ADDRESS2 { get => GetValue<string>("ADDRESS2"); set => this["ADDRESS2"] = value; }
+            public string ADDRESS3 { get => GetValue<string>("ADDRESS3"); set => this["ADDRESS3"] = value; }
+            public string ADDRESS4 { get => GetValue<string>("ADDRESS4"); set => this["ADDRESS4"] = value; }
+            public int COUNTRY_NO { get => GetValue<int>("COUNTRY_NO"); set => this["COUNTRY_NO"] = value; }
+            public string PHONE { get => GetValue<string>("PHONE"); set => this["PHONE"] = value; }
+            public string FAX { get => GetValue<string>("FAX"); set => this["FAX"] = value; }
+            public string MOBILE { get => GetValue<string>("MOBILE"); set => this["MOBILE"] = value; }
+            public string EMAIL { get => GetValue<string>("EMAIL"); set => this["EMAIL"] = value; }
+            public string WWW { get => GetValue<string>("WWW"); set => this["WWW"] = value; }
+            public string NOTES { get => GetValue<string>("NOTES"); set => this["NOTES"] = value; }
+            public short PAYMENT_TYPE { get => GetValue<short>("PAYMENT_TYPE"); set => this["PAYMENT_TYPE"] = value; }
+            public string PAYEE { get => GetValue<string>("PAYEE"); set => this["PAYEE"] = value; }
+            public string ACCOUNT_NO { get => GetValue<string>("ACCOUNT_NO"); set => this["ACCOUNT_NO"] = value; }
+            public string BSB_NO { get => GetValue<string>("BSB_NO"); set => this["BSB_NO"] = value; }
+            public bool IsAGENT_NONull() => IsNull("AGENT_NO");
+            public void SetAGENT_NONull() => this["AGENT_NO"] = Convert.DBNull;
+            public bool IsAGENT_NAMENull() => IsNull("AGENT_NAME");
+            public bool IsCOUNTRY_NONull() => IsNull("COUNTRY_NO");
+            public void SetCOUNTRY_NONull() => this["COUNTRY_NO"] = Convert.DBNull;
+            public bool IsEMAILNull() => IsNull("EMAIL");
+        }
+
+        public partial class AGENT_EMPSDataTable : TypedDataTable<AGENT_EMPSRow>
+        {
+            public AGENT_EMPSDataTable() : base("AGENT_EMPS") { }
+
+            protected override void InitClass()
+            {
+                Key(true, Column("EMP_NO", typeof(int)));
+                Column("AGENT_NO", typeof(int));
+                Column("FIRST_NAME", typeof(string));
+                Column("LAST_NAME", typeof(string));
+                Column("POSITION", typeof(string));
+                Column("EMAIL", typeof(string));
+                Column("PHONE", typeof(string));
+                Column("MOBILE", typeof(string));
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AGENT_EMPSRow(builder);
+
+            public DataColumn EMP_NOColumn => Columns["EMP_NO"];
+            public DataColumn AGENT_NOColumn => Columns["AGENT_NO"];
+            public DataColumn FIRST_NAMEColumn => Columns["FIRST_NAME"];
+            public DataColumn LAST_NAMEColumn => Columns["LAST_NAME"];
+            public DataColumn POSITIONColumn => Columns["POSITION"];
+            public DataColumn EMAILColumn => Columns["EMAIL"];
+            public DataColumn PHONEColumn => Columns["PHONE"];
+            public DataColumn MOBILEColumn => Columns["MOBILE"];
+
+            public AGENT_EMPSRow NewAGENT_EMPSRow() => (AGENT_EMPSRow)NewRow();
+            public void AddAGENT_EMPSRow(AGENT_EMPSRow row) => Rows.Add(row);
+        }
+
+        public partial class AGENT_EMPSRow : TypedDataRow
+        {
+            internal AGENT_EMPSRow(DataRowBuilder builder) : base(builder) { }
+
+            public int EMP_NO { get => GetValue<int>("EMP_NO"); set => this["EMP_NO"] = value; }
+            public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
+            public string FIRST_NAME { get => GetValue<string>("FIRST_NAME"); set => this["FIRST_NAME"] = value; }
+            public string LAST_NAME { get => GetValue<string>("LAST_NAME"); set => this["LAST_NAME"] = value; }
+            public string POSITION { get => GetValue<string>("POSITION"); set => this["POSITION"] = value; }
+            public string EMAIL { get => GetValue<string>("EMAIL"); set => this["EMAIL"] = value; }
+            public string PHONE { get => GetValue<string>("PHONE"); set => this["PHONE"] = value; }
+            public string MOBILE { get => GetValue<string>("MOBILE"); set => this["MOBILE"] = value; }
+            public bool IsAGENT_NONull() => IsNull("AGENT_NO");
+            public void SetAGENT_NONull() => this["AGENT_NO"] = Convert.DBNull;
+            public bool IsFIRST_NAMENull() => IsNull("FIRST_NAME");
+            public bool IsLAST_NAMENull() => IsNull("LAST_NAME");
+            public bool IsEMAILNull() => IsNull("EMAIL");
+        }
 
         public partial class AGENT_COMMISSION_LogDataTable : TypedDataTable<AGENT_COMMISSION_LogRow>
         {
@@ -154,6 +292,42 @@ namespace SelnoVel.Stars.DataSets
 
 namespace SelnoVel.Stars.DataSets.AgentDetailTableAdapters
 {
+    public partial class AGENTTableAdapter : TypedTableAdapter
+    {
+        protected override SqlCommand[] InitCommandCollection() => new[]
+        {
+            Text("SELECT AGENT_NO, AGENT_NAME, CODE, ABN, ADDRESS1, ADDRESS2, ADDRESS3, ADDRESS4, COUNTRY_NO, PHONE, FAX, MOBILE, EMAIL, WWW, NOTES, PAYMENT_TYPE, PAYEE, ACCOUNT_NO, BSB_NO FROM AGENT WHERE AGENT_NO = @AGENT_NO", P("@AGENT_NO", SqlDbType.Int)),
+        };
+
+        protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "AGENT", "AGENT_NO", true,
+            ("AGENT_NO", SqlDbType.Int), ("AGENT_NAME", SqlDbType.NVarChar), ("CODE", SqlDbType.NVarChar), ("ABN", SqlDbType.NVarChar), ("ADDRESS1", SqlDbType.NVarChar), ("ADDRESS2", SqlDbType.NVarChar), ("ADDRESS3", SqlDbType.NVarChar), ("ADDRESS4", SqlDbType.NVarChar), ("COUNTRY_NO", SqlDbType.Int), ("PHONE", SqlDbType.NVarChar), ("FAX", SqlDbType.NVarChar), ("MOBILE", SqlDbType.NVarChar), ("EMAIL", SqlDbType.NVarChar), ("WWW", SqlDbType.NVarChar), ("NOTES", SqlDbType.NVarChar), ("PAYMENT_TYPE", SqlDbType.SmallInt), ("PAYEE", SqlDbType.NVarChar), ("ACCOUNT_NO", SqlDbType.NVarChar), ("BSB_NO", SqlDbType.NVarChar));
+
+        public virtual int Fill(AgentDetail.AGENTDataTable dataTable, int AGENT_NO) => FillWith(0, dataTable, AGENT_NO);
+        public virtual AgentDetail.AGENTDataTable GetData(int AGENT_NO) => GetDataWith<AgentDetail.AGENTDataTable>(0, AGENT_NO);
+        public virtual int Update(AgentDetail.AGENTDataTable dataTable) => UpdateRows(dataTable);
+        public virtual int Update(AgentDetail dataSet) => UpdateRows(dataSet.AGENT);
+        public virtual int Update(DataRow dataRow) => UpdateRows(new[] { dataRow });
+        public virtual int Update(DataRow[] dataRows) => UpdateRows(dataRows);
+    }
+
+    public partial class AGENT_EMPSTableAdapter : TypedTableAdapter
+    {
+        protected override SqlCommand[] InitCommandCollection() => new[]
+        {
+            Text("SELECT EMP_NO, AGENT_NO, FIRST_NAME, LAST_NAME, POSITION, EMAIL, PHONE, MOBILE FROM AGENT_EMPS WHERE AGENT_NO = @AGENT_NO ORDER BY FIRST_NAME, LAST_NAME", P("@AGENT_NO", SqlDbType.Int)),
+        };
+
+        protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "AGENT_EMPS", "EMP_NO", true,
+            ("EMP_NO", SqlDbType.Int), ("AGENT_NO", SqlDbType.Int), ("FIRST_NAME", SqlDbType.NVarChar), ("LAST_NAME", SqlDbType.NVarChar), ("POSITION", SqlDbType.NVarChar), ("EMAIL", SqlDbType.NVarChar), ("PHONE", SqlDbType.NVarChar), ("MOBILE", SqlDbType.NVarChar));
+
+        public virtual int Fill(AgentDetail.AGENT_EMPSDataTable dataTable, int AGENT_NO) => FillWith(0, dataTable, AGENT_NO);
+        public virtual AgentDetail.AGENT_EMPSDataTable GetData(int AGENT_NO) => GetDataWith<AgentDetail.AGENT_EMPSDataTable>(0, AGENT_NO);
+        public virtual int Update(AgentDetail.AGENT_EMPSDataTable dataTable) => UpdateRows(dataTable);
+        public virtual int Update(AgentDetail dataSet) => UpdateRows(dataSet.AGENT_EMPS);
+        public virtual int Update(DataRow dataRow) => UpdateRows(new[] { dataRow });
+        public virtual int Update(DataRow[] dataRows) => UpdateRows(dataRows);
+    }
+
     public partial class AGENT_COMMISSION_LogTableAdapter : TypedTableAdapter
     {
         protected override SqlCommand[] InitCommandCollection() => new[]

@@ -341,7 +341,7 @@ namespace SelnoVel.Stars.DataSets.AgentProfileTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT EMP_NO, AGENT_NO, FNAME AS FIRST_NAME, LNAME AS LAST_NAME, EMAIL FROM AGENT_EMPS WHERE AGENT_NO = @AGENT_NO ORDER BY FNAME, LNAME", P("@AGENT_NO", SqlDbType.Int)),
+            Text("SELECT EMP_NO, AGENT_NO, FIRST_NAME, LAST_NAME, EMAIL FROM AGENT_EMPS WHERE AGENT_NO = @AGENT_NO ORDER BY FIRST_NAME, LAST_NAME", P("@AGENT_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(AgentProfile.AGENT_EMPSDataTable dataTable, int AGENT_NO) => FillWith(0, dataTable, AGENT_NO);

@@ -960,7 +960,7 @@ namespace SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT EMP_NO, AGENT_NO, FNAME + ' ' + LNAME AS FullName, EMAIL FROM AGENT_EMPS WHERE AGENT_NO = @AGENT_NO AND (STATUS_NO = 1 OR EMP_NO = @EMP_NO) ORDER BY FNAME, LNAME", P("@AGENT_NO", SqlDbType.Int), P("@EMP_NO", SqlDbType.Int)),
+            Text("SELECT EMP_NO, AGENT_NO, FIRST_NAME + ' ' + LAST_NAME AS FullName, EMAIL FROM AGENT_EMPS WHERE AGENT_NO = @AGENT_NO AND (STATUS_NO = 1 OR EMP_NO = @EMP_NO) ORDER BY FIRST_NAME, LAST_NAME", P("@AGENT_NO", SqlDbType.Int), P("@EMP_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(LanguageEnrolDetail.AGENT_EMPSDataTable dataTable, int AGENT_NO, int? EMP_NO) => FillWith(0, dataTable, AGENT_NO, EMP_NO);
