@@ -6,6 +6,7 @@ namespace SelnoVel.Stars.Forms.Wizards
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.ClientSize = new System.Drawing.Size(640, 480);
             this.Page1 = new System.Windows.Forms.Panel();
             this.ExtensionLink = new System.Windows.Forms.LinkLabel();
             this.label5 = new System.Windows.Forms.Label();
@@ -287,7 +288,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label23.AutoSize = true;
             this.label23.Location = new System.Drawing.Point(8, 6);
             this.label8.Name = "label8";
-            this.label8.Text = "";
+            this.label8.Text = "Etched Line2";
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(8, 29);
             this.etchedLine2.Name = "etchedLine2";
@@ -453,7 +454,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label29.AutoSize = true;
             this.ConfirmInvoicePanel.Name = "ConfirmInvoicePanel";
             this.ConfirmInvoicePanel.Location = new System.Drawing.Point(8, 208);
-            this.ConfirmInvoicePanel.Size = new System.Drawing.Size(376, 112);
+            this.ConfirmInvoicePanel.Size = new System.Drawing.Size(422, 112);
             this.ConfirmInvoicePanel.Controls.Add(this.ConfirmInvoiceHeader);
             this.ConfirmInvoicePanel.Controls.Add(this.label42);
             this.ConfirmInvoicePanel.Controls.Add(this.label41);
@@ -468,11 +469,11 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label42.AutoSize = true;
             this.label42.Location = new System.Drawing.Point(8, 29);
             this.label41.Name = "label41";
-            this.label41.Text = "";
+            this.label41.Text = "Confirm Invoice Commission";
             this.label41.AutoSize = true;
             this.label41.Location = new System.Drawing.Point(8, 52);
             this.ConfirmInvoiceCommission.Name = "ConfirmInvoiceCommission";
-            this.ConfirmInvoiceCommission.Location = new System.Drawing.Point(160, 52);
+            this.ConfirmInvoiceCommission.Location = new System.Drawing.Point(206, 52);
             this.ConfirmInvoiceCommission.Size = new System.Drawing.Size(200, 20);
             this.ConfirmInvoiceTuition.Name = "ConfirmInvoiceTuition";
             this.ConfirmInvoiceTuition.Location = new System.Drawing.Point(8, 78);
@@ -521,7 +522,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label50.AutoSize = true;
             this.label50.Location = new System.Drawing.Point(8, 121);
             this.label51.Name = "label51";
-            this.label51.Text = "";
+            this.label51.Text = "Etched Line5";
             this.label51.AutoSize = true;
             this.label51.Location = new System.Drawing.Point(8, 144);
             this.etchedLine5.Name = "etchedLine5";
@@ -552,7 +553,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label38.AutoSize = true;
             this.label38.Location = new System.Drawing.Point(8, 282);
             this.label36.Name = "label36";
-            this.label36.Text = "";
+            this.label36.Text = "Shorten New Weeks";
             this.label36.AutoSize = true;
             this.label36.Location = new System.Drawing.Point(8, 305);
             this.ShortenNewWeeks.Name = "ShortenNewWeeks";
@@ -604,7 +605,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label43.AutoSize = true;
             this.label43.Location = new System.Drawing.Point(8, 121);
             this.label44.Name = "label44";
-            this.label44.Text = "";
+            this.label44.Text = "Etched Line4";
             this.label44.AutoSize = true;
             this.label44.Location = new System.Drawing.Point(8, 144);
             this.etchedLine4.Name = "etchedLine4";
@@ -631,11 +632,11 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label53.AutoSize = true;
             this.label53.Location = new System.Drawing.Point(8, 259);
             this.label54.Name = "label54";
-            this.label54.Text = "";
+            this.label54.Text = "Change Start New Start";
             this.label54.AutoSize = true;
             this.label54.Location = new System.Drawing.Point(8, 282);
             this.ChangeStartNewStart.Name = "ChangeStartNewStart";
-            this.ChangeStartNewStart.Location = new System.Drawing.Point(160, 282);
+            this.ChangeStartNewStart.Location = new System.Drawing.Point(178, 282);
             this.ChangeStartNewStart.Size = new System.Drawing.Size(150, 20);
             this.Page3.Name = "Page3";
             this.Page3.AutoScroll = true;
@@ -688,7 +689,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label47.AutoSize = true;
             this.label47.Location = new System.Drawing.Point(8, 150);
             this.label48.Name = "label48";
-            this.label48.Text = "";
+            this.label48.Text = "Etched Line6";
             this.label48.AutoSize = true;
             this.label48.Location = new System.Drawing.Point(8, 173);
             this.etchedLine6.Name = "etchedLine6";
@@ -719,7 +720,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.checkExtendInvoice.AutoSize = true;
             this.checkExtendInvoice.Location = new System.Drawing.Point(8, 311);
             this.label18.Name = "label18";
-            this.label18.Text = "";
+            this.label18.Text = "Extend Total";
             this.label18.AutoSize = true;
             this.label18.Location = new System.Drawing.Point(8, 341);
             this.ExtendTotal.Name = "ExtendTotal";
@@ -796,7 +797,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label62.AutoSize = true;
             this.label62.Location = new System.Drawing.Point(8, 180);
             this.label63.Name = "label63";
-            this.label63.Text = "";
+            this.label63.Text = "Etched Line7";
             this.label63.AutoSize = true;
             this.label63.Location = new System.Drawing.Point(8, 203);
             this.etchedLine7.Name = "etchedLine7";
@@ -824,7 +825,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label68.Location = new System.Drawing.Point(8, 318);
             this.ReinstateInvoicePanel.Name = "ReinstateInvoicePanel";
             this.ReinstateInvoicePanel.Location = new System.Drawing.Point(8, 341);
-            this.ReinstateInvoicePanel.Size = new System.Drawing.Size(376, 192);
+            this.ReinstateInvoicePanel.Size = new System.Drawing.Size(380, 192);
             this.ReinstateInvoicePanel.Controls.Add(this.ReinstateCalculateButton);
             this.ReinstateInvoicePanel.Controls.Add(this.ReinstateTotal);
             this.ReinstateInvoicePanel.Controls.Add(this.label69);
@@ -842,14 +843,14 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.ReinstateTotal.Location = new System.Drawing.Point(8, 37);
             this.ReinstateTotal.Size = new System.Drawing.Size(200, 20);
             this.label69.Name = "label69";
-            this.label69.Text = "";
+            this.label69.Text = "Reinstate Commission";
             this.label69.AutoSize = true;
             this.label69.Location = new System.Drawing.Point(8, 63);
             this.ReinstateCommission.Name = "ReinstateCommission";
-            this.ReinstateCommission.Location = new System.Drawing.Point(160, 63);
+            this.ReinstateCommission.Location = new System.Drawing.Point(164, 63);
             this.ReinstateCommission.Size = new System.Drawing.Size(200, 20);
             this.label70.Name = "label70";
-            this.label70.Text = "";
+            this.label70.Text = "Reinstate Tuition";
             this.label70.AutoSize = true;
             this.label70.Location = new System.Drawing.Point(8, 89);
             this.ReinstateTuition.Name = "ReinstateTuition";
@@ -930,7 +931,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label73.AutoSize = true;
             this.label73.Location = new System.Drawing.Point(8, 236);
             this.label74.Name = "label74";
-            this.label74.Text = "";
+            this.label74.Text = "Etched Line8";
             this.label74.AutoSize = true;
             this.label74.Location = new System.Drawing.Point(8, 259);
             this.etchedLine8.Name = "etchedLine8";
@@ -1120,7 +1121,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label94.AutoSize = true;
             this.label94.Location = new System.Drawing.Point(8, 357);
             this.label95.Name = "label95";
-            this.label95.Text = "";
+            this.label95.Text = "Etched Line10";
             this.label95.AutoSize = true;
             this.label95.Location = new System.Drawing.Point(8, 380);
             this.etchedLine10.Name = "etchedLine10";
@@ -1175,7 +1176,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label87.AutoSize = true;
             this.label87.Location = new System.Drawing.Point(8, 144);
             this.label88.Name = "label88";
-            this.label88.Text = "";
+            this.label88.Text = "Etched Line9";
             this.label88.AutoSize = true;
             this.label88.Location = new System.Drawing.Point(8, 167);
             this.etchedLine9.Name = "etchedLine9";
@@ -1199,7 +1200,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label101.Location = new System.Drawing.Point(8, 259);
             this.panel3.Name = "panel3";
             this.panel3.Location = new System.Drawing.Point(8, 282);
-            this.panel3.Size = new System.Drawing.Size(376, 146);
+            this.panel3.Size = new System.Drawing.Size(499, 146);
             this.panel3.Controls.Add(this.InvoiceAdditionalTuitionCalculateButton);
             this.panel3.Controls.Add(this.InvoiceAdditionalTuitionTotal);
             this.panel3.Controls.Add(this.label102);
@@ -1215,18 +1216,18 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.InvoiceAdditionalTuitionTotal.Location = new System.Drawing.Point(8, 37);
             this.InvoiceAdditionalTuitionTotal.Size = new System.Drawing.Size(200, 20);
             this.label102.Name = "label102";
-            this.label102.Text = "";
+            this.label102.Text = "Invoice Additional Tuition Commission";
             this.label102.AutoSize = true;
             this.label102.Location = new System.Drawing.Point(8, 63);
             this.InvoiceAdditionalTuitionCommission.Name = "InvoiceAdditionalTuitionCommission";
-            this.InvoiceAdditionalTuitionCommission.Location = new System.Drawing.Point(160, 63);
+            this.InvoiceAdditionalTuitionCommission.Location = new System.Drawing.Point(283, 63);
             this.InvoiceAdditionalTuitionCommission.Size = new System.Drawing.Size(200, 20);
             this.label103.Name = "label103";
-            this.label103.Text = "";
+            this.label103.Text = "Invoice Additional Tuition Tuition";
             this.label103.AutoSize = true;
             this.label103.Location = new System.Drawing.Point(8, 89);
             this.InvoiceAdditionalTuitionTuition.Name = "InvoiceAdditionalTuitionTuition";
-            this.InvoiceAdditionalTuitionTuition.Location = new System.Drawing.Point(160, 89);
+            this.InvoiceAdditionalTuitionTuition.Location = new System.Drawing.Point(262, 89);
             this.InvoiceAdditionalTuitionTuition.Size = new System.Drawing.Size(200, 20);
             this.label104.Name = "label104";
             this.label104.Text = "";
@@ -1296,7 +1297,6 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.Page11.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Page11.Visible = false;
             this.PagePanel.Controls.Add(this.Page11);
-            this.ClientSize = new System.Drawing.Size(640, 480);
             this.Name = "ModuleEnrolChangeWizard";
             this.Text = "Module Enrol Change Wizard";
         }
