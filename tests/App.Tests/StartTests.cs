@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using SelnoVel.Stars;
+using SelnoVel.Stars.Forms;
+using SelnoVel.Stars.Services.Client;
+using StarsServices;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>The start of the main program: sign-in against the service stand-in, the main form's menu and permissions.</summary>
+    public class StartTests : IDisposable
+    {
+        private readonly StarsServicesHost _services;
+
+        public StartTests()
+        {
+            string data = Path.GetTempFileName();
+            File.WriteAllText(data, "{ 'tenants': [ { 'id': 'college', 'name': 'Demo College', 'databaseServer': '127.0.0.1' } ]," +
+                " 'users': [ { 'email': 'admin@college.example', 'password': 'Changeme2@', 'tenants': [ 'college' ] } ] }");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            _services = new StarsServicesHost(data);
+            _services.Start(port);
+            ServiceConnection.BaseAddress = new Uri("http://127.0.0.1:" + port + "/");
+        }
+
+        public void Dispose() => _services.Stop();
+
+        [Fact]
+        public async Task SignInWithTheRightPasswordListsTheUsersOrganizations()
+        {
+            var login = new LoginManager();
+            Assert.True(await login.LoginAsync("admin@college.example", "Changeme2@"));
+            Assert.Equal("college", Assert.Single(await login.ListAuthorizedTenantsAsync()).Id);
+        }
+
+        [Fact]
+        public async Task AWrongPasswordIsRefusedAndLeavesNoSession()
+        {
+            var login = new LoginManager();
+            Assert.False(await login.LoginAsync("admin@college.example", "wrong"));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => login.ListAuthorizedTenantsAsync());
+        }
+
+        [Fact]
+        public async Task TheStartupScreenRefusesAnEmptyUserName()
+        {
+            using (var screen = new StartupScreen(new LoginManager()))
+            {
+                var doLogin = typeof(StartupScreen).GetMethod("DoLoginAsync", BindingFlags.Instance | BindingFlags.NonPublic);
+                await Assert.ThrowsAsync<InvalidOperationException>(() => (Task)doLogin.Invoke(screen, null));
+            }
+        }
+
+        [Fact]
+        public void AMenuNodeSendsItsActionAndAHeadingSendsNone()
+        {
+            using (var form = new StarsForm(false, true))
+            {
+                var tree = new TreeView();
+                XMLTreeNodeReader.PopulateFromString("<NODES><NODE CAPTION='Reports'><NODE CAPTION='Absence' ACTION='AbsenceReport' /></NODE></NODES>", tree.Nodes);
+                Assert.Null(form.RunMenuNode(tree.Nodes[0]));
+                Assert.Equal("AbsenceReport", form.RunMenuNode(tree.Nodes[0].Nodes[0]));
+            }
+        }
+
+        [Fact]
+        public void WithoutASignedInUserTheMainFormGrantsNothingAndHidesGuardedNodes()
+        {
+            using (var form = new StarsForm(false, true))
+            {
+                Assert.False(form.HasPermission(Permissions.Student));
+                var tree = new TreeView();
+                XMLTreeNodeReader.PopulateFromString("<NODES><NODE CAPTION='Students' ACTION='StudentSearch' PERMISSION='Student' /><NODE CAPTION='Absence' ACTION='AbsenceReport' /></NODES>", tree.Nodes);
+                Assert.Equal("Absence", ((TreeNode)Assert.Single(tree.Nodes)).Text);
+            }
+        }
+    }
+}
