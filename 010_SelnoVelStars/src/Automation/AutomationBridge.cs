@@ -462,8 +462,7 @@ namespace SelnoVel.Stars.Automation
             var main = Application.OpenForms.OfType<SelnoVel.Stars.Forms.StarsForm>().FirstOrDefault();
             if (main == null) return Err("main Stars window not found (log in first)");
 
-            if (report) MenuActionHandler.DoReportsMenu(action, main);
-            else MenuActionHandler.DoMainMenu(action, main);
+            main.RunMenuAction(action, report);
             return Ok(new JObject { ["opened"] = action });
         }
 

@@ -109,9 +109,12 @@ namespace SelnoVel.Stars.Forms
             string action = (node?.Tag as MenuTreeTag)?.Action;
             if (string.IsNullOrEmpty(action))
                 return null;
-            DoMenuAction(action, node.TreeView == reportsTreeView);
+            RunMenuAction(action, node.TreeView == reportsTreeView);
             return action;
         }
+
+        /// <summary>The menu handlers' entry for the tree and the automation bridge.</summary>
+        internal void RunMenuAction(string action, bool reportsMenu) => DoMenuAction(action, reportsMenu);
 
         /// <summary>Calls MenuActionHandler.DoReportsMenu or DoMainMenu (StarsForm.MenuActions.cs).</summary>
         partial void DoMenuAction(string action, bool reportsMenu);
