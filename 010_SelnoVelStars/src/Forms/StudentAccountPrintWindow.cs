@@ -587,7 +587,7 @@ namespace SelnoVel.Stars.Forms
 
         private void DoWordMerge()
         {
-            var options = new WordMergeOptionsDialog(MailMergeDataSource.StudentAccounts);
+            var options = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Enrolment);
 
             if (options.ShowDialog(this) == DialogResult.OK && options.SelectedTemplates.Count > 0)
             {
@@ -1025,5 +1025,11 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+
+        private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (dataGrid.Columns[e.ColumnIndex].DataPropertyName == "FEE_DEF_NO")
+                e.ShowEnumDescription(typeof(StarsDB.Enums.Financial.FeeDefNo));
+        }
     }
 }

@@ -3,12 +3,11 @@ using System;
 namespace SelnoVel.Stars.WordTemplating
 {
     /// <summary>
-    /// A template made ready by an ITemplateProvider: a local file or a cached copy of a stored one.
-    /// Disposing it releases whatever the provider holds for it.
+    /// A Word template ready to be filled, from the template folder or the template store.
+    /// CreateWordDocument opens a new document on it; Dispose lets go of what the template holds.
     /// </summary>
     internal abstract class TemplateFile : IDisposable
     {
-        /// <summary>Opens a new Word document based on the template.</summary>
         public abstract WordDocument CreateWordDocument();
 
         public abstract void Dispose();
