@@ -188,8 +188,14 @@ namespace SelnoVel.Stars
 			}
 		}
 
+		// Set while an entry is being written to the database: StarsDB logs its own connection
+		// failures, and those are not written to the database again.
+		private static readonly System.Threading.AsyncLocal<bool> _writingToDatabase = new System.Threading.AsyncLocal<bool>();
+
 		private static void WriteToDatabase(string errorType, string loggedFrom, string message, string stackTrace, string sqlCommand, string sqlParameters)
 		{
+			if (_writingToDatabase.Value)
+				return;
 			try {
 				// This is fire-and-forget, so the caller never waits on the database. Task.Run
 				// failing to schedule is ignored too.
@@ -202,6 +208,7 @@ namespace SelnoVel.Stars
 		{
 			// Failures here are swallowed rather than logged, because logging them would call back
 			// into this method.
+			_writingToDatabase.Value = true;
 			try {
 				// The message is cut to its first 2000 characters before it is sent.
 				if (message != null && message.Length > 2000) message = message.Substring(0, 2000);
