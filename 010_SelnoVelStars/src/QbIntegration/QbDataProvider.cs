@@ -13,9 +13,9 @@ using Credit = SelnoVel.Stars.Synchronization.Quickbooks.Models.Credit;
 using Debit = SelnoVel.Stars.Synchronization.Quickbooks.Models.Debit;
 using Item = SelnoVel.Stars.Synchronization.Quickbooks.Models.Item;
 using Receipt = SelnoVel.Stars.Synchronization.Quickbooks.Models.Receipt;
-using ReceiptPayType = SelnoVel.Stars.Synchronization.Quickbooks.Models.ReceiptPayType;
+using ReceiptPayType = SelnoVel.Stars.ReceiptPayType;
 using Student = SelnoVel.Stars.Synchronization.Quickbooks.Models.Student;
-using TaxOption = SelnoVel.Stars.Synchronization.Quickbooks.Models.TaxOption;
+using TaxOption = SelnoVel.Stars.TaxOption;
 
 namespace SelnoVel.Stars.QbIntegration
 {

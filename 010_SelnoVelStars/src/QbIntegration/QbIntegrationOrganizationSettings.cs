@@ -11,5 +11,7 @@ namespace SelnoVel.Stars.QbIntegration
         public SelnoVel.Stars.Synchronization.Quickbooks.ConnectionType ConnectionType { get; set; }
         public string CompanyFileName { get; set; }
         public string DefaultCheckAccountName { get; set; }
+        /// <summary>The QuickBooks Online gateway's address; null means the built-in one.</summary>
+        public string GatewayAddress { get; set; }
     }
 }

@@ -33,6 +33,7 @@ namespace SelnoVel.Stars.QbIntegration
                     DefaultCheckAccountName = s.DefaultCheckAccountName;
                     ConnectionConfigured = s.ConnectionConfigured;
                     CompanyId = s.CompanyId;
+                    GatewayAddress = s.GatewayAddress;
                 }
             }
         }
@@ -42,9 +43,10 @@ namespace SelnoVel.Stars.QbIntegration
         public string DefaultCheckAccountName { get; set; }
         public bool ConnectionConfigured { get; set; }
         public string CompanyId { get; set; }
+        public string GatewayAddress { get; set; }
 
         /// <summary>
-        /// Creates the dictionary and the organization's entry on first save, copies all five
+        /// Creates the dictionary and the organization's entry on first save, copies all six
         /// properties, then persists the whole shared settings object, so every organization's
         /// entries are written.
         /// </summary>
@@ -69,6 +71,7 @@ namespace SelnoVel.Stars.QbIntegration
             s.DefaultCheckAccountName = DefaultCheckAccountName;
             s.ConnectionConfigured = ConnectionConfigured;
             s.CompanyId = CompanyId;
+            s.GatewayAddress = GatewayAddress;
 
             _qbIntegrationSettings.Save();
         }
