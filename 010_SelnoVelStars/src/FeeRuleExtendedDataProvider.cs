@@ -1,45 +1,37 @@
 using System.Collections.Generic;
+using System.Linq;
 using SelnoVel.Stars.Business.FeeRules;
+using SelnoVel.Stars.DataSets;
+using SelnoVel.Stars.DataSets.StudentDetailTableAdapters;
 
 namespace SelnoVel.Stars
 {
     /// <summary>
-    /// The student data fee rules may match on beyond the line item: the student's visa types
-    /// (CUSTOMER_VISA.TYPE_NO, the visa type lookup codes), deleted visas left out. Read once.
+    /// The facts about the student that the fee rules ask for while an offer or invoice is priced:
+    /// the visa types of the student's visas, read from the database once.
     /// </summary>
-    internal class FeeRuleExtendedDataProvider : IExtendedDataProvider
+    public class FeeRuleExtendedDataProvider : IExtendedDataProvider
     {
         private readonly int _studentNo;
-        private List<int> _visaTypes;
+        private StudentDetail.VISADataTable _visas;
 
         public FeeRuleExtendedDataProvider(int studentNo)
         {
             _studentNo = studentNo;
         }
 
+        /// <summary>For visas already read.</summary>
+        internal FeeRuleExtendedDataProvider(StudentDetail.VISADataTable visas)
+        {
+            _visas = visas;
+        }
+
         public IEnumerable<int> GetStudentVisaTypes()
         {
-            if (_visaTypes == null)
-            {
-                const string sql = @"
-                    SELECT DISTINCT CV.TYPE_NO
-                    FROM dbo.STUDENT S
-                    INNER JOIN dbo.CUSTOMER_VISA CV ON S.CUSTOMER_NO = CV.CUSTOMER_NO
-                    WHERE S.STUD_NO = @StudentNo
-                    AND CV.DELETE_DATE IS NULL
-                    AND CV.TYPE_NO IS NOT NULL";
-                var visaTypes = new List<int>();
-                using (var db = new StarsDB(true))
-                using (var cmd = db.NewCommand(sql))
-                {
-                    cmd.Parameters.AddWithValue("@StudentNo", _studentNo);
-                    using (var dr = cmd.ExecuteReader())
-                        while (dr.Read())
-                            visaTypes.Add(dr.GetInt32(0));
-                }
-                _visaTypes = visaTypes;
-            }
-            return _visaTypes;
+            if (_visas == null)
+                using (VISATableAdapter adapter = new VISATableAdapter().NoTimeout())
+                    _visas = adapter.GetData(_studentNo);
+            return _visas.Where(visa => !visa.IsNull("TYPE_NO")).Select(visa => visa.TYPE_NO).Distinct().ToList();
         }
     }
 }
