@@ -31,7 +31,7 @@ namespace SelnoVel.Stars
             if (_visas == null)
                 using (VISATableAdapter adapter = new VISATableAdapter().NoTimeout())
                     _visas = adapter.GetData(_studentNo);
-            return _visas.Where(visa => !visa.IsNull("TYPE_NO")).Select(visa => visa.TYPE_NO).Distinct().ToList();
+            return _visas.Where(visa => !visa.IsNull("VISA_TYPE")).Select(visa => visa.VISA_TYPE).Distinct().ToList();
         }
     }
 }

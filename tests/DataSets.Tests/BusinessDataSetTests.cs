@@ -96,7 +96,7 @@ namespace DataSets.Tests
         public void VisaTypeRuleRunsForAStudentHoldingThatVisa()
         {
             var visas = new StudentDetail().VISA;
-            visas.Rows.Add(1, 5, 30, DateTime.Today, DBNull.Value);
+            visas.Rows.Add(1, 5, 30, "V1", DateTime.Today, DBNull.Value);
             var rule = new FeeRule(new Criteria[] { new VisaTypeMatchCriteria { VisaTypeIds = { 30 } } },
                 new RuleAction[] { new AddNotesRuleAction { Message = "Student visa" } });
             var matching = new LineItem();

@@ -22,6 +22,7 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Key(false, Column("COURSE_NO", typeof(int)));
+                Column("PRODUCT_NO", typeof(int));
                 Column("CODE", typeof(string));
                 Column("NAME", typeof(string));
                 Column("DISPLAY_NAME", typeof(string));
@@ -44,6 +45,7 @@ namespace SelnoVel.Stars.DataSets
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new COURSERow(builder);
 
             public DataColumn COURSE_NOColumn => Columns["COURSE_NO"];
+            public DataColumn PRODUCT_NOColumn => Columns["PRODUCT_NO"];
             public DataColumn CODEColumn => Columns["CODE"];
             public DataColumn NAMEColumn => Columns["NAME"];
             public DataColumn DISPLAY_NAMEColumn => Columns["DISPLAY_NAME"];
@@ -70,6 +72,7 @@ namespace SelnoVel.Stars.DataSets
             internal COURSERow(DataRowBuilder builder) : base(builder) { }
 
             public int COURSE_NO { get => GetValue<int>("COURSE_NO"); set => this["COURSE_NO"] = value; }
+            public int PRODUCT_NO { get => GetValue<int>("PRODUCT_NO"); set => this["PRODUCT_NO"] = value; }
             public string CODE { get => GetValue<string>("CODE"); set => this["CODE"] = value; }
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
             public string DISPLAY_NAME { get => GetValue<string>("DISPLAY_NAME"); set => this["DISPLAY_NAME"] = value; }
@@ -88,6 +91,8 @@ namespace SelnoVel.Stars.DataSets
             public string CRICOS_CODE { get => GetValue<string>("CRICOS_CODE"); set => this["CRICOS_CODE"] = value; }
             public string CRICOS_NAME { get => GetValue<string>("CRICOS_NAME"); set => this["CRICOS_NAME"] = value; }
             public bool IsCOURSE_NONull() => IsNull("COURSE_NO");
+            public bool IsPRODUCT_NONull() => IsNull("PRODUCT_NO");
+            public void SetPRODUCT_NONull() => this["PRODUCT_NO"] = Convert.DBNull;
             public bool IsNAMENull() => IsNull("NAME");
             public bool IsCRT_NONull() => IsNull("CRT_NO");
             public bool IsLOCATION_NONull() => IsNull("LOCATION_NO");
@@ -132,7 +137,7 @@ namespace SelnoVel.Stars.DataSets.CourseSimpleTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text(@"SELECT C.COURSE_NO, P.CODE, P.NAME, P.DISPLAY_NAME, C.COURSE_LEN, P.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.LOCATION_NO, C.MODULE_COUNT, C.MODULE_MINUTES, C.HRS_WEEK, P.RATE_1, P.RATE_2, P.STATUS_NO, C.WEEK_FLAG, C.CRICOS_CODE, C.CRICOS_NAME
+            Text(@"SELECT C.COURSE_NO, C.PRODUCT_NO, P.CODE, P.NAME, P.DISPLAY_NAME, C.COURSE_LEN, P.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.LOCATION_NO, C.MODULE_COUNT, C.MODULE_MINUTES, C.HRS_WEEK, P.RATE_1, P.RATE_2, P.STATUS_NO, C.WEEK_FLAG, C.CRICOS_CODE, C.CRICOS_NAME
 FROM COURSE C INNER JOIN PRODUCT P ON P.PRODUCT_NO = C.PRODUCT_NO INNER JOIN CRSE_TYPE CT ON CT.CRT_NO = P.CRT_NO ORDER BY P.CODE"),
         };
 

@@ -241,6 +241,10 @@ namespace SelnoVel.Stars.DataSets
                 Column("ENROL_NO", typeof(int));
                 Column("FNAME", typeof(string));
                 Column("LNAME", typeof(string));
+                Column("ST_DATE", typeof(DateTime));
+                Column("END_DATE", typeof(DateTime));
+                Column("CLASS_TYPE_NO", typeof(int));
+                Column("MODULE_MINUTES", typeof(int));
                 Column("ASSIGN_START", typeof(DateTime));
                 Column("ASSIGN_END", typeof(DateTime));
                 Column("ABSENCE_COUNTED", typeof(short));
@@ -251,9 +255,16 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn ENROL_NOColumn => Columns["ENROL_NO"];
             public DataColumn FNAMEColumn => Columns["FNAME"];
             public DataColumn LNAMEColumn => Columns["LNAME"];
+            public DataColumn ST_DATEColumn => Columns["ST_DATE"];
+            public DataColumn END_DATEColumn => Columns["END_DATE"];
+            public DataColumn CLASS_TYPE_NOColumn => Columns["CLASS_TYPE_NO"];
+            public DataColumn MODULE_MINUTESColumn => Columns["MODULE_MINUTES"];
             public DataColumn ASSIGN_STARTColumn => Columns["ASSIGN_START"];
             public DataColumn ASSIGN_ENDColumn => Columns["ASSIGN_END"];
             public DataColumn ABSENCE_COUNTEDColumn => Columns["ABSENCE_COUNTED"];
+
+            public P_LIST_MODULE_STUDENTS_BY_CLASSRow NewP_LIST_MODULE_STUDENTS_BY_CLASSRow() => (P_LIST_MODULE_STUDENTS_BY_CLASSRow)NewRow();
+            public void AddP_LIST_MODULE_STUDENTS_BY_CLASSRow(P_LIST_MODULE_STUDENTS_BY_CLASSRow row) => Rows.Add(row);
         }
 
         public partial class P_LIST_MODULE_STUDENTS_BY_CLASSRow : TypedDataRow
@@ -263,12 +274,21 @@ namespace SelnoVel.Stars.DataSets
             public int ENROL_NO { get => GetValue<int>("ENROL_NO"); set => this["ENROL_NO"] = value; }
             public string FNAME { get => GetValue<string>("FNAME"); set => this["FNAME"] = value; }
             public string LNAME { get => GetValue<string>("LNAME"); set => this["LNAME"] = value; }
+            public DateTime ST_DATE { get => GetValue<DateTime>("ST_DATE"); set => this["ST_DATE"] = value; }
+            public DateTime END_DATE { get => GetValue<DateTime>("END_DATE"); set => this["END_DATE"] = value; }
+            public int CLASS_TYPE_NO { get => GetValue<int>("CLASS_TYPE_NO"); set => this["CLASS_TYPE_NO"] = value; }
+            public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
             public DateTime ASSIGN_START { get => GetValue<DateTime>("ASSIGN_START"); set => this["ASSIGN_START"] = value; }
             public DateTime ASSIGN_END { get => GetValue<DateTime>("ASSIGN_END"); set => this["ASSIGN_END"] = value; }
             public short ABSENCE_COUNTED { get => GetValue<short>("ABSENCE_COUNTED"); set => this["ABSENCE_COUNTED"] = value; }
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsFNAMENull() => IsNull("FNAME");
             public bool IsLNAMENull() => IsNull("LNAME");
+            public bool IsEND_DATENull() => IsNull("END_DATE");
+            public void SetEND_DATENull() => this["END_DATE"] = Convert.DBNull;
+            public bool IsCLASS_TYPE_NONull() => IsNull("CLASS_TYPE_NO");
+            public void SetCLASS_TYPE_NONull() => this["CLASS_TYPE_NO"] = Convert.DBNull;
+            public void SetMODULE_MINUTESNull() => this["MODULE_MINUTES"] = Convert.DBNull;
             public bool IsASSIGN_ENDNull() => IsNull("ASSIGN_END");
             public void SetASSIGN_ENDNull() => this["ASSIGN_END"] = Convert.DBNull;
 
@@ -286,12 +306,14 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("ROOM_NO", typeof(int)));
                 Column("ROOM_CODE", typeof(string));
+                Column("ROOM_DESC", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ROOMRow(builder);
 
             public DataColumn ROOM_NOColumn => Columns["ROOM_NO"];
             public DataColumn ROOM_CODEColumn => Columns["ROOM_CODE"];
+            public DataColumn ROOM_DESCColumn => Columns["ROOM_DESC"];
         }
 
         public partial class ROOMRow : TypedDataRow
@@ -300,10 +322,13 @@ namespace SelnoVel.Stars.DataSets
 
             public int ROOM_NO { get => GetValue<int>("ROOM_NO"); set => this["ROOM_NO"] = value; }
             public string ROOM_CODE { get => GetValue<string>("ROOM_CODE"); set => this["ROOM_CODE"] = value; }
+            public string ROOM_DESC { get => GetValue<string>("ROOM_DESC"); set => this["ROOM_DESC"] = value; }
             public bool IsROOM_NONull() => IsNull("ROOM_NO");
             public void SetROOM_NONull() => this["ROOM_NO"] = Convert.DBNull;
             public bool IsROOM_CODENull() => IsNull("ROOM_CODE");
             public void SetROOM_CODENull() => this["ROOM_CODE"] = Convert.DBNull;
+            public bool IsROOM_DESCNull() => IsNull("ROOM_DESC");
+            public void SetROOM_DESCNull() => this["ROOM_DESC"] = Convert.DBNull;
         }
 
         public partial class TEACHERDataTable : TypedDataTable<TEACHERRow>
@@ -314,12 +339,14 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("TEACHER_NO", typeof(int)));
                 Column("TEACHER_CODE", typeof(string));
+                Column("STATUS_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TEACHERRow(builder);
 
             public DataColumn TEACHER_NOColumn => Columns["TEACHER_NO"];
             public DataColumn TEACHER_CODEColumn => Columns["TEACHER_CODE"];
+            public DataColumn STATUS_NOColumn => Columns["STATUS_NO"];
             public TEACHERRow FindByTEACHER_NO(int TEACHER_NO) => (TEACHERRow)Rows.Find(new object[] { TEACHER_NO });
         }
 
@@ -329,6 +356,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int TEACHER_NO { get => GetValue<int>("TEACHER_NO"); set => this["TEACHER_NO"] = value; }
             public string TEACHER_CODE { get => GetValue<string>("TEACHER_CODE"); set => this["TEACHER_CODE"] = value; }
+            public int STATUS_NO { get => GetValue<int>("STATUS_NO"); set => this["STATUS_NO"] = value; }
             public bool IsTEACHER_NONull() => IsNull("TEACHER_NO");
             public void SetTEACHER_NONull() => this["TEACHER_NO"] = Convert.DBNull;
             public bool IsTEACHER_CODENull() => IsNull("TEACHER_CODE");
@@ -400,8 +428,8 @@ namespace SelnoVel.Stars.DataSets.ModuleClassesTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT ROOM_NO, ROOM_CODE FROM ROOM ORDER BY ROOM_CODE"),
-            Text("SELECT ROOM_NO, ROOM_CODE FROM ROOM WHERE LOCATION_NO = @LOCATION_NO ORDER BY ROOM_CODE", P("@LOCATION_NO", SqlDbType.Int)),
+            Text("SELECT ROOM_NO, ROOM_CODE, ROOM_DESC FROM ROOM ORDER BY ROOM_CODE"),
+            Text("SELECT ROOM_NO, ROOM_CODE, ROOM_DESC FROM ROOM WHERE LOCATION_NO = @LOCATION_NO ORDER BY ROOM_CODE", P("@LOCATION_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(ModuleClasses.ROOMDataTable dataTable) => FillWith(0, dataTable);
@@ -413,8 +441,8 @@ namespace SelnoVel.Stars.DataSets.ModuleClassesTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT TEACHER_NO, TEACHER_CODE FROM TEACHER ORDER BY TEACHER_CODE"),
-            Text("SELECT TEACHER_NO, TEACHER_CODE FROM TEACHER WHERE LOCATION_NO = @LOCATION_NO ORDER BY TEACHER_CODE", P("@LOCATION_NO", SqlDbType.Int)),
+            Text("SELECT TEACHER_NO, TEACHER_CODE, STATUS_NO FROM TEACHER ORDER BY TEACHER_CODE"),
+            Text("SELECT TEACHER_NO, TEACHER_CODE, STATUS_NO FROM TEACHER WHERE LOCATION_NO = @LOCATION_NO ORDER BY TEACHER_CODE", P("@LOCATION_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(ModuleClasses.TEACHERDataTable dataTable) => FillWith(0, dataTable);

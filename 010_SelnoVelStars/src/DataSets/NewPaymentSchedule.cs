@@ -26,6 +26,8 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Column("IND_NO", typeof(int));
+                Column("INVOICE_NO", typeof(int));
+                Column("STUD_NO_TEXT", typeof(string));
                 Column("AGENT_NO", typeof(int));
                 Column("FEE_CODE", typeof(string));
                 Column("FEE_NAME", typeof(string));
@@ -41,6 +43,8 @@ namespace SelnoVel.Stars.DataSets
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AgentFeesRow(builder);
 
             public DataColumn IND_NOColumn => Columns["IND_NO"];
+            public DataColumn INVOICE_NOColumn => Columns["INVOICE_NO"];
+            public DataColumn STUD_NO_TEXTColumn => Columns["STUD_NO_TEXT"];
             public DataColumn AGENT_NOColumn => Columns["AGENT_NO"];
             public DataColumn FEE_CODEColumn => Columns["FEE_CODE"];
             public DataColumn FEE_NAMEColumn => Columns["FEE_NAME"];
@@ -58,6 +62,8 @@ namespace SelnoVel.Stars.DataSets
             internal AgentFeesRow(DataRowBuilder builder) : base(builder) { }
 
             public int IND_NO { get => GetValue<int>("IND_NO"); set => this["IND_NO"] = value; }
+            public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
             public string FEE_CODE { get => GetValue<string>("FEE_CODE"); set => this["FEE_CODE"] = value; }
             public string FEE_NAME { get => GetValue<string>("FEE_NAME"); set => this["FEE_NAME"] = value; }
@@ -69,6 +75,7 @@ namespace SelnoVel.Stars.DataSets
             public string PAYEE { get => GetValue<string>("PAYEE"); set => this["PAYEE"] = value; }
             public short PAYMENT_TYPE { get => GetValue<short>("PAYMENT_TYPE"); set => this["PAYMENT_TYPE"] = value; }
             public bool IsIND_NONull() => IsNull("IND_NO");
+            public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
             public bool IsAGENT_NONull() => IsNull("AGENT_NO");
             public void SetAGENT_NONull() => this["AGENT_NO"] = Convert.DBNull;
         }
@@ -123,7 +130,9 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("HOMESTAY_PAY_NO", typeof(int)));
                 Column("IND_NO", typeof(int));
+                Column("INVOICE_NO", typeof(int));
                 Column("STUD_NO", typeof(int));
+                Column("STUD_NO_TEXT", typeof(string));
                 Column("FAMILY_NO", typeof(int));
                 Column("FAMILY_NAME", typeof(string));
                 Column("FIRST_NAMES", typeof(string));
@@ -141,7 +150,9 @@ namespace SelnoVel.Stars.DataSets
 
             public DataColumn HOMESTAY_PAY_NOColumn => Columns["HOMESTAY_PAY_NO"];
             public DataColumn IND_NOColumn => Columns["IND_NO"];
+            public DataColumn INVOICE_NOColumn => Columns["INVOICE_NO"];
             public DataColumn STUD_NOColumn => Columns["STUD_NO"];
+            public DataColumn STUD_NO_TEXTColumn => Columns["STUD_NO_TEXT"];
             public DataColumn FAMILY_NOColumn => Columns["FAMILY_NO"];
             public DataColumn FAMILY_NAMEColumn => Columns["FAMILY_NAME"];
             public DataColumn FIRST_NAMESColumn => Columns["FIRST_NAMES"];
@@ -161,7 +172,9 @@ namespace SelnoVel.Stars.DataSets
 
             public int HOMESTAY_PAY_NO { get => GetValue<int>("HOMESTAY_PAY_NO"); set => this["HOMESTAY_PAY_NO"] = value; }
             public int IND_NO { get => GetValue<int>("IND_NO"); set => this["IND_NO"] = value; }
+            public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
             public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public int FAMILY_NO { get => GetValue<int>("FAMILY_NO"); set => this["FAMILY_NO"] = value; }
             public string FAMILY_NAME { get => GetValue<string>("FAMILY_NAME"); set => this["FAMILY_NAME"] = value; }
             public string FIRST_NAMES { get => GetValue<string>("FIRST_NAMES"); set => this["FIRST_NAMES"] = value; }
@@ -175,6 +188,7 @@ namespace SelnoVel.Stars.DataSets
             public short PAYMENT_TYPE { get => GetValue<short>("PAYMENT_TYPE"); set => this["PAYMENT_TYPE"] = value; }
             public bool IsIND_NONull() => IsNull("IND_NO");
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
+            public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
             public bool IsFAMILY_NONull() => IsNull("FAMILY_NO");
             public void SetFAMILY_NONull() => this["FAMILY_NO"] = Convert.DBNull;
             public bool IsFAMILY_NAMENull() => IsNull("FAMILY_NAME");

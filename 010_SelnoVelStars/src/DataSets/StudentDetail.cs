@@ -977,7 +977,8 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("CUSTOMER_VISA_NO", typeof(int)));
                 Column("STUD_NO", typeof(int));
-                Column("TYPE_NO", typeof(int));
+                Column("VISA_TYPE", typeof(int));
+                Column("VISA_NO", typeof(string));
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
             }
@@ -986,7 +987,8 @@ namespace SelnoVel.Stars.DataSets
 
             public DataColumn CUSTOMER_VISA_NOColumn => Columns["CUSTOMER_VISA_NO"];
             public DataColumn STUD_NOColumn => Columns["STUD_NO"];
-            public DataColumn TYPE_NOColumn => Columns["TYPE_NO"];
+            public DataColumn VISA_TYPEColumn => Columns["VISA_TYPE"];
+            public DataColumn VISA_NOColumn => Columns["VISA_NO"];
             public DataColumn FROM_DATEColumn => Columns["FROM_DATE"];
             public DataColumn TO_DATEColumn => Columns["TO_DATE"];
         }
@@ -997,7 +999,8 @@ namespace SelnoVel.Stars.DataSets
 
             public int CUSTOMER_VISA_NO { get => GetValue<int>("CUSTOMER_VISA_NO"); set => this["CUSTOMER_VISA_NO"] = value; }
             public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
-            public int TYPE_NO { get => GetValue<int>("TYPE_NO"); set => this["TYPE_NO"] = value; }
+            public int VISA_TYPE { get => GetValue<int>("VISA_TYPE"); set => this["VISA_TYPE"] = value; }
+            public string VISA_NO { get => GetValue<string>("VISA_NO"); set => this["VISA_NO"] = value; }
             public DateTime FROM_DATE { get => GetValue<DateTime>("FROM_DATE"); set => this["FROM_DATE"] = value; }
             public DateTime TO_DATE { get => GetValue<DateTime>("TO_DATE"); set => this["TO_DATE"] = value; }
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
@@ -1204,7 +1207,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text(@"SELECT V.CUSTOMER_VISA_NO, S.STUD_NO, V.TYPE_NO, V.FROM_DATE, V.TO_DATE FROM CUSTOMER_VISA V INNER JOIN STUDENT S ON S.CUSTOMER_NO = V.CUSTOMER_NO
+            Text(@"SELECT V.CUSTOMER_VISA_NO, S.STUD_NO, V.TYPE_NO AS VISA_TYPE, V.CODE AS VISA_NO, V.FROM_DATE, V.TO_DATE FROM CUSTOMER_VISA V INNER JOIN STUDENT S ON S.CUSTOMER_NO = V.CUSTOMER_NO
 WHERE S.STUD_NO = @STUD_NO AND V.DELETE_DATE IS NULL ORDER BY V.FROM_DATE", P("@STUD_NO", SqlDbType.Int)),
         };
 

@@ -147,6 +147,10 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn PU_BYColumn => Columns["PU_BY"];
             public DataColumn PU_FROMColumn => Columns["PU_FROM"];
             public DataColumn PU_TOColumn => Columns["PU_TO"];
+
+            public TOUR_GROUP_AIRPORTRow NewTOUR_GROUP_AIRPORTRow() => (TOUR_GROUP_AIRPORTRow)NewRow();
+            public void AddTOUR_GROUP_AIRPORTRow(TOUR_GROUP_AIRPORTRow row) => Rows.Add(row);
+            public void RemoveTOUR_GROUP_AIRPORTRow(TOUR_GROUP_AIRPORTRow row) => Rows.Remove(row);
         }
 
         public partial class TOUR_GROUP_AIRPORTRow : TypedDataRow
@@ -241,6 +245,8 @@ namespace SelnoVel.Stars.DataSets
 
             public TOUR_GROUP_OFFER_ITEMSRow NewTOUR_GROUP_OFFER_ITEMSRow() => (TOUR_GROUP_OFFER_ITEMSRow)NewRow();
             public void AddTOUR_GROUP_OFFER_ITEMSRow(TOUR_GROUP_OFFER_ITEMSRow row) => Rows.Add(row);
+            public void RemoveTOUR_GROUP_OFFER_ITEMSRow(TOUR_GROUP_OFFER_ITEMSRow row) => Rows.Remove(row);
+            public TOUR_GROUP_OFFER_ITEMSRow FindByTOUR_GROUP_OFFER_ITEM_ID(int TOUR_GROUP_OFFER_ITEM_ID) => (TOUR_GROUP_OFFER_ITEMSRow)Rows.Find(new object[] { TOUR_GROUP_OFFER_ITEM_ID });
         }
 
         public partial class TOUR_GROUP_OFFER_ITEMSRow : TypedDataRow
@@ -377,6 +383,9 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn CLASS_NAME_6Column => Columns["CLASS_NAME_6"];
             public DataColumn CLASS_NAME_7Column => Columns["CLASS_NAME_7"];
             public DataColumn CLASS_NAME_8Column => Columns["CLASS_NAME_8"];
+
+            public TOUR_GROUP_STUDENTSRow NewTOUR_GROUP_STUDENTSRow() => (TOUR_GROUP_STUDENTSRow)NewRow();
+            public void AddTOUR_GROUP_STUDENTSRow(TOUR_GROUP_STUDENTSRow row) => Rows.Add(row);
         }
 
         public partial class TOUR_GROUP_STUDENTSRow : TypedDataRow
@@ -491,9 +500,12 @@ namespace SelnoVel.Stars.DataSets
                 Key(true, Column("TOUR_GROUP_ID", typeof(int)));
                 Column("NAME", typeof(string));
                 Column("AGENT_NO", typeof(int));
+                Column("ENROL_NO", typeof(int));
                 Column("LOCATION_NO", typeof(int));
                 Column("ST_DATE", typeof(DateTime));
                 Column("END_DATE", typeof(DateTime));
+                Column("ACCOM_ST_DATE", typeof(DateTime));
+                Column("ACCOM_END_DATE", typeof(DateTime));
                 Column("COURSE_ST_DATE", typeof(DateTime));
                 Column("COURSE_END_DATE", typeof(DateTime));
                 Column("STATUS", typeof(short));
@@ -507,15 +519,21 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn TOUR_GROUP_IDColumn => Columns["TOUR_GROUP_ID"];
             public DataColumn NAMEColumn => Columns["NAME"];
             public DataColumn AGENT_NOColumn => Columns["AGENT_NO"];
+            public DataColumn ENROL_NOColumn => Columns["ENROL_NO"];
             public DataColumn LOCATION_NOColumn => Columns["LOCATION_NO"];
             public DataColumn ST_DATEColumn => Columns["ST_DATE"];
             public DataColumn END_DATEColumn => Columns["END_DATE"];
+            public DataColumn ACCOM_ST_DATEColumn => Columns["ACCOM_ST_DATE"];
+            public DataColumn ACCOM_END_DATEColumn => Columns["ACCOM_END_DATE"];
             public DataColumn COURSE_ST_DATEColumn => Columns["COURSE_ST_DATE"];
             public DataColumn COURSE_END_DATEColumn => Columns["COURSE_END_DATE"];
             public DataColumn STATUSColumn => Columns["STATUS"];
             public DataColumn STUDENT_COUNTColumn => Columns["STUDENT_COUNT"];
             public DataColumn CREATE_TIMEColumn => Columns["CREATE_TIME"];
             public DataColumn CREATE_USER_NOColumn => Columns["CREATE_USER_NO"];
+
+            public TOUR_GROUPSRow NewTOUR_GROUPSRow() => (TOUR_GROUPSRow)NewRow();
+            public void AddTOUR_GROUPSRow(TOUR_GROUPSRow row) => Rows.Add(row);
         }
 
         public partial class TOUR_GROUPSRow : TypedDataRow
@@ -525,9 +543,12 @@ namespace SelnoVel.Stars.DataSets
             public int TOUR_GROUP_ID { get => GetValue<int>("TOUR_GROUP_ID"); set => this["TOUR_GROUP_ID"] = value; }
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
+            public int ENROL_NO { get => GetValue<int>("ENROL_NO"); set => this["ENROL_NO"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
             public DateTime ST_DATE { get => GetValue<DateTime>("ST_DATE"); set => this["ST_DATE"] = value; }
             public DateTime END_DATE { get => GetValue<DateTime>("END_DATE"); set => this["END_DATE"] = value; }
+            public DateTime ACCOM_ST_DATE { get => GetValue<DateTime>("ACCOM_ST_DATE"); set => this["ACCOM_ST_DATE"] = value; }
+            public DateTime ACCOM_END_DATE { get => GetValue<DateTime>("ACCOM_END_DATE"); set => this["ACCOM_END_DATE"] = value; }
             public DateTime COURSE_ST_DATE { get => GetValue<DateTime>("COURSE_ST_DATE"); set => this["COURSE_ST_DATE"] = value; }
             public DateTime COURSE_END_DATE { get => GetValue<DateTime>("COURSE_END_DATE"); set => this["COURSE_END_DATE"] = value; }
             public short STATUS { get => GetValue<short>("STATUS"); set => this["STATUS"] = value; }
@@ -538,10 +559,15 @@ namespace SelnoVel.Stars.DataSets
             public bool IsNAMENull() => IsNull("NAME");
             public bool IsAGENT_NONull() => IsNull("AGENT_NO");
             public void SetAGENT_NONull() => this["AGENT_NO"] = Convert.DBNull;
+            public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsLOCATION_NONull() => IsNull("LOCATION_NO");
             public void SetLOCATION_NONull() => this["LOCATION_NO"] = Convert.DBNull;
             public bool IsEND_DATENull() => IsNull("END_DATE");
             public void SetEND_DATENull() => this["END_DATE"] = Convert.DBNull;
+            public bool IsACCOM_ST_DATENull() => IsNull("ACCOM_ST_DATE");
+            public void SetACCOM_ST_DATENull() => this["ACCOM_ST_DATE"] = Convert.DBNull;
+            public bool IsACCOM_END_DATENull() => IsNull("ACCOM_END_DATE");
+            public void SetACCOM_END_DATENull() => this["ACCOM_END_DATE"] = Convert.DBNull;
             public bool IsSTATUSNull() => IsNull("STATUS");
             public TOUR_GROUP_AIRPORTRow[] GetTOUR_GROUP_AIRPORTRows() => ChildRows<TOUR_GROUP_AIRPORTRow>("FK_TOUR_GROUP_AIRPORT_TOUR_GROUPS");
             public TOUR_GROUP_OFFER_ITEMSRow[] GetTOUR_GROUP_OFFER_ITEMSRows() => ChildRows<TOUR_GROUP_OFFER_ITEMSRow>("FK_TOUR_GROUP_OFFER_ITEMS_TOUR_GROUPS");
@@ -651,11 +677,11 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT TOUR_GROUP_ID, NAME, AGENT_NO, LOCATION_NO, ST_DATE, END_DATE, COURSE_ST_DATE, COURSE_END_DATE, STATUS, STUDENT_COUNT, CREATE_TIME, CREATE_USER_NO FROM TOUR_GROUPS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
+            Text("SELECT TOUR_GROUP_ID, NAME, AGENT_NO, ENROL_NO, LOCATION_NO, ST_DATE, END_DATE, ACCOM_ST_DATE, ACCOM_END_DATE, COURSE_ST_DATE, COURSE_END_DATE, STATUS, STUDENT_COUNT, CREATE_TIME, CREATE_USER_NO FROM TOUR_GROUPS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TOUR_GROUPS", "TOUR_GROUP_ID", true,
-            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int));
+            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("ACCOM_ST_DATE", SqlDbType.DateTime), ("ACCOM_END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int));
 
         public virtual int Fill(TourGroupDetail.TOUR_GROUPSDataTable dataTable, int TOUR_GROUP_ID) => FillWith(0, dataTable, TOUR_GROUP_ID);
         public virtual TourGroupDetail.TOUR_GROUPSDataTable GetData(int TOUR_GROUP_ID) => GetDataWith<TourGroupDetail.TOUR_GROUPSDataTable>(0, TOUR_GROUP_ID);
