@@ -239,11 +239,16 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Column("ENROL_NO", typeof(int));
+                Column("STUD_NO", typeof(int));
+                Column("STUD_NO_TEXT", typeof(string));
                 Column("FNAME", typeof(string));
+                Column("MNAME", typeof(string));
                 Column("LNAME", typeof(string));
+                Column("COURSE_NAME", typeof(string));
                 Column("ST_DATE", typeof(DateTime));
                 Column("END_DATE", typeof(DateTime));
                 Column("CLASS_TYPE_NO", typeof(int));
+                Column("CLASS_TYPE_DESC", typeof(string));
                 Column("MODULE_MINUTES", typeof(int));
                 Column("ASSIGN_START", typeof(DateTime));
                 Column("ASSIGN_END", typeof(DateTime));
@@ -253,11 +258,16 @@ namespace SelnoVel.Stars.DataSets
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_LIST_MODULE_STUDENTS_BY_CLASSRow(builder);
 
             public DataColumn ENROL_NOColumn => Columns["ENROL_NO"];
+            public DataColumn STUD_NOColumn => Columns["STUD_NO"];
+            public DataColumn STUD_NO_TEXTColumn => Columns["STUD_NO_TEXT"];
             public DataColumn FNAMEColumn => Columns["FNAME"];
+            public DataColumn MNAMEColumn => Columns["MNAME"];
             public DataColumn LNAMEColumn => Columns["LNAME"];
+            public DataColumn COURSE_NAMEColumn => Columns["COURSE_NAME"];
             public DataColumn ST_DATEColumn => Columns["ST_DATE"];
             public DataColumn END_DATEColumn => Columns["END_DATE"];
             public DataColumn CLASS_TYPE_NOColumn => Columns["CLASS_TYPE_NO"];
+            public DataColumn CLASS_TYPE_DESCColumn => Columns["CLASS_TYPE_DESC"];
             public DataColumn MODULE_MINUTESColumn => Columns["MODULE_MINUTES"];
             public DataColumn ASSIGN_STARTColumn => Columns["ASSIGN_START"];
             public DataColumn ASSIGN_ENDColumn => Columns["ASSIGN_END"];
@@ -272,22 +282,31 @@ namespace SelnoVel.Stars.DataSets
             internal P_LIST_MODULE_STUDENTS_BY_CLASSRow(DataRowBuilder builder) : base(builder) { }
 
             public int ENROL_NO { get => GetValue<int>("ENROL_NO"); set => this["ENROL_NO"] = value; }
+            public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public string FNAME { get => GetValue<string>("FNAME"); set => this["FNAME"] = value; }
+            public string MNAME { get => GetValue<string>("MNAME"); set => this["MNAME"] = value; }
             public string LNAME { get => GetValue<string>("LNAME"); set => this["LNAME"] = value; }
+            public string COURSE_NAME { get => GetValue<string>("COURSE_NAME"); set => this["COURSE_NAME"] = value; }
             public DateTime ST_DATE { get => GetValue<DateTime>("ST_DATE"); set => this["ST_DATE"] = value; }
             public DateTime END_DATE { get => GetValue<DateTime>("END_DATE"); set => this["END_DATE"] = value; }
             public int CLASS_TYPE_NO { get => GetValue<int>("CLASS_TYPE_NO"); set => this["CLASS_TYPE_NO"] = value; }
+            public string CLASS_TYPE_DESC { get => GetValue<string>("CLASS_TYPE_DESC"); set => this["CLASS_TYPE_DESC"] = value; }
             public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
             public DateTime ASSIGN_START { get => GetValue<DateTime>("ASSIGN_START"); set => this["ASSIGN_START"] = value; }
             public DateTime ASSIGN_END { get => GetValue<DateTime>("ASSIGN_END"); set => this["ASSIGN_END"] = value; }
             public short ABSENCE_COUNTED { get => GetValue<short>("ABSENCE_COUNTED"); set => this["ABSENCE_COUNTED"] = value; }
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
+            public bool IsSTUD_NONull() => IsNull("STUD_NO");
+            public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
             public bool IsFNAMENull() => IsNull("FNAME");
             public bool IsLNAMENull() => IsNull("LNAME");
             public bool IsEND_DATENull() => IsNull("END_DATE");
             public void SetEND_DATENull() => this["END_DATE"] = Convert.DBNull;
             public bool IsCLASS_TYPE_NONull() => IsNull("CLASS_TYPE_NO");
             public void SetCLASS_TYPE_NONull() => this["CLASS_TYPE_NO"] = Convert.DBNull;
+            public bool IsCLASS_TYPE_DESCNull() => IsNull("CLASS_TYPE_DESC");
+            public void SetCLASS_TYPE_DESCNull() => this["CLASS_TYPE_DESC"] = Convert.DBNull;
             public void SetMODULE_MINUTESNull() => this["MODULE_MINUTES"] = Convert.DBNull;
             public bool IsASSIGN_ENDNull() => IsNull("ASSIGN_END");
             public void SetASSIGN_ENDNull() => this["ASSIGN_END"] = Convert.DBNull;
