@@ -202,7 +202,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("NAME", typeof(string));
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
-                Column("OPTION_NO", typeof(short));
+                Column("OPTION_NO", typeof(int));
                 Column("USER_NO", typeof(int));
                 Column("CREATE_DATE", typeof(DateTime));
                 Column("DELETE_DATE", typeof(DateTime));
@@ -234,7 +234,7 @@ namespace SelnoVel.Stars.DataSets
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
             public DateTime FROM_DATE { get => GetValue<DateTime>("FROM_DATE"); set => this["FROM_DATE"] = value; }
             public DateTime TO_DATE { get => GetValue<DateTime>("TO_DATE"); set => this["TO_DATE"] = value; }
-            public short OPTION_NO { get => GetValue<short>("OPTION_NO"); set => this["OPTION_NO"] = value; }
+            public int OPTION_NO { get => GetValue<int>("OPTION_NO"); set => this["OPTION_NO"] = value; }
             public int USER_NO { get => GetValue<int>("USER_NO"); set => this["USER_NO"] = value; }
             public DateTime CREATE_DATE { get => GetValue<DateTime>("CREATE_DATE"); set => this["CREATE_DATE"] = value; }
             public DateTime DELETE_DATE { get => GetValue<DateTime>("DELETE_DATE"); set => this["DELETE_DATE"] = value; }
@@ -1008,7 +1008,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "ENROL_HOLIDAY", "ENROL_HOLIDAY_NO", true,
-            ("ENROL_HOLIDAY_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("OPTION_NO", SqlDbType.SmallInt), ("USER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
+            ("ENROL_HOLIDAY_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("OPTION_NO", SqlDbType.Int), ("USER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
 
         public virtual int Fill(LanguageEnrolDetail.ENROL_HOLIDAYDataTable dataTable, int ENROL_NO) => FillWith(0, dataTable, ENROL_NO);
         public virtual LanguageEnrolDetail.ENROL_HOLIDAYDataTable GetData(int ENROL_NO) => GetDataWith<LanguageEnrolDetail.ENROL_HOLIDAYDataTable>(0, ENROL_NO);

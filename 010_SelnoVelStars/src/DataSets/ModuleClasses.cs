@@ -99,7 +99,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("MODULE_MINUTES", typeof(int));
                 Column("MODULES_ASSIGNED", typeof(int));
                 Column("MODULES_AUTO_ASSIGNED", typeof(int));
-                Column("TOTAL_MODULES", typeof(int));
+                Column("TOTAL_MODULES", typeof(short));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_LIST_ASSIGNABLE_MODULE_STUDRow(builder);
@@ -140,7 +140,7 @@ namespace SelnoVel.Stars.DataSets
             public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
             public int MODULES_ASSIGNED { get => GetValue<int>("MODULES_ASSIGNED"); set => this["MODULES_ASSIGNED"] = value; }
             public int MODULES_AUTO_ASSIGNED { get => GetValue<int>("MODULES_AUTO_ASSIGNED"); set => this["MODULES_AUTO_ASSIGNED"] = value; }
-            public int TOTAL_MODULES { get => GetValue<int>("TOTAL_MODULES"); set => this["TOTAL_MODULES"] = value; }
+            public short TOTAL_MODULES { get => GetValue<short>("TOTAL_MODULES"); set => this["TOTAL_MODULES"] = value; }
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
             public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
@@ -252,7 +252,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("MODULE_MINUTES", typeof(int));
                 Column("ASSIGN_START", typeof(DateTime));
                 Column("ASSIGN_END", typeof(DateTime));
-                Column("ABSENCE_COUNTED", typeof(short));
+                Column("ABSENCE_COUNTED", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_LIST_MODULE_STUDENTS_BY_CLASSRow(builder);
@@ -295,7 +295,7 @@ namespace SelnoVel.Stars.DataSets
             public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
             public DateTime ASSIGN_START { get => GetValue<DateTime>("ASSIGN_START"); set => this["ASSIGN_START"] = value; }
             public DateTime ASSIGN_END { get => GetValue<DateTime>("ASSIGN_END"); set => this["ASSIGN_END"] = value; }
-            public short ABSENCE_COUNTED { get => GetValue<short>("ABSENCE_COUNTED"); set => this["ABSENCE_COUNTED"] = value; }
+            public int ABSENCE_COUNTED { get => GetValue<int>("ABSENCE_COUNTED"); set => this["ABSENCE_COUNTED"] = value; }
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
             public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
@@ -314,7 +314,7 @@ namespace SelnoVel.Stars.DataSets
             // The values the row was loaded with, to tell what the window changed.
             public DateTime OldASSIGN_START => (DateTime)this["ASSIGN_START", DataRowVersion.Original];
             public DateTime? OldASSIGN_END => this["ASSIGN_END", DataRowVersion.Original] as DateTime?;
-            public short OldABSENCE_COUNTED => (short)this["ABSENCE_COUNTED", DataRowVersion.Original];
+            public int OldABSENCE_COUNTED => (int)this["ABSENCE_COUNTED", DataRowVersion.Original];
         }
 
         public partial class ROOMDataTable : TypedDataTable<ROOMRow>
