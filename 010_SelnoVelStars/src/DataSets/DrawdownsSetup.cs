@@ -177,7 +177,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int DRAWDOWN_RULE_SET_ID { get => GetValue<int>("DRAWDOWN_RULE_SET_ID"); set => this["DRAWDOWN_RULE_SET_ID"] = value; }
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
-            public bool? USER_CUSTOMIZABLE { get => GetValue<bool?>("USER_CUSTOMIZABLE"); set => this["USER_CUSTOMIZABLE"] = value; }
+            public bool USER_CUSTOMIZABLE { get => GetValue<bool>("USER_CUSTOMIZABLE"); set => this["USER_CUSTOMIZABLE"] = value; }
             public bool IsNAMENull() => IsNull("NAME");
             public DRAWDOWN_RULERow[] GetDRAWDOWN_RULERows() => ChildRows<DRAWDOWN_RULERow>("FK_DRAWDOWN_RULE_DRAWDOWN_RULE_SET");
         }

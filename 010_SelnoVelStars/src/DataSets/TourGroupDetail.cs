@@ -37,14 +37,14 @@ namespace SelnoVel.Stars.DataSets
                 Column("COURSE_NO", typeof(int));
                 Column("COURSE_NAME", typeof(string));
                 Column("LOCATION_NO", typeof(int));
-                Column("CLASS_1_YN", typeof(bool));
-                Column("CLASS_2_YN", typeof(bool));
-                Column("CLASS_3_YN", typeof(bool));
-                Column("CLASS_4_YN", typeof(bool));
-                Column("CLASS_5_YN", typeof(bool));
-                Column("CLASS_6_YN", typeof(bool));
-                Column("CLASS_7_YN", typeof(bool));
-                Column("CLASS_8_YN", typeof(bool));
+                Column("CLASS_1_YN", typeof(short));
+                Column("CLASS_2_YN", typeof(short));
+                Column("CLASS_3_YN", typeof(short));
+                Column("CLASS_4_YN", typeof(short));
+                Column("CLASS_5_YN", typeof(short));
+                Column("CLASS_6_YN", typeof(short));
+                Column("CLASS_7_YN", typeof(short));
+                Column("CLASS_8_YN", typeof(short));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_GET_TOUR_GROUP_COURSE_INFORow(builder);
@@ -69,14 +69,14 @@ namespace SelnoVel.Stars.DataSets
             public int COURSE_NO { get => GetValue<int>("COURSE_NO"); set => this["COURSE_NO"] = value; }
             public string COURSE_NAME { get => GetValue<string>("COURSE_NAME"); set => this["COURSE_NAME"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
-            public bool CLASS_1_YN { get => GetValue<bool>("CLASS_1_YN"); set => this["CLASS_1_YN"] = value; }
-            public bool CLASS_2_YN { get => GetValue<bool>("CLASS_2_YN"); set => this["CLASS_2_YN"] = value; }
-            public bool CLASS_3_YN { get => GetValue<bool>("CLASS_3_YN"); set => this["CLASS_3_YN"] = value; }
-            public bool CLASS_4_YN { get => GetValue<bool>("CLASS_4_YN"); set => this["CLASS_4_YN"] = value; }
-            public bool CLASS_5_YN { get => GetValue<bool>("CLASS_5_YN"); set => this["CLASS_5_YN"] = value; }
-            public bool CLASS_6_YN { get => GetValue<bool>("CLASS_6_YN"); set => this["CLASS_6_YN"] = value; }
-            public bool CLASS_7_YN { get => GetValue<bool>("CLASS_7_YN"); set => this["CLASS_7_YN"] = value; }
-            public bool CLASS_8_YN { get => GetValue<bool>("CLASS_8_YN"); set => this["CLASS_8_YN"] = value; }
+            public short CLASS_1_YN { get => GetValue<short>("CLASS_1_YN"); set => this["CLASS_1_YN"] = value; }
+            public short CLASS_2_YN { get => GetValue<short>("CLASS_2_YN"); set => this["CLASS_2_YN"] = value; }
+            public short CLASS_3_YN { get => GetValue<short>("CLASS_3_YN"); set => this["CLASS_3_YN"] = value; }
+            public short CLASS_4_YN { get => GetValue<short>("CLASS_4_YN"); set => this["CLASS_4_YN"] = value; }
+            public short CLASS_5_YN { get => GetValue<short>("CLASS_5_YN"); set => this["CLASS_5_YN"] = value; }
+            public short CLASS_6_YN { get => GetValue<short>("CLASS_6_YN"); set => this["CLASS_6_YN"] = value; }
+            public short CLASS_7_YN { get => GetValue<short>("CLASS_7_YN"); set => this["CLASS_7_YN"] = value; }
+            public short CLASS_8_YN { get => GetValue<short>("CLASS_8_YN"); set => this["CLASS_8_YN"] = value; }
             public bool IsCOURSE_NONull() => IsNull("COURSE_NO");
             public bool IsLOCATION_NONull() => IsNull("LOCATION_NO");
             public void SetLOCATION_NONull() => this["LOCATION_NO"] = Convert.DBNull;
@@ -511,7 +511,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("ACCOM_END_DATE", typeof(DateTime));
                 Column("COURSE_ST_DATE", typeof(DateTime));
                 Column("COURSE_END_DATE", typeof(DateTime));
-                Column("STATUS", typeof(short));
+                Column("STATUS", typeof(int));
                 Column("STUDENT_COUNT", typeof(int));
                 Column("CREATE_TIME", typeof(DateTime));
                 Column("CREATE_USER_NO", typeof(int));
@@ -554,7 +554,7 @@ namespace SelnoVel.Stars.DataSets
             public DateTime ACCOM_END_DATE { get => GetValue<DateTime>("ACCOM_END_DATE"); set => this["ACCOM_END_DATE"] = value; }
             public DateTime COURSE_ST_DATE { get => GetValue<DateTime>("COURSE_ST_DATE"); set => this["COURSE_ST_DATE"] = value; }
             public DateTime COURSE_END_DATE { get => GetValue<DateTime>("COURSE_END_DATE"); set => this["COURSE_END_DATE"] = value; }
-            public short STATUS { get => GetValue<short>("STATUS"); set => this["STATUS"] = value; }
+            public int STATUS { get => GetValue<int>("STATUS"); set => this["STATUS"] = value; }
             public int STUDENT_COUNT { get => GetValue<int>("STUDENT_COUNT"); set => this["STUDENT_COUNT"] = value; }
             public DateTime CREATE_TIME { get => GetValue<DateTime>("CREATE_TIME"); set => this["CREATE_TIME"] = value; }
             public int CREATE_USER_NO { get => GetValue<int>("CREATE_USER_NO"); set => this["CREATE_USER_NO"] = value; }
@@ -684,7 +684,7 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TOUR_GROUPS", "TOUR_GROUP_ID", true,
-            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("ACCOM_ST_DATE", SqlDbType.DateTime), ("ACCOM_END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int));
+            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("ACCOM_ST_DATE", SqlDbType.DateTime), ("ACCOM_END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.Int), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int));
 
         public virtual int Fill(TourGroupDetail.TOUR_GROUPSDataTable dataTable, int TOUR_GROUP_ID) => FillWith(0, dataTable, TOUR_GROUP_ID);
         public virtual TourGroupDetail.TOUR_GROUPSDataTable GetData(int TOUR_GROUP_ID) => GetDataWith<TourGroupDetail.TOUR_GROUPSDataTable>(0, TOUR_GROUP_ID);
@@ -709,7 +709,7 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
             Procedure("dbo.P_INSERT_TOUR_GROUP_AIRPORT", P("@TOUR_GROUP_ID", SqlDbType.Int), P("@APU_DATE", SqlDbType.DateTime), P("@FLIGHT", SqlDbType.NVarChar), P("@PU_BY", SqlDbType.NVarChar), P("@PU_FROM", SqlDbType.NVarChar), P("@PU_TO", SqlDbType.NVarChar), P("@NOTES", SqlDbType.NVarChar), P("@LOCATION_NO", SqlDbType.Int), P("@INVOICE_DETAIL_NO", SqlDbType.Int)),
             Procedure("dbo.P_UNASSIGN_TOUR_CLASS", P("@SESSION_NO", SqlDbType.Int), P("@TOUR_GROUP_STUDENT_ID", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_TOUR_GROUP_HOMESTAY", P("@TOUR_GROUP_STUDENT_ID", SqlDbType.Int), P("@FAMILY_NO", SqlDbType.Int), P("@FAM_BED_NO", SqlDbType.Int)),
-            Text("UPDATE TOUR_GROUPS SET STATUS = @STATUS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int), P("@STATUS", SqlDbType.SmallInt)),
+            Text("UPDATE TOUR_GROUPS SET STATUS = @STATUS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int), P("@STATUS", SqlDbType.Int)),
         };
 
         public virtual int P_ADD_TOUR_GROUP_DOCUMENT(int? TOUR_GROUP_ID, string NAME, byte[] DATA) => NonQuery(0, TOUR_GROUP_ID, NAME, DATA);
@@ -723,7 +723,7 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
         public virtual int P_INSERT_TOUR_GROUP_AIRPORT(int? TOUR_GROUP_ID, DateTime? APU_DATE, string FLIGHT, string PU_BY, string PU_FROM, string PU_TO, string NOTES, int? LOCATION_NO, int? INVOICE_DETAIL_NO) => NonQuery(8, TOUR_GROUP_ID, APU_DATE, FLIGHT, PU_BY, PU_FROM, PU_TO, NOTES, LOCATION_NO, INVOICE_DETAIL_NO);
         public virtual int P_UNASSIGN_TOUR_CLASS(int? SESSION_NO, int? TOUR_GROUP_STUDENT_ID) => NonQuery(9, SESSION_NO, TOUR_GROUP_STUDENT_ID);
         public virtual int P_UPDATE_TOUR_GROUP_HOMESTAY(int? TOUR_GROUP_STUDENT_ID, int? FAMILY_NO, int? FAM_BED_NO) => NonQuery(10, TOUR_GROUP_STUDENT_ID, FAMILY_NO, FAM_BED_NO);
-        public virtual int SetTourGroupStatus(int TOUR_GROUP_ID, short STATUS) => NonQuery(11, TOUR_GROUP_ID, STATUS);
+        public virtual int SetTourGroupStatus(int TOUR_GROUP_ID, int STATUS) => NonQuery(11, TOUR_GROUP_ID, STATUS);
 
         public void Add(int entityId, string fileName, byte[] data) => P_ADD_TOUR_GROUP_DOCUMENT(entityId, fileName, data);
         public void Add(int entityId, string fileName, Guid blobId, int length) => P_ADD_TOUR_GROUP_DOCUMENT(entityId, fileName, blobId, length);
