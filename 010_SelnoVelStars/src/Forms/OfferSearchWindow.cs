@@ -513,7 +513,7 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void DoWordMerge()
         {
-            var dlg = new WordMergeOptionsDialog(WordTemplateDocumentType.Offer);
+            var dlg = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Offer);
             var dialogResult = dlg.ShowDialog(this);
 
             if (dialogResult == DialogResult.OK && dlg.SelectedTemplates.Count > 0)
@@ -676,7 +676,7 @@ namespace SelnoVel.Stars.Forms
                 .ToList();
 
             // Show the dialog
-            using (var dialog = new EmailMergeOptionsDialog(rows.Count, WordTemplateDocumentType.Offer))
+            using (var dialog = new EmailMergeOptionsDialog(rows.Count, StarsDB.Codes.WordTemplates.Offer))
             {
                 // Set default target based on whether all have agents.
                 if (rows.All(x => x.IsAGENT_NONull() || x.AGENT_NO == 1))
@@ -2197,5 +2197,23 @@ namespace SelnoVel.Stars.Forms
         private DataGridViewTextBoxColumn MOBILEColumn;
         private DataGridViewTextBoxColumn O_PHColumn;
         private DataGridViewTextBoxColumn O_FAXColumn;
+
+        private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            switch (dataGrid.Columns[e.ColumnIndex].DataPropertyName)
+            {
+                case "STATUS_NO":
+                    e.ShowEnumDescription(typeof(StarsDB.Enums.OfferStatus));
+                    break;
+                case "COUNTRY_NO":
+                    // Shows the country name instead of its number.
+                    if (e.Value is int)
+                    {
+                        e.Value = Globals.Configuration.DataTables.COUNTRY.FindByCOUNTRY_NO((int)e.Value).COUNTRY_NAME;
+                        e.FormattingApplied = true;
+                    }
+                    break;
+            }
+        }
     }
 }
