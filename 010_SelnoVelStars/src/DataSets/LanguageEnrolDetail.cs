@@ -202,7 +202,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("NAME", typeof(string));
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
-                Column("OPTION_NO", typeof(short));
+                Column("OPTION_NO", typeof(int));
                 Column("USER_NO", typeof(int));
                 Column("CREATE_DATE", typeof(DateTime));
                 Column("DELETE_DATE", typeof(DateTime));
@@ -234,7 +234,7 @@ namespace SelnoVel.Stars.DataSets
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
             public DateTime FROM_DATE { get => GetValue<DateTime>("FROM_DATE"); set => this["FROM_DATE"] = value; }
             public DateTime TO_DATE { get => GetValue<DateTime>("TO_DATE"); set => this["TO_DATE"] = value; }
-            public short OPTION_NO { get => GetValue<short>("OPTION_NO"); set => this["OPTION_NO"] = value; }
+            public int OPTION_NO { get => GetValue<int>("OPTION_NO"); set => this["OPTION_NO"] = value; }
             public int USER_NO { get => GetValue<int>("USER_NO"); set => this["USER_NO"] = value; }
             public DateTime CREATE_DATE { get => GetValue<DateTime>("CREATE_DATE"); set => this["CREATE_DATE"] = value; }
             public DateTime DELETE_DATE { get => GetValue<DateTime>("DELETE_DATE"); set => this["DELETE_DATE"] = value; }
@@ -1008,7 +1008,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "ENROL_HOLIDAY", "ENROL_HOLIDAY_NO", true,
-            ("ENROL_HOLIDAY_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("OPTION_NO", SqlDbType.SmallInt), ("USER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
+            ("ENROL_HOLIDAY_NO", SqlDbType.Int), ("ENROL_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("OPTION_NO", SqlDbType.Int), ("USER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
 
         public virtual int Fill(LanguageEnrolDetail.ENROL_HOLIDAYDataTable dataTable, int ENROL_NO) => FillWith(0, dataTable, ENROL_NO);
         public virtual LanguageEnrolDetail.ENROL_HOLIDAYDataTable GetData(int ENROL_NO) => GetDataWith<LanguageEnrolDetail.ENROL_HOLIDAYDataTable>(0, ENROL_NO);
@@ -1210,6 +1210,8 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
             Procedure("dbo.P_SET_ENROL_MODULE_OUTCOME", P("@ENROL_NO", SqlDbType.Int), P("@COURSE_MODULE_ID", SqlDbType.Int), P("@FINISHED_DATE", SqlDbType.DateTime), P("@AVETMISS_OUTCOME", SqlDbType.SmallInt), P("@USER_NO", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_ENGLISH_RESULT", P("@ENG_RESULT_NO", SqlDbType.Int), P("@RESULT_DATE", SqlDbType.DateTime), P("@TEACHER", SqlDbType.NVarChar), P("@COMMENT", SqlDbType.NVarChar), P("@USER_NO", SqlDbType.Int), P("@CLASS_LEVEL", SqlDbType.NVarChar), P("@CLASS_NAME", SqlDbType.NVarChar)),
             Procedure("dbo.P_UPDATE_OR_INSERT_IND_INSTALL", P("@INVOICE_DETAIL_NO", SqlDbType.Int), P("@DUE_DATE", SqlDbType.DateTime), P("@AMOUNT", SqlDbType.Decimal), P("@TAX_AMOUNT", SqlDbType.Decimal)),
+            Procedure("dbo.P_INSERT_RESULT_SCORE", P("@RESULT_TYPE_FIELDS_ID", SqlDbType.Int), P("@ENG_RESULT_NO", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar), P("@LEVEL_NO", SqlDbType.Int)),
+            Text("UPDATE ENROL SET CLASS_TYPE_NO = @CLASS_TYPE_NO WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int), P("@CLASS_TYPE_NO", SqlDbType.Int)),
         };
 
         public virtual int? GetStudentCountryIdByEnrolNo(int ENROL_NO) => (int?)Scalar(0, ENROL_NO);
@@ -1244,5 +1246,8 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
         public virtual int P_SET_ENROL_MODULE_OUTCOME(int? ENROL_NO, int? COURSE_MODULE_ID, DateTime? FINISHED_DATE, short? AVETMISS_OUTCOME, int? USER_NO) => NonQuery(29, ENROL_NO, COURSE_MODULE_ID, FINISHED_DATE, AVETMISS_OUTCOME, USER_NO);
         public virtual int P_UPDATE_ENGLISH_RESULT(int? ENG_RESULT_NO, DateTime? RESULT_DATE, string TEACHER, string COMMENT, int? USER_NO, string CLASS_LEVEL, string CLASS_NAME) => NonQuery(30, ENG_RESULT_NO, RESULT_DATE, TEACHER, COMMENT, USER_NO, CLASS_LEVEL, CLASS_NAME);
         public virtual int P_UPDATE_OR_INSERT_IND_INSTALL(int? INVOICE_DETAIL_NO, DateTime? DUE_DATE, decimal? AMOUNT, decimal? TAX_AMOUNT) => NonQuery(31, INVOICE_DETAIL_NO, DUE_DATE, AMOUNT, TAX_AMOUNT);
+        public virtual int P_INSERT_RESULT_SCORE(int? RESULT_TYPE_FIELDS_ID, int? ENG_RESULT_NO, int? GRP_CODE_NO, string FILLIN_TEXT, int? LEVEL_NO) => NonQuery(32, RESULT_TYPE_FIELDS_ID, ENG_RESULT_NO, GRP_CODE_NO, FILLIN_TEXT, LEVEL_NO);
+        /// <summary>Sets the enrolment's level (class type), as a level result records it.</summary>
+        public virtual int SetEnrolLevel(int ENROL_NO, int? CLASS_TYPE_NO) => NonQuery(33, ENROL_NO, CLASS_TYPE_NO);
     }
 }
