@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using SelnoVel.Stars.PopupControls;
 
 namespace SelnoVel.Stars.Forms {
 	public partial class ChangeCourseNameWindow : Form {

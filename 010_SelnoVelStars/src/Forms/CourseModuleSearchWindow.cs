@@ -32,7 +32,7 @@ namespace SelnoVel.Stars.Forms
         private StarsDataGridView dataGrid;
         private CourseModuleSimple courseModuleSimple;
         private UIThreadSafeBindingSource cOURSE_MODULESBindingSource;
-        private CourseModuleSimpleTableAdapters.COURSE_MODULESTableAdapter cOURSE_MODULESTableAdapter;
+        private DataSets.CourseModuleSimpleTableAdapters.COURSE_MODULESTableAdapter cOURSE_MODULESTableAdapter;
         private Label label2;
         private EnterSensitiveTextBox textCode;
         private CheckBox checkInactive;
@@ -294,7 +294,7 @@ namespace SelnoVel.Stars.Forms
             hOURSDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             cOURSE_MODULESBindingSource = new UIThreadSafeBindingSource(components);
             courseModuleSimple = new CourseModuleSimple();
-            cOURSE_MODULESTableAdapter = new CourseModuleSimpleTableAdapters.COURSE_MODULESTableAdapter();
+            cOURSE_MODULESTableAdapter = new DataSets.CourseModuleSimpleTableAdapters.COURSE_MODULESTableAdapter();
             TopSplit.Panel2.SuspendLayout();
             TopSplit.SuspendLayout();
             MainSplit.Panel1.SuspendLayout();

@@ -102,7 +102,7 @@ namespace SelnoVel.Stars.Forms
         private int? HOMESTAY_NO => homestayRow != null ? (int?)homestayRow.HOMESTAY_NO : (tourRow != null && !tourRow.IsHOMESTAY_NONull() ? (int?)tourRow.HOMESTAY_NO : null);
         private int? TOUR_GROUP_STUDENT_ID => tourRow != null ? (int?)tourRow.TOUR_GROUP_STUDENT_ID : null;
 
-        HomestayPlacementTableAdapters.QueriesTableAdapter homestayQueryAdapter = ExtendedTableAdapter.NoTimeout(new HomestayPlacementTableAdapters.QueriesTableAdapter());
+        DataSets.HomestayPlacementTableAdapters.QueriesTableAdapter homestayQueryAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.HomestayPlacementTableAdapters.QueriesTableAdapter());
         HomestayPlacement homestayPlacement = new HomestayPlacement();
 
         public HomestayPlacementSelector(DateTime start, DateTime finish)
@@ -169,11 +169,11 @@ namespace SelnoVel.Stars.Forms
 
         void InitializeData()
         {
-            using (var adapter = ExtendedTableAdapter.NoTimeout(new HomestayPlacementTableAdapters.BED_CATEGORYTableAdapter()))
+            using (var adapter = ExtendedTableAdapter.NoTimeout(new DataSets.HomestayPlacementTableAdapters.BED_CATEGORYTableAdapter()))
             {
                 adapter.Fill(homestayPlacement.BED_CATEGORY);
             }
-            using (var adapter = ExtendedTableAdapter.NoTimeout(new HomestayPlacementTableAdapters.CUSTOMER_CATEGORYTableAdapter()))
+            using (var adapter = ExtendedTableAdapter.NoTimeout(new DataSets.HomestayPlacementTableAdapters.CUSTOMER_CATEGORYTableAdapter()))
             {
                 adapter.Fill(homestayPlacement.CUSTOMER_CATEGORY);
             }

@@ -14,7 +14,6 @@ using static SelnoVel.Stars.DataSets.Avetmiss;
 using static SelnoVel.Stars.DataSets.LanguageEnrolSimple;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Email;
-using SelnoVel.Stars.Forms.Controls;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Forms.Wizards;
 using SelnoVel.Stars.Properties;

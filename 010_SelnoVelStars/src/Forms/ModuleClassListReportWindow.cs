@@ -8,7 +8,7 @@ using Microsoft.Reporting.WinForms;
 using SelnoVel.Stars.DataSets.ModuleListReportTableAdapters;
 using SelnoVel.Stars.Properties;
 using static SelnoVel.Stars.DataSets.ModuleListReport;
-using static SelnoVel.Stars.Forms.ReportWindowSupport;
+using static SelnoVel.Stars.ReportWindowSupport;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -1,5 +1,3 @@
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Common;
 using static SelnoVel.Stars.StarsDB;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.DataSets;

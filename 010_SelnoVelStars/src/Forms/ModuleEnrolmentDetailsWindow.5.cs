@@ -8,7 +8,6 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Business;
 using SelnoVel.Stars.Forms.Dialogs;
-using SelnoVel.Stars.Forms.Controls;
 using System.Data.SqlClient;
 
 namespace SelnoVel.Stars.Forms

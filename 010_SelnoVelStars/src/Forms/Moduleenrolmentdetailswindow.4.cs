@@ -11,7 +11,6 @@ using System.ComponentModel;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.LanguageEnrolDetailTableAdapters;
 using SelnoVel.Stars.DataSets;
-using SelnoVel.Stars.Forms.Controls;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Lanvavia;
 using SelnoVel.Stars.Business;

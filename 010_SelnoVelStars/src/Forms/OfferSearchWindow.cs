@@ -9,7 +9,6 @@ using SelnoVel.Stars.Data;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.OfferSimpleTableAdapters;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
-using SelnoVel.Stars.Dates;
 using SelnoVel.Stars.Documents;
 using SelnoVel.Stars.Email;
 using SelnoVel.Stars.Forms.Dialogs;
@@ -17,7 +16,6 @@ using SelnoVel.Stars.Forms.Popups;
 using SelnoVel.Stars.OutlookIntegration;
 using SelnoVel.Stars.Properties;
 using SelnoVel.Stars.WordTemplating;
-using static SelnoVel.Stars.Dates.StarsDates;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -333,7 +333,7 @@ namespace SelnoVel.Stars.Forms
 
         
 
-        P_LIST_AGENT_COMMISSION_NEWTableAdapter commissionInfoTableAdapter = ExtendedTableAdapter.NoTimeout(new P_LIST_AGENT_COMMISSION_NEWTableAdapter());
+        DataSets.OfferDetailTableAdapters.P_LIST_AGENT_COMMISSION_NEWTableAdapter commissionInfoTableAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.OfferDetailTableAdapters.P_LIST_AGENT_COMMISSION_NEWTableAdapter());
 		AGENT_TAX_RATETableAdapter taxInfoTableAdapter = ExtendedTableAdapter.NoTimeout(new AGENT_TAX_RATETableAdapter());
 		TourGroupSimple tourGroupSimple = new TourGroupSimple();
 

@@ -9,7 +9,6 @@ using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets.ModuleClassesTableAdapters;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Win32API;
-using SelnoVel.Stars.Forms.Controls;
 using static SelnoVel.Stars.StarsConfiguration;
 using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 #endregion

@@ -31,8 +31,8 @@ namespace SelnoVel.Stars.Forms.Dialogs
             this.label8 = new System.Windows.Forms.Label();
             this.timeStart = new System.Windows.Forms.DateTimePicker();
             this.timeEnd = new System.Windows.Forms.DateTimePicker();
-            this.comboRoom = new SelnoVel.Stars.Forms.Controls.ReadOnlyComboBox();
-            this.comboTeacher = new SelnoVel.Stars.Forms.Controls.ReadOnlyComboBox();
+            this.comboRoom = new SelnoVel.Stars.ReadOnlyComboBox();
+            this.comboTeacher = new SelnoVel.Stars.ReadOnlyComboBox();
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
@@ -47,24 +47,24 @@ namespace SelnoVel.Stars.Forms.Dialogs
             this.dataGridStudents = new System.Windows.Forms.DataGridView();
             this.ColumnStudentNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lNAMEDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.AttendanceColumn = new SelnoVel.Stars.Forms.Controls.DataGridViewImageListColumn();
+            this.AttendanceColumn = new SelnoVel.Stars.DataGridViewImageListColumn();
             this.aSSIGNSTARTDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.ColumnAssignButton = new SelnoVel.Stars.Forms.Controls.FixedDataGridViewButtonColumn();
-            this.pLISTMODULESTUDENTSBYCLASSBindingSource = new SelnoVel.Stars.Forms.Controls.UIThreadSafeBindingSource(this.components);
+            this.ColumnAssignButton = new SelnoVel.Stars.FixedDataGridViewButtonColumn();
+            this.pLISTMODULESTUDENTSBYCLASSBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.buttonAddStudent = new System.Windows.Forms.Button();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.fixedDataGridViewButtonColumn1 = new SelnoVel.Stars.Forms.Controls.FixedDataGridViewButtonColumn();
+            this.fixedDataGridViewButtonColumn1 = new SelnoVel.Stars.FixedDataGridViewButtonColumn();
             this.contextMenuAttendance = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.AttendanceMenuItemPresent = new System.Windows.Forms.ToolStripMenuItem();
             this.AttendanceMenuItemAbsent = new System.Windows.Forms.ToolStripMenuItem();
             this.AttendanceMenuItemNotCounted = new System.Windows.Forms.ToolStripMenuItem();
             this.label3 = new System.Windows.Forms.Label();
-            this.comboLevel = new SelnoVel.Stars.Forms.Controls.ReadOnlyComboBox();
+            this.comboLevel = new SelnoVel.Stars.ReadOnlyComboBox();
             this.buttonSaveAndNew = new System.Windows.Forms.Button();
             this.label4 = new System.Windows.Forms.Label();
-            this.numericCapacity = new SelnoVel.Stars.Forms.Controls.AdvancedNumericUpDown();
+            this.numericCapacity = new SelnoVel.Stars.AdvancedNumericUpDown();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.panelRecurring.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
@@ -577,7 +577,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
             this.numericCapacity.Size = new System.Drawing.Size(117, 22);
             this.numericCapacity.TabIndex = 9;
             this.toolTip1.SetToolTip(this.numericCapacity, "Enter 0 for unlimited (default to room capacity)");
-            this.numericCapacity.ValueFormatting += new System.EventHandler<SelnoVel.Stars.Forms.Controls.AdvancedNumericUpDownFormattingEventArgs>(this.numericCapacity_ValueFormatting);
+            this.numericCapacity.ValueFormatting += new System.EventHandler<SelnoVel.Stars.AdvancedNumericUpDownFormattingEventArgs>(this.numericCapacity_ValueFormatting);
             // 
             // ModuleLessonClassDialog
             // 
@@ -647,8 +647,8 @@ namespace SelnoVel.Stars.Forms.Dialogs
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.DateTimePicker timeStart;
         private System.Windows.Forms.DateTimePicker timeEnd;
-        private SelnoVel.Stars.Forms.Controls.ReadOnlyComboBox comboRoom;
-        private SelnoVel.Stars.Forms.Controls.ReadOnlyComboBox comboTeacher;
+        private SelnoVel.Stars.ReadOnlyComboBox comboRoom;
+        private SelnoVel.Stars.ReadOnlyComboBox comboTeacher;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.ErrorProvider errorProvider1;
@@ -661,25 +661,25 @@ namespace SelnoVel.Stars.Forms.Dialogs
         private System.Windows.Forms.RadioButton radioAddThis;
         private System.Windows.Forms.GroupBox groupStudents;
         private System.Windows.Forms.DataGridView dataGridStudents;
-        private SelnoVel.Stars.Forms.Controls.UIThreadSafeBindingSource pLISTMODULESTUDENTSBYCLASSBindingSource;
+        private SelnoVel.Stars.UIThreadSafeBindingSource pLISTMODULESTUDENTSBYCLASSBindingSource;
         private System.Windows.Forms.Button buttonAddStudent;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
-        private SelnoVel.Stars.Forms.Controls.FixedDataGridViewButtonColumn fixedDataGridViewButtonColumn1;
+        private SelnoVel.Stars.FixedDataGridViewButtonColumn fixedDataGridViewButtonColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColumnStudentNo;
         private System.Windows.Forms.DataGridViewTextBoxColumn lNAMEDataGridViewTextBoxColumn;
-        private SelnoVel.Stars.Forms.Controls.DataGridViewImageListColumn AttendanceColumn;
+        private SelnoVel.Stars.DataGridViewImageListColumn AttendanceColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn aSSIGNSTARTDataGridViewTextBoxColumn;
-        private SelnoVel.Stars.Forms.Controls.FixedDataGridViewButtonColumn ColumnAssignButton;
+        private SelnoVel.Stars.FixedDataGridViewButtonColumn ColumnAssignButton;
         private System.Windows.Forms.ContextMenuStrip contextMenuAttendance;
         private System.Windows.Forms.ToolStripMenuItem AttendanceMenuItemPresent;
         private System.Windows.Forms.ToolStripMenuItem AttendanceMenuItemAbsent;
         private System.Windows.Forms.ToolStripMenuItem AttendanceMenuItemNotCounted;
-        private SelnoVel.Stars.Forms.Controls.ReadOnlyComboBox comboLevel;
+        private SelnoVel.Stars.ReadOnlyComboBox comboLevel;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Button buttonSaveAndNew;
-        private SelnoVel.Stars.Forms.Controls.AdvancedNumericUpDown numericCapacity;
+        private SelnoVel.Stars.AdvancedNumericUpDown numericCapacity;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ToolTip toolTip1;
     }

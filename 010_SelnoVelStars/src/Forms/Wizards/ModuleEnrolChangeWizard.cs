@@ -43,7 +43,7 @@ namespace SelnoVel.Stars.Forms.Wizards
         private List<TaxRateInfo> itemTaxRates;
         private TaxOption taxOption;
 
-        private QueriesTableAdapter queriesAdapter = ExtendedTableAdapter.NoTimeout(new QueriesTableAdapter());
+        private DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter queriesAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter());
 
         private System.ComponentModel.IContainer components = null;
 

@@ -1,0 +1,48 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace SelnoVel.Stars.DataSets
+{
+    public partial class ReceiptsInPeriodReport : TypedDataSet
+    {
+        public ReceiptsInPeriodReport() : base("ReceiptsInPeriodReport",
+            new CRSE_TYPEDataTable(),
+            new P_RECEIPT_IN_PERIOD_REPORTDataTable())
+        {
+        }
+
+        public CRSE_TYPEDataTable CRSE_TYPE => (CRSE_TYPEDataTable)Tables["CRSE_TYPE"];
+        public P_RECEIPT_IN_PERIOD_REPORTDataTable P_RECEIPT_IN_PERIOD_REPORT => (P_RECEIPT_IN_PERIOD_REPORTDataTable)Tables["P_RECEIPT_IN_PERIOD_REPORT"];
+
+        public partial class CRSE_TYPEDataTable : ReportFacultyDataTable { }
+
+        public partial class P_RECEIPT_IN_PERIOD_REPORTDataTable : ReportDataTable
+        {
+            public P_RECEIPT_IN_PERIOD_REPORTDataTable() : base("P_RECEIPT_IN_PERIOD_REPORT") { }
+        }
+    }
+}
+
+namespace SelnoVel.Stars.DataSets.ReceiptsInPeriodReportTableAdapters
+{
+    public partial class CRSE_TYPETableAdapter : ReportFacultyTableAdapter
+    {
+        public virtual int Fill(ReceiptsInPeriodReport.CRSE_TYPEDataTable dataTable) => FillWith(WithAll, dataTable);
+    }
+
+    public partial class P_RECEIPT_IN_PERIOD_REPORTTableAdapter : TypedTableAdapter
+    {
+        protected override SqlCommand[] InitCommandCollection() => new[]
+        {
+            Procedure("dbo.P_RECEIPT_IN_PERIOD_REPORT",
+                P("@FROM_DATE", SqlDbType.DateTime),
+                P("@TO_DATE", SqlDbType.DateTime),
+                P("@CRT_NO", SqlDbType.Int),
+                P("@LOCATION_NO", SqlDbType.Int)),
+        };
+
+        public virtual int Fill(ReceiptsInPeriodReport.P_RECEIPT_IN_PERIOD_REPORTDataTable dataTable, DateTime? FROM_DATE, DateTime? TO_DATE, int? CRT_NO, int? LOCATION_NO) =>
+            FillWith(0, dataTable, FROM_DATE, TO_DATE, CRT_NO, LOCATION_NO);
+    }
+}
