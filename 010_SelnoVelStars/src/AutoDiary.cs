@@ -40,7 +40,7 @@ namespace SelnoVel.Stars
 
                 // Runs without a command timeout, so a slow insert blocks the calling action until
                 // it finishes.
-                using (DiaryTableAdapters.QueriesTableAdapter qta = ExtendedTableAdapter.NoTimeout(new DiaryTableAdapters.QueriesTableAdapter()))
+                using (DataSets.DiaryTableAdapters.QueriesTableAdapter qta = ExtendedTableAdapter.NoTimeout(new DataSets.DiaryTableAdapters.QueriesTableAdapter()))
                 {
                     int? diaryNo;
                     qta.P_INSERT_DIARY_BY_STUD_NO(DateTime.Now, false, summaryLine, text, user.UserNo, null, studNo, out diaryNo);

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+using System.Linq;
 
 namespace SelnoVel.Stars
 {
@@ -138,12 +139,12 @@ namespace SelnoVel.Stars
             return mark;
         }
 
-        public Bookmarks AddDateBookmarks(string BookmarkNamePrefix, System.DateTime date, bool IncludeTime)
+        public Bookmarks AddDateBookmarks(string BookmarkNamePrefix, System.DateTime date, bool IncludeTime = false)
         {
             return AddDateBookmarks(BookmarkNamePrefix, null, date, IncludeTime);
         }
 
-        public Bookmarks AddDateBookmarks(string BookmarkNamePrefix, string BookmarkNamePostfix, System.DateTime date, bool IncludeTime)
+        public Bookmarks AddDateBookmarks(string BookmarkNamePrefix, string BookmarkNamePostfix, System.DateTime date, bool IncludeTime = false)
         {
             // Every date field gets twelve names: the bare prefix and "A" both use the culture's
             // short date ("d"), or general date-time ("G") when IncludeTime is set, and "B" to "K"
@@ -166,13 +167,13 @@ namespace SelnoVel.Stars
             return this;
         }
 
-        public Bookmarks AddDateBookmarksIfNotNull(string BookmarkNamePrefix, System.DateTime? date, bool IncludeTime)
+        public Bookmarks AddDateBookmarksIfNotNull(string BookmarkNamePrefix, System.DateTime? date, bool IncludeTime = false)
         {
             // A null date adds nothing, unlike AddDateBookmarksString, which fills every variant.
             return date.HasValue ? AddDateBookmarks(BookmarkNamePrefix, null, date.Value, IncludeTime) : this;
         }
 
-        public Bookmarks AddDateBookmarksIfNotNull(string BookmarkNamePrefix, string BookmarkNamePostfix, System.DateTime? date, bool IncludeTime)
+        public Bookmarks AddDateBookmarksIfNotNull(string BookmarkNamePrefix, string BookmarkNamePostfix, System.DateTime? date, bool IncludeTime = false)
         {
             return date.HasValue ? AddDateBookmarks(BookmarkNamePrefix, BookmarkNamePostfix, date.Value, IncludeTime) : this;
         }

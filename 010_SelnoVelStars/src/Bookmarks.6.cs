@@ -13,7 +13,7 @@ namespace SelnoVel.Stars
     {
         public Bookmarks AddHomestayBookmarksByEnrolNo(int enrolNo)
         {
-            var homestay = new BookmarksDataSetTableAdapters.HOMESTAYTableAdapter().NoTimeout<HOMESTAYTableAdapter>().GetDataByEnrolNo(EnrolNo: enrolNo);
+            var homestay = new DataSets.BookmarksDataSetTableAdapters.HOMESTAYTableAdapter().NoTimeout<HOMESTAYTableAdapter>().GetDataByEnrolNo(EnrolNo: enrolNo);
             // Rows with STATUS_NO 4 are excluded from every choice below; if nothing else remains,
             // no homestay bookmarks are added.
             var activeHomestays = homestay.Where(x => x.STATUS_NO != 4).ToList();
@@ -35,7 +35,7 @@ namespace SelnoVel.Stars
 
         public Bookmarks AddHomestayBookmarks(int homestayNo)
         {
-            var homestay = new BookmarksDataSetTableAdapters.HOMESTAYTableAdapter().NoTimeout<HOMESTAYTableAdapter>().GetData(homestayNo);
+            var homestay = new DataSets.BookmarksDataSetTableAdapters.HOMESTAYTableAdapter().NoTimeout<HOMESTAYTableAdapter>().GetData(homestayNo);
             // Throws if no row matches homestayNo, since the table is indexed without a check.
             return AddHomestayBookmarks(homestay[0]);
         }
@@ -44,7 +44,7 @@ namespace SelnoVel.Stars
         {
             // Throws if the class number has no row; the caller sees this, unlike the teacher
             // lookup below.
-            var classData = new BookmarksDataSetTableAdapters.LANG_CLASSTableAdapter().NoTimeout<LANG_CLASSTableAdapter>().GetData(classNo)[0];
+            var classData = new DataSets.BookmarksDataSetTableAdapters.LANG_CLASSTableAdapter().NoTimeout<LANG_CLASSTableAdapter>().GetData(classNo)[0];
             // Dictionary.Add throws on a duplicate key, so calling this twice with the same prefix
             // and postfix fails. The _1 to _4 copies let a template use the same field more than
             // once.
@@ -109,9 +109,9 @@ namespace SelnoVel.Stars
             // enrolment totals at the end are always added.
             if (_t.UsesAny(StudEnrolTotalTokens))
             {
-                var invoiceDetails = new BookmarksDataSetTableAdapters.INVOICE_DETAILSTableAdapter().NoTimeout<INVOICE_DETAILSTableAdapter>().GetDataByStudentNo(StudentNo: studentNo);
+                var invoiceDetails = new DataSets.BookmarksDataSetTableAdapters.INVOICE_DETAILSTableAdapter().NoTimeout<INVOICE_DETAILSTableAdapter>().GetDataByStudentNo(StudentNo: studentNo);
                 // Only positive amounts count, so credits and zero rows change no total.
-                var dues = new BookmarksDataSetTableAdapters.DUETableAdapter().NoTimeout<DUETableAdapter>().GetDataByStudentNo(StudentNo: studentNo).Where(d => d.AMOUNT > 0).OrderBy(d => d.FEE_DEF_NO).ToList();
+                var dues = new DataSets.BookmarksDataSetTableAdapters.DUETableAdapter().NoTimeout<DUETableAdapter>().GetDataByStudentNo(StudentNo: studentNo).Where(d => d.AMOUNT > 0).OrderBy(d => d.FEE_DEF_NO).ToList();
                 var totalGross = dues.Sum(d => d.AMOUNT);
                 // The agent total is the FEE_DEF_NO 2 lines. For example, with dues of 1000 and
                 // 200 where the 200 is fee 2: gross 1200, agent 200, net 1000.

@@ -512,6 +512,46 @@ namespace SelnoVel.Stars
     }
 
     /// <summary>
+    /// Bools become Yes/No, '\'' and '^' columns are kept as text, and '%' columns holding a
+    /// location, country or enum number show its name.
+    /// </summary>
+    private static object InterpretColumnValue(DataColumn col, object value) {
+      if (value == null || value == DBNull.Value)
+        return value;
+      if (value is bool)
+        return (bool)value ? "Yes" : "No";
+      if (col.Caption[0] != '%')
+        return "'" + value;
+
+      Type enumType = null;
+      switch (col.Caption.ToUpper()) {
+        case "%LOCATION_NO%": return Globals.Configuration.DataTables.LOCATION.FindByLOCATION_NO(Convert.ToInt32(value))?.LOCATION_NAME;
+        case "%COUNTRY_NO%":  return Globals.Configuration.DataTables.COUNTRY.FindByCOUNTRY_NO(Convert.ToInt32(value))?.COUNTRY_NAME;
+        case "%AGENT_STATUS%":   enumType = typeof(StarsDB.Enums.AgentStatus); break;
+        case "%AIRPORT_STATUS%": enumType = typeof(StarsDB.Enums.AirportStatus); break;
+        case "%FAMILY_STATUS%":  enumType = typeof(StarsDB.Enums.FamilyStatus); break;
+        case "%PRODUCT_STATUS%": enumType = typeof(StarsDB.Enums.ProductStatus); break;
+        case "%ENROL_STATUS%":   enumType = typeof(StarsDB.Enums.EnrolmentStatus); break;
+        case "%OFFER_STATUS%":   enumType = typeof(StarsDB.Enums.OfferStatus); break;
+        case "%TEACHER_STATUS%": enumType = typeof(StarsDB.Enums.TeacherStatus); break;
+        case "%USER_STATUS%":    enumType = typeof(StarsDB.Enums.UserStatus); break;
+        case "%HS_STATUS%":      enumType = typeof(StarsDB.Enums.HomestayStatus); break;
+        case "%TOUR_GROUP_STATUS%": enumType = typeof(StarsDB.Enums.TourGroupStatus); break;
+        case "%PRODUCT_TYPE%":   enumType = typeof(StarsDB.Enums.ProductType); break;
+        case "%CRT_TYPE%":       enumType = typeof(StarsDB.Enums.FacultyType); break;
+        case "%TAX_OPTION_NO%":  enumType = typeof(StarsDB.Enums.TaxOption); break;
+        case "%COMMISSION_TAX_OPTION%": enumType = typeof(StarsDB.Enums.CommissionTaxOption); break;
+        case "%FAMILY_PAYMENT_TYPE%": enumType = typeof(StarsDB.Enums.FamilyPaymentType); break;
+        case "%AGENT_PAYMENT_TYPE%":  enumType = typeof(StarsDB.Enums.AgentPaymentType); break;
+        case "%OS%":             enumType = typeof(StarsDB.Enums.StudentType); break;
+        case "%COMMISSION_PAYMENT_SOURCE_TYPE%": enumType = typeof(StarsDB.Enums.AgentCommissionPaymentSourceType); break;
+      }
+      if (enumType == null || !Enum.IsDefined(enumType, Convert.ChangeType(value, Enum.GetUnderlyingType(enumType))))
+        return value;
+      return ((Enum)Enum.ToObject(enumType, value)).GetDescription();
+    }
+
+    /// <summary>
     /// The single-character markers '@', '^', quote and ':' are stripped from the visible header.
     /// Captions wrapped in '$' are replaced by configured custom field or session names, and '%'
     /// captions by fixed readable names. Matching ignores case, and any other caption is used as it

@@ -148,14 +148,14 @@ namespace SelnoVel.Stars
                 let fieldInfo = Globals.Configuration.DataTables.RESULT_TYPE_FIELDS.FindByRESULT_TYPE_FIELDS_ID(row.RESULT_TYPE_FIELDS_ID)
                 let fieldType = (ResultsFieldType)fieldInfo.FIELD_TYPE
                 orderby fieldInfo.DISPLAY_POSITION
-                let groupCodeRow = fieldType == ResultsFieldType.Number ?
+                let groupCodeRow = fieldType == ResultsFieldType.ResultGroup ?
                     Globals.Configuration.DataTables.RESULT_GRP_CODES.FindByGRP_CODE_NO(row.GRP_CODE_NO) : null
                 let levelRow = fieldType == ResultsFieldType.Level ?
                     Globals.Configuration.DataTables.CLASS_TYPE.FindByCLASS_TYPE_NO(row.LEVEL_NO) : null
                 select new
                 {
                     FieldName = fieldInfo.NAME,
-                    Value = fieldType == ResultsFieldType.Number ?
+                    Value = fieldType == ResultsFieldType.ResultGroup ?
                         groupCodeRow.RESULT_CODE + " (" + groupCodeRow.RESULT_DESC + ")"
                         : fieldType == ResultsFieldType.Level ?
                             levelRow.CLASS_TYPE_DESC

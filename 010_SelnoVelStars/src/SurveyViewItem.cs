@@ -144,14 +144,14 @@ namespace SelnoVel.Stars
                         .Select(row => new { row, fieldInfo = Globals.Configuration.DataTables.SURVEY_TYPE_FIELDS.FindBySURVEY_TYPE_FIELDS_ID(row.SURVEY_FIELDS_ID) })
                         .Select(a => new { a.row, a.fieldInfo, fieldType = (SurveyFieldType)a.fieldInfo.FIELD_TYPE })
                         .OrderBy(a => a.fieldInfo.DISPLAY_POSITION)
-                        .Select(a => new { a.row, a.fieldInfo, a.fieldType, groupCodeRow = a.fieldType == SurveyFieldType.ComboBox ? Globals.Configuration.DataTables.SURVEY_GROUP_VALUES.FindBySURVEY_GROUP_VALUE_ID(a.row.SURVEY_GROUP_VALUE_ID) : null })
+                        .Select(a => new { a.row, a.fieldInfo, a.fieldType, groupCodeRow = a.fieldType == SurveyFieldType.SurveyGroup ? Globals.Configuration.DataTables.SURVEY_GROUP_VALUES.FindBySURVEY_GROUP_VALUE_ID(a.row.SURVEY_GROUP_VALUE_ID) : null })
                         .Select(
                             a =>
                                 new
                                     {
                                         FieldName = a.fieldInfo.NAME,
                                         Value =
-                                            a.fieldType == SurveyFieldType.ComboBox
+                                            a.fieldType == SurveyFieldType.SurveyGroup
                                                 ? (!a.groupCodeRow.CODE.IsNullOrEmpty() ? a.groupCodeRow.CODE + " - " : "") + a.groupCodeRow.DESCRIPTION
                                                 : a.fieldType == SurveyFieldType.TextField
                                                       ? a.row.FILLIN_TEXT

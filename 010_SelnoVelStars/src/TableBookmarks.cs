@@ -294,7 +294,7 @@ namespace SelnoVel.Stars
               ON OFFER_HOLIDAY_ITEM.OFFER_NO = OFFER.OFFER_NO
             WHERE OFFER.OFFER_NO = @OfferNo";
 
-            using (var starsDB = new StarsDB(transactionIsolation: true))
+            using (var starsDB = new StarsDB(true))
             using (var holidayQuery = starsDB.NewCommand(sql))
             {
                 holidayQuery.Parameters.AddWithValue("@OfferNo", offerNo);
@@ -1151,7 +1151,7 @@ namespace SelnoVel.Stars
             // This opens its own connection, separate from the table adapters used above.
             var holidays = new List<List<KeyValuePair<string, string>>>();
 
-            using (var starsDB = new StarsDB(transactionIsolation: true))
+            using (var starsDB = new StarsDB(true))
             using (var holidayQuery = starsDB.NewCommand(sql))
             {
                 holidayQuery.Parameters.AddWithValue("@EnrolNo", enrolNo);

@@ -310,7 +310,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("PARENT_FEE_NO", typeof(int));
                 Column("PARENT_NAME", typeof(string));
                 Column("AMOUNT", typeof(decimal));
-                Column("QTY", typeof(decimal));
+                Column("QTY", typeof(int));
                 Column("DUE_DATE", typeof(DateTime));
                 Column("DisplayOrder", typeof(int));
                 Column("ParentDisplayOrder", typeof(int));
@@ -346,7 +346,7 @@ namespace SelnoVel.Stars.DataSets
             public int PARENT_FEE_NO { get => GetValue<int>("PARENT_FEE_NO"); set => this["PARENT_FEE_NO"] = value; }
             public string PARENT_NAME { get => GetValue<string>("PARENT_NAME"); set => this["PARENT_NAME"] = value; }
             public decimal AMOUNT { get => GetValue<decimal>("AMOUNT"); set => this["AMOUNT"] = value; }
-            public decimal QTY { get => GetValue<decimal>("QTY"); set => this["QTY"] = value; }
+            public int QTY { get => GetValue<int>("QTY"); set => this["QTY"] = value; }
             public DateTime DUE_DATE { get => GetValue<DateTime>("DUE_DATE"); set => this["DUE_DATE"] = value; }
             public int DisplayOrder { get => GetValue<int>("DisplayOrder"); set => this["DisplayOrder"] = value; }
             public int ParentDisplayOrder { get => GetValue<int>("ParentDisplayOrder"); set => this["ParentDisplayOrder"] = value; }

@@ -961,11 +961,15 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Column("FEE_DEF_NO", typeof(int));
+                Column("UNEARNED_PAID", typeof(decimal));
+                Column("UNEARNED_UNPAID", typeof(decimal));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new QB_UNEARNED_FEESRow(builder);
 
             public DataColumn FEE_DEF_NOColumn => Columns["FEE_DEF_NO"];
+            public DataColumn UNEARNED_PAIDColumn => Columns["UNEARNED_PAID"];
+            public DataColumn UNEARNED_UNPAIDColumn => Columns["UNEARNED_UNPAID"];
         }
 
         public partial class QB_UNEARNED_FEESRow : TypedDataRow
@@ -973,6 +977,8 @@ namespace SelnoVel.Stars.DataSets
             internal QB_UNEARNED_FEESRow(DataRowBuilder builder) : base(builder) { }
 
             public int FEE_DEF_NO { get => GetValue<int>("FEE_DEF_NO"); set => this["FEE_DEF_NO"] = value; }
+            public decimal UNEARNED_PAID { get => GetValue<decimal>("UNEARNED_PAID"); set => this["UNEARNED_PAID"] = value; }
+            public decimal UNEARNED_UNPAID { get => GetValue<decimal>("UNEARNED_UNPAID"); set => this["UNEARNED_UNPAID"] = value; }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SelnoVel.Stars.Documents
         }
 
         protected override IDocumentRepositoryQueriesTableAdapter CreateDocumentRepositoryQueriesTableAdapter()
-            => new FamilyDetailTableAdapters.QueriesTableAdapter().NoTimeout();
+            => new DataSets.FamilyDetailTableAdapters.QueriesTableAdapter().NoTimeout();
 
         /// <summary>
         /// Replaces the contents of the family documents table with the rows for the given entity
@@ -31,7 +31,7 @@ namespace SelnoVel.Stars.Documents
         /// </summary>
         public override void FillDataSet(int entityId)
         {
-            using (var ta = new FamilyDetailTableAdapters.P_LIST_FAMILY_DOCUMENTSTableAdapter().NoTimeout())
+            using (var ta = new DataSets.FamilyDetailTableAdapters.P_LIST_FAMILY_DOCUMENTSTableAdapter().NoTimeout())
                 ta.Fill(_dataSet.P_LIST_FAMILY_DOCUMENTS, entityId);
         }
 

@@ -23,7 +23,7 @@ namespace SelnoVel.Stars.Documents
         }
 
         protected override IDocumentRepositoryQueriesTableAdapter CreateDocumentRepositoryQueriesTableAdapter()
-            => new AgentDetailTableAdapters.QueriesTableAdapter().NoTimeout();
+            => new DataSets.AgentDetailTableAdapters.QueriesTableAdapter().NoTimeout();
 
         /// <summary>
         /// Replaces the contents of the agent documents table with the rows for the given entity
@@ -31,7 +31,7 @@ namespace SelnoVel.Stars.Documents
         /// </summary>
         public override void FillDataSet(int entityId)
         {
-            using (var ta = new AgentDetailTableAdapters.P_LIST_AGENT_DOCUMENTSTableAdapter().NoTimeout())
+            using (var ta = new DataSets.AgentDetailTableAdapters.P_LIST_AGENT_DOCUMENTSTableAdapter().NoTimeout())
                 ta.Fill(_dataSet.P_LIST_AGENT_DOCUMENTS, entityId);
         }
 

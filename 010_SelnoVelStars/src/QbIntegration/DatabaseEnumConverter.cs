@@ -22,10 +22,8 @@ namespace SelnoVel.Stars.QbIntegration
                     return ItemType.Agent;
                 case FeeDefNo.AirportPickup:
                     return ItemType.AirportPickup;
-                // The two enums spell this member differently; the case matches on meaning, not on
-                // name.
                 case FeeDefNo.AccommodationArrangement:
-                    return ItemType.AccomodationArrangement;
+                    return ItemType.AccommodationArrangement;
                 case FeeDefNo.AccomodationPayment:
                     return ItemType.AccomodationPayment;
                 case FeeDefNo.Insurance:
@@ -59,10 +57,8 @@ namespace SelnoVel.Stars.QbIntegration
                     return CreditType.CurrencyFluctuation;
                 case CreditRefNo.Cancelled:
                     return CreditType.Cancelled;
-                // The target member is spelled AgentIcentive; keep that spelling or the mapping no
-                // longer compiles.
                 case CreditRefNo.AgentIncentive:
-                    return CreditType.AgentIcentive;
+                    return CreditType.AgentIncentive;
                 default:
                     throw new ArgumentOutOfRangeException("creditTypeNo");
             }
@@ -87,7 +83,7 @@ namespace SelnoVel.Stars.QbIntegration
                 case StarsDB.Enums.Financial.ReceiptPayType.DirectDeposit:
                     return ReceiptPayType.DirectDeposit;
                 case StarsDB.Enums.Financial.ReceiptPayType.EFT:
-                    return ReceiptPayType.EFT;
+                    return ReceiptPayType.Eft;
                 case StarsDB.Enums.Financial.ReceiptPayType.MoneyOrder:
                     return ReceiptPayType.MoneyOrder;
                 default:
@@ -113,7 +109,7 @@ namespace SelnoVel.Stars.QbIntegration
                     return StarsDB.Enums.Financial.ReceiptPayType.Wire;
                 case ReceiptPayType.DirectDeposit:
                     return StarsDB.Enums.Financial.ReceiptPayType.DirectDeposit;
-                case ReceiptPayType.EFT:
+                case ReceiptPayType.Eft:
                     return StarsDB.Enums.Financial.ReceiptPayType.EFT;
                 case ReceiptPayType.MoneyOrder:
                     return StarsDB.Enums.Financial.ReceiptPayType.MoneyOrder;
@@ -166,7 +162,7 @@ namespace SelnoVel.Stars.QbIntegration
                 case StarsDB.Enums.Financial.DebitType.DirectDeposit:
                     return DebitType.DirectDeposit;
                 case StarsDB.Enums.Financial.DebitType.EFT:
-                    return DebitType.EFT;
+                    return DebitType.Eft;
                 case StarsDB.Enums.Financial.DebitType.MoneyOrder:
                     return DebitType.MoneyOrder;
                 default:

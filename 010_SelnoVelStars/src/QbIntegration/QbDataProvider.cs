@@ -835,7 +835,7 @@ namespace SelnoVel.Stars.QbIntegration
                                                             DebitDate = debit.DEBIT_DATE,
                                                             DebitNo = debit.DEBIT_NO,
                                                             ScheduleNo = debit.IsSCHEDULE_NONull() ? (int?)null : debit.SCHEDULE_NO,
-                                                            DebitType = DatabaseEnumConverter.Convert((DebitType)debit.DEBIT_TYPE_NO),
+                                                            DebitType = DatabaseEnumConverter.Convert((StarsDB.Enums.Financial.DebitType)debit.DEBIT_TYPE_NO),
                                                             TransactionType = DatabaseEnumConverter.Convert(debitType),
                                                             Vendor = new PayeeVendor { Name = debit.PAYEE }
 
@@ -912,7 +912,7 @@ namespace SelnoVel.Stars.QbIntegration
                                                   DebitDate = debit.DEBIT_DATE,
                                                   DebitNo = debit.DEBIT_NO,
                                                   ScheduleNo = debit.IsSCHEDULE_NONull() ? (int?)null : debit.SCHEDULE_NO,
-                                                  DebitType = DatabaseEnumConverter.Convert((DebitType)debit.DEBIT_TYPE_NO),
+                                                  DebitType = DatabaseEnumConverter.Convert((StarsDB.Enums.Financial.DebitType)debit.DEBIT_TYPE_NO),
                                                   TransactionType = DatabaseEnumConverter.Convert(debitType),
                                                   Vendor = vendor
                                               };
@@ -1139,9 +1139,9 @@ namespace SelnoVel.Stars.QbIntegration
 
         public virtual void ReportWarning(string msg)
         {
-            // Warnings are dropped only at None. Every other level, including Warnings, records
+            // Warnings are dropped only at ErrorOnly. Every other level, including NoInfo, records
             // them.
-            if (MessageReportingLevel == MessageReportingLevel.None)
+            if (MessageReportingLevel == MessageReportingLevel.ErrorOnly)
                 return;
             var m = new SyncMessage(Synchronization.MessageType.Warning, msg);
             _messages.Add(m);
@@ -1150,8 +1150,8 @@ namespace SelnoVel.Stars.QbIntegration
 
         /// <summary>
         /// Both sides are mapped to a rank from 0 to 4, and a message is shown when its rank is no
-        /// higher than the configured rank. For example, Normal (2) lets Informative (1) and Normal
-        /// (2) through but not Verbose (3). Warnings and None both rank 0, so no informational
+        /// higher than the configured rank. For example, Detailed (2) lets Normal (1) and Detailed
+        /// (2) through but not Verbose (3). NoInfo and ErrorOnly both rank 0, so no informational
         /// message passes under either.
         /// </summary>
         protected virtual bool ShouldMessageBeReported(MessageLevel level)
@@ -1165,14 +1165,14 @@ namespace SelnoVel.Stars.QbIntegration
                 case MessageReportingLevel.Verbose:
                     val = 3;
                     break;
-                case MessageReportingLevel.Normal:
+                case MessageReportingLevel.Detailed:
                     val = 2;
                     break;
-                case MessageReportingLevel.Informative:
+                case MessageReportingLevel.Normal:
                     val = 1;
                     break;
-                case MessageReportingLevel.Warnings:
-                case MessageReportingLevel.None:
+                case MessageReportingLevel.NoInfo:
+                case MessageReportingLevel.ErrorOnly:
                     val = 0;
                     break;
                 default:
@@ -1187,10 +1187,10 @@ namespace SelnoVel.Stars.QbIntegration
                 case MessageLevel.Verbose:
                     messageLevel = 3;
                     break;
-                case MessageLevel.Normal:
+                case MessageLevel.Detailed:
                     messageLevel = 2;
                     break;
-                case MessageLevel.Informative:
+                case MessageLevel.Normal:
                     messageLevel = 1;
                     break;
                 default:
@@ -1204,7 +1204,7 @@ namespace SelnoVel.Stars.QbIntegration
         {
             if (ShouldMessageBeReported(level))
             {
-                var m = new SyncMessage(Synchronization.MessageType.Informational, msg);
+                var m = new SyncMessage(Synchronization.MessageType.Info, msg);
                 _messages.Add(m);
                 OnNewMessage(new MessageEventArgs(m));
             }

@@ -15,7 +15,7 @@ namespace SelnoVel.Stars.QbIntegration {
 		public MessageReportingLevel MessageReportingLevel { get; set; }
 
 		public QbSyncLog() {
-			MessageReportingLevel = MessageReportingLevel.SyncingDetail;
+			MessageReportingLevel = MessageReportingLevel.Debug;
 		}
 
 		/// <summary>
@@ -76,21 +76,21 @@ namespace SelnoVel.Stars.QbIntegration {
 
 		/// <summary>
 		/// Ranks both enums on one scale. A message is logged when its rank is at or below the
-		/// reporting rank. For example, Warnings (2) logs Normal (1) and Detail (2) but not Verbose
-		/// (3). Errors and None both rank 0, so no ranked message passes.
+		/// reporting rank. For example, Detailed (2) logs Normal (1) and Detailed (2) but not Verbose
+		/// (3). ErrorOnly and NoInfo both rank 0, so no ranked message passes.
 		/// </summary>
 		protected virtual bool ShouldMessageBeLogged(MessageLevel level) {
 			int reportLevelVal;
 			switch (MessageReportingLevel) {
-				case MessageReportingLevel.SyncingDetail:
+				case MessageReportingLevel.Debug:
 					reportLevelVal = 4;
 					break;
 
-				case MessageReportingLevel.Everything:
+				case MessageReportingLevel.Verbose:
 					reportLevelVal = 3;
 					break;
 
-				case MessageReportingLevel.Warnings:
+				case MessageReportingLevel.Detailed:
 					reportLevelVal = 2;
 					break;
 
@@ -98,8 +98,8 @@ namespace SelnoVel.Stars.QbIntegration {
 					reportLevelVal = 1;
 					break;
 
-				case MessageReportingLevel.Errors:
-				case MessageReportingLevel.None:
+				case MessageReportingLevel.ErrorOnly:
+				case MessageReportingLevel.NoInfo:
 					reportLevelVal = 0;
 					break;
 
@@ -108,7 +108,7 @@ namespace SelnoVel.Stars.QbIntegration {
 			}
 			int messageLevelVal;
 			switch (level) {
-				case MessageLevel.SyncDetail:
+				case MessageLevel.Debug:
 					messageLevelVal = 4;
 					break;
 
@@ -116,7 +116,7 @@ namespace SelnoVel.Stars.QbIntegration {
 					messageLevelVal = 3;
 					break;
 
-				case MessageLevel.Detail:
+				case MessageLevel.Detailed:
 					messageLevelVal = 2;
 					break;
 

@@ -108,7 +108,7 @@ namespace SelnoVel.Stars.WordTemplating
             var tourGroup = new DynamicTable<BookmarksDataSet.TOUR_GROUP_STUDENTSRow>();
             tourGroup.LoadTableData += (o, e) =>
             {
-                using (var tableAdapter = new BookmarksDataSetTableAdapters.TOUR_GROUP_STUDENTSTableAdapter().NoTimeout())
+                using (var tableAdapter = new DataSets.BookmarksDataSetTableAdapters.TOUR_GROUP_STUDENTSTableAdapter().NoTimeout())
                 {
                     e.TableData = tableAdapter.GetData(tourGroupNo);
                 }
@@ -278,7 +278,7 @@ namespace SelnoVel.Stars.WordTemplating
                 var tourGroupOfferFees = new DynamicTable<BookmarksDataSet.TOUR_GROUP_OFFER_ITEMSRow>();
                 tourGroupOfferFees.LoadTableData += (o, e) =>
                 {
-                    using (var tableAdapter = new BookmarksDataSetTableAdapters.TOUR_GROUP_OFFER_ITEMSTableAdapter().NoTimeout())
+                    using (var tableAdapter = new DataSets.BookmarksDataSetTableAdapters.TOUR_GROUP_OFFER_ITEMSTableAdapter().NoTimeout())
                     {
                         e.TableData = tableAdapter.GetData(tourGroupNo);
                     }
@@ -539,8 +539,8 @@ namespace SelnoVel.Stars.WordTemplating
                     rows = rows.Where(x => 
                         x.Outcome == OutcomeIdentifierNational.CompetencyAchieved || 
                         x.Outcome == OutcomeIdentifierNational.CreditTransfer || 
-                        x.Outcome == OutcomeIdentifierNational.RecognitionOfPriorLearningGranted ||
-                        x.Outcome == OutcomeIdentifierNational.NonAssessableSatisfactorilyCompleted
+                        x.Outcome == OutcomeIdentifierNational.RecognitionGranted ||
+                        x.Outcome == OutcomeIdentifierNational.NonAssessableSatisfactory
                         );
                 }
 

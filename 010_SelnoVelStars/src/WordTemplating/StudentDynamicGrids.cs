@@ -238,6 +238,14 @@ namespace SelnoVel.Stars.WordTemplating
         // Accommodation grid row POCO
         // ---------------------------------------------------------------
 
+        /// <summary>Homestay statuses as the accommodation grid names them.</summary>
+        internal enum AccommStatus : short
+        {
+            Processing = HomestayStatus.NotPlaced,
+            Completed = HomestayStatus.Placed,
+            Cancelled = HomestayStatus.Cancelled
+        }
+
         /// <summary>
         /// Represents a single accommodation (homestay) row for a student, pre-loaded from StarsDB.
         /// </summary>

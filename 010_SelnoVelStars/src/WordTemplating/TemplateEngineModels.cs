@@ -85,6 +85,12 @@ namespace SelnoVel.Stars.WordTemplating
         public DateTime ToDate { get; set; }
         public int UserNo { get; set; }
         public DateTime CreateDate { get; set; }
+
+        /// <summary>The option's description, or the number itself when it is not a known option.</summary>
+        public static string GetOptionName(int optionNo) =>
+            Enum.IsDefined(typeof(StarsDB.Enums.EnrolHolidayOption), optionNo)
+                ? ((StarsDB.Enums.EnrolHolidayOption)optionNo).GetDescription()
+                : optionNo.ToString();
     }
 
     internal class ProviderMemberTableRow
