@@ -1246,6 +1246,57 @@ namespace SelnoVel.Stars
             return this;
         }
 
+        /// <summary>
+        /// Adds STUDENT_ACCOUNT, one row per invoiced instalment of all the student's enrolments
+        /// in invoice date order, with the running balance the view carries.
+        /// </summary>
+        public TableBookmarks AddStudentTables(int studentNo)
+        {
+            if (!_t.Uses("STUDENT_ACCOUNT")) return this;
+
+            var accountRows = new List<StudentAccountData>();
+            using (var adapter = new STUDENT_ACCOUNT_INSTALLMENTSTableAdapter().NoTimeout())
+                foreach (var row in adapter.GetDataByStudentNo(studentNo))
+                    accountRows.Add(new StudentAccountData
+                    {
+                        EDATE = row["INVOICE_DATE"] as DateTime?,
+                        ACTIVITY = row["FEE_NAME"] as string,
+                        REFERENCE = row["INVOICE_NO"].ToString(),
+                        AMOUNT = row["AMOUNT"] as decimal?,
+                        INV_AMOUNT = row["DEBIT_AMOUNT"] as decimal?,
+                        CREDIT_AMOUNT = row["CREDIT_AMOUNT"] as decimal?,
+                        BALANCE_AMOUNT = row["BALANCE"] as decimal?,
+                    });
+
+            Add("STUDENT_ACCOUNT", accountRows.Select(data => new List<KeyValuePair<string, string>>(7)
+            {
+                new KeyValuePair<string, string>("EDATE", string.Format("{0:d}", data.EDATE)),
+                new KeyValuePair<string, string>("ACTIVITY", data.ACTIVITY),
+                new KeyValuePair<string, string>("REFERENCE", data.REFERENCE),
+                new KeyValuePair<string, string>("AMOUNT", string.Format("{0:c}", data.AMOUNT)),
+                new KeyValuePair<string, string>("INV_AMOUNT", string.Format("{0:c}", data.INV_AMOUNT)),
+                new KeyValuePair<string, string>("CREDIT_AMOUNT", string.Format("{0:c}", data.CREDIT_AMOUNT)),
+                new KeyValuePair<string, string>("BALANCE_AMOUNT", string.Format("{0:c}", data.BALANCE_AMOUNT)),
+            }).ToList());
+
+            return this;
+        }
+
+        /// <summary>
+        /// Adds RECEIPT_DETAILS, one row per receipt line with its amount.
+        /// </summary>
+        public TableBookmarks AddReceiptTables(int receiptNo)
+        {
+            using (var adapter = new RECEIPT_DETAILTableAdapter().NoTimeout())
+            using (var details = adapter.GetData(receiptNo))
+                Add("RECEIPT_DETAILS", details.Select(row => new List<KeyValuePair<string, string>>(1)
+                {
+                    new KeyValuePair<string, string>("AMOUNT", string.Format("{0:c}", row.AMOUNT)),
+                }).ToList());
+
+            return this;
+        }
+
         private class StudentAccountData
         {
             public DateTime? EDATE { get; set; }

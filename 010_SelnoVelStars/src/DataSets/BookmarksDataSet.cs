@@ -238,6 +238,11 @@ namespace SelnoVel.Stars.DataSets
                 Column("ENROL_NO", typeof(int));
                 Column("APU_DATE", typeof(DateTime));
                 Column("STATUS_NO", typeof(int));
+                Column("FLIGHT", typeof(string));
+                Column("PU_BY", typeof(string));
+                Column("PU_FROM", typeof(string));
+                Column("PU_TO", typeof(string));
+                Column("NOTES", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AIRPORTRow(builder);
@@ -491,6 +496,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
                 Column("STATUS_NO", typeof(int));
+                Column("FAMILY_NO", typeof(int));
+                Column("NOTES", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new HOMESTAYRow(builder);
@@ -1447,8 +1454,8 @@ namespace SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT APU_NO, ENROL_NO, APU_DATE, STATUS_NO FROM AIRPORT WHERE APU_NO = @APU_NO", P("@APU_NO", SqlDbType.Int)),
-            Text("SELECT APU_NO, ENROL_NO, APU_DATE, STATUS_NO FROM AIRPORT WHERE ENROL_NO = @EnrolNo", P("@EnrolNo", SqlDbType.Int)),
+            Text("SELECT APU_NO, ENROL_NO, APU_DATE, STATUS_NO, FLIGHT, PU_BY, PU_FROM, PU_TO, NOTES FROM AIRPORT WHERE APU_NO = @APU_NO", P("@APU_NO", SqlDbType.Int)),
+            Text("SELECT APU_NO, ENROL_NO, APU_DATE, STATUS_NO, FLIGHT, PU_BY, PU_FROM, PU_TO, NOTES FROM AIRPORT WHERE ENROL_NO = @EnrolNo", P("@EnrolNo", SqlDbType.Int)),
         };
 
         public virtual BookmarksDataSet.AIRPORTDataTable GetData(int APU_NO) => GetDataWith<BookmarksDataSet.AIRPORTDataTable>(0, APU_NO);
@@ -1515,8 +1522,8 @@ namespace SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT HOMESTAY_NO, ENROL_NO, FROM_DATE, TO_DATE, STATUS_NO FROM HOMESTAY WHERE HOMESTAY_NO = @HOMESTAY_NO", P("@HOMESTAY_NO", SqlDbType.Int)),
-            Text("SELECT HOMESTAY_NO, ENROL_NO, FROM_DATE, TO_DATE, STATUS_NO FROM HOMESTAY WHERE ENROL_NO = @EnrolNo", P("@EnrolNo", SqlDbType.Int)),
+            Text("SELECT HOMESTAY_NO, ENROL_NO, FROM_DATE, TO_DATE, STATUS_NO, FAMILY_NO, NOTES FROM HOMESTAY WHERE HOMESTAY_NO = @HOMESTAY_NO", P("@HOMESTAY_NO", SqlDbType.Int)),
+            Text("SELECT HOMESTAY_NO, ENROL_NO, FROM_DATE, TO_DATE, STATUS_NO, FAMILY_NO, NOTES FROM HOMESTAY WHERE ENROL_NO = @EnrolNo", P("@EnrolNo", SqlDbType.Int)),
         };
 
         public virtual BookmarksDataSet.HOMESTAYDataTable GetData(int HOMESTAY_NO) => GetDataWith<BookmarksDataSet.HOMESTAYDataTable>(0, HOMESTAY_NO);
@@ -1642,9 +1649,11 @@ namespace SelnoVel.Stars.DataSets.BookmarksDataSetTableAdapters
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
             Text("SELECT ENROL_NO, FEE_NO, FEE_DEF_NO, FEE_NAME, PARENT_FEE_NO, PARENT_FEE_NAME, INVOICE_NO, INVOICE_DATE, DUE_DATE, DisplayOrder, ParentDisplayOrder, AMOUNT, DEBIT_AMOUNT, CREDIT_AMOUNT, BALANCE, TAX_BALANCE, OVERDUE_AMOUNT FROM STUDENT_ACCOUNT_INSTALLMENTS WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int)),
+            Text("SELECT ENROL_NO, FEE_NO, FEE_DEF_NO, FEE_NAME, PARENT_FEE_NO, PARENT_FEE_NAME, INVOICE_NO, INVOICE_DATE, DUE_DATE, DisplayOrder, ParentDisplayOrder, AMOUNT, DEBIT_AMOUNT, CREDIT_AMOUNT, BALANCE, TAX_BALANCE, OVERDUE_AMOUNT FROM STUDENT_ACCOUNT_INSTALLMENTS WHERE ENROL_NO IN (SELECT ENROL_NO FROM ENROL WHERE STUD_NO = @StudentNo) ORDER BY INVOICE_DATE, DisplayOrder", P("@StudentNo", SqlDbType.Int)),
         };
 
         public virtual BookmarksDataSet.STUDENT_ACCOUNT_INSTALLMENTSDataTable GetData(int ENROL_NO) => GetDataWith<BookmarksDataSet.STUDENT_ACCOUNT_INSTALLMENTSDataTable>(0, ENROL_NO);
+        public virtual BookmarksDataSet.STUDENT_ACCOUNT_INSTALLMENTSDataTable GetDataByStudentNo(int StudentNo) => GetDataWith<BookmarksDataSet.STUDENT_ACCOUNT_INSTALLMENTSDataTable>(1, StudentNo);
     }
 
     public partial class TOUR_GROUP_OFFER_ITEMSTableAdapter : TypedTableAdapter
