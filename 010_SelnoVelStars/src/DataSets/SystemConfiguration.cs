@@ -667,6 +667,7 @@ namespace SelnoVel.Stars.DataSets
                 Key(true, Column("SURVEY_GROUP_VALUE_ID", typeof(int)));
                 Column("SURVEY_GROUP_ID", typeof(int));
                 Column("DESCRIPTION", typeof(string));
+                Column("CODE", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new SURVEY_GROUP_VALUESRow(builder);
@@ -685,6 +686,7 @@ namespace SelnoVel.Stars.DataSets
             public int SURVEY_GROUP_ID { get => GetValue<int>("SURVEY_GROUP_ID"); set => this["SURVEY_GROUP_ID"] = value; }
             public string DESCRIPTION { get => GetValue<string>("DESCRIPTION"); set => this["DESCRIPTION"] = value; }
             public bool IsDESCRIPTIONNull() => IsNull("DESCRIPTION");
+            public string CODE { get => IsNull("CODE") ? null : GetValue<string>("CODE"); set => this["CODE"] = value; }
         }
 
         public partial class SURVEY_TYPEDataTable : TypedDataTable<SURVEY_TYPERow>
@@ -1163,11 +1165,11 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT SURVEY_GROUP_VALUE_ID, SURVEY_GROUP_ID, DESCRIPTION FROM SURVEY_GROUP_VALUES ORDER BY SURVEY_GROUP_ID, DESCRIPTION"),
+            Text("SELECT SURVEY_GROUP_VALUE_ID, SURVEY_GROUP_ID, DESCRIPTION, CODE FROM SURVEY_GROUP_VALUES ORDER BY SURVEY_GROUP_ID, DESCRIPTION"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "SURVEY_GROUP_VALUES", "SURVEY_GROUP_VALUE_ID", true,
-            ("SURVEY_GROUP_VALUE_ID", SqlDbType.Int), ("SURVEY_GROUP_ID", SqlDbType.Int), ("DESCRIPTION", SqlDbType.NVarChar));
+            ("SURVEY_GROUP_VALUE_ID", SqlDbType.Int), ("SURVEY_GROUP_ID", SqlDbType.Int), ("DESCRIPTION", SqlDbType.NVarChar), ("CODE", SqlDbType.NVarChar));
 
         public virtual int Fill(SystemConfiguration.SURVEY_GROUP_VALUESDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.SURVEY_GROUP_VALUESDataTable GetData() => GetDataWith<SystemConfiguration.SURVEY_GROUP_VALUESDataTable>(0);
