@@ -241,9 +241,9 @@ namespace SelnoVel.Stars.WordTemplating
         /// <summary>Homestay statuses as the accommodation grid names them.</summary>
         internal enum AccommStatus : short
         {
-            Processing = HomestayStatus.NotPlaced,
-            Completed = HomestayStatus.Placed,
-            Cancelled = HomestayStatus.Cancelled
+            Processing = (short)HomestayStatus.NotPlaced,
+            Completed = (short)HomestayStatus.Placed,
+            Cancelled = (short)HomestayStatus.Cancelled
         }
 
         /// <summary>
