@@ -746,6 +746,8 @@ namespace SelnoVel.Stars
 
 			public enum ModuleAttendance : int
 			{
+				[Description("Not Entered")]
+				NotEntered = -1,
 				[Description("Present")]
 				Present = 0,
 				[Description("Absent")]

@@ -13,6 +13,10 @@ namespace SelnoVel.Stars
         {
         }
 
+        public UIThreadSafeBindingSource(object dataSource) : base(dataSource, string.Empty)
+        {
+        }
+
         public UIThreadSafeBindingSource(object dataSource, string dataMember) : base(dataSource, dataMember)
         {
         }

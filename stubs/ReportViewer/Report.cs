@@ -17,6 +17,12 @@ namespace Microsoft.Reporting.WinForms
             Values.Add(value);
         }
 
+        public ReportParameter(string name, string[] values)
+        {
+            Name = name;
+            Values.AddRange(values);
+        }
+
         public string Name { get; set; }
 
         public StringCollection Values { get; } = new StringCollection();

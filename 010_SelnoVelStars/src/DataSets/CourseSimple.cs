@@ -39,6 +39,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("WEEK_FLAG", typeof(short));
                 Column("CRICOS_CODE", typeof(string));
                 Column("CRICOS_NAME", typeof(string));
+                Column("PRODUCT_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new COURSERow(builder);
@@ -61,6 +62,7 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn WEEK_FLAGColumn => Columns["WEEK_FLAG"];
             public DataColumn CRICOS_CODEColumn => Columns["CRICOS_CODE"];
             public DataColumn CRICOS_NAMEColumn => Columns["CRICOS_NAME"];
+            public DataColumn PRODUCT_NOColumn => Columns["PRODUCT_NO"];
             public void RemoveCOURSERow(COURSERow row) => Rows.Remove(row);
             public COURSERow FindByCOURSE_NO(int COURSE_NO) => (COURSERow)Rows.Find(new object[] { COURSE_NO });
         }
@@ -87,6 +89,7 @@ namespace SelnoVel.Stars.DataSets
             public short WEEK_FLAG { get => GetValue<short>("WEEK_FLAG"); set => this["WEEK_FLAG"] = value; }
             public string CRICOS_CODE { get => GetValue<string>("CRICOS_CODE"); set => this["CRICOS_CODE"] = value; }
             public string CRICOS_NAME { get => GetValue<string>("CRICOS_NAME"); set => this["CRICOS_NAME"] = value; }
+            public int PRODUCT_NO { get => GetValue<int>("PRODUCT_NO"); set => this["PRODUCT_NO"] = value; }
             public bool IsCOURSE_NONull() => IsNull("COURSE_NO");
             public bool IsNAMENull() => IsNull("NAME");
             public bool IsCRT_NONull() => IsNull("CRT_NO");
@@ -132,7 +135,7 @@ namespace SelnoVel.Stars.DataSets.CourseSimpleTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text(@"SELECT C.COURSE_NO, P.CODE, P.NAME, P.DISPLAY_NAME, C.COURSE_LEN, P.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.LOCATION_NO, C.MODULE_COUNT, C.MODULE_MINUTES, C.HRS_WEEK, P.RATE_1, P.RATE_2, P.STATUS_NO, C.WEEK_FLAG, C.CRICOS_CODE, C.CRICOS_NAME
+            Text(@"SELECT C.COURSE_NO, P.CODE, P.NAME, P.DISPLAY_NAME, C.COURSE_LEN, P.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.LOCATION_NO, C.MODULE_COUNT, C.MODULE_MINUTES, C.HRS_WEEK, P.RATE_1, P.RATE_2, P.STATUS_NO, C.WEEK_FLAG, C.CRICOS_CODE, C.CRICOS_NAME, C.PRODUCT_NO
 FROM COURSE C INNER JOIN PRODUCT P ON P.PRODUCT_NO = C.PRODUCT_NO INNER JOIN CRSE_TYPE CT ON CT.CRT_NO = P.CRT_NO ORDER BY P.CODE"),
         };
 

@@ -70,7 +70,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("STUD_COUNT", typeof(int));
                 Column("TEACHER_CODE", typeof(string));
                 Column("TEACHER_EMAIL", typeof(string));
-                Column("TEACHER_LEVEL", typeof(short));
+                Column("TEACHER_LEVEL", typeof(decimal));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_LIST_LANG_CLASSES_NEWRow(builder);
@@ -110,7 +110,7 @@ namespace SelnoVel.Stars.DataSets
             public int STUD_COUNT { get => GetValue<int>("STUD_COUNT"); set => this["STUD_COUNT"] = value; }
             public string TEACHER_CODE { get => GetValue<string>("TEACHER_CODE"); set => this["TEACHER_CODE"] = value; }
             public string TEACHER_EMAIL { get => GetValue<string>("TEACHER_EMAIL"); set => this["TEACHER_EMAIL"] = value; }
-            public short TEACHER_LEVEL { get => GetValue<short>("TEACHER_LEVEL"); set => this["TEACHER_LEVEL"] = value; }
+            public decimal TEACHER_LEVEL { get => GetValue<decimal>("TEACHER_LEVEL"); set => this["TEACHER_LEVEL"] = value; }
             public bool IsCLASS_NONull() => IsNull("CLASS_NO");
             public bool IsLEVEL_NONull() => IsNull("LEVEL_NO");
             public void SetLEVEL_NONull() => this["LEVEL_NO"] = Convert.DBNull;

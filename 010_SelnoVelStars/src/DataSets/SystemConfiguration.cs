@@ -325,6 +325,7 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn LANGUAGE_DESCColumn => Columns["LANGUAGE_DESC"];
 
             public LANGUAGERow NewLANGUAGERow() => (LANGUAGERow)NewRow();
+            public LANGUAGERow FindByLANGUAGE_NO(int LANGUAGE_NO) => (LANGUAGERow)Rows.Find(new object[] { LANGUAGE_NO });
         }
 
         public partial class LANGUAGERow : TypedDataRow

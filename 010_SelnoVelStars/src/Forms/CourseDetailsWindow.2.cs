@@ -19,6 +19,9 @@ namespace SelnoVel.Stars.Forms
 {
     internal partial class CourseDetailsWindow
     {
+        private static string _token = Globals.Configuration.__MoodleAccessToken;
+        private static string _apilink = Globals.Configuration.__MoodleAPILink;
+
         private void NewAutoInclude()
         {
             // Auto-include rows reference the course's PRODUCT_NO, so they need the course to have
@@ -43,8 +46,8 @@ namespace SelnoVel.Stars.Forms
                 else
                     _autoIncludeFeeSimple.PRODUCT.Clear();
 
-                using (var ta = ExtendedTableAdapter.NoTimeout<FeeSimpleTableAdapters.PRODUCTTableAdapter>(
-                    new FeeSimpleTableAdapters.PRODUCTTableAdapter()))
+                using (var ta = ExtendedTableAdapter.NoTimeout<DataSets.FeeSimpleTableAdapters.PRODUCTTableAdapter>(
+                    new DataSets.FeeSimpleTableAdapters.PRODUCTTableAdapter()))
                 {
                     ta.FillByTypeNo(_autoIncludeFeeSimple.PRODUCT, 100, (short?)facultyType);
                 }
@@ -59,7 +62,7 @@ namespace SelnoVel.Stars.Forms
             {
                 Qty = 1,
                 QtyCalculationType = ProductAutoIncludeQtyCalculationType.One,
-                DuplicateResolution = DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution.Add
+                DuplicateResolution = DataRepresentation.StarsDBEnums.ProductAutoIncludeDuplicateResolution.AddAnyway
             })
             {
                 if (form.ShowDialog(this) != DialogResult.OK)

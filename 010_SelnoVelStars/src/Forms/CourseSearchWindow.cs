@@ -151,7 +151,7 @@ namespace SelnoVel.Stars.Forms
                     }
                     break;
                 case "QuickPrint":
-                    _quickPrinter.DoPrintPreview(this);
+                    _quickPrinter.DoPrintPreview(this, true);
                     break;
                 case "Excel":
                     // The workbook is disposed once it has been shown.

@@ -42,7 +42,7 @@ namespace SelnoVel.Stars.Forms
             this.ExcelButton = new System.Windows.Forms.Button();
             this.PreviewButton = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.comboSessions = new SelnoVel.Stars.Forms.CheckedComboBox();
+            this.comboSessions = new SelnoVel.Stars.CheckedComboBox();
             this.labelLocation = new System.Windows.Forms.Label();
             this.labelSession = new System.Windows.Forms.Label();
             this.comboLocation = new System.Windows.Forms.ComboBox();

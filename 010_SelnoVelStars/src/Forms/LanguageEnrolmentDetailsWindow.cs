@@ -65,7 +65,7 @@ namespace SelnoVel.Stars.Forms
             switch (e.ItemName)
             {
                 case "Change Enrolment":
-                    using (var wizard = new LanguageEnrolChangeWizard(languageEnrolDetail, _enrolNo))
+                    using (var wizard = new Wizards.LanguageEnrolChangeWizard(languageEnrolDetail, _enrolNo))
                     {
                         if (wizard.ShowDialog(this) == DialogResult.OK)
                             Populate();

@@ -55,7 +55,7 @@ namespace SelnoVel.Stars.Forms
 		/// </summary>
 		private void Configuration_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			if (e.PropertyName == nameof(StarsConfiguration.StarsConfiguration.MultiLocation))
+			if (e.PropertyName == nameof(StarsConfiguration.MultiLocation))
 			{
 				if (Globals.Configuration.MultiLocation)
 					RestoreLocationColumn();
@@ -95,8 +95,8 @@ namespace SelnoVel.Stars.Forms
 		{
 			// Location and level each get an "(All)" entry, and inactive levels are drawn in grey
 			// text.
-			Globals.Configuration.BindLocationComboBox(comboLocation, useChooseExtraItem: true, chooseExtraItemText: "(All)", showLocations: true);
-			Globals.Configuration.BindLevelComboBox(comboLevel, allowNull: true, nullDisplayValue: "(All)", useChooseExtraItem: true);
+			Globals.Configuration.BindLocationComboBox(comboLocation, addNull: true, nullString: "(All)", setBasedOnUser: true);
+			Globals.Configuration.BindLevelComboBox(comboLevel, addNull: true, nullString: "(All)");
 			comboLevel.SetConditionalFormatting(i => { var item = (LevelInfoIdAsObject)i; return item.STATUS != LevelStatus.Inactive ? null : (Color?)SystemColors.GrayText; });
 
 			comboDateOption.BindKvpList(Util.EnumToList<int>(typeof(LanguageEnrolmentSearchDateOption)));

@@ -376,7 +376,7 @@ namespace SelnoVel.Stars.Forms
                         {
                             using (var ms = new MemoryStream())
                             {
-                                Storage.StudentPhotos.Instance.DownloadToStream(guid.Value, ms);
+                                Azure.Storage.StudentPhotos.Instance.DownloadToStream(guid.Value, ms);
                                 ms.Position = 0;
                                 Bitmap photo = (Bitmap) Image.FromStream(ms);
                                 Photo = photo;

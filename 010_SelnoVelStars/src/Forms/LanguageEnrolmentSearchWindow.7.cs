@@ -27,7 +27,7 @@ namespace SelnoVel.Stars.Forms
     {
         private void DoWordMerge()
         {
-            var dlg = new WordMergeOptionsDialog(WordMergeOptionsDialog.WordMergeOptionsTemplateTypes.General);
+            var dlg = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Enrolment);
             
             if (dlg.ShowDialog(this) == DialogResult.OK && dlg.SelectedTemplates.Count > 0)
             {

@@ -283,7 +283,7 @@ namespace SelnoVel.Stars.Forms
             if (LeaveNo != null)
             {
                 var holiday = languageEnrolDetail.ENROL_HOLIDAY.FindByENROL_HOLIDAY_NO(LeaveNo.Value);
-                holiday.OPTION_NO = LeavePopupContent.LeaveOption;
+                holiday.OPTION_NO = (short)LeavePopupContent.LeaveOption;
                 holiday.NAME = LeavePopupContent.Comment;
                 // Only the date parts are stored, so any time of day picked in the popup is
                 // dropped.
@@ -295,7 +295,7 @@ namespace SelnoVel.Stars.Forms
             else
             {
                 var holiday = languageEnrolDetail.ENROL_HOLIDAY.NewENROL_HOLIDAYRow();
-                holiday.OPTION_NO = LeavePopupContent.LeaveOption;
+                holiday.OPTION_NO = (short)LeavePopupContent.LeaveOption;
                 holiday.NAME = LeavePopupContent.Comment;
                 holiday.FROM_DATE = LeavePopupContent.FromDate.Date;
                 holiday.TO_DATE = LeavePopupContent.ToDate.Date;
@@ -462,7 +462,7 @@ namespace SelnoVel.Stars.Forms
         private void SetCaption()
         {
             var row = this.languageEnrolDetail.MODULE_ENROL_DETAIL[0];
-            this.Text = "Scheduled Lesson Enrol Details - " + row.STUD_NO_TEXT + " " + Util.Util.FormatName(row.FNAME, row.MNAME, row.LNAME) + " - " + row.COURSE_NAME + " " + this.DetailsStatus.Text;
+            this.Text = "Scheduled Lesson Enrol Details - " + row.STUD_NO_TEXT + " " + Util.FormatName(row.FNAME, row.MNAME, row.LNAME) + " - " + row.COURSE_NAME + " " + this.DetailsStatus.Text;
         }
 
         private void ActionsGroup_ActionItemClick(object sender, ActionItemClickArgs e)
@@ -621,6 +621,10 @@ namespace SelnoVel.Stars.Forms
         {
         }
 
+        private void FeesTransactionsData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+        }
+
         private void ExportGroup_ActionItemClick(object sender, ActionItemClickArgs e)
         {
             switch (e.ItemName)
@@ -636,7 +640,7 @@ namespace SelnoVel.Stars.Forms
 
         private void PrintReceipt(int receiptNo)
         {
-            var chooser = new TemplateChooser((short)SelnoVel.Stars.Util.Enums.TemplateType.Receipt);
+            var chooser = new TemplateChooser((short)SelnoVel.Stars.TemplateType.Receipt);
             // The merge runs only if a template was chosen. A cancelled dialog does nothing.
             if (chooser.ShowDialog(this) == DialogResult.OK && chooser.SelectedTemplate != null)
             {

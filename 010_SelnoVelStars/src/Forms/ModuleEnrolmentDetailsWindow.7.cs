@@ -191,13 +191,13 @@ namespace SelnoVel.Stars.Forms
                 DateTime lessonDate = attendanceMenuShowingForRow.IsEXCEPTION_FOR_DATENull() ? attendanceMenuShowingForRow.LESSON_DATE : attendanceMenuShowingForRow.EXCEPTION_FOR_DATE;
                 using (DataSets.ModuleClassesTableAdapters.QueriesTableAdapter adapter = new DataSets.ModuleClassesTableAdapters.QueriesTableAdapter().NoTimeout())
                 {
-                    // The database call depends on the current state. NotConfirmed has no record
+                    // The database call depends on the current state. NotEntered has no record
                     // yet, so one is inserted. Absent or NotCounted already has one, so Present
                     // deletes it and anything else updates its counted flag.
                     switch ((Enums.ModuleAttendance)attendanceMenuShowingForRow.ABSENCE_COUNTED)
                     {
-                        case Enums.ModuleAttendance.NotConfirmed:
-                            // From NotConfirmed, the last argument is true only for Absent.
+                        case Enums.ModuleAttendance.NotEntered:
+                            // From NotEntered, the last argument is true only for Absent.
                             // Present and NotCounted both insert a record with counted set to
                             // false.
                             adapter.P_INSERT_MODULE_ABSENCE(attendanceMenuShowingForRow.MODULE_LESSON_ID, _enrolNo, lessonDate, newAttendance == Enums.ModuleAttendance.Absent);
@@ -265,9 +265,9 @@ namespace SelnoVel.Stars.Forms
                 DataSets.LanguageEnrolDetail.ENROL_COURSE_MODULESRow row = (DataSets.LanguageEnrolDetail.ENROL_COURSE_MODULESRow)((DataRowView)dataModules.Rows[dgvRowIndex].DataBoundItem).Row;
 
                 // A module with no finish date opens the dialog at today, and one with no outcome
-                // opens at outcome W.
+                // opens at outcome Withdrawn.
                 DateTime finishedDate = row.IsFINISHED_DATENull() ? DateTime.Today : row.FINISHED_DATE;
-                OutcomeIdentifierNational outcomeCode = row.IsAVETMISS_OUTCOMENull() ? OutcomeIdentifierNational.W : (OutcomeIdentifierNational)row.AVETMISS_OUTCOME;
+                OutcomeIdentifierNational outcomeCode = row.IsAVETMISS_OUTCOMENull() ? OutcomeIdentifierNational.Withdrawn : (OutcomeIdentifierNational)row.AVETMISS_OUTCOME;
 
                 DateTime? startDate = row.IsSTART_DATENull() ? (DateTime?)null : row.START_DATE;
 

@@ -65,6 +65,9 @@ namespace SelnoVel.Stars.Forms
                 public String lastname { get; set; }
                 public String email { get; set; }
                 public String userRole { get; set; }
+                public String coursefullname { get; set; }
+                public String courseshortname { get; set; }
+                public String categoryid { get; set; }
 
             }
 
@@ -95,6 +98,8 @@ namespace SelnoVel.Stars.Forms
                 /// UTConvert makes.
                 /// </summary>
                 public DateTime lastloginDT { get => udt(lastlogin); }
+
+                private static DateTime udt(string text) => DateTime.Parse(text);
 
                 public void UTConvert()
                 {

@@ -19,6 +19,7 @@ namespace SelnoVel.Stars.Forms
     using HOMESTAYTableAdapter = DataSets.StudentDetailTableAdapters.HOMESTAYTableAdapter;
 
     using Microsoft.VisualBasic;
+    using Globals = SelnoVel.Stars.Globals;
 
     internal partial class StudentDetailsWindow : ActionsWindow, IEntityDetailsWindow
     {

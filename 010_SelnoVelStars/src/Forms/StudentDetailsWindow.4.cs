@@ -137,7 +137,7 @@ namespace SelnoVel.Stars.Forms
             if (agentNo.HasValue)
             {
                 using (var agentComTableAdapter =
-                    ExtendedTableAdapter.NoTimeout(new P_LIST_AGENT_COMMISSION_NEWTableAdapter()))
+                    ExtendedTableAdapter.NoTimeout(new DataSets.OfferDetailTableAdapters.P_LIST_AGENT_COMMISSION_NEWTableAdapter()))
                     commissionRate = agentComTableAdapter.GetData(agentNo.Value);
                 // Only tax rates that are not deleted and are valid today are offered. A rate with
                 // no VALID_TO has no end date.
@@ -190,7 +190,7 @@ namespace SelnoVel.Stars.Forms
                 return;
             }
             var offer = new OfferDetail.OFFER_ITEMDataTable().NewOFFER_ITEMRow();
-            offer.PRODUCT_TYPE_NO = (int) ProductType.Homestay;
+            offer.PRODUCT_TYPE_NO = (int) ProductType.Accommodation;
             offer.AMOUNT = offer.DISC_AMOUNT = offer.COMMISSION_AMOUNT = 0;
             offer.TAX_AMOUNT = offer.DISC_TAX_AMOUNT = 0;
             offer.CREATE_DATE = DateTime.Now;

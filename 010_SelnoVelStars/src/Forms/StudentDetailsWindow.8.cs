@@ -220,7 +220,7 @@ namespace SelnoVel.Stars.Forms
                 // return null.
                 var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.APU_NO == airportNoToUse.Value);
                 bookmarks = Bookmarks.AirportBookmarks(
-                    apuNo: airport.APU_NO,
+                    airportNo: airport.APU_NO,
                     studentNo: airport.STUD_NO,
                     enrolNo: !airport.IsENROL_NONull() ? (int?)airport.ENROL_NO : null,
                     offerNo: !airport.IsOFFER_NONull() ? (int?)airport.OFFER_NO : null
@@ -261,7 +261,7 @@ namespace SelnoVel.Stars.Forms
                     enrolNo: enrolment.ENROL_NO,
                     studentNo: _studentNo.Value,
                     agentNo: !enrolment.IsAGENT_NONull() ? (int?)enrolment.AGENT_NO : null,
-                    templateFields: fields
+                    fields: fields
                 );
 
                 // Add class start information to bookmarks
@@ -334,7 +334,7 @@ namespace SelnoVel.Stars.Forms
             {
                 var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.APU_NO == airportNoToUse.Value);
                 bookmarks = TableBookmarks.AirportTableBookmarks(
-                    apuNo: airport.APU_NO,
+                    airportNo: airport.APU_NO,
                     studentNo: airport.STUD_NO,
                     enrolNo: !airport.IsENROL_NONull() ? (int?)airport.ENROL_NO : null,
                     offerNo: !airport.IsOFFER_NONull() ? (int?)airport.OFFER_NO : null

@@ -749,7 +749,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			try
 			{
-				using (var starsDB = new StarsDB(throwExceptions: true))
+				using (var starsDB = new StarsDB(true))
 				{
 					using (var cmd = starsDB.NewCommand(
 						"UPDATE STUDENT SET NICKNAME = @N WHERE STUD_NO = @S"))
