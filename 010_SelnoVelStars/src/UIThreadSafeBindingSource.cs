@@ -13,11 +13,11 @@ namespace SelnoVel.Stars
         {
         }
 
-        public UIThreadSafeBindingSource(object dataSource) : base(dataSource, string.Empty)
+        public UIThreadSafeBindingSource(object dataSource, string dataMember) : base(dataSource, dataMember)
         {
         }
 
-        public UIThreadSafeBindingSource(object dataSource, string dataMember) : base(dataSource, dataMember)
+        public UIThreadSafeBindingSource(object dataSource) : base(dataSource, string.Empty)
         {
         }
 

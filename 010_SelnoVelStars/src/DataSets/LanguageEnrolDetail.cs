@@ -1211,6 +1211,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
             Procedure("dbo.P_UPDATE_ENGLISH_RESULT", P("@ENG_RESULT_NO", SqlDbType.Int), P("@RESULT_DATE", SqlDbType.DateTime), P("@TEACHER", SqlDbType.NVarChar), P("@COMMENT", SqlDbType.NVarChar), P("@USER_NO", SqlDbType.Int), P("@CLASS_LEVEL", SqlDbType.NVarChar), P("@CLASS_NAME", SqlDbType.NVarChar)),
             Procedure("dbo.P_UPDATE_OR_INSERT_IND_INSTALL", P("@INVOICE_DETAIL_NO", SqlDbType.Int), P("@DUE_DATE", SqlDbType.DateTime), P("@AMOUNT", SqlDbType.Decimal), P("@TAX_AMOUNT", SqlDbType.Decimal)),
             Procedure("dbo.P_INSERT_RESULT_SCORE", P("@RESULT_TYPE_FIELDS_ID", SqlDbType.Int), P("@ENG_RESULT_NO", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar), P("@LEVEL_NO", SqlDbType.Int)),
+            Procedure("dbo.P_UPDATE_RESULT_SCORE", P("@RESULT_SCORES_ID", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar)),
             Text("UPDATE ENROL SET CLASS_TYPE_NO = @CLASS_TYPE_NO WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int), P("@CLASS_TYPE_NO", SqlDbType.Int)),
         };
 
@@ -1247,6 +1248,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
         public virtual int P_UPDATE_ENGLISH_RESULT(int? ENG_RESULT_NO, DateTime? RESULT_DATE, string TEACHER, string COMMENT, int? USER_NO, string CLASS_LEVEL, string CLASS_NAME) => NonQuery(30, ENG_RESULT_NO, RESULT_DATE, TEACHER, COMMENT, USER_NO, CLASS_LEVEL, CLASS_NAME);
         public virtual int P_UPDATE_OR_INSERT_IND_INSTALL(int? INVOICE_DETAIL_NO, DateTime? DUE_DATE, decimal? AMOUNT, decimal? TAX_AMOUNT) => NonQuery(31, INVOICE_DETAIL_NO, DUE_DATE, AMOUNT, TAX_AMOUNT);
         public virtual int P_INSERT_RESULT_SCORE(int? RESULT_TYPE_FIELDS_ID, int? ENG_RESULT_NO, int? GRP_CODE_NO, string FILLIN_TEXT, int? LEVEL_NO) => (int)Scalar(32, RESULT_TYPE_FIELDS_ID, ENG_RESULT_NO, GRP_CODE_NO, FILLIN_TEXT, LEVEL_NO);
-        public virtual int SetEnrolLevel(int ENROL_NO, int? CLASS_TYPE_NO) => NonQuery(33, ENROL_NO, CLASS_TYPE_NO);
+        public virtual int P_UPDATE_RESULT_SCORE(int? RESULT_SCORES_ID, int? GRP_CODE_NO, string FILLIN_TEXT) => NonQuery(33, RESULT_SCORES_ID, GRP_CODE_NO, FILLIN_TEXT);
+        public virtual int SetEnrolLevel(int ENROL_NO, int? CLASS_TYPE_NO) => NonQuery(34, ENROL_NO, CLASS_TYPE_NO);
     }
 }
