@@ -57,7 +57,7 @@ namespace SelnoVel.Stars.Forms
                 }
 
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                UserToMoodle.MoodleUser user = new UserToMoodle.MoodleUser();
+                StudentDetailsWindow.MoodleUser user = new StudentDetailsWindow.MoodleUser();
                 user.username = dataRow.EMAIL.ToLower();
                 user.password = "changeme";
                 user.firstname = dataRow.FNAME;
@@ -73,12 +73,12 @@ namespace SelnoVel.Stars.Forms
 
                 if (contents.Contains("exception"))
                 {
-                    UserToMoodle.MoodleException moodleError = serializer.Deserialize<UserToMoodle.MoodleException>(contents);
+                    StudentDetailsWindow.MoodleException moodleError = serializer.Deserialize<StudentDetailsWindow.MoodleException>(contents);
                 }
                 else
                 {
-                    List<UserToMoodle.MoodleCreateUserResponse> newUsers =
-                        serializer.Deserialize<List<UserToMoodle.MoodleCreateUserResponse>>(contents);
+                    List<StudentDetailsWindow.MoodleCreateUserResponse> newUsers =
+                        serializer.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(contents);
                     useridInMoodle = newUsers[0].id;
                 }
 
@@ -192,8 +192,8 @@ namespace SelnoVel.Stars.Forms
                 {
                     TimeSpan t = dataRow.END_DATE - new DateTime(1970, 1, 1);
                     int secondsSinceEpoch = (int) t.TotalSeconds;
-                    List<UserToMoodle.MoodleCreateUserResponse> newUsers =
-                        serializer.Deserialize<List<UserToMoodle.MoodleCreateUserResponse>>(contents);
+                    List<StudentDetailsWindow.MoodleCreateUserResponse> newUsers =
+                        serializer.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(contents);
                     postData = "enrolments[0][userid]=" + newUsers[0].id + "&enrolments[0][courseid]=" + courseid +
                                "&enrolments[0][roleid]=" + 5 + "&enrolments[0][timeend]=" + secondsSinceEpoch;
 
@@ -243,8 +243,8 @@ namespace SelnoVel.Stars.Forms
                             {
                                 TimeSpan t = dataRow.END_DATE - new DateTime(1970, 1, 1);
                                 int secondsSinceEpoch = (int) t.TotalSeconds;
-                                List<UserToMoodle.MoodleCreateUserResponse> newUsers =
-                                    serializer.Deserialize<List<UserToMoodle.MoodleCreateUserResponse>>(contents);
+                                List<StudentDetailsWindow.MoodleCreateUserResponse> newUsers =
+                                    serializer.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(contents);
                                 postData = "enrolments[0][userid]=" + useridnew + "&enrolments[0][courseid]=" + courseid +
                                            "&enrolments[0][roleid]=" + 5 + "&enrolments[0][timeend]=" +
                                            data.EndDate.ToString();
@@ -581,7 +581,7 @@ namespace SelnoVel.Stars.Forms
 
                         if (contents1.Contains("exception"))
                         {
-                            UserToMoodle.MoodleException moodleError = serializer1.Deserialize<UserToMoodle.MoodleException>(contents1);
+                            StudentDetailsWindow.MoodleException moodleError = serializer1.Deserialize<StudentDetailsWindow.MoodleException>(contents1);
                         }
                         else
                         {
@@ -611,16 +611,16 @@ namespace SelnoVel.Stars.Forms
                 var postData3 = "field=idnumber&values[0]=" + FormValue(dataRow.STUD_NO_TEXT);
                 HttpStatusCode httpStatusCode3;
                 var contents3 = RestCall("core_user_get_users_by_field", postData3, out httpStatusCode3);
-                var UserM = new List<UserToMoodle.MoodleCreateUserResponse>();
+                var UserM = new List<StudentDetailsWindow.MoodleCreateUserResponse>();
                 JavaScriptSerializer serializer3 = new JavaScriptSerializer();
                 if (contents3.Contains("exception"))
                 {
-                    UserToMoodle.MoodleException moodleError = serializer3.Deserialize<UserToMoodle.MoodleException>(contents3);
+                    StudentDetailsWindow.MoodleException moodleError = serializer3.Deserialize<StudentDetailsWindow.MoodleException>(contents3);
                 }
                 else
                 {
-                    List<UserToMoodle.MoodleCreateUserResponse> newUsers =
-                        serializer.Deserialize<List<UserToMoodle.MoodleCreateUserResponse>>(contents3);
+                    List<StudentDetailsWindow.MoodleCreateUserResponse> newUsers =
+                        serializer.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(contents3);
                     UserM = newUsers;
                 }
 

@@ -434,18 +434,18 @@ namespace SelnoVel.Stars.Forms
 			string postData2 = string.Format("field=idnumber&values[0]={0}", idnumber);
 			HttpStatusCode statusCode;
 			string result2 = RestCall("core_user_get_users_by_field", postData2, out statusCode);
-			List<UserToMoodle.MoodleCreateUserResponse> moodleUsers = new List<UserToMoodle.MoodleCreateUserResponse>();
+			List<StudentDetailsWindow.MoodleCreateUserResponse> moodleUsers = new List<StudentDetailsWindow.MoodleCreateUserResponse>();
 			JavaScriptSerializer serializer = new JavaScriptSerializer();
 			// An error reply is detected by the text "exception". That leaves moodleUsers empty,
 			// so null is returned below.
 			if (result2.Contains("exception"))
 			{
-				UserToMoodle.MoodleException exception = serializer.Deserialize<UserToMoodle.MoodleException>(result2);
+				StudentDetailsWindow.MoodleException exception = serializer.Deserialize<StudentDetailsWindow.MoodleException>(result2);
 			}
 			else
 			{
-				List<UserToMoodle.MoodleCreateUserResponse> data =
-						serializer.Deserialize<List<UserToMoodle.MoodleCreateUserResponse>>(result2);
+				List<StudentDetailsWindow.MoodleCreateUserResponse> data =
+						serializer.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(result2);
 				moodleUsers = data;
 			}
 			try
