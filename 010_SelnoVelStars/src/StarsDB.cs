@@ -1025,6 +1025,8 @@ namespace SelnoVel.Stars
 
 				public enum FeeDefNo
 				{
+					[Description("None")]
+					None = 0,
 					[Description("Tuition")]
 					Tuition = 1,
 					[Description("Agent Fee")]

@@ -41,12 +41,12 @@ namespace SelnoVel.Stars
             return new PointF(x, y);
         }
 
-        public static string SmartPlural<T>(T value, string singular) where T : struct
+        public static string SmartPlural<T>(this T value, string singular) where T : struct
         {
             return SmartPlural(value, singular, singular + "s");
         }
 
-        public static string SmartPlural<T>(T value, string singular, string plural) where T : struct
+        public static string SmartPlural<T>(this T value, string singular, string plural) where T : struct
         {
             return value.Equals(Convert.ChangeType(1, typeof(T)))
                 ? singular
@@ -210,24 +210,24 @@ namespace SelnoVel.Stars
             }
         }
 
-        public static int CombineHashCodes(int hash1, int hash2)
+        public static int CombineHashCodes(this int hash1, int hash2)
         {
             return ((hash1 << 5) + hash1) ^ hash2;
         }
 
-        public static int CombineHashCodes(int hash1, int hash2, int hash3)
+        public static int CombineHashCodes(this int hash1, int hash2, int hash3)
         {
             var z = CombineHashCodes(hash1, hash2);
             return ((z << 5) + z) ^ hash3;
         }
 
-        public static int CombineHashCodes(int hash1, int hash2, int hash3, int hash4)
+        public static int CombineHashCodes(this int hash1, int hash2, int hash3, int hash4)
         {
             var z = CombineHashCodes(hash1, hash2, hash3);
             return ((z << 5) + z) ^ hash4;
         }
 
-        public static int CombineHashCodes(int hash1, int hash2, int hash3, int hash4, int hash5)
+        public static int CombineHashCodes(this int hash1, int hash2, int hash3, int hash4, int hash5)
         {
             var z = CombineHashCodes(hash1, hash2, hash3, hash4);
             return ((z << 5) + z) ^ hash5;

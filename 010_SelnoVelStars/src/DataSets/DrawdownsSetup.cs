@@ -32,13 +32,13 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Column("DRAWDOWN_EFFECTIVE_ID", typeof(int));
-                Column("VISA_TYPE_NO", typeof(int));
+                Column("TYPE_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new DRAWDOWN_EFFECTIVE_RS_VISARow(builder);
 
             public DataColumn DRAWDOWN_EFFECTIVE_IDColumn => Columns["DRAWDOWN_EFFECTIVE_ID"];
-            public DataColumn VISA_TYPE_NOColumn => Columns["VISA_TYPE_NO"];
+            public DataColumn TYPE_NOColumn => Columns["TYPE_NO"];
         }
 
         public partial class DRAWDOWN_EFFECTIVE_RS_VISARow : TypedDataRow
@@ -46,7 +46,7 @@ namespace SelnoVel.Stars.DataSets
             internal DRAWDOWN_EFFECTIVE_RS_VISARow(DataRowBuilder builder) : base(builder) { }
 
             public int DRAWDOWN_EFFECTIVE_ID { get => GetValue<int>("DRAWDOWN_EFFECTIVE_ID"); set => this["DRAWDOWN_EFFECTIVE_ID"] = value; }
-            public int VISA_TYPE_NO { get => GetValue<int>("VISA_TYPE_NO"); set => this["VISA_TYPE_NO"] = value; }
+            public int TYPE_NO { get => GetValue<int>("TYPE_NO"); set => this["TYPE_NO"] = value; }
         }
 
         public partial class DRAWDOWN_RULEDataTable : TypedDataTable<DRAWDOWN_RULERow>
@@ -166,6 +166,9 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn DRAWDOWN_RULE_SET_IDColumn => Columns["DRAWDOWN_RULE_SET_ID"];
             public DataColumn NAMEColumn => Columns["NAME"];
             public DataColumn USER_CUSTOMIZABLEColumn => Columns["USER_CUSTOMIZABLE"];
+
+            public DRAWDOWN_RULE_SETRow NewDRAWDOWN_RULE_SETRow() => (DRAWDOWN_RULE_SETRow)NewRow();
+            public void AddDRAWDOWN_RULE_SETRow(DRAWDOWN_RULE_SETRow row) => Rows.Add(row);
         }
 
         public partial class DRAWDOWN_RULE_SETRow : TypedDataRow
@@ -174,7 +177,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int DRAWDOWN_RULE_SET_ID { get => GetValue<int>("DRAWDOWN_RULE_SET_ID"); set => this["DRAWDOWN_RULE_SET_ID"] = value; }
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
-            public bool? USER_CUSTOMIZABLE { get => GetValue<bool?>("USER_CUSTOMIZABLE"); set => this["USER_CUSTOMIZABLE"] = value; }
+            public bool USER_CUSTOMIZABLE { get => GetValue<bool>("USER_CUSTOMIZABLE"); set => this["USER_CUSTOMIZABLE"] = value; }
             public bool IsNAMENull() => IsNull("NAME");
             public DRAWDOWN_RULERow[] GetDRAWDOWN_RULERows() => ChildRows<DRAWDOWN_RULERow>("FK_DRAWDOWN_RULE_DRAWDOWN_RULE_SET");
         }
@@ -210,19 +213,26 @@ namespace SelnoVel.Stars.DataSets
 
             protected override void InitClass()
             {
-                Column("DRAWDOWN_RULE_SET_ID", typeof(int));
+                Column("DRAWDOWN_EFFECTIVE_RULE_SET_ID", typeof(int));
+                Column("DRAWDOWN_RULE_SET", typeof(int));
+                Column("EFFECTIVE_ENROL_TYPE", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_GET_ACTIVE_DRAWDOWN_RULE_SETRow(builder);
 
-            public DataColumn DRAWDOWN_RULE_SET_IDColumn => Columns["DRAWDOWN_RULE_SET_ID"];
+            public DataColumn DRAWDOWN_EFFECTIVE_RULE_SET_IDColumn => Columns["DRAWDOWN_EFFECTIVE_RULE_SET_ID"];
+            public DataColumn DRAWDOWN_RULE_SETColumn => Columns["DRAWDOWN_RULE_SET"];
+            public DataColumn EFFECTIVE_ENROL_TYPEColumn => Columns["EFFECTIVE_ENROL_TYPE"];
         }
 
         public partial class P_GET_ACTIVE_DRAWDOWN_RULE_SETRow : TypedDataRow
         {
             internal P_GET_ACTIVE_DRAWDOWN_RULE_SETRow(DataRowBuilder builder) : base(builder) { }
 
-            public int DRAWDOWN_RULE_SET_ID { get => GetValue<int>("DRAWDOWN_RULE_SET_ID"); set => this["DRAWDOWN_RULE_SET_ID"] = value; }
+            public int DRAWDOWN_EFFECTIVE_RULE_SET_ID { get => GetValue<int>("DRAWDOWN_EFFECTIVE_RULE_SET_ID"); set => this["DRAWDOWN_EFFECTIVE_RULE_SET_ID"] = value; }
+            public int DRAWDOWN_RULE_SET { get => GetValue<int>("DRAWDOWN_RULE_SET"); set => this["DRAWDOWN_RULE_SET"] = value; }
+            public int EFFECTIVE_ENROL_TYPE { get => GetValue<int>("EFFECTIVE_ENROL_TYPE"); set => this["EFFECTIVE_ENROL_TYPE"] = value; }
+            public bool IsDRAWDOWN_RULE_SETNull() => IsNull("DRAWDOWN_RULE_SET");
         }
     }
 }
@@ -233,7 +243,7 @@ namespace SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT DRAWDOWN_EFFECTIVE_ID, VISA_TYPE_NO FROM DRAWDOWN_EFFECTIVE_RS_VISA WHERE DRAWDOWN_EFFECTIVE_ID = @DRAWDOWN_EFFECTIVE_ID", P("@DRAWDOWN_EFFECTIVE_ID", SqlDbType.Int)),
+            Text("SELECT DRAWDOWN_EFFECTIVE_ID, TYPE_NO FROM DRAWDOWN_EFFECTIVE_RS_VISA WHERE DRAWDOWN_EFFECTIVE_ID = @DRAWDOWN_EFFECTIVE_ID", P("@DRAWDOWN_EFFECTIVE_ID", SqlDbType.Int)),
         };
 
         public virtual int Fill(DrawdownsSetup.DRAWDOWN_EFFECTIVE_RS_VISADataTable dataTable, int DRAWDOWN_EFFECTIVE_ID) => FillWith(0, dataTable, DRAWDOWN_EFFECTIVE_ID);

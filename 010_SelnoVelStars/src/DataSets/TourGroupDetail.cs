@@ -37,14 +37,14 @@ namespace SelnoVel.Stars.DataSets
                 Column("COURSE_NO", typeof(int));
                 Column("COURSE_NAME", typeof(string));
                 Column("LOCATION_NO", typeof(int));
-                Column("CLASS_1_YN", typeof(bool));
-                Column("CLASS_2_YN", typeof(bool));
-                Column("CLASS_3_YN", typeof(bool));
-                Column("CLASS_4_YN", typeof(bool));
-                Column("CLASS_5_YN", typeof(bool));
-                Column("CLASS_6_YN", typeof(bool));
-                Column("CLASS_7_YN", typeof(bool));
-                Column("CLASS_8_YN", typeof(bool));
+                Column("CLASS_1_YN", typeof(int));
+                Column("CLASS_2_YN", typeof(int));
+                Column("CLASS_3_YN", typeof(int));
+                Column("CLASS_4_YN", typeof(int));
+                Column("CLASS_5_YN", typeof(int));
+                Column("CLASS_6_YN", typeof(int));
+                Column("CLASS_7_YN", typeof(int));
+                Column("CLASS_8_YN", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_GET_TOUR_GROUP_COURSE_INFORow(builder);
@@ -69,14 +69,14 @@ namespace SelnoVel.Stars.DataSets
             public int COURSE_NO { get => GetValue<int>("COURSE_NO"); set => this["COURSE_NO"] = value; }
             public string COURSE_NAME { get => GetValue<string>("COURSE_NAME"); set => this["COURSE_NAME"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
-            public bool CLASS_1_YN { get => GetValue<bool>("CLASS_1_YN"); set => this["CLASS_1_YN"] = value; }
-            public bool CLASS_2_YN { get => GetValue<bool>("CLASS_2_YN"); set => this["CLASS_2_YN"] = value; }
-            public bool CLASS_3_YN { get => GetValue<bool>("CLASS_3_YN"); set => this["CLASS_3_YN"] = value; }
-            public bool CLASS_4_YN { get => GetValue<bool>("CLASS_4_YN"); set => this["CLASS_4_YN"] = value; }
-            public bool CLASS_5_YN { get => GetValue<bool>("CLASS_5_YN"); set => this["CLASS_5_YN"] = value; }
-            public bool CLASS_6_YN { get => GetValue<bool>("CLASS_6_YN"); set => this["CLASS_6_YN"] = value; }
-            public bool CLASS_7_YN { get => GetValue<bool>("CLASS_7_YN"); set => this["CLASS_7_YN"] = value; }
-            public bool CLASS_8_YN { get => GetValue<bool>("CLASS_8_YN"); set => this["CLASS_8_YN"] = value; }
+            public int CLASS_1_YN { get => GetValue<int>("CLASS_1_YN"); set => this["CLASS_1_YN"] = value; }
+            public int CLASS_2_YN { get => GetValue<int>("CLASS_2_YN"); set => this["CLASS_2_YN"] = value; }
+            public int CLASS_3_YN { get => GetValue<int>("CLASS_3_YN"); set => this["CLASS_3_YN"] = value; }
+            public int CLASS_4_YN { get => GetValue<int>("CLASS_4_YN"); set => this["CLASS_4_YN"] = value; }
+            public int CLASS_5_YN { get => GetValue<int>("CLASS_5_YN"); set => this["CLASS_5_YN"] = value; }
+            public int CLASS_6_YN { get => GetValue<int>("CLASS_6_YN"); set => this["CLASS_6_YN"] = value; }
+            public int CLASS_7_YN { get => GetValue<int>("CLASS_7_YN"); set => this["CLASS_7_YN"] = value; }
+            public int CLASS_8_YN { get => GetValue<int>("CLASS_8_YN"); set => this["CLASS_8_YN"] = value; }
             public bool IsCOURSE_NONull() => IsNull("COURSE_NO");
             public bool IsLOCATION_NONull() => IsNull("LOCATION_NO");
             public void SetLOCATION_NONull() => this["LOCATION_NO"] = Convert.DBNull;
@@ -147,6 +147,9 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn PU_BYColumn => Columns["PU_BY"];
             public DataColumn PU_FROMColumn => Columns["PU_FROM"];
             public DataColumn PU_TOColumn => Columns["PU_TO"];
+            public TOUR_GROUP_AIRPORTRow NewTOUR_GROUP_AIRPORTRow() => (TOUR_GROUP_AIRPORTRow)NewRow();
+            public void AddTOUR_GROUP_AIRPORTRow(TOUR_GROUP_AIRPORTRow row) => Rows.Add(row);
+            public void RemoveTOUR_GROUP_AIRPORTRow(TOUR_GROUP_AIRPORTRow row) => Rows.Remove(row);
         }
 
         public partial class TOUR_GROUP_AIRPORTRow : TypedDataRow
@@ -241,6 +244,8 @@ namespace SelnoVel.Stars.DataSets
 
             public TOUR_GROUP_OFFER_ITEMSRow NewTOUR_GROUP_OFFER_ITEMSRow() => (TOUR_GROUP_OFFER_ITEMSRow)NewRow();
             public void AddTOUR_GROUP_OFFER_ITEMSRow(TOUR_GROUP_OFFER_ITEMSRow row) => Rows.Add(row);
+            public void RemoveTOUR_GROUP_OFFER_ITEMSRow(TOUR_GROUP_OFFER_ITEMSRow row) => Rows.Remove(row);
+            public TOUR_GROUP_OFFER_ITEMSRow FindByTOUR_GROUP_OFFER_ITEM_ID(int TOUR_GROUP_OFFER_ITEM_ID) => (TOUR_GROUP_OFFER_ITEMSRow)Rows.Find(new object[] { TOUR_GROUP_OFFER_ITEM_ID });
         }
 
         public partial class TOUR_GROUP_OFFER_ITEMSRow : TypedDataRow
@@ -377,6 +382,8 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn CLASS_NAME_6Column => Columns["CLASS_NAME_6"];
             public DataColumn CLASS_NAME_7Column => Columns["CLASS_NAME_7"];
             public DataColumn CLASS_NAME_8Column => Columns["CLASS_NAME_8"];
+            public TOUR_GROUP_STUDENTSRow NewTOUR_GROUP_STUDENTSRow() => (TOUR_GROUP_STUDENTSRow)NewRow();
+            public void AddTOUR_GROUP_STUDENTSRow(TOUR_GROUP_STUDENTSRow row) => Rows.Add(row);
         }
 
         public partial class TOUR_GROUP_STUDENTSRow : TypedDataRow
@@ -496,10 +503,13 @@ namespace SelnoVel.Stars.DataSets
                 Column("END_DATE", typeof(DateTime));
                 Column("COURSE_ST_DATE", typeof(DateTime));
                 Column("COURSE_END_DATE", typeof(DateTime));
-                Column("STATUS", typeof(short));
+                Column("STATUS", typeof(int));
                 Column("STUDENT_COUNT", typeof(int));
                 Column("CREATE_TIME", typeof(DateTime));
                 Column("CREATE_USER_NO", typeof(int));
+                Column("ACCOM_ST_DATE", typeof(DateTime));
+                Column("ACCOM_END_DATE", typeof(DateTime));
+                Column("ENROL_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TOUR_GROUPSRow(builder);
@@ -516,6 +526,11 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn STUDENT_COUNTColumn => Columns["STUDENT_COUNT"];
             public DataColumn CREATE_TIMEColumn => Columns["CREATE_TIME"];
             public DataColumn CREATE_USER_NOColumn => Columns["CREATE_USER_NO"];
+            public DataColumn ACCOM_ST_DATEColumn => Columns["ACCOM_ST_DATE"];
+            public DataColumn ACCOM_END_DATEColumn => Columns["ACCOM_END_DATE"];
+            public DataColumn ENROL_NOColumn => Columns["ENROL_NO"];
+            public TOUR_GROUPSRow NewTOUR_GROUPSRow() => (TOUR_GROUPSRow)NewRow();
+            public void AddTOUR_GROUPSRow(TOUR_GROUPSRow row) => Rows.Add(row);
         }
 
         public partial class TOUR_GROUPSRow : TypedDataRow
@@ -530,7 +545,7 @@ namespace SelnoVel.Stars.DataSets
             public DateTime END_DATE { get => GetValue<DateTime>("END_DATE"); set => this["END_DATE"] = value; }
             public DateTime COURSE_ST_DATE { get => GetValue<DateTime>("COURSE_ST_DATE"); set => this["COURSE_ST_DATE"] = value; }
             public DateTime COURSE_END_DATE { get => GetValue<DateTime>("COURSE_END_DATE"); set => this["COURSE_END_DATE"] = value; }
-            public short STATUS { get => GetValue<short>("STATUS"); set => this["STATUS"] = value; }
+            public int STATUS { get => GetValue<int>("STATUS"); set => this["STATUS"] = value; }
             public int STUDENT_COUNT { get => GetValue<int>("STUDENT_COUNT"); set => this["STUDENT_COUNT"] = value; }
             public DateTime CREATE_TIME { get => GetValue<DateTime>("CREATE_TIME"); set => this["CREATE_TIME"] = value; }
             public int CREATE_USER_NO { get => GetValue<int>("CREATE_USER_NO"); set => this["CREATE_USER_NO"] = value; }
@@ -543,6 +558,12 @@ namespace SelnoVel.Stars.DataSets
             public bool IsEND_DATENull() => IsNull("END_DATE");
             public void SetEND_DATENull() => this["END_DATE"] = Convert.DBNull;
             public bool IsSTATUSNull() => IsNull("STATUS");
+            public DateTime ACCOM_ST_DATE { get => GetValue<DateTime>("ACCOM_ST_DATE"); set => this["ACCOM_ST_DATE"] = value; }
+            public DateTime ACCOM_END_DATE { get => GetValue<DateTime>("ACCOM_END_DATE"); set => this["ACCOM_END_DATE"] = value; }
+            public bool IsACCOM_ST_DATENull() => IsNull("ACCOM_ST_DATE");
+            public void SetACCOM_ST_DATENull() => this["ACCOM_ST_DATE"] = Convert.DBNull;
+            public bool IsACCOM_END_DATENull() => IsNull("ACCOM_END_DATE");
+            public void SetACCOM_END_DATENull() => this["ACCOM_END_DATE"] = Convert.DBNull;
             public TOUR_GROUP_AIRPORTRow[] GetTOUR_GROUP_AIRPORTRows() => ChildRows<TOUR_GROUP_AIRPORTRow>("FK_TOUR_GROUP_AIRPORT_TOUR_GROUPS");
             public TOUR_GROUP_OFFER_ITEMSRow[] GetTOUR_GROUP_OFFER_ITEMSRows() => ChildRows<TOUR_GROUP_OFFER_ITEMSRow>("FK_TOUR_GROUP_OFFER_ITEMS_TOUR_GROUPS");
             public TOUR_GROUP_STUDENTSRow[] GetTOUR_GROUP_STUDENTSRows() => ChildRows<TOUR_GROUP_STUDENTSRow>("FK_TOUR_GROUP_STUDENTS_TOUR_GROUPS");
@@ -651,11 +672,11 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT TOUR_GROUP_ID, NAME, AGENT_NO, LOCATION_NO, ST_DATE, END_DATE, COURSE_ST_DATE, COURSE_END_DATE, STATUS, STUDENT_COUNT, CREATE_TIME, CREATE_USER_NO FROM TOUR_GROUPS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
+            Text("SELECT TOUR_GROUP_ID, NAME, AGENT_NO, LOCATION_NO, ST_DATE, END_DATE, COURSE_ST_DATE, COURSE_END_DATE, STATUS, STUDENT_COUNT, CREATE_TIME, CREATE_USER_NO, ACCOM_ST_DATE, ACCOM_END_DATE, ENROL_NO FROM TOUR_GROUPS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TOUR_GROUPS", "TOUR_GROUP_ID", true,
-            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int));
+            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int), ("ACCOM_ST_DATE", SqlDbType.DateTime), ("ACCOM_END_DATE", SqlDbType.DateTime), ("ENROL_NO", SqlDbType.Int));
 
         public virtual int Fill(TourGroupDetail.TOUR_GROUPSDataTable dataTable, int TOUR_GROUP_ID) => FillWith(0, dataTable, TOUR_GROUP_ID);
         public virtual TourGroupDetail.TOUR_GROUPSDataTable GetData(int TOUR_GROUP_ID) => GetDataWith<TourGroupDetail.TOUR_GROUPSDataTable>(0, TOUR_GROUP_ID);
@@ -694,7 +715,7 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
         public virtual int P_INSERT_TOUR_GROUP_AIRPORT(int? TOUR_GROUP_ID, DateTime? APU_DATE, string FLIGHT, string PU_BY, string PU_FROM, string PU_TO, string NOTES, int? LOCATION_NO, int? INVOICE_DETAIL_NO) => NonQuery(8, TOUR_GROUP_ID, APU_DATE, FLIGHT, PU_BY, PU_FROM, PU_TO, NOTES, LOCATION_NO, INVOICE_DETAIL_NO);
         public virtual int P_UNASSIGN_TOUR_CLASS(int? SESSION_NO, int? TOUR_GROUP_STUDENT_ID) => NonQuery(9, SESSION_NO, TOUR_GROUP_STUDENT_ID);
         public virtual int P_UPDATE_TOUR_GROUP_HOMESTAY(int? TOUR_GROUP_STUDENT_ID, int? FAMILY_NO, int? FAM_BED_NO) => NonQuery(10, TOUR_GROUP_STUDENT_ID, FAMILY_NO, FAM_BED_NO);
-        public virtual int SetTourGroupStatus(int TOUR_GROUP_ID, short STATUS) => NonQuery(11, TOUR_GROUP_ID, STATUS);
+        public virtual int SetTourGroupStatus(int TOUR_GROUP_ID, int STATUS) => NonQuery(11, TOUR_GROUP_ID, STATUS);
 
         public void Add(int entityId, string fileName, byte[] data) => P_ADD_TOUR_GROUP_DOCUMENT(entityId, fileName, data);
         public void Add(int entityId, string fileName, Guid blobId, int length) => P_ADD_TOUR_GROUP_DOCUMENT(entityId, fileName, blobId, length);

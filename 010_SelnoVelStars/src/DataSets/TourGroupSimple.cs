@@ -22,6 +22,7 @@ namespace SelnoVel.Stars.DataSets
                 Key(false, Column("AGENT_NO", typeof(int)));
                 Column("AGENT_NAME", typeof(string));
                 Column("CODE", typeof(string));
+                Column("COUNTRY_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AGENTRow(builder);
@@ -29,6 +30,7 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn AGENT_NOColumn => Columns["AGENT_NO"];
             public DataColumn AGENT_NAMEColumn => Columns["AGENT_NAME"];
             public DataColumn CODEColumn => Columns["CODE"];
+            public DataColumn COUNTRY_NOColumn => Columns["COUNTRY_NO"];
             public AGENTRow FindByAGENT_NO(int AGENT_NO) => (AGENTRow)Rows.Find(new object[] { AGENT_NO });
         }
 
@@ -39,6 +41,7 @@ namespace SelnoVel.Stars.DataSets
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
             public string AGENT_NAME { get => GetValue<string>("AGENT_NAME"); set => this["AGENT_NAME"] = value; }
             public string CODE { get => GetValue<string>("CODE"); set => this["CODE"] = value; }
+            public int COUNTRY_NO { get => GetValue<int>("COUNTRY_NO"); set => this["COUNTRY_NO"] = value; }
             public bool IsAGENT_NONull() => IsNull("AGENT_NO");
             public void SetAGENT_NONull() => this["AGENT_NO"] = Convert.DBNull;
             public bool IsAGENT_NAMENull() => IsNull("AGENT_NAME");
@@ -52,7 +55,7 @@ namespace SelnoVel.Stars.DataSets.TourGroupSimpleTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT AGENT_NO, AGENT_NAME, CODE FROM AGENT WHERE AGENT_NO <> 1 ORDER BY AGENT_NAME"),
+            Text("SELECT AGENT_NO, AGENT_NAME, CODE, COUNTRY_NO FROM AGENT WHERE AGENT_NO <> 1 ORDER BY AGENT_NAME"),
         };
 
         public virtual int FillWithoutAll(TourGroupSimple.AGENTDataTable dataTable) => FillWith(0, dataTable);

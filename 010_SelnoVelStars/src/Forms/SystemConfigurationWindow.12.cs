@@ -255,6 +255,15 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+        /// <summary>The images of the window's messages; the image is not in the repository, so it is a blank placeholder.</summary>
+        private static class _assets
+        {
+            internal static class Images
+            {
+                internal static readonly Drawing.Image SuccessMessage = new Drawing.Bitmap(48, 48);
+            }
+        }
+
 
 
     }

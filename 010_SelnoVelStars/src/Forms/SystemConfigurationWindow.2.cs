@@ -52,7 +52,7 @@ namespace SelnoVel.Stars.Forms
 			{
 				if (Globals.Configuration.IsStandardMoodleConnection)
 				{
-					var classes = MoodleStandardApi.GetAllCourses(_apilink, _token);
+					var classes = Services.MoodleStandardApi.GetAllCourses(_apilink, _token);
 					ClassesInMoodle = new List<MoodleClasses>(classes.Count);
 					foreach (var c in classes)
 						ClassesInMoodle.Add(new MoodleClasses { id = c.id, fullname = c.fullname });
@@ -168,6 +168,19 @@ namespace SelnoVel.Stars.Forms
 			comboWebCulture.DataSource = cultures;
 			comboWebCulture.DisplayMember = "DisplayName";
 			comboWebCulture.ValueMember = "Value";
+		}
+
+		/// <summary>An item of a bound list: the stored value and the text shown for it.</summary>
+		class fx<TValue, TDisplay>
+		{
+			public fx(TValue value, TDisplay displayName)
+			{
+				Value = value;
+				DisplayName = displayName;
+			}
+
+			public TValue Value { get; }
+			public TDisplay DisplayName { get; }
 		}
 
 		void InitializeTimeZoneList()

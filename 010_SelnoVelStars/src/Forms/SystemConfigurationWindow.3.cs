@@ -303,10 +303,10 @@ namespace SelnoVel.Stars.Forms
                             rule.days.Value = Rule.RULE_EFFECTIVE_CRSE_DAY;
                             break;
                         }
-                    // Both flat deduction types load the day and both parameters, even though each
+                    // Both lesser-of and greater-of types load the day and both parameters, even though each
                     // type may use only one of them.
-                    case StarsDB.Enums.DrawdownRuleTypes.FlatPercentDeduction:
-                    case StarsDB.Enums.DrawdownRuleTypes.FlatDollarDeduction:
+                    case StarsDB.Enums.DrawdownRuleTypes.LesserOf:
+                    case StarsDB.Enums.DrawdownRuleTypes.GreaterOf:
                         {
                             rule.days.Value = Rule.RULE_EFFECTIVE_CRSE_DAY;
                             // PARAMETER_0 is stored as a fraction and shown as a percent. For

@@ -179,8 +179,8 @@ namespace SelnoVel.Stars.Forms
 
                                     switch (type)
                                     {
-                                        case DrawdownRuleTypes.PercentageOfDollars:
-                                        case DrawdownRuleTypes.FlatDollarAmount:
+                                        case DrawdownRuleTypes.LesserOf:
+                                        case DrawdownRuleTypes.GreaterOf:
                                             // The percent box holds a whole-number percentage and
                                             // is stored as a fraction. For example, 25 is saved as
                                             // 0.25. decimal.Parse throws on empty or non-numeric
@@ -229,8 +229,8 @@ namespace SelnoVel.Stars.Forms
 
                                     switch (type)
                                     {
-                                        case DrawdownRuleTypes.PercentageOfDollars:
-                                        case DrawdownRuleTypes.FlatDollarAmount:
+                                        case DrawdownRuleTypes.LesserOf:
+                                        case DrawdownRuleTypes.GreaterOf:
                                             // This applies the same conversion as for a new row: a
                                             // whole-number percent becomes a fraction, so 10 is
                                             // stored as 0.1.

@@ -17,7 +17,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			var dataRow = (SystemConfiguration.LOOKUP_CODERow) ((DataRowView) e.Row.DataBoundItem).Row;
 			int usageCount;
-			using (var qta = ExtendedTableAdapter.NoTimeout(new QueriesTableAdapter()))
+			using (var qta = ExtendedTableAdapter.NoTimeout(new DataSets.SystemConfigurationTableAdapters.QueriesTableAdapter()))
 			{
 				usageCount = qta.P_GET_CUSTOMER_CATEGORY_COUNT(dataRow.LOOKUP_CODE_NO);
 			}
@@ -35,7 +35,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			var dataRow = (SystemConfiguration.LOOKUP_CODERow) ((DataRowView) e.Row.DataBoundItem).Row;
 			int usageCount;
-			using (var qta = ExtendedTableAdapter.NoTimeout(new QueriesTableAdapter()))
+			using (var qta = ExtendedTableAdapter.NoTimeout(new DataSets.SystemConfigurationTableAdapters.QueriesTableAdapter()))
 			{
 				usageCount = qta.P_GET_BED_CATEGORY_COUNT(dataRow.LOOKUP_CODE_NO);
 			}
@@ -54,7 +54,7 @@ namespace SelnoVel.Stars.Forms
 			// A row with no ID has not been saved yet, so no agent can use it and it is deleted
 			// without asking.
 			if (dataRow.IsMARKETING_MANAGER_IDNull()) return;
-			using (var qta = ExtendedTableAdapter.NoTimeout(new QueriesTableAdapter()))
+			using (var qta = ExtendedTableAdapter.NoTimeout(new DataSets.SystemConfigurationTableAdapters.QueriesTableAdapter()))
 			{
 				// The in-use query result is cast to short; zero means no agent refers to this
 				// manager.

@@ -249,7 +249,7 @@ namespace SelnoVel.Stars.Forms
                     {
                         ruleWin.panel.Visible = isChecked;
                     }
-                    if (isChecked) ctl.rules[0].cb.SelectedValue = StarsDB.Enums.DrawdownRuleTypes.Amount;
+                    if (isChecked) ctl.rules[0].cb.SelectedValue = StarsDB.Enums.DrawdownRuleTypes.LesserOf;
                 };
                 foreach (var ruleCtlRef in ctl.rules)
                 {
@@ -257,8 +257,8 @@ namespace SelnoVel.Stars.Forms
                     ruleCtl.cb.SelectedValueChanged += (o, e) => {
                         if (ruleCtl.cb.SelectedValue is StarsDB.Enums.DrawdownRuleTypes ruleType)
                         {
-                            ruleCtl.percent.Visible = ruleType == StarsDB.Enums.DrawdownRuleTypes.Percent;
-                            ruleCtl.days.Visible = ruleType == StarsDB.Enums.DrawdownRuleTypes.Days;
+                            ruleCtl.percent.Visible = ruleType == StarsDB.Enums.DrawdownRuleTypes.GreaterOf;
+                            ruleCtl.days.Visible = ruleType == StarsDB.Enums.DrawdownRuleTypes.ProratedCourse;
                             if (ruleType == StarsDB.Enums.DrawdownRuleTypes.NoOp)
                             {
                                 ruleCtl.percentTb.Text = "";
@@ -267,11 +267,11 @@ namespace SelnoVel.Stars.Forms
                             }
                             else
                             {
-                                if (ruleType != StarsDB.Enums.DrawdownRuleTypes.Percent)
+                                if (ruleType != StarsDB.Enums.DrawdownRuleTypes.GreaterOf)
                                     ruleCtl.percentTb.Text = "";
-                                if (ruleType != StarsDB.Enums.DrawdownRuleTypes.Amount)
+                                if (ruleType != StarsDB.Enums.DrawdownRuleTypes.LesserOf)
                                     ruleCtl.dollarTb.Text = "";
-                                if (ruleType != StarsDB.Enums.DrawdownRuleTypes.Days)
+                                if (ruleType != StarsDB.Enums.DrawdownRuleTypes.ProratedCourse)
                                     ruleCtl.daysTb.Text = "";
                             }
                         }

@@ -857,6 +857,8 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+        private bool poppedUpTagMessage;
+
         /// <summary>
         /// Handles the Tag Number of the student being changed, meaning that we need to pop up
         /// a message (and remember not to pop up more than once)

@@ -426,7 +426,7 @@ namespace SelnoVel.Stars.Forms {
 					AddNewOfferItem(item);
 					CheckAcceptOfferEnabled();
 				}
-			} catch (Exceptions.NoFeesException) {
+			} catch (NoFeesException) {
 				MessageBox
 					.Show(this, "Uh oh. It looks like there aren't any tour group fees set up or someone has made them all inactive! Try setting some up first.", "New Accommodation",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -460,7 +460,7 @@ namespace SelnoVel.Stars.Forms {
 					// row.
 					CheckAcceptOfferEnabled();
 				}
-			} catch (Exceptions.NoFeesException) {
+			} catch (NoFeesException) {
 				MessageBox
 					.Show(this, "Uh oh. It looks like there aren't any tour group fees set up or someone has made them all inactive! Try setting some up first.", "New Airport Transfer",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -480,7 +480,7 @@ namespace SelnoVel.Stars.Forms {
 					AddNewOfferItem(item);
 					CheckAcceptOfferEnabled();
 				}
-			} catch (Exceptions.NoFeesException) {
+			} catch (NoFeesException) {
 				MessageBox
 					.Show(this, "Uh oh. It looks like there aren't any tour group fees set up or someone has made them all inactive! Try setting some up first.", "New Accommodation Arrangement",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -504,7 +504,7 @@ namespace SelnoVel.Stars.Forms {
 						CheckAcceptOfferEnabled();
 					}
 				}
-			} catch (Exceptions.NoFeesException) {
+			} catch (NoFeesException) {
 				MessageBox
 					.Show(this, "Uh oh. It looks like there aren't any tour group fees set up or someone has made them all inactive! Try setting some up first.", "New Other",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);

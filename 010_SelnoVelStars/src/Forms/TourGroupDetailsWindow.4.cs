@@ -163,7 +163,7 @@ namespace SelnoVel.Stars.Forms
 			decimal credit;
 			// NoTimeout is used because the incentive procedure may run longer than the default
 			// command timeout.
-			using (QueriesTableAdapter q = new QueriesTableAdapter().NoTimeout())
+			using (DataSets.AgentDetailTableAdapters.QueriesTableAdapter q = new DataSets.AgentDetailTableAdapters.QueriesTableAdapter().NoTimeout())
 				credit = (decimal)q.P_GET_AGENT_INCENTIVE_DUE(AgentNo.Value);
 
 			IncentiveDueLabel.Text = string.Format("Agent Credit Due: {0:c}", credit);
@@ -287,7 +287,7 @@ namespace SelnoVel.Stars.Forms
 
 		private void InitializePopups()
 		{
-			using (TourGroupSimpleTableAdapters.AGENTTableAdapter taAgent = new TourGroupSimpleTableAdapters.AGENTTableAdapter().NoTimeout())
+			using (DataSets.TourGroupSimpleTableAdapters.AGENTTableAdapter taAgent = new DataSets.TourGroupSimpleTableAdapters.AGENTTableAdapter().NoTimeout())
 				taAgent.FillWithoutAll(tourGroupSimple.AGENT);
 
 			AgentPopupContent = new AgentSearchPopup(tourGroupSimple.AGENT);
@@ -326,7 +326,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			if (AgentNo != null)
 			{
-				using (OfferDetailTableAdapters.P_GET_OFFER_AGENT_INFOTableAdapter agentInfo = new P_GET_OFFER_AGENT_INFOTableAdapter().NoTimeout())
+				using (DataSets.OfferDetailTableAdapters.P_GET_OFFER_AGENT_INFOTableAdapter agentInfo = new P_GET_OFFER_AGENT_INFOTableAdapter().NoTimeout())
 				{
 					// Assumes the procedure returns at least one row for the selected agent; an
 					// empty result throws when indexed.

@@ -422,19 +422,19 @@ namespace SelnoVel.Stars.Forms
                 // This runs only when an enrolment exists and accommodation was unchecked during
                 // this edit. With no outstanding accommodation balance, the question is never
                 // asked.
-                if (uncheckingAccommodation && P_LIST_INVOICE_DETAILS_BY_ENROL.Any(d => d.FEE_DEF_NO == (int)FeeDefNo.Accomdation && d.BALANCE > 0))
+                if (uncheckingAccommodation && P_LIST_INVOICE_DETAILS_BY_ENROL.Any(d => d.FEE_DEF_NO == (int)FeeDefNo.AccomodationPayment && d.BALANCE > 0))
                 {
                     if (MessageBox.Show(this,
                         "You have removed accommodation from this tour group. Do you wish to cancel outstanding accommodation fees as well?",
                         "Cancel Accommodation", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         var outstandingAccomFees = P_LIST_INVOICE_DETAILS_BY_ENROL
-                            .Where(d => d.FEE_DEF_NO == (int)FeeDefNo.Accomdation && d.BALANCE > 0).ToList();
+                            .Where(d => d.FEE_DEF_NO == (int)FeeDefNo.AccomodationPayment && d.BALANCE > 0).ToList();
                         // Only agent fees whose parent is one of the outstanding accommodation
                         // fees are offered for cancellation. Agent fees for other items are never
                         // credited here.
                         var outstandingAgentFees = P_LIST_INVOICE_DETAILS_BY_ENROL
-                            .Where(d => d.FEE_DEF_NO == (int)FeeDefNo.AgentFee && d.BALANCE > 0 &&
+                            .Where(d => d.FEE_DEF_NO == (int)FeeDefNo.Agent && d.BALANCE > 0 &&
                                 outstandingAccomFees.Any(x => x.INVOICE_DETAIL_NO == d.PARENT_IND_NO));
                         IEnumerable<LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLRow> allFeesToCancel;
                         // Agent fees are credited only on a second Yes. Answering No still credits

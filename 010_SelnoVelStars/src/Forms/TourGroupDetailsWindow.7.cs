@@ -91,8 +91,8 @@ namespace SelnoVel.Stars.Forms
             switch (e.ItemName)
             {
                 case "Modify": BeginEdit(); break;
-                case "Save": EndEdit(saveChanges: true); break;
-                case "Cancel": EndEdit(saveChanges: false); break;
+                case "Save": EndEdit(SaveChanges: true); break;
+                case "Cancel": EndEdit(SaveChanges: false); break;
                 // Refresh is ignored while editing so a reload cannot discard unsaved edits.
                 case "Refresh": if (!editing) Repopulate(); break;
                 case "Accept Offer": DoAcceptOffer(); break;
@@ -133,7 +133,7 @@ namespace SelnoVel.Stars.Forms
             if (!editing)
             {
                 // Wrapped so the status update has no command timeout.
-                using (var queriesAdapter = ExtendedTableAdapter.NoTimeout(new TourGroupDetailTableAdapters.QueriesTableAdapter()))
+                using (var queriesAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.TourGroupDetailTableAdapters.QueriesTableAdapter()))
                 {
                     queriesAdapter.SetTourGroupStatus(tourGroupDetail.TOUR_GROUPS[0].TOUR_GROUP_ID, tourGroupDetail.TOUR_GROUPS[0].STATUS);
                 }
@@ -287,6 +287,10 @@ namespace SelnoVel.Stars.Forms
         private void FeesInvoiceData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
         }
+
+        private void FeesTransactionsData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+        }
         #endregion //FeesTransactionsData DataGridView Events
         #region ExportGroup
         private void ExportGroup_ActionItemClick(object sender, ActionItemClickArgs e)
@@ -327,7 +331,7 @@ namespace SelnoVel.Stars.Forms
             }
             // The workbook is shown to the user before the wrapper is disposed, so the user sees
             // it even though this method owns its lifetime.
-            using (var excelDoc = ExcelDocument.NewWorkbook(sheetCount: 1))
+            using (var excelDoc = ExcelDocument.NewWorkbook(initialSheets: 1))
             {
                 excelDoc.ExportData(dataGrid);
                 excelDoc.ShowDocument();
@@ -342,7 +346,7 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void PrintReceipt(int receiptNo)
         {
-            var templateChooser = new SelnoVel.Stars.Forms.Dialogs.TemplateChooser((short)StarsDB.Enums.ReportCategory.Receipt);
+            var templateChooser = new SelnoVel.Stars.Forms.Dialogs.TemplateChooser((short)TemplateType.Receipt);
             // A cancelled dialog or no chosen template means nothing is printed.
             if (templateChooser == null || templateChooser.ShowDialog(this) != DialogResult.OK || templateChooser.SelectedTemplate == null)
                 return;
@@ -350,7 +354,7 @@ namespace SelnoVel.Stars.Forms
             using (new WaitCursorWrapper())
             {
                 Globals.SetStatus("Starting Microsoft Word...");
-                var mergeHelper = new WordMergeHelper(parentForm: this);
+                var mergeHelper = new WordMergeHelper(owner: this);
 
                 using (var templateFile = Globals.TemplateProvider.GetTemplate(templateChooser.SelectedTemplate))
                 {
@@ -406,14 +410,14 @@ namespace SelnoVel.Stars.Forms
             if (selectedTab == "AirportPage") { throw new NotImplementedException(); }
             short category;
             if (selectedTab == "AccommodationPage")
-                category = (short)StarsDB.Enums.ReportCategory.GroupStudentHomestay;
+                category = (short)TemplateType.StudentAccomodation;
             else if (selectedTab == "AirportPage")
-                category = (short)StarsDB.Enums.ReportCategory.GroupStudentAirports;
+                category = (short)TemplateType.Transfer;
 
             else if (EnrolNo != null)
-                category = (short)StarsDB.Enums.ReportCategory.GroupStudentEnrolled;
+                category = (short)TemplateType.StudentEnrolment;
             else
-                category = (short)StarsDB.Enums.ReportCategory.TourGroup;
+                category = (short)TemplateType.Offer;
 
             var dlg = new WordMergeOptionsDialog(category);
             // Nothing happens on cancel or when no template is chosen.
@@ -422,7 +426,7 @@ namespace SelnoVel.Stars.Forms
             using (new WaitCursorWrapper())
             {
                 Globals.SetStatus("Starting Microsoft Word...");
-                var mergeHelper = new WordMergeHelper(parentForm: this);   // This will keep track of errors and display a summary
+                var mergeHelper = new WordMergeHelper(owner: this);   // This will keep track of errors and display a summary
 
                 var outputFormat = dlg.SelectedOutputFormat;
 
@@ -574,7 +578,7 @@ namespace SelnoVel.Stars.Forms
                     // The merged copy becomes combinedDoc only inside the TryMerge action, so a
                     // copy that failed part-way is never combined.
                     if (combinedDoc == null) combinedDoc = document;
-                    else document.MergeDocumentInto(combinedDoc, insertPageBreak: true);
+                    else document.MergeDocumentInto(combinedDoc, appendPageBreak: true);
                 }, itemDescription);
 
                 // A failed copy is opened on its own so the user can see how far it got. Any error

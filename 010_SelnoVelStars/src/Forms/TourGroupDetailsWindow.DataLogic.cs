@@ -158,8 +158,8 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void SetShrouds()
         {
-            // Classes and accommodation need a saved group that is not being edited. While an
-            // offer is sent or has changes, classes stay blocked but accommodation is open.
+            // Classes and accommodation need a saved group that is not being edited. While the
+            // group is an offer or a withdrawn offer, classes stay blocked but accommodation is open.
             if (_tourGroupID == null || editing)
             {
                 ClassesShroudPanel.ShroudText = "Please save your changes before assigning classes.";
@@ -167,7 +167,7 @@ namespace SelnoVel.Stars.Forms
                 AccomShroudPanel.ShroudText = "Please save your changes before placing students.";
                 AccomShroudPanel.ShroudVisible = true;
             }
-            else if (tourGroupDetail.TOUR_GROUPS[0].STATUS == (byte)TourGroupStatus.OfferSent || tourGroupDetail.TOUR_GROUPS[0].STATUS == (byte)TourGroupStatus.OfferChanges)
+            else if (tourGroupDetail.TOUR_GROUPS[0].STATUS == (byte)TourGroupStatus.Offer || tourGroupDetail.TOUR_GROUPS[0].STATUS == (byte)TourGroupStatus.OfferWithdrawn)
             {
                 ClassesShroudPanel.ShroudText = "You must accept the offer to assign classes.";
                 ClassesShroudPanel.ShroudVisible = true;
@@ -245,7 +245,7 @@ namespace SelnoVel.Stars.Forms
             TourGroupDetail.TOUR_GROUPSRow tourGroup = tourGroupDetail.TOUR_GROUPS.NewTOUR_GROUPSRow();
             // All four dates start as today, so the date-order checks pass for a new group.
             tourGroup.COURSE_END_DATE = tourGroup.COURSE_ST_DATE = tourGroup.END_DATE = tourGroup.ST_DATE = DateTime.Today;
-            tourGroup.STATUS = (byte)TourGroupStatus.OfferSent;
+            tourGroup.STATUS = (byte)TourGroupStatus.Offer;
             tourGroup.STUDENT_COUNT = 0;
             tourGroup.NAME = "";
             tourGroup.CREATE_TIME = DateTime.Now;

@@ -357,7 +357,7 @@ namespace SelnoVel.Stars.Forms
 
 			_dataLoadHelper = new DataLoadHelper(this);
 
-            this.Globals.SetStatus("Gathering Data...");
+            Globals.SetStatus("Gathering Data...");
 
             // The wait cursor covers the whole load and is restored when the using block ends,
             // including when an exception is thrown. The status is reset to "Ready" only if the
@@ -443,7 +443,7 @@ namespace SelnoVel.Stars.Forms
 				// load as if the user had picked a location.
 				comboLocation.SelectedIndexChanged += comboLocation_SelectedIndexChanged;
 
-                this.Globals.SetStatus("Ready");
+                Globals.SetStatus("Ready");
             }
         }
 
