@@ -17,6 +17,13 @@ namespace SelnoVel.Stars
             set;
         }
 
+        /// <summary>The text as a number of the current culture; setting it writes the number as the text.</summary>
+        public decimal Value
+        {
+            get => decimal.Parse(Text, CultureInfo.CurrentCulture);
+            set => Text = value.ToString(CultureInfo.CurrentCulture);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             // A key press already marked handled by an earlier handler goes straight to the base

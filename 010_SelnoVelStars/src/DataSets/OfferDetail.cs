@@ -81,7 +81,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("CRT_TYPE", typeof(int));
                 Column("FromDate", typeof(DateTime));
                 Column("ToDate", typeof(DateTime));
-                Column("Qty", typeof(decimal));
+                Column("Qty", typeof(int));
                 Column("CourseWeeks", typeof(int));
                 Column("CourseModules", typeof(int));
                 Column("DuplicateResolution", typeof(int));
@@ -119,7 +119,7 @@ namespace SelnoVel.Stars.DataSets
             public int CRT_TYPE { get => GetValue<int>("CRT_TYPE"); set => this["CRT_TYPE"] = value; }
             public DateTime FromDate { get => GetValue<DateTime>("FromDate"); set => this["FromDate"] = value; }
             public DateTime ToDate { get => GetValue<DateTime>("ToDate"); set => this["ToDate"] = value; }
-            public decimal Qty { get => GetValue<decimal>("Qty"); set => this["Qty"] = value; }
+            public int Qty { get => GetValue<int>("Qty"); set => this["Qty"] = value; }
             public int CourseWeeks { get => GetValue<int>("CourseWeeks"); set => this["CourseWeeks"] = value; }
             public int CourseModules { get => GetValue<int>("CourseModules"); set => this["CourseModules"] = value; }
             public int DuplicateResolution { get => GetValue<int>("DuplicateResolution"); set => this["DuplicateResolution"] = value; }
@@ -674,7 +674,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
             Procedure("dbo.P_GET_ENROL_FOR_OFFER", P("@OFFER_NO", SqlDbType.Int)),
         };
 
-        public virtual OfferDetail.P_GET_ENROL_FOR_OFFERDataTable GetData(int OFFER_NO) => GetDataWith<OfferDetail.P_GET_ENROL_FOR_OFFERDataTable>(0, OFFER_NO);
+        public virtual OfferDetail.P_GET_ENROL_FOR_OFFERDataTable GetData(int? OFFER_NO) => GetDataWith<OfferDetail.P_GET_ENROL_FOR_OFFERDataTable>(0, OFFER_NO);
     }
 
     public partial class P_GET_OFFER_AGENT_INFOTableAdapter : TypedTableAdapter

@@ -26,11 +26,12 @@ namespace SelnoVel.Stars.DataSets
             Relations.Add(new DataRelation(name, new[] { parent }, new[] { child }, false));
     }
 
-    /// <summary>Base of the typed tables: typed rows, row count and enumeration.</summary>
-    public abstract class TypedDataTable<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
+    /// <summary>Base of the typed tables: typed rows, row count and enumeration (the LINQ to DataSet queries of TypedTableBase).</summary>
+    public abstract class TypedDataTable<TRow> : TypedTableBase<TRow> where TRow : DataRow
     {
-        protected TypedDataTable(string name) : base(name)
+        protected TypedDataTable(string name)
         {
+            TableName = name;
             BeginInit();
             InitClass();
             EndInit();
@@ -69,14 +70,6 @@ namespace SelnoVel.Stars.DataSets
         protected TRow AddRow(params object[] values) => (TRow)Rows.Add(values);
 
         protected override Type GetRowType() => typeof(TRow);
-
-        public IEnumerator<TRow> GetEnumerator()
-        {
-            foreach (TRow row in Rows)
-                yield return row;
-        }
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>Base of the typed rows: a column read throws StrongTypingException on DBNull, as generated.</summary>

@@ -74,6 +74,17 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+        /// <summary>
+        /// What the entry did to the commission: no previous name means it was added, no name
+        /// means it was removed, both mean it was changed.
+        /// </summary>
+        private static string FormatActionText(DataSets.AgentDetail.AGENT_COMMISSION_LogRow entry)
+        {
+            if (entry.IsNAMENull())
+                return "Removed";
+            return entry.IsNull("Prev_NAME") ? "Added" : "Changed";
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -157,7 +157,7 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            using (DiaryTableAdapters.DIARYTableAdapter adapter = new DiaryTableAdapters.DIARYTableAdapter().NoTimeout())
+            using (DataSets.DiaryTableAdapters.DIARYTableAdapter adapter = new DataSets.DiaryTableAdapters.DIARYTableAdapter().NoTimeout())
             {
                 // A timeout of zero lets the fill wait without limit, since an agent with many
                 // entries may take a long time to gather.
@@ -165,7 +165,7 @@ namespace SelnoVel.Stars.Forms
                 adapter.FillByAgent(diary.DIARY, agentNo);
             }
 
-            using (DiaryTableAdapters.AgentStudentDiaryTableAdapter adapter = new DiaryTableAdapters.AgentStudentDiaryTableAdapter().NoTimeout())
+            using (DataSets.DiaryTableAdapters.AgentStudentDiaryTableAdapter adapter = new DataSets.DiaryTableAdapters.AgentStudentDiaryTableAdapter().NoTimeout())
             {
                 adapter.SetSelectCommandTimeoutForTableAdapter(0);
                 // Both fills use the same agent number, so the diary and the student diary rows

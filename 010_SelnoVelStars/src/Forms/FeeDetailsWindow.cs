@@ -167,10 +167,10 @@ namespace SelnoVel.Stars.Forms {
             textLocation.DataBindings.Add(locationBinding);
 
             //Combos
-            comboType.BindKvpList(Util.EnumToList<int>(typeof(FeeType), verboseEnumNames: false));
-            comboStatus.BindKvpList(Util.EnumToList<short>(typeof(ProductStatus), verboseEnumNames: false));
-            comboTaxOption.BindKvpList(Util.EnumToList<short>(typeof(TaxOption), verboseEnumNames: false));
-            comboInsuranceType.BindKvpList(Util.EnumToList<int>(typeof(InsuranceTypes), verboseEnumNames: false));
+            comboType.BindKvpList(Util.EnumToList<int>(typeof(FeeType)));
+            comboStatus.BindKvpList(Util.EnumToList<short>(typeof(ProductStatus)));
+            comboTaxOption.BindKvpList(Util.EnumToList<short>(typeof(TaxOption)));
+            comboInsuranceType.BindKvpList(Util.EnumToList<int>(typeof(InsuranceTypes)));
             Globals.Configuration.BindFeeCategoryComboBox(comboCategory, true, "(None)");
             Globals.Configuration.BindTaxCodeCheckedComboBox(comboTaxCode);
         }
@@ -340,7 +340,7 @@ namespace SelnoVel.Stars.Forms {
             using (var editor = new ProductAutoIncludeEditor(_autoIncludeFeeSimple, filterFacultyTypes, GetValidAutoIncludeCalculationTypes()) {
                 Qty = 1,
                 QtyCalculationType = ProductAutoIncludeQtyCalculationType.One,
-                DuplicateResolution = ProductAutoIncludeDuplicateResolution.Error,
+                DuplicateResolution = ProductAutoIncludeDuplicateResolution.DoNotAdd,
             }) {
                 if (editor.ShowDialog(this) != DialogResult.OK)
                     return;

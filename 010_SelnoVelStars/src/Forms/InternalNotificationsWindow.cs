@@ -180,7 +180,7 @@ namespace SelnoVel.Stars.Forms
         private void OpenDiaryEntry(int diaryNo, int diaryType)
         {
             var data = new Diary();
-            using (var ta = ExtendedTableAdapter.NoTimeout<DiaryTableAdapters.DIARYTableAdapter>(new DiaryTableAdapters.DIARYTableAdapter()))
+            using (var ta = ExtendedTableAdapter.NoTimeout<DataSets.DiaryTableAdapters.DIARYTableAdapter>(new DataSets.DiaryTableAdapters.DIARYTableAdapter()))
             {
                 ta.FillByDiaryNo(data.DIARY, diaryNo);
             }
@@ -194,9 +194,12 @@ namespace SelnoVel.Stars.Forms
 
             var row = data.DIARY[0];
             // Editing rights depend on whose entry it is. An entry owned by the current user needs
-            // DiaryUpdateOwn, and any other entry needs DiaryUpdateOthers. When the user lacks the
-            // right, the form still opens, but canUpdate is false.
-            var canUpdate = Globals.HasPermission(row.USER_NO == Globals.CurrentUser.UserNo ? Permissions.DiaryUpdateOwn : Permissions.DiaryUpdateOthers);
+            // the own-modify right of its diary type, and any other entry the other-modify right.
+            // When the user lacks the right, the form still opens, but canUpdate is false.
+            var own = row.USER_NO == Globals.CurrentUser.UserNo;
+            var canUpdate = Globals.HasPermission(diaryType == 1 ? (own ? Permissions.DiaryAgentOwnModify : Permissions.DiaryAgentOtherModify)
+                : diaryType == 2 ? (own ? Permissions.DiaryAccomProviderOwnModify : Permissions.DiaryAccomProviderOtherModify)
+                : own ? Permissions.DiaryStudentOwnModify : Permissions.DiaryStudentOtherModify);
 
             // The edit starts before the form opens, so a cancelled dialog or an unknown type can
             // roll the row back with CancelEdit.
@@ -231,7 +234,7 @@ namespace SelnoVel.Stars.Forms
                     // changes. An OK with nothing edited leaves the database untouched.
                     if (row.HasChanges())
                     {
-                        using (var ta = ExtendedTableAdapter.NoTimeout<DiaryTableAdapters.QueriesTableAdapter>(new DiaryTableAdapters.QueriesTableAdapter()))
+                        using (var ta = ExtendedTableAdapter.NoTimeout<DataSets.DiaryTableAdapters.QueriesTableAdapter>(new DataSets.DiaryTableAdapters.QueriesTableAdapter()))
                         {
                             ta.P_UPDATE_DIARY(row.DIARY_NO, row.DIARY_DATE, row.ATTENTION, row.SUMMARY, row.NOTES, Globals.CurrentUser.UserNo, row.CATEGORY_NO);
                         }

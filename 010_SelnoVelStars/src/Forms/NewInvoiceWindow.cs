@@ -781,15 +781,15 @@ namespace SelnoVel.Stars.Forms
                     bool createNew;
                     switch((StarsDBEnums.ProductAutoIncludeDuplicateResolution) autoInclude.DuplicateResolution)
                     {
-                        case StarsDBEnums.ProductAutoIncludeDuplicateResolution.None:
+                        case StarsDBEnums.ProductAutoIncludeDuplicateResolution.AddAnyway:
                             createNew = true;
                             break;
                         // When the product is already on the invoice, skip-if-exists adds nothing.
-                        case StarsDBEnums.ProductAutoIncludeDuplicateResolution.SkipIfExists:
+                        case StarsDBEnums.ProductAutoIncludeDuplicateResolution.DoNotAdd:
                             var existingOfferItemForm = GetFirstOfferItemForProduct(autoInclude.PRODUCT_NO);
                             createNew = existingOfferItemForm == null;
                             break;
-                        case StarsDBEnums.ProductAutoIncludeDuplicateResolution.CombineIfExists:
+                        case StarsDBEnums.ProductAutoIncludeDuplicateResolution.CombineQty:
 
                             var existingOfferItemRow = GetFirstOfferItemForProduct(autoInclude.PRODUCT_NO);
                             if(existingOfferItemRow == null)

@@ -223,8 +223,8 @@ namespace SelnoVel.Stars.Forms {
         /// </summary>
         private EnrolInfo? ChooseEnrolToAttach()
         {
-            using (StudentDetailTableAdapters.ENROL_SIMPLETableAdapter ta =
-                ExtendedTableAdapter.NoTimeout(new StudentDetailTableAdapters.ENROL_SIMPLETableAdapter()))
+            using (DataSets.StudentDetailTableAdapters.ENROL_SIMPLETableAdapter ta =
+                ExtendedTableAdapter.NoTimeout(new DataSets.StudentDetailTableAdapters.ENROL_SIMPLETableAdapter()))
             {
                 using (StudentDetail.ENROL_SIMPLEDataTable enrolTable =
                     ta.GetDataByCustomerNo(offerDetail.OFFER[0].CUSTOMER_NO))

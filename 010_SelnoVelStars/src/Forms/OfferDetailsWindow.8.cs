@@ -73,16 +73,16 @@ namespace SelnoVel.Stars.Forms
 					var addRow = true;
 					switch ((StarsDBEnums.ProductAutoIncludeDuplicateResolution) autoInclude.DuplicateResolution)
 					{
-						case StarsDBEnums.ProductAutoIncludeDuplicateResolution.Allow:
+						case StarsDBEnums.ProductAutoIncludeDuplicateResolution.AddAnyway:
 							addRow = true;
 							break;
 						// Any non-deleted item with the same product, in any group, counts as
 						// already present.
-						case StarsDBEnums.ProductAutoIncludeDuplicateResolution.SkipProductsAlreadyInOffer:
+						case StarsDBEnums.ProductAutoIncludeDuplicateResolution.DoNotAdd:
 							var existingOfferItem = GetFirstOfferItemForProduct(autoInclude.PRODUCT_NO);
 							addRow = existingOfferItem == null;
 							break;
-						case StarsDBEnums.ProductAutoIncludeDuplicateResolution.MergeByCombiningQty:
+						case StarsDBEnums.ProductAutoIncludeDuplicateResolution.CombineQty:
 							var existingOfferItemToMerge = GetFirstOfferItemForProduct(autoInclude.PRODUCT_NO);
 							if (existingOfferItemToMerge == null)
 							{
