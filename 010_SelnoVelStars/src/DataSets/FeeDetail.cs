@@ -268,10 +268,10 @@ namespace SelnoVel.Stars.DataSets.FeeDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Procedure("dbo.GetCourseWeekStartDays", P("@PRODUCT_NO", SqlDbType.Int), P("@FROM_DATE", SqlDbType.DateTime), P("@TO_DATE", SqlDbType.DateTime)),
+            Procedure("dbo.GetCourseWeekStartDays", P("@COURSE_NO", SqlDbType.Int), P("@START_DATE", SqlDbType.DateTime), P("@WEEKS", SqlDbType.Int)),
         };
 
-        public virtual FeeDetail.GetCourseWeekStartDaysDataTable GetData(int PRODUCT_NO, DateTime FROM_DATE, DateTime TO_DATE) => GetDataWith<FeeDetail.GetCourseWeekStartDaysDataTable>(0, PRODUCT_NO, FROM_DATE, TO_DATE);
+        public virtual FeeDetail.GetCourseWeekStartDaysDataTable GetData(int COURSE_NO, DateTime START_DATE, int WEEKS) => GetDataWith<FeeDetail.GetCourseWeekStartDaysDataTable>(0, COURSE_NO, START_DATE, WEEKS);
     }
 
     public partial class P_GET_PRODUCT_TAX_RATESTableAdapter : TypedTableAdapter

@@ -83,9 +83,9 @@ namespace SelnoVel.Stars.DataSets.FeeSimpleTableAdapters
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
             Text(@"SELECT P.PRODUCT_NO, P.CODE, P.NAME, P.CRT_NO, CT.CRT_NAME, CT.LOCATION_NO, P.STATUS_NO, P.TAX_OPTION_NO, P.PURCHASE_ITEM_NO, P.RATE_1, P.RATE_2, P.RATE_3
-FROM PRODUCT P INNER JOIN CRSE_TYPE CT ON CT.CRT_NO = P.CRT_NO WHERE P.TYPE_NO = @TYPE_NO AND CT.CRT_TYPE = @CRT_TYPE ORDER BY P.CODE", P("@TYPE_NO", SqlDbType.Int), P("@CRT_TYPE", SqlDbType.SmallInt)),
+FROM PRODUCT P INNER JOIN CRSE_TYPE CT ON CT.CRT_NO = P.CRT_NO WHERE P.TYPE_NO = @TYPE_NO AND (@CRT_TYPE IS NULL OR CT.CRT_TYPE = @CRT_TYPE) ORDER BY P.CODE", P("@TYPE_NO", SqlDbType.Int), P("@CRT_TYPE", SqlDbType.SmallInt)),
         };
 
-        public virtual int FillByTypeNo(FeeSimple.PRODUCTDataTable dataTable, int TYPE_NO, short CRT_TYPE) => FillWith(0, dataTable, TYPE_NO, CRT_TYPE);
+        public virtual int FillByTypeNo(FeeSimple.PRODUCTDataTable dataTable, int TYPE_NO, short? CRT_TYPE) => FillWith(0, dataTable, TYPE_NO, CRT_TYPE);
     }
 }

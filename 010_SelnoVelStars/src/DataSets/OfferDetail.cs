@@ -740,6 +740,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
             Procedure("dbo.P_SET_COMMISSION_TAX_OPTION", P("@AGENT_COMMISSION_NO", SqlDbType.Int), P("@TAX_OPTION", SqlDbType.SmallInt)),
             Procedure("dbo.P_SET_OFFER_SAVED_FLAG", P("@OFFER_NO", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_HOMESTAY_OFFER_ITEM", P("@PROVIDER_CUSTOMER_NO", SqlDbType.Int), P("@FAM_BED_NO", SqlDbType.Int), P("@FROM_DATE", SqlDbType.DateTime), P("@TO_DATE", SqlDbType.DateTime), P("@CUSTOMER_NO", SqlDbType.Int), P("@USER_NO", SqlDbType.Int), P("@NOTES", SqlDbType.NVarChar), P("@OFFER_ITEM_NO", SqlDbType.Int)),
+            Text("SELECT COURSE_NO FROM COURSE WHERE PRODUCT_NO = @PRODUCT_NO", P("@PRODUCT_NO", SqlDbType.Int)),
         };
 
         public virtual object GetFeeRulesForProduct(int PRODUCT_NO) => Scalar(0, PRODUCT_NO);
@@ -758,6 +759,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
         public virtual int P_SET_COMMISSION_TAX_OPTION(int? AGENT_COMMISSION_NO, short? TAX_OPTION) => NonQuery(13, AGENT_COMMISSION_NO, TAX_OPTION);
         public virtual int P_SET_OFFER_SAVED_FLAG(int? OFFER_NO) => NonQuery(14, OFFER_NO);
         public virtual int P_UPDATE_HOMESTAY_OFFER_ITEM(int? PROVIDER_CUSTOMER_NO, int? FAM_BED_NO, DateTime? FROM_DATE, DateTime? TO_DATE, int? CUSTOMER_NO, int? USER_NO, string NOTES, int? OFFER_ITEM_NO) => NonQuery(15, PROVIDER_CUSTOMER_NO, FAM_BED_NO, FROM_DATE, TO_DATE, CUSTOMER_NO, USER_NO, NOTES, OFFER_ITEM_NO);
+        public virtual int? GetCourseIdFromProductId(int PRODUCT_NO) => (int?)Scalar(16, PRODUCT_NO);
 
         /// <summary>Inserts a new offer item; its OFFER_ITEM_NO becomes the key the database gives it.</summary>
         public virtual int InsertOFFER_ITEM(OfferDetail.OFFER_ITEMRow row)

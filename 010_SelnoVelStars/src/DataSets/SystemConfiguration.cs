@@ -865,7 +865,7 @@ namespace SelnoVel.Stars.DataSets
             // The template as the Word templating reads it: from Azure blob storage when it has a blob id.
             Guid? WordTemplating.ITemplateInfo.AzureBlobId { get => IsAZURE_BLOB_IDNull() ? (Guid?)null : AZURE_BLOB_ID; set => this["AZURE_BLOB_ID"] = (object)value ?? DBNull.Value; }
             string WordTemplating.ITemplateInfo.FileName { get => WORD_NAME; set => WORD_NAME = value; }
-            string WordTemplating.ITemplateInfo.FriendlyName { get => TEMPLATE_NAME; set => TEMPLATE_NAME = value; }
+            public string FriendlyName { get => TEMPLATE_NAME; set => TEMPLATE_NAME = value; }
         }
     }
 }

@@ -12,6 +12,7 @@ using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Forms.Dialogs;
 
 namespace SelnoVel.Stars.Forms {
+    using TaxOption = StarsDB.Enums.TaxOption;
     internal partial class FeeDetailsWindow : ActionsWindow {
         private int? _productNo;
         private bool _editing;

@@ -238,7 +238,7 @@ namespace SelnoVel.Stars.Forms
 			EnableOrDisableActionItems();
 		}
 		public OfferDetailsWindow(StudentDetail.STUDENTRow row)
-			: this()
+			: this((int?)null)
 		{
 			// The initializing flag stays set while the student fields are filled, which lets
 			// handlers that check it skip work during setup.

@@ -324,7 +324,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			// In any mode other than Advanced, automatic instalments must be rebuilt successfully,
 			// otherwise the save is abandoned.
-			if (_installmentEditorType != InstallmentEditorTypes.Advanced && !TryRecreateAutomaticInstallments())
+			if (_installmentEditorType != InstallmentEditorTypes.Advanced && !TryRecreateAutomaticInstallments(null))
 				return false;
 			Globals.SetStatus("Saving Offer...");
 			EndEdit(true);

@@ -8,6 +8,7 @@ using SelnoVel.Stars.Business.FeeRules;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.DataSets.FeeDetailTableAdapters;
 using SelnoVel.Stars.DataSets.OfferDetailTableAdapters;
+using QueriesTableAdapter = SelnoVel.Stars.DataSets.OfferDetailTableAdapters.QueriesTableAdapter;
 using SelnoVel.Stars.Forms.Dialogs;
 
 namespace SelnoVel.Stars.Forms

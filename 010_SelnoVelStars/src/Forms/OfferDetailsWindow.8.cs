@@ -56,7 +56,7 @@ namespace SelnoVel.Stars.Forms
 			if (LoopstartDate == null || LoopstartDate == DateTime.MinValue)
 				LoopstartDate = newOfferItemRow.TO_DATE;
 			#region Autoinclude 1 start
-			using (var productAutoIncludeTableAdapter = ExtendedTableAdapter.NoTimeout(new OfferDetailTableAdapters.GetProductAutoIncludesTableAdapter()))
+			using (var productAutoIncludeTableAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.OfferDetailTableAdapters.GetProductAutoIncludesTableAdapter()))
 			using (var autoIncludes = productAutoIncludeTableAdapter.GetData(
 				newOfferItemRow.PRODUCT_NO,
 				newOfferItemRow.IsPERIOD_LENGTHNull() ? (int?) 1 : (int?) newOfferItemRow.PERIOD_LENGTH,

@@ -575,7 +575,7 @@ namespace SelnoVel.Stars.Forms
             if (offerDetail.OFFER[0].IsSTATUS_CHANGE_USER_NONull()) textWho.Text = "";
             else
             {
-                using (var queriesTableAdapter = StarsDB.ExtendedTableAdapter.NoTimeout<DataSets.OfferDetailTableAdapters.QueriesTableAdapter>(new DataSets.OfferDetailTableAdapters.QueriesTableAdapter()))
+                using (var queriesTableAdapter = ExtendedTableAdapter.NoTimeout<DataSets.OfferDetailTableAdapters.QueriesTableAdapter>(new DataSets.OfferDetailTableAdapters.QueriesTableAdapter()))
                 {
                     textWho.Text = (string)queriesTableAdapter.P_GET_USER_INIT(offerDetail.OFFER[0].STATUS_CHANGE_USER_NO);
                 }

@@ -21,6 +21,7 @@ using _item = SelnoVel.Stars.DataSets.OfferDetail.OFFER_ITEMRow;
 
 namespace SelnoVel.Stars.Forms
 {
+    using TaxOption = StarsDB.Enums.TaxOption;
     /// <summary>
     /// Edits one item of an offer, the same job as TourGroupOfferItemOther on an offer item: the
     /// fee (of the item's product type and the given faculty types), quantity (PERIOD_LENGTH),

@@ -97,7 +97,7 @@ namespace SelnoVel.Stars.Forms
         private void InitializeBindings()
         {
             // Location filter - hidden for single-location, shown for multi-location
-            Globals.Configuration.BindLocationComboBox(comboLocation, disableNullForSingles: false, showEntire: true);
+            Globals.Configuration.BindLocationComboBox(comboLocation, addNull: true, nullString: "(All)");
 
             // Countries
             Globals.Configuration.BindCountryComboBox(comboCountry, true, "(All)");
@@ -480,7 +480,7 @@ namespace SelnoVel.Stars.Forms
                     break;
 
                 case "QuickPrint":
-                    _quickPrinter.DoPrintPreview(this);
+                    _quickPrinter.DoPrintPreview(this, true);
                     break;
 
                 case "Excel":
@@ -1251,7 +1251,7 @@ namespace SelnoVel.Stars.Forms
                             this.FromDatePicker.Value, this.ToDatePicker.Value,
                             (int)comboStatus.SelectedValue == StatusAllValue ? (int?)null : (int)comboStatus.SelectedValue,
                             comboAgent.SelectedValue is DBNull ? (int?)null : (int?)comboAgent.SelectedValue,
-                            (int)BC.Product,
+                            (int)StarsDB.Enums.ProductType.Course,
                             comboLocation.SelectedValue is DBNull ? (int?)null : (int?)comboLocation.SelectedValue,
                             comboCountry.SelectedValue is DBNull ? (int?)null : (int?)comboCountry.SelectedValue
                         );
@@ -1262,7 +1262,7 @@ namespace SelnoVel.Stars.Forms
                             this.FromDatePicker.Value, this.ToDatePicker.Value,
                             (int)comboStatus.SelectedValue == StatusAllValue ? (int?)null : (int)comboStatus.SelectedValue,
                             comboAgent.SelectedValue is DBNull ? (int?)null : (int?)comboAgent.SelectedValue,
-                            (int)BC.Homestay,
+                            (int)StarsDB.Enums.ProductType.Accommodation,
                             comboLocation.SelectedValue is DBNull ? (int?)null : (int?)comboLocation.SelectedValue,
                             comboCountry.SelectedValue is DBNull ? (int?)null : (int?)comboCountry.SelectedValue
                         );
@@ -1273,7 +1273,7 @@ namespace SelnoVel.Stars.Forms
                             this.FromDatePicker.Value, this.ToDatePicker.Value,
                             (int)comboStatus.SelectedValue == StatusAllValue ? (int?)null : (int)comboStatus.SelectedValue,
                             comboAgent.SelectedValue is DBNull ? (int?)null : (int?)comboAgent.SelectedValue,
-                            (int)BC.Airport,
+                            (int)StarsDB.Enums.ProductType.AirportTransfer,
                             comboLocation.SelectedValue is DBNull ? (int?)null : (int?)comboLocation.SelectedValue,
                             comboCountry.SelectedValue is DBNull ? (int?)null : (int?)comboCountry.SelectedValue
                         );

@@ -21,6 +21,7 @@ using _item = SelnoVel.Stars.DataSets.TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow;
 
 namespace SelnoVel.Stars.Forms
 {
+    using TaxOption = StarsDB.Enums.TaxOption;
     /// <summary>
     /// Edits one item of a tour group's offer, as TourGroupOfferItemOther does for other fees, for
     /// the tour group fees of any product type. TourGroupOfferItemAccomArr, TourGroupOfferItemAirport,

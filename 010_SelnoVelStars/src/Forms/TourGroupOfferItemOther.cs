@@ -21,6 +21,7 @@ using _item = SelnoVel.Stars.DataSets.TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow;
 
 namespace SelnoVel.Stars.Forms
 {
+    using TaxOption = StarsDB.Enums.TaxOption;
     public class TourGroupOfferItemOther : Form
     {
         private enum DiscountType
