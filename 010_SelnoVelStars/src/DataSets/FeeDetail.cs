@@ -34,6 +34,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("CRT_NAME", typeof(string));
                 Column("CRT_TYPE", typeof(short));
                 Column("STATUS", typeof(short));
+                Column("LOCATION_NAME", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new CRSE_TYPERow(builder);
@@ -121,6 +122,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("WEB_PUBLISH", typeof(bool));
                 Column("FeeRules", typeof(string));
                 Column("USER_NO", typeof(int));
+                Column("CATEGORY_NO", typeof(int));
+                Column("INSURANCE_TYPE", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new PRODUCTRow(builder);
@@ -256,8 +259,8 @@ namespace SelnoVel.Stars.DataSets.FeeDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT CRT_NO, CRT_NAME, CRT_TYPE, STATUS FROM CRSE_TYPE WHERE STATUS = 0 ORDER BY CRT_NAME"),
-            Text("SELECT CRT_NO, CRT_NAME, CRT_TYPE, STATUS FROM CRSE_TYPE WHERE STATUS = 0 OR CRT_NO = @CRT_NO ORDER BY CRT_NAME", P("@CRT_NO", SqlDbType.Int)),
+            Text("SELECT CT.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.STATUS, L.LOCATION_NAME FROM CRSE_TYPE CT LEFT JOIN LOCATION L ON L.LOCATION_NO = CT.LOCATION_NO WHERE CT.STATUS = 0 ORDER BY CT.CRT_NAME"),
+            Text("SELECT CT.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.STATUS, L.LOCATION_NAME FROM CRSE_TYPE CT LEFT JOIN LOCATION L ON L.LOCATION_NO = CT.LOCATION_NO WHERE CT.STATUS = 0 OR CT.CRT_NO = @CRT_NO ORDER BY CT.CRT_NAME", P("@CRT_NO", SqlDbType.Int)),
         };
 
         public virtual int FillActive(FeeDetail.CRSE_TYPEDataTable dataTable) => FillWith(0, dataTable);
@@ -288,11 +291,11 @@ namespace SelnoVel.Stars.DataSets.FeeDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT PRODUCT_NO, CODE, NAME, DISPLAY_NAME, ITEM_NAME, CRT_NO, TYPE_NO, STATUS_NO, TAX_OPTION_NO, PURCHASE_ITEM_NO, RATE_1, RATE_2, RATE_3, RATE_4, WEB_PUBLISH, FeeRules, USER_NO FROM PRODUCT WHERE PRODUCT_NO = @PRODUCT_NO", P("@PRODUCT_NO", SqlDbType.Int)),
+            Text("SELECT PRODUCT_NO, CODE, NAME, DISPLAY_NAME, ITEM_NAME, CRT_NO, TYPE_NO, STATUS_NO, TAX_OPTION_NO, PURCHASE_ITEM_NO, RATE_1, RATE_2, RATE_3, RATE_4, WEB_PUBLISH, FeeRules, USER_NO, CATEGORY_NO, INSURANCE_TYPE FROM PRODUCT WHERE PRODUCT_NO = @PRODUCT_NO", P("@PRODUCT_NO", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "PRODUCT", "PRODUCT_NO", true,
-            ("PRODUCT_NO", SqlDbType.Int), ("CODE", SqlDbType.NVarChar), ("NAME", SqlDbType.NVarChar), ("DISPLAY_NAME", SqlDbType.NVarChar), ("ITEM_NAME", SqlDbType.NVarChar), ("CRT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("STATUS_NO", SqlDbType.Int), ("TAX_OPTION_NO", SqlDbType.Int), ("PURCHASE_ITEM_NO", SqlDbType.Int), ("RATE_1", SqlDbType.Decimal), ("RATE_2", SqlDbType.Decimal), ("RATE_3", SqlDbType.Decimal), ("RATE_4", SqlDbType.Decimal), ("WEB_PUBLISH", SqlDbType.Bit), ("FeeRules", SqlDbType.NVarChar), ("USER_NO", SqlDbType.Int));
+            ("PRODUCT_NO", SqlDbType.Int), ("CODE", SqlDbType.NVarChar), ("NAME", SqlDbType.NVarChar), ("DISPLAY_NAME", SqlDbType.NVarChar), ("ITEM_NAME", SqlDbType.NVarChar), ("CRT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("STATUS_NO", SqlDbType.Int), ("TAX_OPTION_NO", SqlDbType.Int), ("PURCHASE_ITEM_NO", SqlDbType.Int), ("RATE_1", SqlDbType.Decimal), ("RATE_2", SqlDbType.Decimal), ("RATE_3", SqlDbType.Decimal), ("RATE_4", SqlDbType.Decimal), ("WEB_PUBLISH", SqlDbType.Bit), ("FeeRules", SqlDbType.NVarChar), ("USER_NO", SqlDbType.Int), ("CATEGORY_NO", SqlDbType.Int), ("INSURANCE_TYPE", SqlDbType.Int));
 
         public virtual int Fill(FeeDetail.PRODUCTDataTable dataTable, int PRODUCT_NO) => FillWith(0, dataTable, PRODUCT_NO);
         public virtual FeeDetail.PRODUCTDataTable GetData(int PRODUCT_NO) => GetDataWith<FeeDetail.PRODUCTDataTable>(0, PRODUCT_NO);

@@ -513,6 +513,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("ACCOM_ST_DATE", typeof(DateTime));
                 Column("ACCOM_END_DATE", typeof(DateTime));
                 Column("ENROL_NO", typeof(int));
+                Column("COUNTRY_NO", typeof(int));
+                Column("NOTES", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TOUR_GROUPSRow(builder);
@@ -532,6 +534,8 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn ACCOM_ST_DATEColumn => Columns["ACCOM_ST_DATE"];
             public DataColumn ACCOM_END_DATEColumn => Columns["ACCOM_END_DATE"];
             public DataColumn ENROL_NOColumn => Columns["ENROL_NO"];
+            public DataColumn COUNTRY_NOColumn => Columns["COUNTRY_NO"];
+            public DataColumn NOTESColumn => Columns["NOTES"];
             public TOUR_GROUPSRow NewTOUR_GROUPSRow() => (TOUR_GROUPSRow)NewRow();
             public void AddTOUR_GROUPSRow(TOUR_GROUPSRow row) => Rows.Add(row);
         }
@@ -675,11 +679,11 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT TOUR_GROUP_ID, NAME, AGENT_NO, LOCATION_NO, ST_DATE, END_DATE, COURSE_ST_DATE, COURSE_END_DATE, STATUS, STUDENT_COUNT, CREATE_TIME, CREATE_USER_NO, ACCOM_ST_DATE, ACCOM_END_DATE, ENROL_NO FROM TOUR_GROUPS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
+            Text("SELECT TOUR_GROUP_ID, NAME, AGENT_NO, LOCATION_NO, ST_DATE, END_DATE, COURSE_ST_DATE, COURSE_END_DATE, STATUS, STUDENT_COUNT, CREATE_TIME, CREATE_USER_NO, ACCOM_ST_DATE, ACCOM_END_DATE, ENROL_NO, COUNTRY_NO, NOTES FROM TOUR_GROUPS WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TOUR_GROUPS", "TOUR_GROUP_ID", true,
-            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int), ("ACCOM_ST_DATE", SqlDbType.DateTime), ("ACCOM_END_DATE", SqlDbType.DateTime), ("ENROL_NO", SqlDbType.Int));
+            ("TOUR_GROUP_ID", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("AGENT_NO", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("ST_DATE", SqlDbType.DateTime), ("END_DATE", SqlDbType.DateTime), ("COURSE_ST_DATE", SqlDbType.DateTime), ("COURSE_END_DATE", SqlDbType.DateTime), ("STATUS", SqlDbType.SmallInt), ("STUDENT_COUNT", SqlDbType.Int), ("CREATE_TIME", SqlDbType.DateTime), ("CREATE_USER_NO", SqlDbType.Int), ("ACCOM_ST_DATE", SqlDbType.DateTime), ("ACCOM_END_DATE", SqlDbType.DateTime), ("ENROL_NO", SqlDbType.Int), ("COUNTRY_NO", SqlDbType.Int), ("NOTES", SqlDbType.NVarChar));
 
         public virtual int Fill(TourGroupDetail.TOUR_GROUPSDataTable dataTable, int TOUR_GROUP_ID) => FillWith(0, dataTable, TOUR_GROUP_ID);
         public virtual TourGroupDetail.TOUR_GROUPSDataTable GetData(int TOUR_GROUP_ID) => GetDataWith<TourGroupDetail.TOUR_GROUPSDataTable>(0, TOUR_GROUP_ID);
