@@ -1027,6 +1027,8 @@ namespace SelnoVel.Stars
 
 				public enum FeeDefNo
 				{
+					[Description("None")]
+					None = 0,
 					[Description("Tuition")]
 					Tuition = 1,
 					[Description("Agent Fee")]

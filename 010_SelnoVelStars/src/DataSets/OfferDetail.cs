@@ -81,7 +81,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("CRT_TYPE", typeof(int));
                 Column("FromDate", typeof(DateTime));
                 Column("ToDate", typeof(DateTime));
-                Column("Qty", typeof(decimal));
+                Column("Qty", typeof(int));
                 Column("CourseWeeks", typeof(int));
                 Column("CourseModules", typeof(int));
                 Column("DuplicateResolution", typeof(int));
@@ -119,7 +119,7 @@ namespace SelnoVel.Stars.DataSets
             public int CRT_TYPE { get => GetValue<int>("CRT_TYPE"); set => this["CRT_TYPE"] = value; }
             public DateTime FromDate { get => GetValue<DateTime>("FromDate"); set => this["FromDate"] = value; }
             public DateTime ToDate { get => GetValue<DateTime>("ToDate"); set => this["ToDate"] = value; }
-            public decimal Qty { get => GetValue<decimal>("Qty"); set => this["Qty"] = value; }
+            public int Qty { get => GetValue<int>("Qty"); set => this["Qty"] = value; }
             public int CourseWeeks { get => GetValue<int>("CourseWeeks"); set => this["CourseWeeks"] = value; }
             public int CourseModules { get => GetValue<int>("CourseModules"); set => this["CourseModules"] = value; }
             public int DuplicateResolution { get => GetValue<int>("DuplicateResolution"); set => this["DuplicateResolution"] = value; }
@@ -674,7 +674,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
             Procedure("dbo.P_GET_ENROL_FOR_OFFER", P("@OFFER_NO", SqlDbType.Int)),
         };
 
-        public virtual OfferDetail.P_GET_ENROL_FOR_OFFERDataTable GetData(int OFFER_NO) => GetDataWith<OfferDetail.P_GET_ENROL_FOR_OFFERDataTable>(0, OFFER_NO);
+        public virtual OfferDetail.P_GET_ENROL_FOR_OFFERDataTable GetData(int? OFFER_NO) => GetDataWith<OfferDetail.P_GET_ENROL_FOR_OFFERDataTable>(0, OFFER_NO);
     }
 
     public partial class P_GET_OFFER_AGENT_INFOTableAdapter : TypedTableAdapter
@@ -740,6 +740,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
             Procedure("dbo.P_SET_COMMISSION_TAX_OPTION", P("@AGENT_COMMISSION_NO", SqlDbType.Int), P("@TAX_OPTION", SqlDbType.SmallInt)),
             Procedure("dbo.P_SET_OFFER_SAVED_FLAG", P("@OFFER_NO", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_HOMESTAY_OFFER_ITEM", P("@PROVIDER_CUSTOMER_NO", SqlDbType.Int), P("@FAM_BED_NO", SqlDbType.Int), P("@FROM_DATE", SqlDbType.DateTime), P("@TO_DATE", SqlDbType.DateTime), P("@CUSTOMER_NO", SqlDbType.Int), P("@USER_NO", SqlDbType.Int), P("@NOTES", SqlDbType.NVarChar), P("@OFFER_ITEM_NO", SqlDbType.Int)),
+            Text("SELECT COURSE_NO FROM COURSE WHERE PRODUCT_NO = @PRODUCT_NO", P("@PRODUCT_NO", SqlDbType.Int)),
         };
 
         public virtual object GetFeeRulesForProduct(int PRODUCT_NO) => Scalar(0, PRODUCT_NO);
@@ -758,6 +759,7 @@ namespace SelnoVel.Stars.DataSets.OfferDetailTableAdapters
         public virtual int P_SET_COMMISSION_TAX_OPTION(int? AGENT_COMMISSION_NO, short? TAX_OPTION) => NonQuery(13, AGENT_COMMISSION_NO, TAX_OPTION);
         public virtual int P_SET_OFFER_SAVED_FLAG(int? OFFER_NO) => NonQuery(14, OFFER_NO);
         public virtual int P_UPDATE_HOMESTAY_OFFER_ITEM(int? PROVIDER_CUSTOMER_NO, int? FAM_BED_NO, DateTime? FROM_DATE, DateTime? TO_DATE, int? CUSTOMER_NO, int? USER_NO, string NOTES, int? OFFER_ITEM_NO) => NonQuery(15, PROVIDER_CUSTOMER_NO, FAM_BED_NO, FROM_DATE, TO_DATE, CUSTOMER_NO, USER_NO, NOTES, OFFER_ITEM_NO);
+        public virtual int? GetCourseIdFromProductId(int PRODUCT_NO) => (int?)Scalar(16, PRODUCT_NO);
 
         /// <summary>Inserts a new offer item; its OFFER_ITEM_NO becomes the key the database gives it.</summary>
         public virtual int InsertOFFER_ITEM(OfferDetail.OFFER_ITEMRow row)
