@@ -41,7 +41,7 @@ namespace SelnoVel.Stars
             return new PointF(x, y);
         }
 
-        public static string SmartPlural<T>(T value, string singular) where T : struct
+        public static string SmartPlural<T>(this T value, string singular) where T : struct
         {
             return SmartPlural(value, singular, singular + "s");
         }

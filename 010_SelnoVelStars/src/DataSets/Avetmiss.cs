@@ -62,7 +62,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("L_AVETMISS_STATE", typeof(short));
                 Column("L_LOCATION_NAME", typeof(string));
                 Column("L_LOCATION_NO", typeof(int));
-                Column("LNG_AVETMISS_ASCL_CODE", typeof(string));
+                Column("LNG_AVETMISS_ASCL_CODE", typeof(short));
                 Column("LNG_LANGUAGE_DESC", typeof(string));
                 Column("LNG_LANGUAGE_NO", typeof(int));
                 Column("S_AVETMISS_AT_SCHOOL_FLAG", typeof(bool));
@@ -212,7 +212,7 @@ namespace SelnoVel.Stars.DataSets
             public short L_AVETMISS_STATE { get => GetValue<short>("L_AVETMISS_STATE"); set => this["L_AVETMISS_STATE"] = value; }
             public string L_LOCATION_NAME { get => GetValue<string>("L_LOCATION_NAME"); set => this["L_LOCATION_NAME"] = value; }
             public int L_LOCATION_NO { get => GetValue<int>("L_LOCATION_NO"); set => this["L_LOCATION_NO"] = value; }
-            public string LNG_AVETMISS_ASCL_CODE { get => GetValue<string>("LNG_AVETMISS_ASCL_CODE"); set => this["LNG_AVETMISS_ASCL_CODE"] = value; }
+            public short LNG_AVETMISS_ASCL_CODE { get => GetValue<short>("LNG_AVETMISS_ASCL_CODE"); set => this["LNG_AVETMISS_ASCL_CODE"] = value; }
             public string LNG_LANGUAGE_DESC { get => GetValue<string>("LNG_LANGUAGE_DESC"); set => this["LNG_LANGUAGE_DESC"] = value; }
             public int LNG_LANGUAGE_NO { get => GetValue<int>("LNG_LANGUAGE_NO"); set => this["LNG_LANGUAGE_NO"] = value; }
             public bool S_AVETMISS_AT_SCHOOL_FLAG { get => GetValue<bool>("S_AVETMISS_AT_SCHOOL_FLAG"); set => this["S_AVETMISS_AT_SCHOOL_FLAG"] = value; }
@@ -354,9 +354,9 @@ namespace SelnoVel.Stars.DataSets.AvetmissTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Procedure("dbo.AVETMISS_RECORD_LANGUAGE_MAP", P("@LANGUAGE_NO", SqlDbType.Int), P("@AVETMISS_ASCL_CODE", SqlDbType.NVarChar)),
+            Procedure("dbo.AVETMISS_RECORD_LANGUAGE_MAP", P("@LANGUAGE_NO", SqlDbType.Int), P("@AVETMISS_ASCL_CODE", SqlDbType.SmallInt)),
         };
 
-        public virtual int AVETMISS_RECORD_LANGUAGE_MAP(int? LANGUAGE_NO, string AVETMISS_ASCL_CODE) => NonQuery(0, LANGUAGE_NO, AVETMISS_ASCL_CODE);
+        public virtual int AVETMISS_RECORD_LANGUAGE_MAP(int? LANGUAGE_NO, short? AVETMISS_ASCL_CODE) => NonQuery(0, LANGUAGE_NO, AVETMISS_ASCL_CODE);
     }
 }

@@ -99,7 +99,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("MODULE_MINUTES", typeof(int));
                 Column("MODULES_ASSIGNED", typeof(int));
                 Column("MODULES_AUTO_ASSIGNED", typeof(int));
-                Column("TOTAL_MODULES", typeof(int));
+                Column("TOTAL_MODULES", typeof(short));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_LIST_ASSIGNABLE_MODULE_STUDRow(builder);
@@ -140,7 +140,7 @@ namespace SelnoVel.Stars.DataSets
             public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
             public int MODULES_ASSIGNED { get => GetValue<int>("MODULES_ASSIGNED"); set => this["MODULES_ASSIGNED"] = value; }
             public int MODULES_AUTO_ASSIGNED { get => GetValue<int>("MODULES_AUTO_ASSIGNED"); set => this["MODULES_AUTO_ASSIGNED"] = value; }
-            public int TOTAL_MODULES { get => GetValue<int>("TOTAL_MODULES"); set => this["TOTAL_MODULES"] = value; }
+            public short TOTAL_MODULES { get => GetValue<short>("TOTAL_MODULES"); set => this["TOTAL_MODULES"] = value; }
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsSTUD_NONull() => IsNull("STUD_NO");
             public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
@@ -244,9 +244,20 @@ namespace SelnoVel.Stars.DataSets
                 Column("ASSIGN_START", typeof(DateTime));
                 Column("ASSIGN_END", typeof(DateTime));
                 Column("ABSENCE_COUNTED", typeof(short));
+                Column("MNAME", typeof(string));
+                Column("STUD_NO", typeof(int));
+                Column("STUD_NO_TEXT", typeof(string));
+                Column("COURSE_NAME", typeof(string));
+                Column("ST_DATE", typeof(DateTime));
+                Column("END_DATE", typeof(DateTime));
+                Column("CLASS_TYPE_NO", typeof(int));
+                Column("CLASS_TYPE_DESC", typeof(string));
+                Column("MODULE_MINUTES", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new P_LIST_MODULE_STUDENTS_BY_CLASSRow(builder);
+            public P_LIST_MODULE_STUDENTS_BY_CLASSRow NewP_LIST_MODULE_STUDENTS_BY_CLASSRow() => (P_LIST_MODULE_STUDENTS_BY_CLASSRow)NewRow();
+            public void AddP_LIST_MODULE_STUDENTS_BY_CLASSRow(P_LIST_MODULE_STUDENTS_BY_CLASSRow row) => Rows.Add(row);
 
             public DataColumn ENROL_NOColumn => Columns["ENROL_NO"];
             public DataColumn FNAMEColumn => Columns["FNAME"];
@@ -266,6 +277,20 @@ namespace SelnoVel.Stars.DataSets
             public DateTime ASSIGN_START { get => GetValue<DateTime>("ASSIGN_START"); set => this["ASSIGN_START"] = value; }
             public DateTime ASSIGN_END { get => GetValue<DateTime>("ASSIGN_END"); set => this["ASSIGN_END"] = value; }
             public short ABSENCE_COUNTED { get => GetValue<short>("ABSENCE_COUNTED"); set => this["ABSENCE_COUNTED"] = value; }
+            public string MNAME { get => GetValue<string>("MNAME"); set => this["MNAME"] = value; }
+            public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
+            public string COURSE_NAME { get => GetValue<string>("COURSE_NAME"); set => this["COURSE_NAME"] = value; }
+            public DateTime ST_DATE { get => GetValue<DateTime>("ST_DATE"); set => this["ST_DATE"] = value; }
+            public DateTime END_DATE { get => GetValue<DateTime>("END_DATE"); set => this["END_DATE"] = value; }
+            public int CLASS_TYPE_NO { get => GetValue<int>("CLASS_TYPE_NO"); set => this["CLASS_TYPE_NO"] = value; }
+            public string CLASS_TYPE_DESC { get => GetValue<string>("CLASS_TYPE_DESC"); set => this["CLASS_TYPE_DESC"] = value; }
+            public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
+            public bool IsEND_DATENull() => IsNull("END_DATE");
+            public void SetEND_DATENull() => this["END_DATE"] = Convert.DBNull;
+            public bool IsCLASS_TYPE_NONull() => IsNull("CLASS_TYPE_NO");
+            public void SetCLASS_TYPE_NONull() => this["CLASS_TYPE_NO"] = Convert.DBNull;
+            public void SetCLASS_TYPE_DESCNull() => this["CLASS_TYPE_DESC"] = Convert.DBNull;
             public bool IsENROL_NONull() => IsNull("ENROL_NO");
             public bool IsFNAMENull() => IsNull("FNAME");
             public bool IsLNAMENull() => IsNull("LNAME");
@@ -286,6 +311,7 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("ROOM_NO", typeof(int)));
                 Column("ROOM_CODE", typeof(string));
+                Column("ROOM_DESC", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ROOMRow(builder);
@@ -300,6 +326,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int ROOM_NO { get => GetValue<int>("ROOM_NO"); set => this["ROOM_NO"] = value; }
             public string ROOM_CODE { get => GetValue<string>("ROOM_CODE"); set => this["ROOM_CODE"] = value; }
+            public string ROOM_DESC { get => GetValue<string>("ROOM_DESC"); set => this["ROOM_DESC"] = value; }
             public bool IsROOM_NONull() => IsNull("ROOM_NO");
             public void SetROOM_NONull() => this["ROOM_NO"] = Convert.DBNull;
             public bool IsROOM_CODENull() => IsNull("ROOM_CODE");
@@ -314,6 +341,7 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(false, Column("TEACHER_NO", typeof(int)));
                 Column("TEACHER_CODE", typeof(string));
+                Column("STATUS_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TEACHERRow(builder);
@@ -329,6 +357,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int TEACHER_NO { get => GetValue<int>("TEACHER_NO"); set => this["TEACHER_NO"] = value; }
             public string TEACHER_CODE { get => GetValue<string>("TEACHER_CODE"); set => this["TEACHER_CODE"] = value; }
+            public int STATUS_NO { get => GetValue<int>("STATUS_NO"); set => this["STATUS_NO"] = value; }
             public bool IsTEACHER_NONull() => IsNull("TEACHER_NO");
             public void SetTEACHER_NONull() => this["TEACHER_NO"] = Convert.DBNull;
             public bool IsTEACHER_CODENull() => IsNull("TEACHER_CODE");
@@ -400,8 +429,8 @@ namespace SelnoVel.Stars.DataSets.ModuleClassesTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT ROOM_NO, ROOM_CODE FROM ROOM ORDER BY ROOM_CODE"),
-            Text("SELECT ROOM_NO, ROOM_CODE FROM ROOM WHERE LOCATION_NO = @LOCATION_NO ORDER BY ROOM_CODE", P("@LOCATION_NO", SqlDbType.Int)),
+            Text("SELECT ROOM_NO, ROOM_CODE, ROOM_DESC FROM ROOM ORDER BY ROOM_CODE"),
+            Text("SELECT ROOM_NO, ROOM_CODE, ROOM_DESC FROM ROOM WHERE LOCATION_NO = @LOCATION_NO ORDER BY ROOM_CODE", P("@LOCATION_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(ModuleClasses.ROOMDataTable dataTable) => FillWith(0, dataTable);
@@ -413,8 +442,8 @@ namespace SelnoVel.Stars.DataSets.ModuleClassesTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT TEACHER_NO, TEACHER_CODE FROM TEACHER ORDER BY TEACHER_CODE"),
-            Text("SELECT TEACHER_NO, TEACHER_CODE FROM TEACHER WHERE LOCATION_NO = @LOCATION_NO ORDER BY TEACHER_CODE", P("@LOCATION_NO", SqlDbType.Int)),
+            Text("SELECT TEACHER_NO, TEACHER_CODE, STATUS_NO FROM TEACHER ORDER BY TEACHER_CODE"),
+            Text("SELECT TEACHER_NO, TEACHER_CODE, STATUS_NO FROM TEACHER WHERE LOCATION_NO = @LOCATION_NO ORDER BY TEACHER_CODE", P("@LOCATION_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(ModuleClasses.TEACHERDataTable dataTable) => FillWith(0, dataTable);

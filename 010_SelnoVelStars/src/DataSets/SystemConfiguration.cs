@@ -820,7 +820,7 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(true, Column("TEMPLATE_NO", typeof(int)));
                 Column("TEMPLATE_NAME", typeof(string));
-                Column("TEMPLATE_TYPE", typeof(string));
+                Column("TEMPLATE_TYPE", typeof(short));
                 Column("WORD_NAME", typeof(string));
                 Column("LOCATION_NO", typeof(int));
                 Column("WARNING_MESSAGE", typeof(string));
@@ -849,7 +849,7 @@ namespace SelnoVel.Stars.DataSets
 
             public int TEMPLATE_NO { get => GetValue<int>("TEMPLATE_NO"); set => this["TEMPLATE_NO"] = value; }
             public string TEMPLATE_NAME { get => GetValue<string>("TEMPLATE_NAME"); set => this["TEMPLATE_NAME"] = value; }
-            public string TEMPLATE_TYPE { get => GetValue<string>("TEMPLATE_TYPE"); set => this["TEMPLATE_TYPE"] = value; }
+            public short TEMPLATE_TYPE { get => GetValue<short>("TEMPLATE_TYPE"); set => this["TEMPLATE_TYPE"] = value; }
             public string WORD_NAME { get => GetValue<string>("WORD_NAME"); set => this["WORD_NAME"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
             public string WARNING_MESSAGE { get => GetValue<string>("WARNING_MESSAGE"); set => this["WARNING_MESSAGE"] = value; }
@@ -1239,7 +1239,7 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TEMPLATES", "TEMPLATE_NO", true,
-            ("TEMPLATE_NO", SqlDbType.Int), ("TEMPLATE_NAME", SqlDbType.NVarChar), ("TEMPLATE_TYPE", SqlDbType.NVarChar), ("WORD_NAME", SqlDbType.NVarChar), ("LOCATION_NO", SqlDbType.Int), ("WARNING_MESSAGE", SqlDbType.NVarChar), ("AutoSaveToDocuments", SqlDbType.Bit), ("AutoSaveFormat", SqlDbType.Int), ("AZURE_BLOB_ID", SqlDbType.UniqueIdentifier));
+            ("TEMPLATE_NO", SqlDbType.Int), ("TEMPLATE_NAME", SqlDbType.NVarChar), ("TEMPLATE_TYPE", SqlDbType.SmallInt), ("WORD_NAME", SqlDbType.NVarChar), ("LOCATION_NO", SqlDbType.Int), ("WARNING_MESSAGE", SqlDbType.NVarChar), ("AutoSaveToDocuments", SqlDbType.Bit), ("AutoSaveFormat", SqlDbType.Int), ("AZURE_BLOB_ID", SqlDbType.UniqueIdentifier));
 
         public virtual int Fill(SystemConfiguration.TEMPLATESDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.TEMPLATESDataTable GetData() => GetDataWith<SystemConfiguration.TEMPLATESDataTable>(0);

@@ -135,6 +135,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("PU_BY", typeof(string));
                 Column("PU_FROM", typeof(string));
                 Column("PU_TO", typeof(string));
+                Column("NOTES", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TOUR_GROUP_AIRPORTRow(builder);
@@ -161,6 +162,7 @@ namespace SelnoVel.Stars.DataSets
             public string PU_BY { get => GetValue<string>("PU_BY"); set => this["PU_BY"] = value; }
             public string PU_FROM { get => GetValue<string>("PU_FROM"); set => this["PU_FROM"] = value; }
             public string PU_TO { get => GetValue<string>("PU_TO"); set => this["PU_TO"] = value; }
+            public string NOTES { get => GetValue<string>("NOTES"); set => this["NOTES"] = value; }
             public bool IsTOUR_GROUP_IDNull() => IsNull("TOUR_GROUP_ID");
             public bool IsTOUR_GROUP_OFFER_ITEM_IDNull() => IsNull("TOUR_GROUP_OFFER_ITEM_ID");
             public bool IsFLIGHTNull() => IsNull("FLIGHT");
@@ -179,6 +181,8 @@ namespace SelnoVel.Stars.DataSets
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TOUR_GROUP_AIRPORT_STUDENTSRow(builder);
+            public TOUR_GROUP_AIRPORT_STUDENTSRow NewTOUR_GROUP_AIRPORT_STUDENTSRow() => (TOUR_GROUP_AIRPORT_STUDENTSRow)NewRow();
+            public void AddTOUR_GROUP_AIRPORT_STUDENTSRow(TOUR_GROUP_AIRPORT_STUDENTSRow row) => Rows.Add(row);
 
             public DataColumn TOUR_GROUP_AIRPORT_IDColumn => Columns["TOUR_GROUP_AIRPORT_ID"];
             public DataColumn TOUR_GROUP_STUDENT_IDColumn => Columns["TOUR_GROUP_STUDENT_ID"];
@@ -577,11 +581,11 @@ namespace SelnoVel.Stars.DataSets.TourGroupDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT TOUR_GROUP_AIRPORT_ID, TOUR_GROUP_ID, TOUR_GROUP_OFFER_ITEM_ID, APU_DATE, FLIGHT, PU_BY, PU_FROM, PU_TO FROM TOUR_GROUP_AIRPORT WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
+            Text("SELECT TOUR_GROUP_AIRPORT_ID, TOUR_GROUP_ID, TOUR_GROUP_OFFER_ITEM_ID, APU_DATE, FLIGHT, PU_BY, PU_FROM, PU_TO, NOTES FROM TOUR_GROUP_AIRPORT WHERE TOUR_GROUP_ID = @TOUR_GROUP_ID", P("@TOUR_GROUP_ID", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "TOUR_GROUP_AIRPORT", "TOUR_GROUP_AIRPORT_ID", true,
-            ("TOUR_GROUP_AIRPORT_ID", SqlDbType.Int), ("TOUR_GROUP_ID", SqlDbType.Int), ("TOUR_GROUP_OFFER_ITEM_ID", SqlDbType.Int), ("APU_DATE", SqlDbType.DateTime), ("FLIGHT", SqlDbType.NVarChar), ("PU_BY", SqlDbType.NVarChar), ("PU_FROM", SqlDbType.NVarChar), ("PU_TO", SqlDbType.NVarChar));
+            ("TOUR_GROUP_AIRPORT_ID", SqlDbType.Int), ("TOUR_GROUP_ID", SqlDbType.Int), ("TOUR_GROUP_OFFER_ITEM_ID", SqlDbType.Int), ("APU_DATE", SqlDbType.DateTime), ("FLIGHT", SqlDbType.NVarChar), ("PU_BY", SqlDbType.NVarChar), ("PU_FROM", SqlDbType.NVarChar), ("PU_TO", SqlDbType.NVarChar), ("NOTES", SqlDbType.NVarChar));
 
         public virtual int Fill(TourGroupDetail.TOUR_GROUP_AIRPORTDataTable dataTable, int TOUR_GROUP_ID) => FillWith(0, dataTable, TOUR_GROUP_ID);
         public virtual TourGroupDetail.TOUR_GROUP_AIRPORTDataTable GetData(int TOUR_GROUP_ID) => GetDataWith<TourGroupDetail.TOUR_GROUP_AIRPORTDataTable>(0, TOUR_GROUP_ID);

@@ -159,7 +159,7 @@ namespace SelnoVel.Stars.Forms
         void InitializePopups()
         {
             _dataLoadHelper.TryLoad(
-                () => new CourseSimpleTableAdapters.COURSETableAdapter().NoTimeout().Fill(courseSimple.COURSE),
+                () => new DataSets.CourseSimpleTableAdapters.COURSETableAdapter().NoTimeout().Fill(courseSimple.COURSE),
                 "Course List");
 
             // Reports together any failures from the faculty and course list loads attempted so

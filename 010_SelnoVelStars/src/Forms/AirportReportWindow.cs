@@ -72,8 +72,7 @@ namespace SelnoVel.Stars.Forms
             // UnfilteredStatus shown as "(All)". RunReport casts SelectedValue to short, so every
             // entry must stay a short.
             comboStatus.BindKvpList(
-                typeof(AirportStatus)
-                .EnumToList<short>(false, false)
+                Util.EnumToList<short>(typeof(AirportStatus), false, false)
                 .AddKvp((short)0, "Offer")
                 .AddKvp(UnfilteredStatus, "(All)")
             );

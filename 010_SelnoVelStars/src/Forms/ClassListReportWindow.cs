@@ -579,7 +579,7 @@ namespace SelnoVel.Stars.Forms
             this.components = new System.ComponentModel.Container();
             Microsoft.Reporting.WinForms.ReportDataSource reportDataSource1 = new Microsoft.Reporting.WinForms.ReportDataSource();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ClassListReportWindow));
-            SelnoVel.Stars.CometUI.CheckBoxProperties checkBoxProperties1 = new SelnoVel.Stars.CometUI.CheckBoxProperties();
+            SelnoVel.Stars.CheckBoxProperties checkBoxProperties1 = new SelnoVel.Stars.CheckBoxProperties();
             this.ReportView = new Microsoft.Reporting.WinForms.ReportViewer();
             this.processingAnimation = new System.Windows.Forms.Label();
             this.SetupPanel = new System.Windows.Forms.Panel();

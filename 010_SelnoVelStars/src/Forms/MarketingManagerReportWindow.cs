@@ -183,7 +183,7 @@ namespace SelnoVel.Stars.Forms
         {
             // The course table must be filled before the popup is built, because CourseSearchPopup
             // is constructed from courseSimple.
-            using (var adapter = ExtendedTableAdapter.NoTimeout(new CourseSimpleTableAdapters.COURSETableAdapter()))
+            using (var adapter = ExtendedTableAdapter.NoTimeout(new DataSets.CourseSimpleTableAdapters.COURSETableAdapter()))
                 adapter.Fill(courseSimple.COURSE);
 
             try

@@ -57,7 +57,7 @@ namespace SelnoVel.Stars.Forms {
             comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList());
             labelLocation.DataBindings.Add("Visible", Globals.Configuration, "MultiLocation");
             comboLocation.DataBindings.Add("Visible", Globals.Configuration, "MultiLocation");
-            comboSignatureLineOption.BindKvpList(Util.EnumToList<SignatureLineOptions>(useDescription: false));
+            comboSignatureLineOption.BindKvpList(Util.EnumToList<SignatureLineOptions>(castKeyAsObject: false));
             comboSignatureLineOption.SelectedValue = (SignatureLineOptions)Settings.Default.RoomRollReportSignatureLineOption;
             // Protects the location combo during a configuration reload.
             var reloadProtector = new StarsConfiguration.ReloadProtector(this);

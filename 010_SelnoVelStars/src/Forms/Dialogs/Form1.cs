@@ -16,7 +16,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
         {
             InitializeComponent();
 
-            using (var db = new StarsDB(isReadOnly: true))
+            using (var db = new StarsDB(openConnection: true))
             {
                 using (var cmd = db.NewCommand(@"SELECT CONFIG_VALUE FROM APP_CONFIG WHERE CONFIG_NAME = 'AutoEmailsAccessToken'"))
                 {

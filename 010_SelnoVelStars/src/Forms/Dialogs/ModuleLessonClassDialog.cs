@@ -742,7 +742,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
             // A click with no row recorded does nothing.
             if (attendanceMenuShowingForRow == null) return;
 
-            attendanceMenuShowingForRow.ABSENCE_COUNTED = (int)moduleAttendance;
+            attendanceMenuShowingForRow.ABSENCE_COUNTED = (short)moduleAttendance;
         }
         private void AttendanceMenuItemPresent_Click(object sender, EventArgs e) {
             SetAttendance(ModuleAttendance.Present);

@@ -31,7 +31,7 @@ namespace SelnoVel.Stars.Forms.Popups
             _commissionInfo = commissionInfo;
             _agentTaxRates = agentTaxRates;
             _itemTaxRates = itemTaxRates;
-            _taxOption = taxOption;
+            _taxOption = (StarsDB.Enums.TaxOption)taxOption;
             _billingOption = billingOption;
 
             _billingRate = defaultRate;
@@ -229,9 +229,9 @@ namespace SelnoVel.Stars.Forms.Popups
 
             // A tax option other than Exclusive or Inclusive sets neither amount, so Tax and
             // Tuition come from a calculator that was given no amount.
-            if (_taxOption == TaxOption.Exclusive)
+            if (_taxOption == StarsDB.Enums.TaxOption.Exclusive)
                 calculator.TaxableAmount = this.Tuition;
-            else if (_taxOption == TaxOption.Inclusive)
+            else if (_taxOption == StarsDB.Enums.TaxOption.Inclusive)
                 calculator.TotalAmount = this.Tuition;
 
             this.Tax = calculator.TaxAmount;
