@@ -17,6 +17,10 @@ namespace SelnoVel.Stars
         {
         }
 
+        public UIThreadSafeBindingSource(object dataSource) : base(dataSource, "")
+        {
+        }
+
         protected override void OnListChanged(System.ComponentModel.ListChangedEventArgs e)
         {
             Globals.InvokeOnUIThread(() => base.OnListChanged(e));

@@ -1210,6 +1210,8 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
             Procedure("dbo.P_SET_ENROL_MODULE_OUTCOME", P("@ENROL_NO", SqlDbType.Int), P("@COURSE_MODULE_ID", SqlDbType.Int), P("@FINISHED_DATE", SqlDbType.DateTime), P("@AVETMISS_OUTCOME", SqlDbType.SmallInt), P("@USER_NO", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_ENGLISH_RESULT", P("@ENG_RESULT_NO", SqlDbType.Int), P("@RESULT_DATE", SqlDbType.DateTime), P("@TEACHER", SqlDbType.NVarChar), P("@COMMENT", SqlDbType.NVarChar), P("@USER_NO", SqlDbType.Int), P("@CLASS_LEVEL", SqlDbType.NVarChar), P("@CLASS_NAME", SqlDbType.NVarChar)),
             Procedure("dbo.P_UPDATE_OR_INSERT_IND_INSTALL", P("@INVOICE_DETAIL_NO", SqlDbType.Int), P("@DUE_DATE", SqlDbType.DateTime), P("@AMOUNT", SqlDbType.Decimal), P("@TAX_AMOUNT", SqlDbType.Decimal)),
+            Procedure("dbo.P_INSERT_RESULT_SCORE", P("@RESULT_TYPE_FIELDS_ID", SqlDbType.Int), P("@ENG_RESULT_NO", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar), P("@LEVEL_NO", SqlDbType.Int)),
+            Procedure("dbo.P_UPDATE_RESULT_SCORE", P("@RESULT_SCORES_ID", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar)),
         };
 
         public virtual int? GetStudentCountryIdByEnrolNo(int ENROL_NO) => (int?)Scalar(0, ENROL_NO);
@@ -1244,5 +1246,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
         public virtual int P_SET_ENROL_MODULE_OUTCOME(int? ENROL_NO, int? COURSE_MODULE_ID, DateTime? FINISHED_DATE, short? AVETMISS_OUTCOME, int? USER_NO) => NonQuery(29, ENROL_NO, COURSE_MODULE_ID, FINISHED_DATE, AVETMISS_OUTCOME, USER_NO);
         public virtual int P_UPDATE_ENGLISH_RESULT(int? ENG_RESULT_NO, DateTime? RESULT_DATE, string TEACHER, string COMMENT, int? USER_NO, string CLASS_LEVEL, string CLASS_NAME) => NonQuery(30, ENG_RESULT_NO, RESULT_DATE, TEACHER, COMMENT, USER_NO, CLASS_LEVEL, CLASS_NAME);
         public virtual int P_UPDATE_OR_INSERT_IND_INSTALL(int? INVOICE_DETAIL_NO, DateTime? DUE_DATE, decimal? AMOUNT, decimal? TAX_AMOUNT) => NonQuery(31, INVOICE_DETAIL_NO, DUE_DATE, AMOUNT, TAX_AMOUNT);
+        public virtual int P_INSERT_RESULT_SCORE(int? RESULT_TYPE_FIELDS_ID, int? ENG_RESULT_NO, int? GRP_CODE_NO, string FILLIN_TEXT, int? LEVEL_NO) => (int)Scalar(32, RESULT_TYPE_FIELDS_ID, ENG_RESULT_NO, GRP_CODE_NO, FILLIN_TEXT, LEVEL_NO);
+        public virtual int P_UPDATE_RESULT_SCORE(int? RESULT_SCORES_ID, int? GRP_CODE_NO, string FILLIN_TEXT) => NonQuery(33, RESULT_SCORES_ID, GRP_CODE_NO, FILLIN_TEXT);
     }
 }

@@ -36,6 +36,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("BSB_NO", typeof(string));
                 Column("PAYEE", typeof(string));
                 Column("PAYMENT_TYPE", typeof(short));
+                Column("STUD_NO_TEXT", typeof(string));
+                Column("INVOICE_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AgentFeesRow(builder);
@@ -57,6 +59,8 @@ namespace SelnoVel.Stars.DataSets
         {
             internal AgentFeesRow(DataRowBuilder builder) : base(builder) { }
 
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
+            public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
             public int IND_NO { get => GetValue<int>("IND_NO"); set => this["IND_NO"] = value; }
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
             public string FEE_CODE { get => GetValue<string>("FEE_CODE"); set => this["FEE_CODE"] = value; }
@@ -135,6 +139,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("BSB_NO", typeof(string));
                 Column("PAYEE", typeof(string));
                 Column("PAYMENT_TYPE", typeof(short));
+                Column("STUD_NO_TEXT", typeof(string));
+                Column("INVOICE_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new HOMESTAY_PAYMENTSRow(builder);
@@ -159,6 +165,8 @@ namespace SelnoVel.Stars.DataSets
         {
             internal HOMESTAY_PAYMENTSRow(DataRowBuilder builder) : base(builder) { }
 
+            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
+            public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
             public int HOMESTAY_PAY_NO { get => GetValue<int>("HOMESTAY_PAY_NO"); set => this["HOMESTAY_PAY_NO"] = value; }
             public int IND_NO { get => GetValue<int>("IND_NO"); set => this["IND_NO"] = value; }
             public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }

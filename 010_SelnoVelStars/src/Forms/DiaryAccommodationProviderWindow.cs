@@ -63,7 +63,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			// The date pickers are shown only while the filter box is ticked.
 			panelDateRange.DataBindings.Add("Visible", checkDateFilter, "Checked");
-			Globals.Configuration.BindCategoryCheckedComboBox(comboCategory, LookupType.AccommodationProviderDiaryCategory, "(Any)");
+			Globals.Configuration.BindCategoryCheckedComboBox(comboCategory, LookupType.Diary.Provider, "(Any)");
 		}
 
 		private void InitializeActionItems()
@@ -130,7 +130,7 @@ namespace SelnoVel.Stars.Forms
 			newRow.DIARY_DATE = DateTime.Now;
             // Defaults to the first lookup code of the diary category type. First throws if none
             // are configured.
-            newRow.CATEGORY_NO = Globals.Configuration.DataTables.LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == (int)LookupType.AccommodationProviderDiaryCategory).LOOKUP_CODE_NO;
+            newRow.CATEGORY_NO = Globals.Configuration.DataTables.LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == (int)LookupType.Diary.Provider).LOOKUP_CODE_NO;
 
 			using (var box = new DiaryEntryAccommodationProvider(newRow, true))
 			{

@@ -94,7 +94,7 @@ namespace SelnoVel.Stars.Forms
         {
             Globals.Configuration.BindLocationComboBox(comboLocation, true, "(All)");
 
-            using (DrawdownsTableAdapters.CRSE_TYPETableAdapter ctta = new DrawdownsTableAdapters.CRSE_TYPETableAdapter().NoTimeout())
+            using (DataSets.DrawdownsTableAdapters.CRSE_TYPETableAdapter ctta = new DataSets.DrawdownsTableAdapters.CRSE_TYPETableAdapter().NoTimeout())
             {
                 ctta.Fill(drawdowns.CRSE_TYPE);
             }

@@ -27,7 +27,7 @@ namespace SelnoVel.Stars.Forms
             _dataLoadHelper.TryLoad(() => cRSE_TYPETableAdapter.Fill(enrolmentReport.CRSE_TYPE), "Faculty List");
             _dataLoadHelper.ShowWarningIfNeeded();
 
-            Globals.Configuration.BindLocationComboBox(comboLocation, required: true, nullValue: "(All)", nullFirst: true);
+            Globals.Configuration.BindLocationComboBox(comboLocation, addNull: true, nullString: "(All)");
             // DBNull stands for "all faculties", which is what RunQuery maps to a null filter.
             comboFaculty.SelectedValue = DBNull.Value;
             LoadVisaTypes();

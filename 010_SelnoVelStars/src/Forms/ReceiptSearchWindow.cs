@@ -110,7 +110,7 @@ namespace SelnoVel.Stars.Forms
         private void ShowReceipt(int rowIndex)
         {
             int receiptNo = (int)((DataRowView)dataGrid.Rows[rowIndex].DataBoundItem).Row["RECEIPT_NO"];
-            using (var dialog = new ReceiptInfoDialog(receiptNo))
+            using (var dialog = new Dialogs.ReceiptInfoDialog(receiptNo))
                 dialog.ShowDialog(this);
         }
 

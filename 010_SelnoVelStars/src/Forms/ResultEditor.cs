@@ -292,7 +292,7 @@ namespace SelnoVel.Stars.Forms
 
     void SaveData()
     {
-      using (var adapter = new QueriesTableAdapter().NoTimeout())
+      using (var adapter = new DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter().NoTimeout())
       {
         IEnumerable<RESULT_SCORESRow> scores =
           _resultScoresTable.Where(score => score.ENG_RESULT_NO == _englishResultsRow.ENG_RESULT_NO);

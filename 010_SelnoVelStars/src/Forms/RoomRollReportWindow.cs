@@ -51,7 +51,7 @@ namespace SelnoVel.Stars.Forms {
             _dataLoadHelper.TryLoad(() => cRSE_TYPETableAdapter.Fill(roomRollReport.CRSE_TYPE), "Faculty List");
             _dataLoadHelper.ShowWarningIfNeeded();
 
-            Globals.Configuration.BindLocationComboBox(comboLocation, editLocationAllowed: false);
+            Globals.Configuration.BindLocationComboBox(comboLocation);
             // Starts the faculty filter at "none", which RunReport treats as all faculties.
             comboFaculty.SelectedValue = DBNull.Value;
             comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList());

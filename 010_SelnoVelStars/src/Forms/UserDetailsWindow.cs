@@ -110,7 +110,7 @@ namespace SelnoVel.Stars.Forms
 
         private void InitializeBindings()
         {
-            Globals.Configuration.BindLocationComboBox(comboLocation, includeAll: false, bindingSource: null, hideForHeadOffice: true);
+            Globals.Configuration.BindLocationComboBox(comboLocation, addNull: false);
             var helper = new StarsConfiguration.BindingHelper(this);
             helper.AddControlRange(comboLocation);
         }
