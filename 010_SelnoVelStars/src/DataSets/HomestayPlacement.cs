@@ -180,6 +180,26 @@ namespace SelnoVel.Stars.DataSets.HomestayPlacementTableAdapters
         public virtual HomestayPlacement.CUSTOMER_CATEGORYDataTable GetData() => GetDataWith<HomestayPlacement.CUSTOMER_CATEGORYDataTable>(0);
     }
 
+    public partial class P_LIST_AVAILABLE_BEDS_FOR_FAMTableAdapter : TypedTableAdapter
+    {
+        protected override SqlCommand[] InitCommandCollection() => new[]
+        {
+            Procedure("dbo.P_LIST_AVAILABLE_BEDS_FOR_FAM", P("@FAMILY_NO", SqlDbType.Int), P("@FROM_DATE", SqlDbType.DateTime), P("@TO_DATE", SqlDbType.DateTime), P("@OFFER_ITEM_NO", SqlDbType.Int), P("@HOMESTAY_NO", SqlDbType.Int), P("@TOUR_GROUP_STUDENT_ID", SqlDbType.Int)),
+        };
+
+        public virtual int Fill(HomestayPlacement.P_LIST_AVAILABLE_BEDS_FOR_FAMDataTable dataTable, int? FAMILY_NO, DateTime? FROM_DATE, DateTime? TO_DATE, int? OFFER_ITEM_NO, int? HOMESTAY_NO, int? TOUR_GROUP_STUDENT_ID) => FillWith(0, dataTable, FAMILY_NO, FROM_DATE, TO_DATE, OFFER_ITEM_NO, HOMESTAY_NO, TOUR_GROUP_STUDENT_ID);
+    }
+
+    public partial class P_LIST_AVAILABLE_HOMESTAY_FAMTableAdapter : TypedTableAdapter
+    {
+        protected override SqlCommand[] InitCommandCollection() => new[]
+        {
+            Procedure("dbo.P_LIST_AVAILABLE_HOMESTAY_FAM", P("@FROM_DATE", SqlDbType.DateTime), P("@TO_DATE", SqlDbType.DateTime), P("@OFFER_ITEM_NO", SqlDbType.Int), P("@HOMESTAY_NO", SqlDbType.Int), P("@TOUR_GROUP_STUDENT_ID", SqlDbType.Int)),
+        };
+
+        public virtual int Fill(HomestayPlacement.P_LIST_AVAILABLE_HOMESTAY_FAMDataTable dataTable, DateTime? FROM_DATE, DateTime? TO_DATE, int? OFFER_ITEM_NO, int? HOMESTAY_NO, int? TOUR_GROUP_STUDENT_ID) => FillWith(0, dataTable, FROM_DATE, TO_DATE, OFFER_ITEM_NO, HOMESTAY_NO, TOUR_GROUP_STUDENT_ID);
+    }
+
     public partial class QueriesTableAdapter : TypedTableAdapter
     {
         protected override SqlCommand[] InitCommandCollection() => new[]

@@ -310,7 +310,7 @@ namespace SelnoVel.Stars.Forms {
             // The images travel as Base64 strings because report parameters only hold text.
             // SessionName indexes ClassSessions by the session number, so the number must exist in
             // that collection.
-            this.ReportView.LocalReport.SetParameters(
+            this.ReportView.LocalReport.SetParameters(new[] {
                 new ReportParameter("WeekStartMonday", arguments.Date.ToString(System.Globalization.CultureInfo.CurrentCulture)),
                 new ReportParameter("SessionName", Globals.Configuration.ClassSessions[arguments.SessionNo]),
                 new ReportParameter("CheckBoxCount", arguments.CheckBoxCount.ToString()),
@@ -319,7 +319,7 @@ namespace SelnoVel.Stars.Forms {
                 new ReportParameter("AttendanceBoxesImage", Convert.ToBase64String( image )),
                 new ReportParameter("AttendanceBoxesImageHoliday", Convert.ToBase64String( holidaysImage )),
                 new ReportParameter("SignatureLineOption", ((int)arguments.SignatureLineOption).ToString())
-            );
+            });
         }
 
         /// <summary>

@@ -257,13 +257,13 @@ namespace SelnoVel.Stars.Forms
             var multipleSurveys = (raw_args.selectedSurveys == null || raw_args.selectedSurveys.Skip(1).Any()).ToString();
             // SortOption is sent as the enum's integer, 1 to 3, so the report's expressions depend
             // on those values staying fixed.
-            ReportView.LocalReport.SetParameters(
+            ReportView.LocalReport.SetParameters(new[] {
                 new Microsoft.Reporting.WinForms.ReportParameter("FromDate", raw_args.FromDate.ToString(System.Globalization.CultureInfo.CurrentCulture)),
                 new Microsoft.Reporting.WinForms.ReportParameter("ToDate", raw_args.ToDate.ToString(System.Globalization.CultureInfo.CurrentCulture)),
                 new Microsoft.Reporting.WinForms.ReportParameter("MultipleSurveyTypes", multipleSurveys),
                 new Microsoft.Reporting.WinForms.ReportParameter("SortOption", ((int)raw_args.sortOption).ToString()),
                 new Microsoft.Reporting.WinForms.ReportParameter("ShowDetails", raw_args.ShowDetails.ToString())
-                );
+                });
         }
 
         private void ShowProcessingAnimation(bool UseReportArea)

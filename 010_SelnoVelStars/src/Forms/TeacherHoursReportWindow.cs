@@ -133,7 +133,7 @@ namespace SelnoVel.Stars.Forms
 
                 for (var date = arguments.fromDate; date <= arguments.toDate; date = date.AddDays(1))
                 {
-                    if (Globals.Configuration.OperatingWeekType == Enumerations.OperatingWeekTypes.MondayToFriday &&
+                    if (Globals.Configuration.OperatingWeekType == StarsDB.Enums.OperatingWeekType.MondayToFriday &&
                         (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday))
                         continue;
                     
@@ -184,7 +184,7 @@ namespace SelnoVel.Stars.Forms
                                 // Weekend rows are skipped when the week is Monday to Friday. No
                                 // column was created for those dates, so writing to them would
                                 // fail.
-                                if (Globals.Configuration.OperatingWeekType == Enumerations.OperatingWeekTypes.MondayToFriday &&
+                                if (Globals.Configuration.OperatingWeekType == StarsDB.Enums.OperatingWeekType.MondayToFriday &&
                                     (fullDate.DayOfWeek == DayOfWeek.Saturday ||
                                      fullDate.DayOfWeek == DayOfWeek.Sunday))
                                 {
@@ -253,7 +253,7 @@ namespace SelnoVel.Stars.Forms
                 }
                 for (var date = arguments.fromDate; date <= arguments.toDate; date = date.AddDays(1))
                 {
-                    if (Globals.Configuration.OperatingWeekType == Enumerations.OperatingWeekTypes.MondayToFriday &&
+                    if (Globals.Configuration.OperatingWeekType == StarsDB.Enums.OperatingWeekType.MondayToFriday &&
                         (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday))
                         continue;
                     streditedHeadr += " ";
@@ -322,7 +322,7 @@ namespace SelnoVel.Stars.Forms
                                 // Weekend columns are left out under a Monday-to-Friday week, so a
                                 // weekend row returned by the query has no column to go into and
                                 // is skipped.
-                                if (Globals.Configuration.OperatingWeekType == Enumerations.OperatingWeekTypes.MondayToFriday &&
+                                if (Globals.Configuration.OperatingWeekType == StarsDB.Enums.OperatingWeekType.MondayToFriday &&
                                     (fullDate.DayOfWeek == DayOfWeek.Saturday ||
                                      fullDate.DayOfWeek == DayOfWeek.Sunday))
                                 {

@@ -220,7 +220,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             base.OnFinished();
             // NoTimeout wraps the adapter, which is used for the stored procedure calls on this
             // finish.
-            using (DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter adapter = SelnoVel.Stars.Forms.ExtendedTableAdapter.NoTimeout(new DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter()))
+            using (DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter adapter = SelnoVel.Stars.ExtendedTableAdapter.NoTimeout(new DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter()))
             {
                 int userNo = Globals.CurrentUser.UserNo;
                 StarsDB.Enums.AddEnrolPeriodTypeNo? enrolPeriodTypeNo;
@@ -302,7 +302,7 @@ namespace SelnoVel.Stars.Forms.Wizards
                 } //switch
                 if (enrolPeriodTypeNo.HasValue)
                 {
-                    using (DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter insertPeriodAdapter = SelnoVel.Stars.Forms.ExtendedTableAdapter.NoTimeout(new DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter()))
+                    using (DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter insertPeriodAdapter = SelnoVel.Stars.ExtendedTableAdapter.NoTimeout(new DataSets.LanguageEnrolDetailTableAdapters.QueriesTableAdapter()))
                     {
                         // The period row is written through a second adapter after any invoice
                         // calls have completed.

@@ -328,11 +328,11 @@ namespace SelnoVel.Stars.Forms.Wizards
             // everything except reinstate. A status not listed here leaves every link enabled.
             switch (this.enrolStatus)
             {
-                case EnrolmentStatus.Pending:
+                case EnrolmentStatus.NotStarted:
                 case EnrolmentStatus.Current:
-                case EnrolmentStatus.Suspended: 
-                case EnrolmentStatus.Concluded: 
-                case EnrolmentStatus.Break:
+                case EnrolmentStatus.OnLeave: 
+                case EnrolmentStatus.Finished: 
+                case EnrolmentStatus.Quotation:
                     this.ReinstateLink.Enabled = false;
                     break;
                 case EnrolmentStatus.Cancelled: 

@@ -279,10 +279,10 @@ namespace SelnoVel.Stars.Forms.Wizards
             // commission boxes are disabled further down.
             this.hasAgent = !enrolDetails.IsAGENT_NONull() && !(enrolDetails.AGENT_NO == 1); // 1 = NONE Agent
 
-            // A shortened enrolment takes its length from the last shorten-or-extend period, not
-            // from the course length. Last throws if a shortened enrolment has no such period.
-            this.enrolLength = enrolDetails.STATUS_NO == (int) EnrolmentStatus.Shortened
-                ? languageEnrolDetail.ENROL_PERIOD.Last(per => per.TYPE_NO == (int) PeriodType.ShortenOrExtend).ENROL_LENGTH
+            // A cancelled enrolment takes its length from the last shorten-or-extend period, not
+            // from the course length. Last throws if a cancelled enrolment has no such period.
+            this.enrolLength = enrolDetails.STATUS_NO == (int) EnrolmentStatus.Cancelled
+                ? languageEnrolDetail.ENROL_PERIOD.Last(per => per.TYPE_NO == (int) EnrolPeriodType.Shorten || per.TYPE_NO == (int) EnrolPeriodType.Extend).ENROL_LENGTH
                 : enrolDetails.CRSE_LEN;
             this.enrolStart = enrolDetails.ST_DATE;
             this.enrolFinish = enrolDetails.IsEND_DATENull() ? default(DateTime?) : enrolDetails.END_DATE;
@@ -301,10 +301,10 @@ namespace SelnoVel.Stars.Forms.Wizards
             switch(enrolStatus)
             {
                 case EnrolmentStatus.Current:
-                case EnrolmentStatus.Graduated:
+                case EnrolmentStatus.Quotation:
                 case EnrolmentStatus.Finished:
-                case EnrolmentStatus.Deferred:
-                case EnrolmentStatus.Withdrawn:
+                case EnrolmentStatus.NotStarted:
+                case EnrolmentStatus.OnLeave:
                     ReinstateLink.Enabled = false;
                     break;
                 case EnrolmentStatus.Cancelled:

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Microsoft.WindowsAzure.Storage.Auth;
 using Microsoft.WindowsAzure.Storage.Blob;
 
@@ -32,6 +34,13 @@ namespace SelnoVel.Stars.Azure.Storage
         /// Built on first read with DefaultCredentials; building contacts storage.
         /// </summary>
         public static Templates Instance => _instance ?? (_instance = new Templates(DefaultCredentials));
+
+        /// <summary>Uploads the template file at <paramref name="fileName"/> as a new blob and returns its id.</summary>
+        public Guid Upload(string fileName)
+        {
+            using (var file = File.OpenRead(fileName))
+                return Create(file);
+        }
 
     }
 }
