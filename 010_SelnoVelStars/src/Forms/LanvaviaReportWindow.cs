@@ -207,10 +207,10 @@ namespace SelnoVel.Stars.Forms
 								switch (studentReader.GetFieldValueOrDefault<string>(5))
 								{
 									case "Male":
-										record.LearnerGenderCode = LanvaviaGender.M;
+										record.LearnerGenderCode = LanvaviaGender.Male;
 										break;
 									case "Female":
-										record.LearnerGenderCode = LanvaviaGender.F;
+										record.LearnerGenderCode = LanvaviaGender.Female;
 										break;
 									default:
 										this.ReportError($"Student {record.ProviderStudentId}: Invalid gender");
@@ -260,7 +260,7 @@ namespace SelnoVel.Stars.Forms
 								switch (type)
 								{
 									case StudentType.OverseasStudent:
-										record.LearnerCourseFeePayingStatus = FeePayingStatus.F;
+										record.LearnerCourseFeePayingStatus = FeePayingStatus.InternationalFeePayingLearners;
 										if (string.IsNullOrEmpty(visa))
 										{
 											this.ReportError($"Student {record.ProviderStudentId}: Visa type is required if the student is an Overseas Student");
@@ -276,7 +276,7 @@ namespace SelnoVel.Stars.Forms
 										}
 										break;
 									case StudentType.LocalStudent:
-										record.LearnerCourseFeePayingStatus = FeePayingStatus.E;
+										record.LearnerCourseFeePayingStatus = FeePayingStatus.DomesticFullFeePayingLearners;
 										break;
 									default:
 										throw new ArgumentOutOfRangeException();

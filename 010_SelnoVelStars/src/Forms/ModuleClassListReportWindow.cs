@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Linq;
 using System.ComponentModel;
 using SelnoVel.Stars.DataSets.ModuleRollReportTableAdapters;
 using Microsoft.Reporting.WinForms;
