@@ -46,7 +46,7 @@ namespace SelnoVel.Stars
             return SmartPlural(value, singular, singular + "s");
         }
 
-        public static string SmartPlural<T>(T value, string singular, string plural) where T : struct
+        public static string SmartPlural<T>(this T value, string singular, string plural) where T : struct
         {
             return value.Equals(Convert.ChangeType(1, typeof(T)))
                 ? singular
