@@ -19,18 +19,20 @@ namespace SelnoVel.Stars.Forms
         private static readonly string _apilink = Globals.Configuration.__MoodleAPILink;
 
         private readonly UserDetail.USERSRow _user;
+        private readonly string _email;
 
         public UserToMoodle(int userNo)
         {
             using (var adapter = new USERSTableAdapter().NoTimeout())
                 _user = adapter.GetData(userNo)[0];
+            _email = _user.IsNull("Email") ? null : _user.Email;
 
             Text = "Add to Moodle";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;
             ClientSize = new System.Drawing.Size(360, 110);
-            var labelUser = new Label { Left = 12, Top = 12, Width = 336, Height = 40, Text = Util.FormatName(_user.FNAME, null, _user.LNAME) + "\n" + _user.Email };
+            var labelUser = new Label { Left = 12, Top = 12, Width = 336, Height = 40, Text = Util.FormatName(_user.FNAME, null, _user.LNAME) + "\n" + _email };
             var buttonAdd = new Button { Text = "Add", Left = 192, Top = 72, Width = 75 };
             var buttonCancel = new Button { Text = "Cancel", Left = 273, Top = 72, Width = 75, DialogResult = DialogResult.Cancel };
             buttonAdd.Click += buttonAdd_Click;
@@ -41,13 +43,13 @@ namespace SelnoVel.Stars.Forms
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(_user.Email))
+            if (string.IsNullOrEmpty(_email))
             {
                 MessageBox.Show(this, "User cannot be added to Moodle, Email address is missing", "Moodle Synchronization");
                 return;
             }
 
-            string userName = _user.Email.ToLower();
+            string userName = _email.ToLower();
             const string password = "changeme";
             string contents;
             using (var client = new WebClient())
