@@ -185,6 +185,8 @@ namespace SelnoVel.Stars.DataSets
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new TOUR_GROUP_AIRPORT_STUDENTSRow(builder);
+            public TOUR_GROUP_AIRPORT_STUDENTSRow NewTOUR_GROUP_AIRPORT_STUDENTSRow() => (TOUR_GROUP_AIRPORT_STUDENTSRow)NewRow();
+            public void AddTOUR_GROUP_AIRPORT_STUDENTSRow(TOUR_GROUP_AIRPORT_STUDENTSRow row) => Rows.Add(row);
 
             public DataColumn TOUR_GROUP_AIRPORT_IDColumn => Columns["TOUR_GROUP_AIRPORT_ID"];
             public DataColumn TOUR_GROUP_STUDENT_IDColumn => Columns["TOUR_GROUP_STUDENT_ID"];
