@@ -746,6 +746,8 @@ namespace SelnoVel.Stars
 
 			public enum ModuleAttendance : int
 			{
+				[Description("Not Entered")]
+				NotEntered = -1,
 				[Description("Present")]
 				Present = 0,
 				[Description("Absent")]
@@ -1025,6 +1027,8 @@ namespace SelnoVel.Stars
 
 				public enum FeeDefNo
 				{
+					[Description("None")]
+					None = 0,
 					[Description("Tuition")]
 					Tuition = 1,
 					[Description("Agent Fee")]

@@ -294,7 +294,7 @@ namespace SelnoVel.Stars
               ON OFFER_HOLIDAY_ITEM.OFFER_NO = OFFER.OFFER_NO
             WHERE OFFER.OFFER_NO = @OfferNo";
 
-            using (var starsDB = new StarsDB(transactionIsolation: true))
+            using (var starsDB = new StarsDB(true))
             using (var holidayQuery = starsDB.NewCommand(sql))
             {
                 holidayQuery.Parameters.AddWithValue("@OfferNo", offerNo);
@@ -1151,7 +1151,7 @@ namespace SelnoVel.Stars
             // This opens its own connection, separate from the table adapters used above.
             var holidays = new List<List<KeyValuePair<string, string>>>();
 
-            using (var starsDB = new StarsDB(transactionIsolation: true))
+            using (var starsDB = new StarsDB(true))
             using (var holidayQuery = starsDB.NewCommand(sql))
             {
                 holidayQuery.Parameters.AddWithValue("@EnrolNo", enrolNo);
@@ -1242,6 +1242,57 @@ namespace SelnoVel.Stars
             }
 
             Add("AGENTGRID6", dueRecords);
+
+            return this;
+        }
+
+        /// <summary>
+        /// Adds STUDENT_ACCOUNT, one row per invoiced instalment of all the student's enrolments
+        /// in invoice date order, with the running balance the view carries.
+        /// </summary>
+        public TableBookmarks AddStudentTables(int studentNo)
+        {
+            if (!_t.Uses("STUDENT_ACCOUNT")) return this;
+
+            var accountRows = new List<StudentAccountData>();
+            using (var adapter = new STUDENT_ACCOUNT_INSTALLMENTSTableAdapter().NoTimeout())
+                foreach (var row in adapter.GetDataByStudentNo(studentNo))
+                    accountRows.Add(new StudentAccountData
+                    {
+                        EDATE = row["INVOICE_DATE"] as DateTime?,
+                        ACTIVITY = row["FEE_NAME"] as string,
+                        REFERENCE = row["INVOICE_NO"].ToString(),
+                        AMOUNT = row["AMOUNT"] as decimal?,
+                        INV_AMOUNT = row["DEBIT_AMOUNT"] as decimal?,
+                        CREDIT_AMOUNT = row["CREDIT_AMOUNT"] as decimal?,
+                        BALANCE_AMOUNT = row["BALANCE"] as decimal?,
+                    });
+
+            Add("STUDENT_ACCOUNT", accountRows.Select(data => new List<KeyValuePair<string, string>>(7)
+            {
+                new KeyValuePair<string, string>("EDATE", string.Format("{0:d}", data.EDATE)),
+                new KeyValuePair<string, string>("ACTIVITY", data.ACTIVITY),
+                new KeyValuePair<string, string>("REFERENCE", data.REFERENCE),
+                new KeyValuePair<string, string>("AMOUNT", string.Format("{0:c}", data.AMOUNT)),
+                new KeyValuePair<string, string>("INV_AMOUNT", string.Format("{0:c}", data.INV_AMOUNT)),
+                new KeyValuePair<string, string>("CREDIT_AMOUNT", string.Format("{0:c}", data.CREDIT_AMOUNT)),
+                new KeyValuePair<string, string>("BALANCE_AMOUNT", string.Format("{0:c}", data.BALANCE_AMOUNT)),
+            }).ToList());
+
+            return this;
+        }
+
+        /// <summary>
+        /// Adds RECEIPT_DETAILS, one row per receipt line with its amount.
+        /// </summary>
+        public TableBookmarks AddReceiptTables(int receiptNo)
+        {
+            using (var adapter = new RECEIPT_DETAILTableAdapter().NoTimeout())
+            using (var details = adapter.GetData(receiptNo))
+                Add("RECEIPT_DETAILS", details.Select(row => new List<KeyValuePair<string, string>>(1)
+                {
+                    new KeyValuePair<string, string>("AMOUNT", string.Format("{0:c}", row.AMOUNT)),
+                }).ToList());
 
             return this;
         }

@@ -22,7 +22,6 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Key(false, Column("COURSE_NO", typeof(int)));
-                Column("PRODUCT_NO", typeof(int));
                 Column("CODE", typeof(string));
                 Column("NAME", typeof(string));
                 Column("DISPLAY_NAME", typeof(string));
@@ -40,12 +39,12 @@ namespace SelnoVel.Stars.DataSets
                 Column("WEEK_FLAG", typeof(short));
                 Column("CRICOS_CODE", typeof(string));
                 Column("CRICOS_NAME", typeof(string));
+                Column("PRODUCT_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new COURSERow(builder);
 
             public DataColumn COURSE_NOColumn => Columns["COURSE_NO"];
-            public DataColumn PRODUCT_NOColumn => Columns["PRODUCT_NO"];
             public DataColumn CODEColumn => Columns["CODE"];
             public DataColumn NAMEColumn => Columns["NAME"];
             public DataColumn DISPLAY_NAMEColumn => Columns["DISPLAY_NAME"];
@@ -63,6 +62,7 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn WEEK_FLAGColumn => Columns["WEEK_FLAG"];
             public DataColumn CRICOS_CODEColumn => Columns["CRICOS_CODE"];
             public DataColumn CRICOS_NAMEColumn => Columns["CRICOS_NAME"];
+            public DataColumn PRODUCT_NOColumn => Columns["PRODUCT_NO"];
             public void RemoveCOURSERow(COURSERow row) => Rows.Remove(row);
             public COURSERow FindByCOURSE_NO(int COURSE_NO) => (COURSERow)Rows.Find(new object[] { COURSE_NO });
         }
@@ -72,7 +72,6 @@ namespace SelnoVel.Stars.DataSets
             internal COURSERow(DataRowBuilder builder) : base(builder) { }
 
             public int COURSE_NO { get => GetValue<int>("COURSE_NO"); set => this["COURSE_NO"] = value; }
-            public int PRODUCT_NO { get => GetValue<int>("PRODUCT_NO"); set => this["PRODUCT_NO"] = value; }
             public string CODE { get => GetValue<string>("CODE"); set => this["CODE"] = value; }
             public string NAME { get => GetValue<string>("NAME"); set => this["NAME"] = value; }
             public string DISPLAY_NAME { get => GetValue<string>("DISPLAY_NAME"); set => this["DISPLAY_NAME"] = value; }
@@ -90,9 +89,8 @@ namespace SelnoVel.Stars.DataSets
             public short WEEK_FLAG { get => GetValue<short>("WEEK_FLAG"); set => this["WEEK_FLAG"] = value; }
             public string CRICOS_CODE { get => GetValue<string>("CRICOS_CODE"); set => this["CRICOS_CODE"] = value; }
             public string CRICOS_NAME { get => GetValue<string>("CRICOS_NAME"); set => this["CRICOS_NAME"] = value; }
+            public int PRODUCT_NO { get => GetValue<int>("PRODUCT_NO"); set => this["PRODUCT_NO"] = value; }
             public bool IsCOURSE_NONull() => IsNull("COURSE_NO");
-            public bool IsPRODUCT_NONull() => IsNull("PRODUCT_NO");
-            public void SetPRODUCT_NONull() => this["PRODUCT_NO"] = Convert.DBNull;
             public bool IsNAMENull() => IsNull("NAME");
             public bool IsCRT_NONull() => IsNull("CRT_NO");
             public bool IsLOCATION_NONull() => IsNull("LOCATION_NO");
@@ -137,7 +135,7 @@ namespace SelnoVel.Stars.DataSets.CourseSimpleTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text(@"SELECT C.COURSE_NO, C.PRODUCT_NO, P.CODE, P.NAME, P.DISPLAY_NAME, C.COURSE_LEN, P.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.LOCATION_NO, C.MODULE_COUNT, C.MODULE_MINUTES, C.HRS_WEEK, P.RATE_1, P.RATE_2, P.STATUS_NO, C.WEEK_FLAG, C.CRICOS_CODE, C.CRICOS_NAME
+            Text(@"SELECT C.COURSE_NO, P.CODE, P.NAME, P.DISPLAY_NAME, C.COURSE_LEN, P.CRT_NO, CT.CRT_NAME, CT.CRT_TYPE, CT.LOCATION_NO, C.MODULE_COUNT, C.MODULE_MINUTES, C.HRS_WEEK, P.RATE_1, P.RATE_2, P.STATUS_NO, C.WEEK_FLAG, C.CRICOS_CODE, C.CRICOS_NAME, C.PRODUCT_NO
 FROM COURSE C INNER JOIN PRODUCT P ON P.PRODUCT_NO = C.PRODUCT_NO INNER JOIN CRSE_TYPE CT ON CT.CRT_NO = P.CRT_NO ORDER BY P.CODE"),
         };
 

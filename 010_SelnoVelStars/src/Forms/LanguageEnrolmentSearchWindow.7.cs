@@ -14,7 +14,6 @@ using static SelnoVel.Stars.DataSets.Avetmiss;
 using static SelnoVel.Stars.DataSets.LanguageEnrolSimple;
 using static SelnoVel.Stars.DataSets.SystemConfiguration;
 using SelnoVel.Stars.Email;
-using SelnoVel.Stars.Forms.Controls;
 using SelnoVel.Stars.Forms.Dialogs;
 using SelnoVel.Stars.Forms.Wizards;
 using SelnoVel.Stars.Properties;
@@ -28,7 +27,7 @@ namespace SelnoVel.Stars.Forms
     {
         private void DoWordMerge()
         {
-            var dlg = new WordMergeOptionsDialog(WordMergeOptionsDialog.WordMergeOptionsTemplateTypes.General);
+            var dlg = new WordMergeOptionsDialog((short)StarsDB.Codes.WordTemplates.Enrolment);
             
             if (dlg.ShowDialog(this) == DialogResult.OK && dlg.SelectedTemplates.Count > 0)
             {

@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using SelnoVel.Stars.DataSets.ModuleListReportTableAdapters;
 using SelnoVel.Stars.Properties;
 using static SelnoVel.Stars.DataSets.ModuleListReport;
-using static SelnoVel.Stars.Forms.ReportWindowSupport;
+using static SelnoVel.Stars.ReportWindowSupport;
 
 namespace SelnoVel.Stars.Forms
 {

@@ -51,13 +51,13 @@ namespace SelnoVel.Stars.Forms {
             _dataLoadHelper.TryLoad(() => cRSE_TYPETableAdapter.Fill(roomRollReport.CRSE_TYPE), "Faculty List");
             _dataLoadHelper.ShowWarningIfNeeded();
 
-            Globals.Configuration.BindLocationComboBox(comboLocation, editLocationAllowed: false);
+            Globals.Configuration.BindLocationComboBox(comboLocation);
             // Starts the faculty filter at "none", which RunReport treats as all faculties.
             comboFaculty.SelectedValue = DBNull.Value;
             comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList());
             labelLocation.DataBindings.Add("Visible", Globals.Configuration, "MultiLocation");
             comboLocation.DataBindings.Add("Visible", Globals.Configuration, "MultiLocation");
-            comboSignatureLineOption.BindKvpList(Util.EnumToList<SignatureLineOptions>(useDescription: false));
+            comboSignatureLineOption.BindKvpList(Util.EnumToList<SignatureLineOptions>(castKeyAsObject: false));
             comboSignatureLineOption.SelectedValue = (SignatureLineOptions)Settings.Default.RoomRollReportSignatureLineOption;
             // Protects the location combo during a configuration reload.
             var reloadProtector = new StarsConfiguration.ReloadProtector(this);
@@ -310,7 +310,7 @@ namespace SelnoVel.Stars.Forms {
             // The images travel as Base64 strings because report parameters only hold text.
             // SessionName indexes ClassSessions by the session number, so the number must exist in
             // that collection.
-            this.ReportView.LocalReport.SetParameters(
+            this.ReportView.LocalReport.SetParameters(new[] {
                 new ReportParameter("WeekStartMonday", arguments.Date.ToString(System.Globalization.CultureInfo.CurrentCulture)),
                 new ReportParameter("SessionName", Globals.Configuration.ClassSessions[arguments.SessionNo]),
                 new ReportParameter("CheckBoxCount", arguments.CheckBoxCount.ToString()),
@@ -319,7 +319,7 @@ namespace SelnoVel.Stars.Forms {
                 new ReportParameter("AttendanceBoxesImage", Convert.ToBase64String( image )),
                 new ReportParameter("AttendanceBoxesImageHoliday", Convert.ToBase64String( holidaysImage )),
                 new ReportParameter("SignatureLineOption", ((int)arguments.SignatureLineOption).ToString())
-            );
+            });
         }
 
         /// <summary>

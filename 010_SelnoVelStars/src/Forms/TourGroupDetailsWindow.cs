@@ -333,7 +333,7 @@ namespace SelnoVel.Stars.Forms
 
         
 
-        P_LIST_AGENT_COMMISSION_NEWTableAdapter commissionInfoTableAdapter = ExtendedTableAdapter.NoTimeout(new P_LIST_AGENT_COMMISSION_NEWTableAdapter());
+        DataSets.OfferDetailTableAdapters.P_LIST_AGENT_COMMISSION_NEWTableAdapter commissionInfoTableAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.OfferDetailTableAdapters.P_LIST_AGENT_COMMISSION_NEWTableAdapter());
 		AGENT_TAX_RATETableAdapter taxInfoTableAdapter = ExtendedTableAdapter.NoTimeout(new AGENT_TAX_RATETableAdapter());
 		TourGroupSimple tourGroupSimple = new TourGroupSimple();
 
@@ -357,7 +357,7 @@ namespace SelnoVel.Stars.Forms
 
 			_dataLoadHelper = new DataLoadHelper(this);
 
-            this.Globals.SetStatus("Gathering Data...");
+            Globals.SetStatus("Gathering Data...");
 
             // The wait cursor covers the whole load and is restored when the using block ends,
             // including when an exception is thrown. The status is reset to "Ready" only if the
@@ -443,7 +443,7 @@ namespace SelnoVel.Stars.Forms
 				// load as if the user had picked a location.
 				comboLocation.SelectedIndexChanged += comboLocation_SelectedIndexChanged;
 
-                this.Globals.SetStatus("Ready");
+                Globals.SetStatus("Ready");
             }
         }
 

@@ -9,7 +9,6 @@ using static SelnoVel.Stars.StarsDB.Enums;
 using SelnoVel.Stars.DataSets.ModuleClassesTableAdapters;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Win32API;
-using SelnoVel.Stars.Forms.Controls;
 using static SelnoVel.Stars.StarsConfiguration;
 using static SelnoVel.Stars.StarsConfiguration.DataAbstraction;
 #endregion
@@ -743,7 +742,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
             // A click with no row recorded does nothing.
             if (attendanceMenuShowingForRow == null) return;
 
-            attendanceMenuShowingForRow.ABSENCE_COUNTED = (int)moduleAttendance;
+            attendanceMenuShowingForRow.ABSENCE_COUNTED = (short)moduleAttendance;
         }
         private void AttendanceMenuItemPresent_Click(object sender, EventArgs e) {
             SetAttendance(ModuleAttendance.Present);
