@@ -38,8 +38,6 @@ namespace SelnoVel.Stars.DataSets
                 Column("BSB_NO", typeof(string));
                 Column("PAYEE", typeof(string));
                 Column("PAYMENT_TYPE", typeof(short));
-                Column("STUD_NO_TEXT", typeof(string));
-                Column("INVOICE_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AgentFeesRow(builder);
@@ -66,8 +64,6 @@ namespace SelnoVel.Stars.DataSets
             public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
             public int IND_NO { get => GetValue<int>("IND_NO"); set => this["IND_NO"] = value; }
-            public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
-            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
             public string FEE_CODE { get => GetValue<string>("FEE_CODE"); set => this["FEE_CODE"] = value; }
             public string FEE_NAME { get => GetValue<string>("FEE_NAME"); set => this["FEE_NAME"] = value; }
@@ -148,8 +144,6 @@ namespace SelnoVel.Stars.DataSets
                 Column("BSB_NO", typeof(string));
                 Column("PAYEE", typeof(string));
                 Column("PAYMENT_TYPE", typeof(short));
-                Column("STUD_NO_TEXT", typeof(string));
-                Column("INVOICE_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new HOMESTAY_PAYMENTSRow(builder);
@@ -180,9 +174,7 @@ namespace SelnoVel.Stars.DataSets
             public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
             public int HOMESTAY_PAY_NO { get => GetValue<int>("HOMESTAY_PAY_NO"); set => this["HOMESTAY_PAY_NO"] = value; }
             public int IND_NO { get => GetValue<int>("IND_NO"); set => this["IND_NO"] = value; }
-            public int INVOICE_NO { get => GetValue<int>("INVOICE_NO"); set => this["INVOICE_NO"] = value; }
             public int STUD_NO { get => GetValue<int>("STUD_NO"); set => this["STUD_NO"] = value; }
-            public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public int FAMILY_NO { get => GetValue<int>("FAMILY_NO"); set => this["FAMILY_NO"] = value; }
             public string FAMILY_NAME { get => GetValue<string>("FAMILY_NAME"); set => this["FAMILY_NAME"] = value; }
             public string FIRST_NAMES { get => GetValue<string>("FIRST_NAMES"); set => this["FIRST_NAMES"] = value; }
