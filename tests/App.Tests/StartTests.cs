@@ -61,14 +61,15 @@ namespace App.Tests
         }
 
         [Fact]
-        public void AMenuNodeSendsItsActionAndAHeadingSendsNone()
+        public void AMenuNodeSendsItsActionToTheMenuHandlerAndAHeadingSendsNone()
         {
             using (var form = new StarsForm(false, true))
             {
                 var tree = new TreeView();
-                XMLTreeNodeReader.PopulateFromString("<NODES><NODE CAPTION='Reports'><NODE CAPTION='Absence' ACTION='AbsenceReport' /></NODE></NODES>", tree.Nodes);
+                XMLTreeNodeReader.PopulateFromString("<NODES><NODE CAPTION='Reports' /></NODES>", tree.Nodes);
                 Assert.Null(form.RunMenuNode(tree.Nodes[0]));
-                Assert.Equal("AbsenceReport", form.RunMenuNode(tree.Nodes[0].Nodes[0]));
+                form.RunMenuAction("Lanvavia", true);
+                Assert.IsType<LanvaviaReportWindow>(Assert.Single(form.MdiChildren));
             }
         }
 

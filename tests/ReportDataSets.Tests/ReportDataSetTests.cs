@@ -19,7 +19,7 @@ namespace ReportDataSets.Tests
         [Fact]
         public void ThePeriodReportRunsItsProcedureWithThePeriodAfterTheAsOfDate()
         {
-            var adapter = new UnearnedFees();
+            var adapter = new UnearnedFees { Connection = new SqlConnection() };
             var table = new UnearnedFeesReport().P_UNEARNED_FEES_REPORT;
             DateTime from = new DateTime(2026, 1, 1), to = new DateTime(2026, 6, 30), asOf = new DateTime(2026, 7, 1);
             // No database here: the fill stops when the connection opens, after its command is set.

@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DataSets.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ReportDataSets.Tests")]
 
 namespace SelnoVel.Stars.DataSets
 {
