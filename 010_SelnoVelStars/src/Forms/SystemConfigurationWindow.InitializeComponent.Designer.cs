@@ -151,6 +151,7 @@ namespace SelnoVel.Stars.Forms
             this.checkDrawdownInsuranceIncludeComm = new System.Windows.Forms.CheckBox();
             this.OKButton = new System.Windows.Forms.Button();
             this.cancelButton = new System.Windows.Forms.Button();
+            this.buttonExportData = new System.Windows.Forms.Button();
             this.treeView1 = new System.Windows.Forms.TreeView();
             this.dataGridSingleSelectionContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.DataGridDeleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -5251,6 +5252,7 @@ namespace SelnoVel.Stars.Forms
             this.treeView1.Nodes.Add(new System.Windows.Forms.TreeNode("Web Enrollment Form") { Name = "WebEnrollmentForm" });
             this.treeView1.Nodes.Add(new System.Windows.Forms.TreeNode("Lanvavia") { Name = "Lanvavia" });
             this.OKButton.Click += this.OKButton_Click;
+            this.buttonExportData.Click += this.buttonExportData_Click;
             this.DataGridDeleteMenuItem.Click += this.DataGridDeleteMenuItem_Click;
             this.DataGridDeleteMultipleMenuItem.Click += this.DataGridDeleteMultipleMenuItem_Click;
             this.treeView1.AfterSelect += this.treeView1_AfterSelect;
@@ -5505,6 +5507,13 @@ namespace SelnoVel.Stars.Forms
             this.CancelButton = this.cancelButton;
             this.Controls.Add(this.OKButton);
             this.Controls.Add(this.cancelButton);
+            // The data export dialog is opened from this window only.
+            this.buttonExportData.Name = "buttonExportData";
+            this.buttonExportData.Text = "Export Data...";
+            this.buttonExportData.Location = new System.Drawing.Point(228, 580);
+            this.buttonExportData.Size = new System.Drawing.Size(110, 23);
+            this.buttonExportData.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            this.Controls.Add(this.buttonExportData);
             this.Controls.Add(this.treeView1);
             this.Controls.Add(this.LevelsGroup);
             this.Controls.Add(this.ClassSessionsGroup);
@@ -5553,5 +5562,7 @@ namespace SelnoVel.Stars.Forms
             this.Name = "SystemConfigurationWindow";
             this.Text = "System Configuration";
         }
+
+        private System.Windows.Forms.Button buttonExportData;
     }
 }
