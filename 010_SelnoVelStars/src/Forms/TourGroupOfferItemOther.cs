@@ -35,12 +35,12 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private bool automaticallySelectDefaultCommissionRate;
         private FeeInstantSearcher feeInstantSearcher;
-        private _item offerItemData;
+        protected _item offerItemData;
         private BindingSource oFFERITEMBindingSource;
         private _accounts CommissionInfo;
         private _commissionTaxes agentTaxRates;
         private FeeSearchPopup itemPopupContent;
-        private FeeSimple.PRODUCTRow selectedItem;
+        protected FeeSimple.PRODUCTRow selectedItem;
         private decimal? PurchaseRate;
         private decimal AgentCommission = 0;
         private decimal BillingRate = 0;
@@ -112,11 +112,22 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private bool usingDefaultDesc = false;
         private IContainer components = null;
+        private readonly short productType;
+        private Panel panelExtra;
 
-        TourGroupOfferItemOther() {
+        TourGroupOfferItemOther() : this((short)ProductType.Other, "Offer Item - Other")
+        {
+        }
+
+        /// <summary>
+        /// For TourGroupOfferItemEditor: the fees of the given product type, under the given title.
+        /// </summary>
+        protected TourGroupOfferItemOther(short productType, string title) {
+            this.productType = productType;
             Icon = Resources.mainicon;
 
             InitializeComponent();
+            Text = title;
 
             InitializePopups();
             InitializeComboValues();
@@ -149,7 +160,11 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
-        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo) : this()
+        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo) : this(itemRow, commissionInfo, taxRateInfo, (short)ProductType.Other, "Offer Item - Other")
+        {
+        }
+
+        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo, short productType, string title) : this(productType, title)
         {
             offerItemData = itemRow;
             oFFERITEMBindingSource = new UIThreadSafeBindingSource(itemRow);
@@ -264,7 +279,7 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
-        private void SetApplyCommission(bool commissionApplied = true)
+        public void SetApplyCommission(bool commissionApplied = true)
         {
             // Throws if called while the commission group is disabled, which happens when no
             // commission info was given.
@@ -423,7 +438,7 @@ namespace SelnoVel.Stars.Forms
 
         private void InitializePopups()
         {
-            pRODUCTTableAdapter.FillByTypeNo(feeSimple.PRODUCT, 100, 3);
+            pRODUCTTableAdapter.FillByTypeNo(feeSimple.PRODUCT, productType, 3);
 
             itemPopupContent = new FeeSearchPopup(feeSimple, FacultyType.TourGroup);
             comboItem.DropDownControl = itemPopupContent;
@@ -850,6 +865,7 @@ namespace SelnoVel.Stars.Forms
                 }
             }
 
+            SaveExtraFields();
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -871,7 +887,7 @@ namespace SelnoVel.Stars.Forms
             usingDefaultDesc = true;
         }
 
-        private void ResetDescriptionIfDefault()
+        protected void ResetDescriptionIfDefault()
         {
             if (usingDefaultDesc)
                 ResetDescription();
@@ -883,7 +899,7 @@ namespace SelnoVel.Stars.Forms
         /// True uses the saved QTY, so OnShown compares against the description as it was stored.
         /// False uses the quantity now entered.
         /// </summary>
-        private string GetDefaultDescription(bool LoadFromDataRow) {
+        protected virtual string GetDefaultDescription(bool LoadFromDataRow) {
             return LoadFromDataRow ? ItemDescriptionFormatter.FormatOtherDescription(selectedItem.CODE, selectedItem.NAME, offerItemData.QTY) : ItemDescriptionFormatter.FormatOtherDescription(selectedItem.CODE, selectedItem.NAME, (int)numericQty.Value);
         }
 
@@ -954,6 +970,34 @@ namespace SelnoVel.Stars.Forms
                 RecalculateTotals();
             }
             CheckOKButton();
+        }
+
+        /// <summary>The quantity entered.</summary>
+        protected int Quantity => (int)numericQty.Value;
+
+        /// <summary>Writes the item type's own fields into the row on OK.</summary>
+        protected virtual void SaveExtraFields()
+        {
+        }
+
+        /// <summary>
+        /// Adds one of the item type's own fields in a row above the item details; a date field
+        /// keeps a default description up to date.
+        /// </summary>
+        protected void AddExtraField(string label, Control field)
+        {
+            if (panelExtra == null)
+            {
+                panelExtra = new Panel { Dock = DockStyle.Top, Height = 6 };
+                Controls.Add(panelExtra);
+            }
+            panelExtra.Controls.Add(new Label { Text = label, AutoSize = true, Location = new Point(12, panelExtra.Height + 3) });
+            field.Location = new Point(110, panelExtra.Height);
+            field.Width = 200;
+            panelExtra.Controls.Add(field);
+            panelExtra.Height += 26;
+            ClientSize = new Size(ClientSize.Width, ClientSize.Height + 26);
+            if (field is DateTimePicker date) date.ValueChanged += (s, e) => ResetDescriptionIfDefault();
         }
 
         private void numericQty_ValueChanged(object sender, EventArgs e)
