@@ -17,7 +17,7 @@ using _accounts = SelnoVel.Stars.DataSets.OfferDetail.P_LIST_AGENT_COMMISSION_NE
 using _account = SelnoVel.Stars.DataSets.OfferDetail.P_LIST_AGENT_COMMISSION_NEWRow;
 using _commissionTaxes = System.Collections.Generic.IEnumerable<SelnoVel.Stars.StarsConfiguration.DataAbstraction.TaxRateInfo>;
 using _taxRates = System.Collections.Generic.IEnumerable<SelnoVel.Stars.StarsConfiguration.DataAbstraction.TaxRateInfo>;
-using _item = SelnoVel.Stars.DataSets.TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow;
+using _item = SelnoVel.Stars.DataSets.IOfferItemRow;
 
 namespace SelnoVel.Stars.Forms
 {
@@ -113,17 +113,20 @@ namespace SelnoVel.Stars.Forms
         private bool usingDefaultDesc = false;
         private IContainer components = null;
         private readonly short productType;
+        private readonly FacultyType[] facultyTypes;
         private Panel panelExtra;
 
-        TourGroupOfferItemOther() : this((short)ProductType.Other, "Offer Item - Other")
+        TourGroupOfferItemOther() : this((short)ProductType.Other, "Offer Item - Other", FacultyType.TourGroup)
         {
         }
 
         /// <summary>
-        /// For TourGroupOfferItemEditor: the fees of the given product type, under the given title.
+        /// For TourGroupOfferItemEditor and OfferItemEditor: the fees of the given product type and
+        /// faculty types, under the given title.
         /// </summary>
-        protected TourGroupOfferItemOther(short productType, string title) {
+        private protected TourGroupOfferItemOther(short productType, string title, params FacultyType[] facultyTypes) {
             this.productType = productType;
+            this.facultyTypes = facultyTypes;
             Icon = Resources.mainicon;
 
             InitializeComponent();
@@ -160,11 +163,11 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
-        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo) : this(itemRow, commissionInfo, taxRateInfo, (short)ProductType.Other, "Offer Item - Other")
+        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo) : this(itemRow, commissionInfo, taxRateInfo, (short)ProductType.Other, "Offer Item - Other", FacultyType.TourGroup)
         {
         }
 
-        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo, short productType, string title) : this(productType, title)
+        internal TourGroupOfferItemOther(_item itemRow, _accounts commissionInfo, _taxRates taxRateInfo, short productType, string title, params FacultyType[] facultyTypes) : this(productType, title, facultyTypes)
         {
             offerItemData = itemRow;
             oFFERITEMBindingSource = new UIThreadSafeBindingSource(itemRow);
@@ -172,7 +175,7 @@ namespace SelnoVel.Stars.Forms
             agentTaxRates = taxRateInfo;
 
             // Set before the bindings and item load so the first totals use the saved quantity.
-            numericQty.Value = itemRow.QTY;
+            numericQty.Value = InitialQuantity(itemRow);
 
             InitializeBindings();
             InitializeInstantSearchers();
@@ -438,9 +441,10 @@ namespace SelnoVel.Stars.Forms
 
         private void InitializePopups()
         {
-            pRODUCTTableAdapter.FillByTypeNo(feeSimple.PRODUCT, productType, 3);
+            foreach (var facultyType in facultyTypes)
+                pRODUCTTableAdapter.FillByTypeNo(feeSimple.PRODUCT, productType, (short)facultyType);
 
-            itemPopupContent = new FeeSearchPopup(feeSimple, FacultyType.TourGroup);
+            itemPopupContent = new FeeSearchPopup(feeSimple, facultyTypes);
             comboItem.DropDownControl = itemPopupContent;
             comboItem.DropDownPopup.Resizable = true;
             itemPopupContent.OKClicked += itemPopupContent_OKClicked;
@@ -940,6 +944,7 @@ namespace SelnoVel.Stars.Forms
                 // the difference into the amount discount: purchase 80, typed 70 adds 10 to
                 // Discount.
                 if (!PurchaseRate.HasValue || PurchaseRate.Value <= parse) {
+                    BillingRateTyped(parse);
                     BillingRate = parse;
                 }
                 else {
@@ -974,6 +979,14 @@ namespace SelnoVel.Stars.Forms
 
         /// <summary>The quantity entered.</summary>
         protected int Quantity => (int)numericQty.Value;
+
+        /// <summary>The quantity first shown for the row.</summary>
+        protected virtual int InitialQuantity(_item itemRow) => itemRow.QTY;
+
+        /// <summary>A billing rate at or above the purchase rate was typed, before it is applied.</summary>
+        protected virtual void BillingRateTyped(decimal rate)
+        {
+        }
 
         /// <summary>Writes the item type's own fields into the row on OK.</summary>
         protected virtual void SaveExtraFields()
