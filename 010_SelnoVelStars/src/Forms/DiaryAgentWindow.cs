@@ -15,6 +15,8 @@ namespace SelnoVel.Stars.Forms
         private ActionItemsGroup _actionsGroup;
         private ActionItemsGroup _exportGroup;
         private readonly DataSets.DiaryTableAdapters.QueriesTableAdapter _queriesTableAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.DiaryTableAdapters.QueriesTableAdapter());
+        private readonly DiaryType _diaryType;
+        private readonly Permissions _ownDeletePermission, _otherDeletePermission, _ownModifyPermission, _otherModifyPermission;
 
         private bool _searched;
         private bool _usedDates;
@@ -26,7 +28,7 @@ namespace SelnoVel.Stars.Forms
         private Label label2;
         private Button ClearButton;
         private SplitContainer DataGridSplitter;
-        private StarsDataGridView dataGrid;
+        protected StarsDataGridView dataGrid;
         private CheckedComboBox comboCategory;
         private Panel DatePanel;
         private AdvancedDateTimePicker ToDatePicker;
@@ -40,16 +42,30 @@ namespace SelnoVel.Stars.Forms
         private DataSets.DiaryTableAdapters.DIARYTableAdapter dIARYTableAdapter;
         private DataGridViewTextBoxColumn dIARYDATEDataGridViewTextBoxColumn;
         private DataGridViewCheckBoxColumn aTTENTIONDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn cODEDataGridViewTextBoxColumn;
+        protected DataGridViewTextBoxColumn cODEDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn sUMMARYDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn AGENT_NAME;
+        protected DataGridViewTextBoxColumn AGENT_NAME;
         private DataGridViewTextBoxColumn nOTESDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn iNITDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn wHODATEDataGridViewTextBoxColumn;
         private IContainer components = null;
 
         public DiaryAgentWindow()
+            : this("Agent Diary", DiaryType.Agent, Permissions.DiaryAgentOwnDelete, Permissions.DiaryAgentOtherDelete, Permissions.DiaryAgentOwnModify, Permissions.DiaryAgentOtherModify)
         {
+        }
+
+        /// <summary>
+        /// For the diary of another kind of customer (DiaryStudentWindow): its print title, the
+        /// diary type searched, and the delete and modify permissions checked for its notes.
+        /// </summary>
+        protected DiaryAgentWindow(string printTitle, DiaryType diaryType, Permissions ownDeletePermission, Permissions otherDeletePermission, Permissions ownModifyPermission, Permissions otherModifyPermission)
+        {
+            _diaryType = diaryType;
+            _ownDeletePermission = ownDeletePermission;
+            _otherDeletePermission = otherDeletePermission;
+            _ownModifyPermission = ownModifyPermission;
+            _otherModifyPermission = otherModifyPermission;
             InitializeComponent();
             // Runs after InitializeComponent so the designer-created table adapters exist when
             // their timeouts are removed.
@@ -59,7 +75,7 @@ namespace SelnoVel.Stars.Forms
 
             _quickPrinter = new QuickPrinter(dataGrid)
             {
-                Title = "Agent Diary"
+                Title = printTitle
             };
 
         }
@@ -79,7 +95,7 @@ namespace SelnoVel.Stars.Forms
             _actionsGroup.AddItem(new ActionButton(ActionButtonStyle.ViewModify));
             // The Delete button is added only with own-delete permission; per-row enabling then
             // happens on selection change.
-            if (Globals.HasPermission(Permissions.DiaryAgentOwnDelete))
+            if (Globals.HasPermission(_ownDeletePermission))
                 _actionsGroup.AddItem(new ActionButton(ActionButtonStyle.Delete));
             ActionItemsLayout.Controls.Add(_actionsGroup);
             _actionsGroup.ActionItemClick += ActionsGroup_ActionItemClick;
@@ -146,7 +162,7 @@ namespace SelnoVel.Stars.Forms
             // combo is bound to; this throws if no such code exists.
             newDiary.CATEGORY_NO = Globals.Configuration.DataTables.LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == 1).LOOKUP_CODE_NO;
 
-            using (DiaryEntryAgent entry = new DiaryEntryAgent(newDiary, true))
+            using (DiaryEntryBase entry = CreateDiaryEntry(newDiary, true))
             {
                 if (entry.ShowDialog(this) == DialogResult.OK)
                 {
@@ -189,6 +205,14 @@ namespace SelnoVel.Stars.Forms
             }
         }
 
+        /// <summary>
+        /// The entry dialog that shows, and for a new note fills, one note of this diary.
+        /// </summary>
+        protected virtual DiaryEntryBase CreateDiaryEntry(DataSets.Diary.DIARYRow diaryRow, bool editable)
+        {
+            return new DiaryEntryAgent(diaryRow, editable);
+        }
+
         private void ModifyDiary(int rowIndex)
         {
             if (rowIndex >= 0)
@@ -196,13 +220,13 @@ namespace SelnoVel.Stars.Forms
                 DataSets.Diary.DIARYRow modifyDiary = (DataSets.Diary.DIARYRow)((DataRowView)dataGrid.Rows[rowIndex].DataBoundItem).Row;
                 // Edit rights depend on authorship: own notes need the own-edit permission,
                 // others' notes the other-edit permission.
-                bool allowEdit = Globals.HasPermission(modifyDiary.USER_NO == Globals.CurrentUser.UserNo ? Permissions.DiaryAgentOwnModify : Permissions.DiaryAgentOtherModify);
+                bool allowEdit = Globals.HasPermission(modifyDiary.USER_NO == Globals.CurrentUser.UserNo ? _ownModifyPermission : _otherModifyPermission);
 
                 // BeginEdit lets the dialog edit the bound row directly while CancelEdit can still
                 // roll back every field if the dialog is dismissed.
                 modifyDiary.BeginEdit();
 
-                using (DiaryEntryAgent entry = new DiaryEntryAgent(modifyDiary, allowEdit))
+                using (DiaryEntryBase entry = CreateDiaryEntry(modifyDiary, allowEdit))
                 {
                     if (entry.ShowDialog(this) == DialogResult.OK)
                     {
@@ -289,7 +313,7 @@ namespace SelnoVel.Stars.Forms
 
                 // Delete is allowed on one's own notes or, with the other-delete permission, on
                 // anyone's.
-                if (row.USER_NO == Globals.CurrentUser.UserNo || Globals.HasPermission(Permissions.DiaryAgentOtherDelete))
+                if (row.USER_NO == Globals.CurrentUser.UserNo || Globals.HasPermission(_otherDeletePermission))
                     _actionsGroup.EnableItem("Delete");
                 else
                     _actionsGroup.DisableItem("Delete");
@@ -312,7 +336,7 @@ namespace SelnoVel.Stars.Forms
                     .Select(category => category.Item.LOOKUP_CODE_NO)
                     .ToList();
 
-                dIARYTableAdapter.FillBySearch(diary.DIARY, DiaryType.Agent,
+                dIARYTableAdapter.FillBySearch(diary.DIARY, _diaryType,
                     checkDateFilter.Checked ? (DateTime?)FromDatePicker.Value : null,
                     checkDateFilter.Checked ? (DateTime?)ToDatePicker.Value : null,
                     cats);
