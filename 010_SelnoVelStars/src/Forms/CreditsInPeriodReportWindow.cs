@@ -66,7 +66,7 @@ namespace SelnoVel.Stars.Forms
 
             // The report data source binds to this table. reportWorker_DoWork refills the same
             // table, so the viewer picks up new rows without rebinding.
-            p_CREDIT_IN_PERIOD_REPORTBindingSource = new UIThreadSafeBindingSource(creditsInPeriodReport.P_CREDIT_IN_PERIOD_REPORT, "");
+            p_CREDIT_IN_PERIOD_REPORTBindingSource = new UIThreadSafeBindingSource(ReportTable, "");
 
             FromDate.Value = DateTime.Today;
             ToDate.Value = DateTime.Today;
@@ -181,8 +181,8 @@ namespace SelnoVel.Stars.Forms
             ReportView.Dock = System.Windows.Forms.DockStyle.Fill;
             ReportView.DocumentMapCollapsed = true;
             // Set Data + Report
-            ReportView.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("CreditsInPeriodReport_P_CREDIT_IN_PERIOD_REPORT", p_CREDIT_IN_PERIOD_REPORTBindingSource));
-            ReportView.LocalReport.ReportEmbeddedResource = "SelnoVel.Stars.Reports.Credits In Period Report.rdlc";
+            ReportView.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource(ReportDataSourceName, p_CREDIT_IN_PERIOD_REPORTBindingSource));
+            ReportView.LocalReport.ReportEmbeddedResource = ReportEmbeddedResource;
             // Set more properties
             ReportView.Location = new System.Drawing.Point(0, 0);
             ReportView.Name = "ReportView";
@@ -267,7 +267,7 @@ namespace SelnoVel.Stars.Forms
             var arguments = (ProcedureArguments)e.Argument;
 
             // Fill Parameters
-            p_CREDIT_IN_PERIOD_REPORTTableAdapter.Fill(creditsInPeriodReport.P_CREDIT_IN_PERIOD_REPORT, arguments.FromDate, arguments.ToDate, arguments.CRT_NO, arguments.LOCATION_NO);
+            FillReport(arguments.FromDate, arguments.ToDate, arguments.CRT_NO, arguments.LOCATION_NO);
 
             // Set Parameters
             ReportView.LocalReport.SetParameters(new[]
@@ -332,7 +332,7 @@ namespace SelnoVel.Stars.Forms
                     // Forwards workbook progress to excelProgress1. This needs
                     // WorkerReportsProgress, which is set before RunWorkerAsync.
                     workbook.ProgressChanged += (sender, eventArgs) => excelWorker.ReportProgress(eventArgs.ProgressPercentage);
-                    workbook.ExportData(creditsInPeriodReport.P_CREDIT_IN_PERIOD_REPORT);
+                    workbook.ExportData(ReportTable);
                     // Exports the filled data table, not the rendered report, so it reflects the
                     // last run's rows.
                     workbook.ShowDocument();
@@ -427,6 +427,18 @@ namespace SelnoVel.Stars.Forms
         #endregion
 
         #region Support
+
+        /// <summary>
+        /// What the report reads and shows. A window of the same layout for another period report
+        /// overrides these four.
+        /// </summary>
+        protected virtual DataTable ReportTable => creditsInPeriodReport.P_CREDIT_IN_PERIOD_REPORT;
+        protected virtual string ReportDataSourceName => "CreditsInPeriodReport_P_CREDIT_IN_PERIOD_REPORT";
+        protected virtual string ReportEmbeddedResource => "SelnoVel.Stars.Reports.Credits In Period Report.rdlc";
+
+        /// <summary>Fills ReportTable. Runs on the report worker's thread.</summary>
+        protected virtual void FillReport(DateTime fromDate, DateTime toDate, int? CRT_NO, int? LOCATION_NO) =>
+            p_CREDIT_IN_PERIOD_REPORTTableAdapter.Fill(creditsInPeriodReport.P_CREDIT_IN_PERIOD_REPORT, fromDate, toDate, CRT_NO, LOCATION_NO);
 
         /// <summary>
         /// Snapshot of the filter values handed to the background worker. Null CRT_NO or
