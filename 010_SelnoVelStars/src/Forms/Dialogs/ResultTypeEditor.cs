@@ -12,14 +12,14 @@ namespace SelnoVel.Stars.Forms.Dialogs
 		private readonly RESULT_TYPE_FIELDSDataTable _masterResultTypeFieldsDataTable;
 		private readonly SortableBindingList<RESULT_TYPE_FIELDSRow> _resultTypeFieldsRows;
 		private readonly RESULT_TYPERow _resultTypeRow;
-		private Label label1;
-		private TextBox textName;
+		protected Label label1;
+		protected TextBox textName;
 		private Button buttonOK;
 		private Button buttonCancel;
 		private GroupBox PreviewGroup;
-		private TextBox textFieldName;
-		private RadioButton radioFillIn;
-		private RadioButton radioResultGroup;
+		protected TextBox textFieldName;
+		protected RadioButton radioFillIn;
+		protected RadioButton radioResultGroup;
 		private Button buttonAddField;
 		private Button buttonRemoveField;
 		private Button buttonMoveDown;
@@ -28,9 +28,9 @@ namespace SelnoVel.Stars.Forms.Dialogs
 		private EtchedLine etchedLine1;
 		private EtchedLine etchedLine2;
 		private Label label3;
-		private DataGridView ResultGroupsGrid;
-		private DataGridView FieldsGrid;
-		private DataGridViewTextBoxColumn GroupNameColumn;
+		protected DataGridView ResultGroupsGrid;
+		protected DataGridView FieldsGrid;
+		protected DataGridViewTextBoxColumn GroupNameColumn;
 		private DataGridViewTextBoxColumn FieldNameColumn;
 		private DataGridViewTextBoxColumn FieldTypeColumn;
 
@@ -38,9 +38,9 @@ namespace SelnoVel.Stars.Forms.Dialogs
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private RadioButton radioLevel;
+		protected RadioButton radioLevel;
 
-		private ResultTypeEditor()
+		protected ResultTypeEditor()
 		{
 			//
 			// Required for Windows Form Designer support
@@ -179,7 +179,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			radioResultGroup.Checked = true;
 		}
 
-		private void buttonAddField_Click(object sender, EventArgs e)
+		protected virtual void buttonAddField_Click(object sender, EventArgs e)
 		{
 			if (radioFillIn.Checked)
 			{
@@ -205,7 +205,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			textFieldName.Focus();
 		}
 
-		private void buttonRemoveField_Click(object sender, EventArgs e)
+		protected virtual void buttonRemoveField_Click(object sender, EventArgs e)
 		{
 			if (FieldsGrid.SelectedRows.Count == 0) return;
 			var field = (RESULT_TYPE_FIELDSRow)FieldsGrid.SelectedRows[0].DataBoundItem;
@@ -223,7 +223,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			}
 		}
 
-		private void buttonMoveUp_Click(object sender, EventArgs e)
+		protected virtual void buttonMoveUp_Click(object sender, EventArgs e)
 		{
 			if (FieldsGrid.SelectedRows.Count == 0) return;
 			var field = (RESULT_TYPE_FIELDSRow)FieldsGrid.SelectedRows[0].DataBoundItem;
@@ -237,7 +237,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 				}
 		}
 
-		private void buttonMoveDown_Click(object sender, EventArgs e)
+		protected virtual void buttonMoveDown_Click(object sender, EventArgs e)
 		{
 			if (FieldsGrid.SelectedRows.Count == 0) return;
 			var field = (RESULT_TYPE_FIELDSRow)FieldsGrid.SelectedRows[0].DataBoundItem;
@@ -251,7 +251,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 				}
 		}
 
-		private void buttonCancel_Click(object sender, EventArgs e)
+		protected virtual void buttonCancel_Click(object sender, EventArgs e)
 		{
 			// Rolls back the name edit begun in the constructor. Field changes were only made to
 			// the working list and the detached rows, so dropping them needs no further step.
@@ -266,7 +266,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 		/// the table does not yet hold are added. A removed row that was only ever in the working
 		/// list never reaches the table.
 		/// </summary>
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected virtual void buttonOK_Click(object sender, EventArgs e)
 		{
 			// Ends the edit begun in the constructor so the new name is kept.
 			_resultTypeRow.EndEdit();
@@ -295,7 +295,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			Close();
 		}
 
-		private void FieldsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		protected virtual void FieldsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			switch (FieldsGrid.Columns[e.ColumnIndex].Name)
 			{

@@ -11,50 +11,32 @@ namespace SelnoVel.Stars.Forms.Dialogs
 	/// Edits a survey type: its name and its ordered fields (fill-in, checkbox, or a lookup on a
 	/// survey group); ResultTypeEditor does the same for result types.
 	/// </summary>
-	public class SurveyTypeEditor : Form
+	/// <remarks>
+	/// The layout is ResultTypeEditor's (its group grid and radio buttons get the survey names and
+	/// captions here); the handlers are overridden because they work on the survey tables' rows.
+	/// </remarks>
+	public class SurveyTypeEditor : ResultTypeEditor
 	{
 		private readonly SURVEY_TYPE_FIELDSDataTable _masterSurveyTypeFieldsDataTable;
 		private readonly SortableBindingList<SURVEY_TYPE_FIELDSRow> _surveyTypeFieldsRows;
 		private readonly SURVEY_TYPERow _surveyTypeRow;
-		private Label label1;
-		private TextBox textName;
-		private Button buttonOK;
-		private Button buttonCancel;
-		private GroupBox PreviewGroup;
-		private TextBox textFieldName;
-		private RadioButton radioFillIn;
-		private RadioButton radioSurveyGroup;
-		private Button buttonAddField;
-		private Button buttonRemoveField;
-		private Button buttonMoveDown;
-		private Button buttonMoveUp;
-		private Label label2;
-		private EtchedLine etchedLine1;
-		private EtchedLine etchedLine2;
-		private Label label3;
-		private DataGridView SurveyGroupsGrid;
-		private DataGridView FieldsGrid;
-		private DataGridViewTextBoxColumn GroupNameColumn;
-		private DataGridViewTextBoxColumn FieldNameColumn;
-		private DataGridViewTextBoxColumn FieldTypeColumn;
 
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.IContainer components = null;
-		private RadioButton radioCheckBox;
+		// The base layout's controls under the names this editor's code uses.
+		private RadioButton radioSurveyGroup => radioResultGroup;
+		private DataGridView SurveyGroupsGrid => ResultGroupsGrid;
+		private RadioButton radioCheckBox => radioLevel;
 
 		private SurveyTypeEditor()
 		{
-			//
-			// Required for Windows Form Designer support
-			//
-			InitializeComponent();
-
-		    // Columns are defined in the designer, so auto-generation is switched off to avoid
-		    // duplicating them from the data source.
-		    FieldsGrid.AutoGenerateColumns = false;
-		    SurveyGroupsGrid.AutoGenerateColumns = false;
+			radioSurveyGroup.Name = "radioSurveyGroup";
+			radioSurveyGroup.Text = "Survey Group";
+			SurveyGroupsGrid.Name = "SurveyGroupsGrid";
+			GroupNameColumn.DataPropertyName = "DESCRIPTION";
+			radioCheckBox.Name = "radioCheckBox";
+			radioCheckBox.Text = "Checkbox";
+			label1.Text = "Survey Type:";
+			Name = "SurveyTypeEditor";
+			Text = "Survey Type Editor";
 		}
 
 		public SurveyTypeEditor(SURVEY_TYPERow surveyTypeRow
@@ -176,14 +158,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			_surveyTypeFieldsRows.ResetBindings();
 		}
 
-		private void SurveyGroupsGrid_SelectionChanged(object sender, EventArgs e)
-		{
-			// Picking a group implies the survey-group field type, which saves the user from also
-			// clicking the radio button.
-			radioSurveyGroup.Checked = true;
-		}
-
-		private void buttonAddField_Click(object sender, EventArgs e)
+		protected override void buttonAddField_Click(object sender, EventArgs e)
 		{
 			if (radioFillIn.Checked)
 			{
@@ -209,7 +184,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			textFieldName.Focus();
 		}
 
-		private void buttonRemoveField_Click(object sender, EventArgs e)
+		protected override void buttonRemoveField_Click(object sender, EventArgs e)
 		{
 			if (FieldsGrid.SelectedRows.Count == 0) return;
 			var field = (SURVEY_TYPE_FIELDSRow)FieldsGrid.SelectedRows[0].DataBoundItem;
@@ -227,7 +202,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			}
 		}
 
-		private void buttonMoveUp_Click(object sender, EventArgs e)
+		protected override void buttonMoveUp_Click(object sender, EventArgs e)
 		{
 			if (FieldsGrid.SelectedRows.Count == 0) return;
 			var field = (SURVEY_TYPE_FIELDSRow)FieldsGrid.SelectedRows[0].DataBoundItem;
@@ -241,7 +216,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 				}
 		}
 
-		private void buttonMoveDown_Click(object sender, EventArgs e)
+		protected override void buttonMoveDown_Click(object sender, EventArgs e)
 		{
 			if (FieldsGrid.SelectedRows.Count == 0) return;
 			var field = (SURVEY_TYPE_FIELDSRow)FieldsGrid.SelectedRows[0].DataBoundItem;
@@ -255,7 +230,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 				}
 		}
 
-		private void buttonCancel_Click(object sender, EventArgs e)
+		protected override void buttonCancel_Click(object sender, EventArgs e)
 		{
 			// Rolls back the name edit begun in the constructor. Field changes were only made to
 			// the working list and the detached rows, so dropping them needs no further step.
@@ -270,7 +245,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 		/// the table does not yet hold are added. A removed row that was only ever in the working
 		/// list never reaches the table.
 		/// </summary>
-		private void buttonOK_Click(object sender, EventArgs e)
+		protected override void buttonOK_Click(object sender, EventArgs e)
 		{
 			// Ends the edit begun in the constructor so the new name is kept.
 			_surveyTypeRow.EndEdit();
@@ -299,7 +274,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 			Close();
 		}
 
-		private void FieldsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		protected override void FieldsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			switch (FieldsGrid.Columns[e.ColumnIndex].Name)
 			{
@@ -326,364 +301,5 @@ namespace SelnoVel.Stars.Forms.Dialogs
 					break;
 			}
 		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		#region Windows Form Designer generated code
-
-		/// <summary>
-		/// Required method for Designer support - do not modify
-		/// the contents of this method with the code editor.
-		/// </summary>
-		private void InitializeComponent()
-		{
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.label1 = new System.Windows.Forms.Label();
-            this.textName = new System.Windows.Forms.TextBox();
-            this.buttonOK = new System.Windows.Forms.Button();
-            this.buttonCancel = new System.Windows.Forms.Button();
-            this.PreviewGroup = new System.Windows.Forms.GroupBox();
-            this.textFieldName = new System.Windows.Forms.TextBox();
-            this.radioFillIn = new System.Windows.Forms.RadioButton();
-            this.radioSurveyGroup = new System.Windows.Forms.RadioButton();
-            this.buttonAddField = new System.Windows.Forms.Button();
-            this.buttonRemoveField = new System.Windows.Forms.Button();
-            this.buttonMoveDown = new System.Windows.Forms.Button();
-            this.buttonMoveUp = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
-            this.etchedLine1 = new SelnoVel.Stars.EtchedLine();
-            this.etchedLine2 = new SelnoVel.Stars.EtchedLine();
-            this.label3 = new System.Windows.Forms.Label();
-            this.SurveyGroupsGrid = new System.Windows.Forms.DataGridView();
-            this.GroupNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.FieldsGrid = new System.Windows.Forms.DataGridView();
-            this.FieldNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.FieldTypeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.radioCheckBox = new System.Windows.Forms.RadioButton();
-            ((System.ComponentModel.ISupportInitialize)(this.SurveyGroupsGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.FieldsGrid)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(16, 11);
-            this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(88, 17);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Survey Type:";
-            // 
-            // textName
-            // 
-            this.textName.Location = new System.Drawing.Point(113, 7);
-            this.textName.Margin = new System.Windows.Forms.Padding(4);
-            this.textName.Name = "textName";
-            this.textName.Size = new System.Drawing.Size(367, 22);
-            this.textName.TabIndex = 0;
-            // 
-            // buttonOK
-            // 
-            this.buttonOK.Location = new System.Drawing.Point(565, 327);
-            this.buttonOK.Margin = new System.Windows.Forms.Padding(4);
-            this.buttonOK.Name = "buttonOK";
-            this.buttonOK.Size = new System.Drawing.Size(100, 28);
-            this.buttonOK.TabIndex = 10;
-            this.buttonOK.Text = "&OK";
-            this.buttonOK.UseVisualStyleBackColor = true;
-            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
-            // 
-            // buttonCancel
-            // 
-            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(673, 327);
-            this.buttonCancel.Margin = new System.Windows.Forms.Padding(4);
-            this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(100, 28);
-            this.buttonCancel.TabIndex = 11;
-            this.buttonCancel.Text = "C&ancel";
-            this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
-            // 
-            // PreviewGroup
-            // 
-            this.PreviewGroup.Location = new System.Drawing.Point(507, 7);
-            this.PreviewGroup.Margin = new System.Windows.Forms.Padding(4);
-            this.PreviewGroup.Name = "PreviewGroup";
-            this.PreviewGroup.Padding = new System.Windows.Forms.Padding(4);
-            this.PreviewGroup.Size = new System.Drawing.Size(267, 313);
-            this.PreviewGroup.TabIndex = 4;
-            this.PreviewGroup.TabStop = false;
-            this.PreviewGroup.Text = "Preview";
-            // 
-            // textFieldName
-            // 
-            this.textFieldName.Location = new System.Drawing.Point(253, 68);
-            this.textFieldName.Margin = new System.Windows.Forms.Padding(4);
-            this.textFieldName.Name = "textFieldName";
-            this.textFieldName.Size = new System.Drawing.Size(227, 22);
-            this.textFieldName.TabIndex = 2;
-            // 
-            // radioFillIn
-            // 
-            this.radioFillIn.AutoSize = true;
-            this.radioFillIn.Location = new System.Drawing.Point(264, 100);
-            this.radioFillIn.Margin = new System.Windows.Forms.Padding(4);
-            this.radioFillIn.Name = "radioFillIn";
-            this.radioFillIn.Size = new System.Drawing.Size(96, 21);
-            this.radioFillIn.TabIndex = 3;
-            this.radioFillIn.TabStop = true;
-            this.radioFillIn.Text = "Fill-In Field";
-            this.radioFillIn.UseVisualStyleBackColor = true;
-            // 
-            // radioSurveyGroup
-            // 
-            this.radioSurveyGroup.AutoSize = true;
-            this.radioSurveyGroup.Location = new System.Drawing.Point(264, 129);
-            this.radioSurveyGroup.Margin = new System.Windows.Forms.Padding(4);
-            this.radioSurveyGroup.Name = "radioSurveyGroup";
-            this.radioSurveyGroup.Size = new System.Drawing.Size(113, 21);
-            this.radioSurveyGroup.TabIndex = 4;
-            this.radioSurveyGroup.TabStop = true;
-            this.radioSurveyGroup.Text = "Survey Group";
-            this.radioSurveyGroup.UseVisualStyleBackColor = true;
-            // 
-            // buttonAddField
-            // 
-            this.buttonAddField.Font = new System.Drawing.Font("Wingdings 3", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(2)));
-            this.buttonAddField.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(221)))));
-            this.buttonAddField.Location = new System.Drawing.Point(220, 106);
-            this.buttonAddField.Margin = new System.Windows.Forms.Padding(4);
-            this.buttonAddField.Name = "buttonAddField";
-            this.buttonAddField.Size = new System.Drawing.Size(25, 28);
-            this.buttonAddField.TabIndex = 6;
-            this.buttonAddField.Text = "b";
-            this.buttonAddField.UseVisualStyleBackColor = true;
-            this.buttonAddField.Click += new System.EventHandler(this.buttonAddField_Click);
-            // 
-            // buttonRemoveField
-            // 
-            this.buttonRemoveField.Font = new System.Drawing.Font("Wingdings 2", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(2)));
-            this.buttonRemoveField.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.buttonRemoveField.Location = new System.Drawing.Point(220, 142);
-            this.buttonRemoveField.Margin = new System.Windows.Forms.Padding(4);
-            this.buttonRemoveField.Name = "buttonRemoveField";
-            this.buttonRemoveField.Size = new System.Drawing.Size(25, 28);
-            this.buttonRemoveField.TabIndex = 7;
-            this.buttonRemoveField.Text = "Ó";
-            this.buttonRemoveField.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.buttonRemoveField.UseVisualStyleBackColor = true;
-            this.buttonRemoveField.Click += new System.EventHandler(this.buttonRemoveField_Click);
-            // 
-            // buttonMoveDown
-            // 
-            this.buttonMoveDown.Font = new System.Drawing.Font("Wingdings 3", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(2)));
-            this.buttonMoveDown.Location = new System.Drawing.Point(220, 249);
-            this.buttonMoveDown.Margin = new System.Windows.Forms.Padding(4);
-            this.buttonMoveDown.Name = "buttonMoveDown";
-            this.buttonMoveDown.Size = new System.Drawing.Size(25, 28);
-            this.buttonMoveDown.TabIndex = 9;
-            this.buttonMoveDown.Text = "È";
-            this.buttonMoveDown.UseVisualStyleBackColor = true;
-            this.buttonMoveDown.Click += new System.EventHandler(this.buttonMoveDown_Click);
-            // 
-            // buttonMoveUp
-            // 
-            this.buttonMoveUp.Font = new System.Drawing.Font("Wingdings 3", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(2)));
-            this.buttonMoveUp.Location = new System.Drawing.Point(220, 213);
-            this.buttonMoveUp.Margin = new System.Windows.Forms.Padding(4);
-            this.buttonMoveUp.Name = "buttonMoveUp";
-            this.buttonMoveUp.Size = new System.Drawing.Size(25, 28);
-            this.buttonMoveUp.TabIndex = 8;
-            this.buttonMoveUp.Text = "Ç";
-            this.buttonMoveUp.UseVisualStyleBackColor = true;
-            this.buttonMoveUp.Click += new System.EventHandler(this.buttonMoveUp_Click);
-            // 
-            // label2
-            // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(328, 48);
-            this.label2.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(71, 17);
-            this.label2.TabIndex = 0;
-            this.label2.Text = "Add Field:";
-            // 
-            // etchedLine1
-            // 
-            this.etchedLine1.DarkColor = System.Drawing.SystemColors.ControlDark;
-            this.etchedLine1.LightColor = System.Drawing.SystemColors.ControlLightLight;
-            this.etchedLine1.Location = new System.Drawing.Point(253, 55);
-            this.etchedLine1.Margin = new System.Windows.Forms.Padding(4);
-            this.etchedLine1.Name = "etchedLine1";
-            this.etchedLine1.Size = new System.Drawing.Size(228, 12);
-            this.etchedLine1.TabIndex = 8;
-            this.etchedLine1.Text = "etchedLine1";
-            // 
-            // etchedLine2
-            // 
-            this.etchedLine2.DarkColor = System.Drawing.SystemColors.ControlDark;
-            this.etchedLine2.LightColor = System.Drawing.SystemColors.ControlLightLight;
-            this.etchedLine2.Location = new System.Drawing.Point(16, 55);
-            this.etchedLine2.Margin = new System.Windows.Forms.Padding(4);
-            this.etchedLine2.Name = "etchedLine2";
-            this.etchedLine2.Size = new System.Drawing.Size(196, 12);
-            this.etchedLine2.TabIndex = 8;
-            this.etchedLine2.Text = "etchedLine1";
-            // 
-            // label3
-            // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(88, 48);
-            this.label3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(45, 17);
-            this.label3.TabIndex = 0;
-            this.label3.Text = "Fields";
-            // 
-            // SurveyGroupsGrid
-            // 
-            this.SurveyGroupsGrid.AllowUserToAddRows = false;
-            this.SurveyGroupsGrid.AllowUserToDeleteRows = false;
-            this.SurveyGroupsGrid.AllowUserToResizeColumns = false;
-            this.SurveyGroupsGrid.AllowUserToResizeRows = false;
-            this.SurveyGroupsGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.SurveyGroupsGrid.BackgroundColor = System.Drawing.SystemColors.Window;
-            this.SurveyGroupsGrid.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.SurveyGroupsGrid.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;
-            this.SurveyGroupsGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.SurveyGroupsGrid.ColumnHeadersVisible = false;
-            this.SurveyGroupsGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.GroupNameColumn});
-            this.SurveyGroupsGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-            this.SurveyGroupsGrid.Location = new System.Drawing.Point(253, 158);
-            this.SurveyGroupsGrid.Margin = new System.Windows.Forms.Padding(4);
-            this.SurveyGroupsGrid.MultiSelect = false;
-            this.SurveyGroupsGrid.Name = "SurveyGroupsGrid";
-            this.SurveyGroupsGrid.ReadOnly = true;
-            this.SurveyGroupsGrid.RowHeadersVisible = false;
-            this.SurveyGroupsGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.SurveyGroupsGrid.Size = new System.Drawing.Size(228, 162);
-            this.SurveyGroupsGrid.TabIndex = 5;
-            this.SurveyGroupsGrid.SelectionChanged += new System.EventHandler(this.SurveyGroupsGrid_SelectionChanged);
-            // 
-            // GroupNameColumn
-            // 
-            this.GroupNameColumn.DataPropertyName = "DESCRIPTION";
-            this.GroupNameColumn.HeaderText = "Group Name";
-            this.GroupNameColumn.MaxInputLength = 20;
-            this.GroupNameColumn.Name = "GroupNameColumn";
-            this.GroupNameColumn.ReadOnly = true;
-            this.GroupNameColumn.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            // 
-            // FieldsGrid
-            // 
-            this.FieldsGrid.AllowUserToAddRows = false;
-            this.FieldsGrid.AllowUserToDeleteRows = false;
-            this.FieldsGrid.AllowUserToResizeColumns = false;
-            this.FieldsGrid.AllowUserToResizeRows = false;
-            this.FieldsGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.FieldsGrid.BackgroundColor = System.Drawing.SystemColors.Window;
-            this.FieldsGrid.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.FieldsGrid.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;
-            this.FieldsGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.FieldsGrid.ColumnHeadersVisible = false;
-            this.FieldsGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.FieldNameColumn,
-            this.FieldTypeColumn});
-            this.FieldsGrid.Location = new System.Drawing.Point(16, 68);
-            this.FieldsGrid.Margin = new System.Windows.Forms.Padding(4);
-            this.FieldsGrid.MultiSelect = false;
-            this.FieldsGrid.Name = "FieldsGrid";
-            this.FieldsGrid.RowHeadersVisible = false;
-            this.FieldsGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.FieldsGrid.Size = new System.Drawing.Size(196, 252);
-            this.FieldsGrid.TabIndex = 1;
-            this.FieldsGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.FieldsGrid_CellFormatting);
-            // 
-            // FieldNameColumn
-            // 
-            this.FieldNameColumn.DataPropertyName = "NAME";
-            dataGridViewCellStyle1.NullValue = null;
-            this.FieldNameColumn.DefaultCellStyle = dataGridViewCellStyle1;
-            this.FieldNameColumn.HeaderText = "Name";
-            this.FieldNameColumn.MaxInputLength = 50;
-            this.FieldNameColumn.Name = "FieldNameColumn";
-            this.FieldNameColumn.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.FieldNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            // 
-            // FieldTypeColumn
-            // 
-            this.FieldTypeColumn.DataPropertyName = "FIELD_TYPE";
-            this.FieldTypeColumn.HeaderText = "Type";
-            this.FieldTypeColumn.Name = "FieldTypeColumn";
-            this.FieldTypeColumn.ReadOnly = true;
-            this.FieldTypeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            // 
-            // radioCheckBox
-            // 
-            this.radioCheckBox.AutoSize = true;
-            this.radioCheckBox.Location = new System.Drawing.Point(400, 100);
-            this.radioCheckBox.Margin = new System.Windows.Forms.Padding(4);
-            this.radioCheckBox.Name = "radioCheckBox";
-            this.radioCheckBox.Size = new System.Drawing.Size(63, 21);
-            this.radioCheckBox.TabIndex = 3;
-            this.radioCheckBox.TabStop = true;
-            this.radioCheckBox.Text = "Checkbox";
-            this.radioCheckBox.UseVisualStyleBackColor = true;
-            // 
-            // SurveyTypeEditor
-            // 
-            this.AcceptButton = this.buttonOK;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(789, 370);
-            this.Controls.Add(this.FieldsGrid);
-            this.Controls.Add(this.SurveyGroupsGrid);
-            this.Controls.Add(this.radioSurveyGroup);
-            this.Controls.Add(this.radioCheckBox);
-            this.Controls.Add(this.radioFillIn);
-            this.Controls.Add(this.textFieldName);
-            this.Controls.Add(this.PreviewGroup);
-            this.Controls.Add(this.buttonCancel);
-            this.Controls.Add(this.buttonRemoveField);
-            this.Controls.Add(this.buttonMoveUp);
-            this.Controls.Add(this.buttonMoveDown);
-            this.Controls.Add(this.buttonAddField);
-            this.Controls.Add(this.buttonOK);
-            this.Controls.Add(this.textName);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.etchedLine2);
-            this.Controls.Add(this.etchedLine1);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Margin = new System.Windows.Forms.Padding(4);
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "SurveyTypeEditor";
-            this.ShowIcon = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Survey Type Editor";
-            ((System.ComponentModel.ISupportInitialize)(this.SurveyGroupsGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.FieldsGrid)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
-
-		}
-		#endregion
-		
 	}
 }
