@@ -1,6 +1,6 @@
 namespace SelnoVel.Stars.Forms
 {
-    partial class TeacherSearchWindow
+    partial class ClassResourceSearchWindow
     {
         /// <summary>
         /// Required designer variable.
@@ -40,14 +40,9 @@ namespace SelnoVel.Stars.Forms
             this.checkInactive = new System.Windows.Forms.CheckBox();
             this.ClearButton = new System.Windows.Forms.Button();
             this.dataGrid = new SelnoVel.Stars.StarsDataGridView();
-            this.tEACHERCODEColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.tEACHEREMAILColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.tEACHERLEVELColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lOCATIONNOColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
-            this.sTATUSNOColumn = new SelnoVel.Stars.FixedDataGridViewCheckBoxColumn();
-            this.tEACHERBindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
+            this.bindingSource = new SelnoVel.Stars.UIThreadSafeBindingSource(this.components);
             this.langClasses = new SelnoVel.Stars.DataSets.LangClasses();
-            this.tEACHERTableAdapter = new SelnoVel.Stars.DataSets.LangClassesTableAdapters.TEACHERTableAdapter();
             this.TopSplit.Panel2.SuspendLayout();
             this.TopSplit.SuspendLayout();
             this.MainSplit.SuspendLayout();
@@ -56,7 +51,7 @@ namespace SelnoVel.Stars.Forms
             this.DataGridSplitter.SuspendLayout();
             this.tableLayoutPanel4.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tEACHERBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.langClasses)).BeginInit();
             this.SuspendLayout();
             // 
@@ -163,15 +158,13 @@ namespace SelnoVel.Stars.Forms
             this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGrid.BackgroundColor = System.Drawing.SystemColors.Window;
             this.dataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGrid.Columns.AddRange(this._tableColumns);
             this.dataGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.tEACHERCODEColumn,
-            this.tEACHEREMAILColumn,
-            this.tEACHERLEVELColumn,
             this.lOCATIONNOColumn,
-            this.sTATUSNOColumn});
-            this.dataGrid.DataSource = this.tEACHERBindingSource;
+            this._statusColumn});
+            this.dataGrid.DataSource = this.bindingSource;
             this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGrid.Identifier = SelnoVel.Stars.StarsDataGridViewIdentifiers.TeacherSearch;
+            this.dataGrid.Identifier = this._identifier;
             this.dataGrid.MultiSelect = false;
             this.dataGrid.Name = "dataGrid";
             this.dataGrid.ReadOnly = false;
@@ -183,27 +176,6 @@ namespace SelnoVel.Stars.Forms
             this.dataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGrid_CellDoubleClick);
             this.dataGrid.SelectionChanged += new System.EventHandler(this.dataGrid_SelectionChanged);
             // 
-            // tEACHERCODEColumn
-            // 
-            this.tEACHERCODEColumn.DataPropertyName = "TEACHER_CODE";
-            this.tEACHERCODEColumn.HeaderText = "Code";
-            this.tEACHERCODEColumn.Name = "tEACHERCODEColumn";
-            this.tEACHERCODEColumn.ReadOnly = false;
-            // 
-            // tEACHEREMAILColumn
-            // 
-            this.tEACHEREMAILColumn.DataPropertyName = "TEACHER_EMAIL";
-            this.tEACHEREMAILColumn.HeaderText = "Email";
-            this.tEACHEREMAILColumn.Name = "tEACHEREMAILColumn";
-            this.tEACHEREMAILColumn.ReadOnly = false;
-            // 
-            // tEACHERLEVELColumn
-            // 
-            this.tEACHERLEVELColumn.DataPropertyName = "TEACHER_LEVEL";
-            this.tEACHERLEVELColumn.HeaderText = "Level";
-            this.tEACHERLEVELColumn.Name = "tEACHERLEVELColumn";
-            this.tEACHERLEVELColumn.ReadOnly = false;
-            // 
             // lOCATIONNOColumn
             // 
             this.lOCATIONNOColumn.DataPropertyName = "LOCATION_NO";
@@ -211,32 +183,23 @@ namespace SelnoVel.Stars.Forms
             this.lOCATIONNOColumn.Name = "lOCATIONNOColumn";
             this.lOCATIONNOColumn.ReadOnly = false;
             // 
-            // sTATUSNOColumn
+            // bindingSource
             // 
-            this.sTATUSNOColumn.DataPropertyName = "STATUS_NO";
-            this.sTATUSNOColumn.HeaderText = "Active";
-            this.sTATUSNOColumn.Name = "sTATUSNOColumn";
-            this.sTATUSNOColumn.ReadOnly = false;
-            this.sTATUSNOColumn.TrueValue = 1;
-            this.sTATUSNOColumn.FalseValue = 2;
-            // 
-            // tEACHERBindingSource
-            // 
-            this.tEACHERBindingSource.DataMember = "TEACHER";
-            this.tEACHERBindingSource.DataSource = this.langClasses;
+            this.bindingSource.DataMember = this._tableName;
+            this.bindingSource.DataSource = this.langClasses;
             // 
             // langClasses
             // 
             this.langClasses.DataSetName = "LangClasses";
             this.langClasses.EnforceConstraints = false;
             // 
-            // TeacherSearchWindow
+            // ClassResourceSearchWindow (named for the subclass)
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(900, 480);
             this.MinimumSize = new System.Drawing.Size(600, 300);
-            this.Name = "TeacherSearchWindow";
-            this.Text = "Teacher Search";
+            this.Name = this.GetType().Name;
+            this.Text = this._noun + " Search";
             this.TopSplit.Panel2.ResumeLayout(false);
             this.TopSplit.ResumeLayout(false);
             this.MainSplit.ResumeLayout(false);
@@ -246,7 +209,7 @@ namespace SelnoVel.Stars.Forms
             this.tableLayoutPanel4.ResumeLayout(false);
             this.tableLayoutPanel4.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tEACHERBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.langClasses)).EndInit();
             this.ResumeLayout(false);
         }
@@ -262,13 +225,8 @@ namespace SelnoVel.Stars.Forms
         private System.Windows.Forms.Label labelComboLocation;
         private System.Windows.Forms.ComboBox comboLocation;
         private System.Windows.Forms.CheckBox checkInactive;
-        private System.Windows.Forms.DataGridViewTextBoxColumn tEACHERCODEColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn tEACHEREMAILColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn tEACHERLEVELColumn;
         private System.Windows.Forms.DataGridViewComboBoxColumn lOCATIONNOColumn;
-        private SelnoVel.Stars.FixedDataGridViewCheckBoxColumn sTATUSNOColumn;
-        private SelnoVel.Stars.UIThreadSafeBindingSource tEACHERBindingSource;
-        private SelnoVel.Stars.DataSets.LangClasses langClasses;
-        private SelnoVel.Stars.DataSets.LangClassesTableAdapters.TEACHERTableAdapter tEACHERTableAdapter;
+        private SelnoVel.Stars.UIThreadSafeBindingSource bindingSource;
+        protected SelnoVel.Stars.DataSets.LangClasses langClasses;
     }
 }
