@@ -543,11 +543,8 @@ namespace SelnoVel.Stars.Forms
 
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage DetailsPage;
-        private System.Windows.Forms.TableLayoutPanel detailsLayout;
         private System.Windows.Forms.Label labelTextName;
-        private System.Windows.Forms.TextBox textName;
         private System.Windows.Forms.Label labelTextCode;
-        private System.Windows.Forms.TextBox textCode;
         private System.Windows.Forms.Label labelTextABN;
         private System.Windows.Forms.TextBox textABN;
         private System.Windows.Forms.Label labelComboCountry;
@@ -571,7 +568,6 @@ namespace SelnoVel.Stars.Forms
         private System.Windows.Forms.Label labelTextAddress4;
         private System.Windows.Forms.TextBox textAddress4;
         private System.Windows.Forms.Label labelComboPaymentType;
-        private SelnoVel.Stars.ReadOnlyComboBox comboPaymentType;
         private System.Windows.Forms.Label labelTextPayee;
         private System.Windows.Forms.TextBox textPayee;
         private System.Windows.Forms.Label labelTextBsb;

@@ -1,5 +1,3 @@
-using System;
-using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
@@ -12,113 +10,45 @@ namespace SelnoVel.Stars.Forms
     /// faculty details window does: Modify starts editing, Save writes the agent and then its
     /// employees, Cancel rolls back. A null agent number opens a new agent in edit mode.
     /// </summary>
-    internal partial class AgentDetailsWindow : ActionsWindow
+    internal partial class AgentDetailsWindow : PayeeDetailsWindow
     {
-        /// <summary>Null while the window shows a new, unsaved agent; set from the saved row.</summary>
-        private int? _agentNo;
-        private readonly DataLoadHelper _dataLoadHelper;
-        private ActionItemsGroup ActionsGroup;
-        private bool editing = false;
-
         public AgentDetailsWindow(int? agentNo)
+            : base("Agent Details", typeof(AgentPaymentType), Permissions.AgentModify,
+                   Permissions.AgentEmployeeNew, Permissions.AgentEmployeeDelete, Permissions.AgentEmployeeModify)
         {
             InitializeComponent();
-            ExtendedTableAdapter.NoTimeoutAll(this);
-            _dataLoadHelper = new DataLoadHelper(this);
-
-            Globals.SetStatus("Gathering Data...");
-            using (new WaitCursorWrapper())
-            {
-                _agentNo = agentNo;
-                Tag = agentNo;
-                Globals.Configuration.BindCountryComboBox(comboCountry);
-                comboPaymentType.BindKvpList(Util.EnumToList<short>(typeof(AgentPaymentType), false, false));
-                InitializeActionItems();
-                Populate();
-                SetCaption();
-                Globals.SetStatus("Ready");
-            }
+            Open(agentNo);
         }
 
-        public event EventHandler ChangesSaved;
+        protected override DataSet Details => agentDetail;
 
-        protected virtual void OnChangesSaved()
+        protected override DataGridView PeopleGrid => gridEmployees;
+
+        protected override string PayeeName => agentDetail.AGENT[0].AGENT_NAME;
+
+        protected override int PayeeNumber => agentDetail.AGENT[0].AGENT_NO;
+
+        protected override void BindComboBoxes()
         {
-            ChangesSaved?.Invoke(this, EventArgs.Empty);
+            Globals.Configuration.BindCountryComboBox(comboCountry);
         }
 
-        private void SetCaption()
+        protected override void Fill(DataLoadHelper loader, int agentNo)
         {
-            Text = $@"Agent Details - {(_agentNo != null ? agentDetail.AGENT[0].AGENT_NAME : "(New)")}";
+            loader.TryLoad(() => aGENTTableAdapter.Fill(agentDetail.AGENT, agentNo), "Agent Details");
+            loader.TryLoad(() => aGENT_EMPSTableAdapter.Fill(agentDetail.AGENT_EMPS, agentNo), "Agent Employees");
         }
 
-        private void InitializeActionItems()
+        protected override void AddPayee()
         {
-            ActionsGroup = new ActionItemsGroup("Actions");
-            if (Globals.HasPermission(Permissions.AgentModify))
-                ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Modify));
-            ActionItemsLayout.Controls.Add(ActionsGroup);
-            ActionsGroup.ActionItemClick += ActionsGroup_ActionItemClick;
-        }
-
-        private void Populate()
-        {
-            if (_agentNo != null)
-            {
-                _dataLoadHelper.TryLoad(() => aGENTTableAdapter.Fill(agentDetail.AGENT, _agentNo.Value), "Agent Details");
-                _dataLoadHelper.TryLoad(() => aGENT_EMPSTableAdapter.Fill(agentDetail.AGENT_EMPS, _agentNo.Value), "Agent Employees");
-                SetReadOnly(true);
-            }
-            else
-            {
-                AgentDetail.AGENTRow newRow = agentDetail.AGENT.NewAGENTRow();
-                newRow.AGENT_NAME = newRow.CODE = "";
-                newRow.PAYMENT_TYPE = (short)AgentPaymentType.Cash;
-                agentDetail.AGENT.AddAGENTRow(newRow);
-                BeginEdit();
-                ActionsGroup.DisableItem("Save");
-            }
-            _dataLoadHelper.ShowWarningIfNeeded();
-        }
-
-        private void ActionsGroup_ActionItemClick(object sender, ActionItemClickArgs e)
-        {
-            switch (e.ItemName)
-            {
-                case "Modify":
-                    BeginEdit();
-                    break;
-                case "Save":
-                    EndEdit(true);
-                    break;
-                case "Cancel":
-                    EndEdit(false);
-                    break;
-                case "Add":
-                    AddEmployee();
-                    break;
-                case "Delete":
-                    if (gridEmployees.CurrentRow != null)
-                        ((DataRowView)gridEmployees.CurrentRow.DataBoundItem).Row.Delete();
-                    break;
-            }
-        }
-
-        private void BeginEdit()
-        {
-            editing = true;
-            ActionsGroup.RemoveItem("Modify");
-            ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Save));
-            ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Cancel));
-            if (Globals.HasPermission(Permissions.AgentEmployeeNew))
-                ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Add));
-            if (Globals.HasPermission(Permissions.AgentEmployeeDelete))
-                ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Delete));
-            SetReadOnly(false);
+            AgentDetail.AGENTRow newRow = agentDetail.AGENT.NewAGENTRow();
+            newRow.AGENT_NAME = newRow.CODE = "";
+            newRow.PAYMENT_TYPE = (short)AgentPaymentType.Cash;
+            agentDetail.AGENT.AddAGENTRow(newRow);
         }
 
         /// <summary>A new employee row takes the agent's number (negative until a new agent is saved).</summary>
-        private void AddEmployee()
+        protected override void AddPerson()
         {
             AgentDetail.AGENT_EMPSRow row = agentDetail.AGENT_EMPS.NewAGENT_EMPSRow();
             row.AGENT_NO = agentDetail.AGENT[0].AGENT_NO;
@@ -126,126 +56,20 @@ namespace SelnoVel.Stars.Forms
             agentDetail.AGENT_EMPS.AddAGENT_EMPSRow(row);
         }
 
-        private bool HasErrors()
+        protected override void EndBindingEdits()
         {
-            return textName.Text == "" || textCode.Text == "";
-        }
-
-        private void CheckSaveButton()
-        {
-            if (!editing) return;
-            if (HasErrors())
-                ActionsGroup.DisableItem("Save");
-            else
-                ActionsGroup.EnableItem("Save");
-        }
-
-        private void EndEdit(bool saveChanges)
-        {
-            Validate();
             aGENTBindingSource.EndEdit();
             aGENTEMPSBindingSource.EndEdit();
-            if (saveChanges)
-            {
-                if (HasErrors())
-                    return;
-                UpdateDataSet();
-                if (_agentNo == null)
-                {
-                    _agentNo = agentDetail.AGENT[0].AGENT_NO;
-                    Tag = _agentNo;
-                    SetCaption();
-                }
-            }
-            else
-            {
-                agentDetail.RejectChanges();
-                if (_agentNo == null)
-                {
-                    editing = false;
-                    Close();
-                    return;
-                }
-            }
-
-            SetReadOnly(true);
-            editing = false;
-            ActionsGroup.RemoveItem("Cancel");
-            ActionsGroup.RemoveItem("Save");
-            ActionsGroup.RemoveItem("Add");
-            ActionsGroup.RemoveItem("Delete");
-            ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Modify));
         }
 
-        /// <summary>
-        /// Writes the agent first, so a new agent has its number, then the employees with that
-        /// number. Nothing is sent, and ChangesSaved is not raised, when nothing changed.
-        /// </summary>
-        private void UpdateDataSet()
+        /// <summary>Writes the agent first, so a new agent has its number, then the employees with that number.</summary>
+        protected override void WriteChanges()
         {
-            if (!agentDetail.HasChanges()) return;
-
             aGENTTableAdapter.Update(agentDetail.AGENT);
             foreach (AgentDetail.AGENT_EMPSRow employee in agentDetail.AGENT_EMPS.Rows)
                 if (employee.RowState == DataRowState.Added)
                     employee.AGENT_NO = agentDetail.AGENT[0].AGENT_NO;
             aGENT_EMPSTableAdapter.Update(agentDetail.AGENT_EMPS);
-            agentDetail.AcceptChanges();
-            OnChangesSaved();
-        }
-
-        private void SetReadOnly(bool readOnly)
-        {
-            foreach (Control control in detailsLayout.Controls)
-            {
-                if (control is TextBox textBox)
-                    textBox.ReadOnly = readOnly;
-                else if (control is ReadOnlyComboBox comboBox)
-                    comboBox.ReadOnly = readOnly;
-            }
-            gridEmployees.ReadOnly = readOnly || !Globals.HasPermission(Permissions.AgentEmployeeModify);
-        }
-
-        protected override void OnClosing(CancelEventArgs e)
-        {
-            if (editing)
-            {
-                aGENTBindingSource.EndEdit();
-                aGENTEMPSBindingSource.EndEdit();
-                if (agentDetail.HasChanges())
-                {
-                    DialogResult answer = MessageBox.Show(this, "Your changes haven't been saved yet. Keep them?",
-                        "Unsaved Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
-                    switch (answer)
-                    {
-                        case DialogResult.Yes:
-                            if (HasErrors())
-                            {
-                                e.Cancel = true;
-                                return;
-                            }
-                            UpdateDataSet();
-                            break;
-                        case DialogResult.No:
-                            agentDetail.RejectChanges();
-                            break;
-                        case DialogResult.Cancel:
-                            e.Cancel = true;
-                            return;
-                    }
-                }
-            }
-            base.OnClosing(e);
-        }
-
-        private void textName_TextChanged(object sender, EventArgs e)
-        {
-            CheckSaveButton();
-        }
-
-        private void textCode_TextChanged(object sender, EventArgs e)
-        {
-            CheckSaveButton();
         }
     }
 }

@@ -509,13 +509,10 @@ namespace SelnoVel.Stars.Forms
 
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage DetailsPage;
-        private System.Windows.Forms.TableLayoutPanel detailsLayout;
         private System.Windows.Forms.Label labelTextName;
-        private System.Windows.Forms.TextBox textName;
         private System.Windows.Forms.Label labelTextFirstNames;
         private System.Windows.Forms.TextBox textFirstNames;
         private System.Windows.Forms.Label labelTextCode;
-        private System.Windows.Forms.TextBox textCode;
         private System.Windows.Forms.Label labelComboLocation;
         private SelnoVel.Stars.ReadOnlyComboBox comboLocation;
         private System.Windows.Forms.Label labelTextAddress1;
@@ -535,7 +532,6 @@ namespace SelnoVel.Stars.Forms
         private System.Windows.Forms.Label labelTextEmail;
         private System.Windows.Forms.TextBox textEmail;
         private System.Windows.Forms.Label labelComboPaymentType;
-        private SelnoVel.Stars.ReadOnlyComboBox comboPaymentType;
         private System.Windows.Forms.Label labelTextPayee;
         private System.Windows.Forms.TextBox textPayee;
         private System.Windows.Forms.Label labelTextBsb;
