@@ -17,8 +17,8 @@ namespace Stars.Install.UI;
 
 /// <summary>
 /// The entry point the Burn engine loads: BootstrapperCore.config names this assembly and the
-/// attribute above names this class. Run shows the main window (full user interface only), hands
-/// the engine's events to <see cref="MainWindowViewModel"/> and shows each page it asks for.
+/// attribute above names this class. Run shows the main window (full or passive user interface),
+/// hands the engine's events to <see cref="MainWindowViewModel"/> and shows each page it asks for.
 /// </summary>
 public class StarsBootstrapperApplication : BootstrapperApplication
 {
@@ -36,7 +36,7 @@ public class StarsBootstrapperApplication : BootstrapperApplication
         SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext(dispatcher));
 
         var viewModel = new MainWindowViewModel(this, LoadBundleData());
-        if (this.Command.Display == Display.Full)
+        if (this.Command.Display == Display.Full || this.Command.Display == Display.Passive)
         {
             var window = new MainWindow(viewModel);
             viewModel.PropertyChanged += (s, e) =>

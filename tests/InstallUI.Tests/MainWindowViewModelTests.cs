@@ -1,9 +1,12 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Serialization;
 using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using SelnoVel.Stars.Update;
 using Stars.Install.UI;
 using Stars.Install.UI.Models;
 using Stars.Install.UI.ViewModels;
@@ -80,6 +83,47 @@ namespace InstallUI.Tests
             _bootstrapper.OnApplyComplete(unchecked((int)0x80070643), ApplyRestart.None);
             Assert.True(_closed);
             Assert.Equal(ActionResult.Failure, viewModel.Result);
+        }
+
+        /// <summary>
+        /// The run UpdateHelper.ExecuteUpdate starts: /passive WAITFORPIDS RUNAFTER=1 AUTOUPDATE=1 XMLSTATUSFILE.
+        /// </summary>
+        [Theory]
+        [InlineData(0, CurrentStatus.Success, null)]
+        [InlineData(unchecked((int)0x80070643), CurrentStatus.Error, "Stars Application failed.")]
+        public void PassiveUpdateWaitsForTheProgramWritesItsStatusAndStartsItAgain(int applyStatus, CurrentStatus final, string error)
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "installui-" + Guid.NewGuid().ToString("N"))).FullName;
+            string launcher = Path.Combine(folder, "StarsLauncher.exe"), statusFile = Path.Combine(folder, "status.xml");
+            File.WriteAllText(launcher, "#!/bin/sh\ntouch \"$0.started\"\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x " + launcher) { UseShellExecute = false }).WaitForExit();
+            var program = Process.Start(new ProcessStartInfo("sleep", "1") { UseShellExecute = false });
+            _engine.Variables["WAITFORPIDS"] = program.Id.ToString();
+            _engine.Variables["RUNAFTER"] = "1";
+            _engine.Variables["XMLSTATUSFILE"] = statusFile;
+            _engine.Variables["InstallFolder"] = folder;
+            _engine.Variables["WixBundleVersion"] = "2.1.0.0";
+            bool exitedBeforeApply = false;
+            _engine.Applying = () => exitedBeforeApply = program.HasExited;
+
+            Start(Display.Passive, LaunchAction.Install);
+            _bootstrapper.OnDetectComplete(0);
+            var starting = UpdateStatus.Load(statusFile).CurrentStatus;
+            _bootstrapper.OnPlanComplete(0);
+            _bootstrapper.OnApplyBegin();
+            var inProgress = UpdateStatus.Load(statusFile).CurrentStatus;
+            if (error != null)
+                _bootstrapper.OnError(ErrorType.WindowsInstaller, "StarsMsi", 1603, error, 0, 0, new string[0], 0);
+            _bootstrapper.OnApplyComplete(applyStatus, ApplyRestart.None);
+
+            var status = UpdateStatus.Load(statusFile);
+            Assert.True(exitedBeforeApply);
+            Assert.Equal(new[] { CurrentStatus.Starting, CurrentStatus.InProgress, final }, new[] { starting, inProgress, status.CurrentStatus });
+            Assert.Equal(new System.Version(2, 1, 0, 0), status.TargetVersion.Value);
+            Assert.Equal(error, status.Error);
+            for (int i = 0; i < 30 && !File.Exists(launcher + ".started"); i++) Thread.Sleep(100);
+            Assert.Equal(error == null, File.Exists(launcher + ".started"));
+            Directory.Delete(folder, true);
         }
 
         [Fact]

@@ -1,8 +1,12 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using SelnoVel.Stars.Update;
 using Stars.Install.UI.Models;
 
 namespace Stars.Install.UI.ViewModels
@@ -11,7 +15,8 @@ namespace Stars.Install.UI.ViewModels
     /// Leads the installer through its pages on the Burn engine's events: detect, then the licence
     /// and confirmation (or the repair/uninstall choice when the bundle is installed), plan, apply
     /// with progress, then completion or the restart prompt. The main window shows
-    /// <see cref="CurrentPage"/>.
+    /// <see cref="CurrentPage"/>. The update the main program starts (passive, with WAITFORPIDS,
+    /// XMLSTATUSFILE and RUNAFTER) writes its status as it goes and starts the program again.
     /// </summary>
     public class MainWindowViewModel : ViewModelBase
     {
@@ -19,6 +24,14 @@ namespace Stars.Install.UI.ViewModels
         /// Bundle variable holding the folder the software installs to.
         /// </summary>
         private const string InstallFolderVariable = "InstallFolder";
+        private const string WaitForPidsVariable = "WAITFORPIDS";
+        private const string StatusFileVariable = "XMLSTATUSFILE";
+        private const string RunAfterVariable = "RUNAFTER";
+
+        /// <summary>
+        /// The program started in the install folder after an update; it starts StarsApp.exe.
+        /// </summary>
+        private const string LauncherFileName = "StarsLauncher.exe";
 
         private readonly BootstrapperApplication _bootstrapper;
         private readonly BootstrapperApplicationData _bundleData;
@@ -29,6 +42,7 @@ namespace Stars.Install.UI.ViewModels
         private bool _applying;
         private bool _cancelRequested;
         private bool _restartNow;
+        private string _errorMessage;
 
         public MainWindowViewModel(BootstrapperApplication bootstrapper, BootstrapperApplicationData bundleData)
         {
@@ -46,7 +60,13 @@ namespace Stars.Install.UI.ViewModels
             });
             bootstrapper.DetectRelatedBundle += (s, e) => OnUiThread(() => DetectRelatedBundle(e));
             bootstrapper.DetectComplete += (s, e) => OnUiThread(() => DetectComplete(e.Status));
-            bootstrapper.PlanComplete += (s, e) => OnUiThread(() => PlanComplete(e.Status));
+            // The processes named in WAITFORPIDS (the program that started the update) are waited
+            // for on the engine's thread, before apply.
+            bootstrapper.PlanComplete += (s, e) =>
+            {
+                WaitForProcesses();
+                OnUiThread(() => PlanComplete(e.Status));
+            };
             bootstrapper.ApplyBegin += (s, e) => OnUiThread(ApplyBegin);
             bootstrapper.CacheAcquireProgress += (s, e) => OnUiThread(() => e.Result = CancelResult());
             bootstrapper.ExecutePackageBegin += (s, e) => OnUiThread(() =>
@@ -60,6 +80,7 @@ namespace Stars.Install.UI.ViewModels
                 this._progressPage.ProgressOverall = e.OverallPercentage;
                 e.Result = CancelResult();
             });
+            bootstrapper.Error += (s, e) => OnUiThread(() => this._errorMessage = e.ErrorMessage);
             bootstrapper.ApplyComplete += (s, e) => OnUiThread(() => ApplyComplete(e.Status, e.Restart));
             // A restart chosen on the restart page is done by the engine once the application shuts down.
             bootstrapper.Shutdown += (s, e) =>
@@ -118,12 +139,14 @@ namespace Stars.Install.UI.ViewModels
             if (status < 0)
             {
                 this.Result = ActionResult.Failure;
+                WriteStatus(CurrentStatus.Error, status);
                 Close();
                 return;
             }
             // Without the full user interface the action from the command line is carried out at once.
             if (this._bootstrapper.Command.Display != Display.Full)
             {
+                WriteStatus(CurrentStatus.Starting);
                 Plan(this._bootstrapper.Command.Action);
                 return;
             }
@@ -189,6 +212,7 @@ namespace Stars.Install.UI.ViewModels
             if (status < 0)
             {
                 this.Result = ActionResult.Failure;
+                WriteStatus(CurrentStatus.Error, status);
                 Close();
                 return;
             }
@@ -200,6 +224,7 @@ namespace Stars.Install.UI.ViewModels
             this._applying = true;
             this._progressPage = new ProgressPageViewModel();
             this.CurrentPage = this._progressPage;
+            WriteStatus(CurrentStatus.InProgress);
         }
 
         private void ApplyComplete(int status, ApplyRestart restart)
@@ -208,10 +233,14 @@ namespace Stars.Install.UI.ViewModels
             if (status < 0)
             {
                 this.Result = this._cancelRequested ? ActionResult.UserExit : ActionResult.Failure;
+                WriteStatus(this._cancelRequested ? CurrentStatus.UserCanceled : CurrentStatus.Error, status);
                 Close();
                 return;
             }
             this.Result = ActionResult.Success;
+            WriteStatus(restart == ApplyRestart.RestartRequired ? CurrentStatus.SuccessRebootRequired : CurrentStatus.Success);
+            if (StringVariable(RunAfterVariable) == "1")
+                Process.Start(Path.Combine(this._bootstrapper.Engine.FormatString(StringVariable(InstallFolderVariable)), LauncherFileName));
             if (this._bootstrapper.Command.Display != Display.Full)
             {
                 Close();
@@ -259,6 +288,44 @@ namespace Stars.Install.UI.ViewModels
         {
             var package = this._bundleData.Packages.FirstOrDefault(p => p.Id == packageId);
             return package != null ? package.DisplayName : packageId;
+        }
+
+        /// <summary>
+        /// The value of a bundle variable, or null when it is not set.
+        /// </summary>
+        private string StringVariable(string name)
+        {
+            var variables = this._bootstrapper.Engine.StringVariables;
+            return variables.Contains(name) ? variables[name] : null;
+        }
+
+        private void WaitForProcesses()
+        {
+            foreach (string pid in (StringVariable(WaitForPidsVariable) ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                try
+                {
+                    Process.GetProcessById(int.Parse(pid)).WaitForExit();
+                }
+                catch (ArgumentException)
+                {
+                    // The process has already exited.
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the update's state, with this bundle's version, to the file named by XMLSTATUSFILE
+        /// when it is set. A failure carries the engine's last error message, else the HRESULT's.
+        /// </summary>
+        private void WriteStatus(CurrentStatus currentStatus, int status = 0)
+        {
+            string path = StringVariable(StatusFileVariable);
+            if (path != null)
+            {
+                string error = status < 0 ? this._errorMessage ?? Marshal.GetExceptionForHR(status).Message : null;
+                new UpdateStatus(this._bootstrapper.Engine.VersionVariables["WixBundleVersion"], currentStatus, error).Save(path);
+            }
         }
 
         private void Close()
