@@ -59,6 +59,13 @@ namespace SelnoVel.Stars.DataSets
                 Column("CLASS_6_YN", typeof(bool));
                 Column("CLASS_7_YN", typeof(bool));
                 Column("CLASS_8_YN", typeof(bool));
+                Column("RATE_OPTION_NO", typeof(short));
+                Column("NOTES", typeof(string));
+                Column("AVETMISS_ANZSCO", typeof(int));
+                Column("AVETMISS_QUAL_CRS_FIELD_OF_ED", typeof(short));
+                Column("AVETMISS_QUAL_CRS_ID", typeof(string));
+                Column("AVETMISS_QUAL_CRS_LEVEL_OF_ED", typeof(short));
+                Column("AVETMISS_QUAL_CRS_RECOGNITION", typeof(short));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new COURSERow(builder);
@@ -82,6 +89,13 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn CLASS_6_YNColumn => Columns["CLASS_6_YN"];
             public DataColumn CLASS_7_YNColumn => Columns["CLASS_7_YN"];
             public DataColumn CLASS_8_YNColumn => Columns["CLASS_8_YN"];
+            public DataColumn RATE_OPTION_NOColumn => Columns["RATE_OPTION_NO"];
+            public DataColumn NOTESColumn => Columns["NOTES"];
+            public DataColumn AVETMISS_ANZSCOColumn => Columns["AVETMISS_ANZSCO"];
+            public DataColumn AVETMISS_QUAL_CRS_FIELD_OF_EDColumn => Columns["AVETMISS_QUAL_CRS_FIELD_OF_ED"];
+            public DataColumn AVETMISS_QUAL_CRS_IDColumn => Columns["AVETMISS_QUAL_CRS_ID"];
+            public DataColumn AVETMISS_QUAL_CRS_LEVEL_OF_EDColumn => Columns["AVETMISS_QUAL_CRS_LEVEL_OF_ED"];
+            public DataColumn AVETMISS_QUAL_CRS_RECOGNITIONColumn => Columns["AVETMISS_QUAL_CRS_RECOGNITION"];
 
             public COURSERow NewCOURSERow() => (COURSERow)NewRow();
             public void AddCOURSERow(COURSERow row) => Rows.Add(row);
@@ -110,6 +124,13 @@ namespace SelnoVel.Stars.DataSets
             public bool CLASS_6_YN { get => GetValue<bool>("CLASS_6_YN"); set => this["CLASS_6_YN"] = value; }
             public bool CLASS_7_YN { get => GetValue<bool>("CLASS_7_YN"); set => this["CLASS_7_YN"] = value; }
             public bool CLASS_8_YN { get => GetValue<bool>("CLASS_8_YN"); set => this["CLASS_8_YN"] = value; }
+            public short RATE_OPTION_NO { get => GetValue<short>("RATE_OPTION_NO"); set => this["RATE_OPTION_NO"] = value; }
+            public string NOTES { get => GetValue<string>("NOTES"); set => this["NOTES"] = value; }
+            public int AVETMISS_ANZSCO { get => GetValue<int>("AVETMISS_ANZSCO"); set => this["AVETMISS_ANZSCO"] = value; }
+            public short AVETMISS_QUAL_CRS_FIELD_OF_ED { get => GetValue<short>("AVETMISS_QUAL_CRS_FIELD_OF_ED"); set => this["AVETMISS_QUAL_CRS_FIELD_OF_ED"] = value; }
+            public string AVETMISS_QUAL_CRS_ID { get => GetValue<string>("AVETMISS_QUAL_CRS_ID"); set => this["AVETMISS_QUAL_CRS_ID"] = value; }
+            public short AVETMISS_QUAL_CRS_LEVEL_OF_ED { get => GetValue<short>("AVETMISS_QUAL_CRS_LEVEL_OF_ED"); set => this["AVETMISS_QUAL_CRS_LEVEL_OF_ED"] = value; }
+            public short AVETMISS_QUAL_CRS_RECOGNITION { get => GetValue<short>("AVETMISS_QUAL_CRS_RECOGNITION"); set => this["AVETMISS_QUAL_CRS_RECOGNITION"] = value; }
             public bool IsCOURSE_NONull() => IsNull("COURSE_NO");
             public bool IsPRODUCT_NONull() => IsNull("PRODUCT_NO");
             public void SetPRODUCT_NONull() => this["PRODUCT_NO"] = Convert.DBNull;
@@ -289,14 +310,15 @@ namespace SelnoVel.Stars.DataSets
                 Column("DISPLAY_NAME", typeof(string));
                 Column("CRT_NO", typeof(int));
                 Column("TYPE_NO", typeof(int));
-                Column("STATUS_NO", typeof(int));
-                Column("TAX_OPTION_NO", typeof(int));
+                Column("STATUS_NO", typeof(short));
+                Column("TAX_OPTION_NO", typeof(short));
                 Column("RATE_1", typeof(decimal));
                 Column("RATE_2", typeof(decimal));
                 Column("MAXIMUM_COST", typeof(decimal));
                 Column("WEB_PUBLISH", typeof(bool));
                 Column("FeeRules", typeof(string));
                 Column("USER_NO", typeof(int));
+                Column("CATEGORY_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new PRODUCTRow(builder);
@@ -315,6 +337,7 @@ namespace SelnoVel.Stars.DataSets
             public DataColumn WEB_PUBLISHColumn => Columns["WEB_PUBLISH"];
             public DataColumn FeeRulesColumn => Columns["FeeRules"];
             public DataColumn USER_NOColumn => Columns["USER_NO"];
+            public DataColumn CATEGORY_NOColumn => Columns["CATEGORY_NO"];
 
             public PRODUCTRow NewPRODUCTRow() => (PRODUCTRow)NewRow();
             public void AddPRODUCTRow(PRODUCTRow row) => Rows.Add(row);
@@ -330,14 +353,15 @@ namespace SelnoVel.Stars.DataSets
             public string DISPLAY_NAME { get => GetValue<string>("DISPLAY_NAME"); set => this["DISPLAY_NAME"] = value; }
             public int CRT_NO { get => GetValue<int>("CRT_NO"); set => this["CRT_NO"] = value; }
             public int TYPE_NO { get => GetValue<int>("TYPE_NO"); set => this["TYPE_NO"] = value; }
-            public int STATUS_NO { get => GetValue<int>("STATUS_NO"); set => this["STATUS_NO"] = value; }
-            public int TAX_OPTION_NO { get => GetValue<int>("TAX_OPTION_NO"); set => this["TAX_OPTION_NO"] = value; }
+            public short STATUS_NO { get => GetValue<short>("STATUS_NO"); set => this["STATUS_NO"] = value; }
+            public short TAX_OPTION_NO { get => GetValue<short>("TAX_OPTION_NO"); set => this["TAX_OPTION_NO"] = value; }
             public decimal RATE_1 { get => GetValue<decimal>("RATE_1"); set => this["RATE_1"] = value; }
             public decimal RATE_2 { get => GetValue<decimal>("RATE_2"); set => this["RATE_2"] = value; }
             public decimal MAXIMUM_COST { get => GetValue<decimal>("MAXIMUM_COST"); set => this["MAXIMUM_COST"] = value; }
             public bool WEB_PUBLISH { get => GetValue<bool>("WEB_PUBLISH"); set => this["WEB_PUBLISH"] = value; }
             public string FeeRules { get => GetValue<string>("FeeRules"); set => this["FeeRules"] = value; }
             public int USER_NO { get => GetValue<int>("USER_NO"); set => this["USER_NO"] = value; }
+            public int CATEGORY_NO { get => GetValue<int>("CATEGORY_NO"); set => this["CATEGORY_NO"] = value; }
             public bool IsPRODUCT_NONull() => IsNull("PRODUCT_NO");
             public void SetPRODUCT_NONull() => this["PRODUCT_NO"] = Convert.DBNull;
             public bool IsNAMENull() => IsNull("NAME");
@@ -453,11 +477,11 @@ namespace SelnoVel.Stars.DataSets.CourseDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT COURSE_NO, PRODUCT_NO, COURSE_LEN, MAXIMUM_LEN, WEEK_FLAG, HRS_WEEK, MODULE_COUNT, MODULE_MINUTES, AVETMISS_VET_FLAG, CRICOS_CODE, CRICOS_NAME, CLASS_1_YN, CLASS_2_YN, CLASS_3_YN, CLASS_4_YN, CLASS_5_YN, CLASS_6_YN, CLASS_7_YN, CLASS_8_YN FROM COURSE WHERE COURSE_NO = @COURSE_NO", P("@COURSE_NO", SqlDbType.Int)),
+            Text("SELECT COURSE_NO, PRODUCT_NO, COURSE_LEN, MAXIMUM_LEN, WEEK_FLAG, HRS_WEEK, MODULE_COUNT, MODULE_MINUTES, AVETMISS_VET_FLAG, CRICOS_CODE, CRICOS_NAME, CLASS_1_YN, CLASS_2_YN, CLASS_3_YN, CLASS_4_YN, CLASS_5_YN, CLASS_6_YN, CLASS_7_YN, CLASS_8_YN, RATE_OPTION_NO, NOTES, AVETMISS_ANZSCO, AVETMISS_QUAL_CRS_FIELD_OF_ED, AVETMISS_QUAL_CRS_ID, AVETMISS_QUAL_CRS_LEVEL_OF_ED, AVETMISS_QUAL_CRS_RECOGNITION FROM COURSE WHERE COURSE_NO = @COURSE_NO", P("@COURSE_NO", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "COURSE", "COURSE_NO", true,
-            ("COURSE_NO", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("COURSE_LEN", SqlDbType.Int), ("MAXIMUM_LEN", SqlDbType.SmallInt), ("WEEK_FLAG", SqlDbType.SmallInt), ("HRS_WEEK", SqlDbType.Int), ("MODULE_COUNT", SqlDbType.Int), ("MODULE_MINUTES", SqlDbType.Int), ("AVETMISS_VET_FLAG", SqlDbType.Bit), ("CRICOS_CODE", SqlDbType.NVarChar), ("CRICOS_NAME", SqlDbType.NVarChar), ("CLASS_1_YN", SqlDbType.Bit), ("CLASS_2_YN", SqlDbType.Bit), ("CLASS_3_YN", SqlDbType.Bit), ("CLASS_4_YN", SqlDbType.Bit), ("CLASS_5_YN", SqlDbType.Bit), ("CLASS_6_YN", SqlDbType.Bit), ("CLASS_7_YN", SqlDbType.Bit), ("CLASS_8_YN", SqlDbType.Bit));
+            ("COURSE_NO", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("COURSE_LEN", SqlDbType.Int), ("MAXIMUM_LEN", SqlDbType.SmallInt), ("WEEK_FLAG", SqlDbType.SmallInt), ("HRS_WEEK", SqlDbType.Int), ("MODULE_COUNT", SqlDbType.Int), ("MODULE_MINUTES", SqlDbType.Int), ("AVETMISS_VET_FLAG", SqlDbType.Bit), ("CRICOS_CODE", SqlDbType.NVarChar), ("CRICOS_NAME", SqlDbType.NVarChar), ("CLASS_1_YN", SqlDbType.Bit), ("CLASS_2_YN", SqlDbType.Bit), ("CLASS_3_YN", SqlDbType.Bit), ("CLASS_4_YN", SqlDbType.Bit), ("CLASS_5_YN", SqlDbType.Bit), ("CLASS_6_YN", SqlDbType.Bit), ("CLASS_7_YN", SqlDbType.Bit), ("CLASS_8_YN", SqlDbType.Bit), ("RATE_OPTION_NO", SqlDbType.SmallInt), ("NOTES", SqlDbType.NVarChar), ("AVETMISS_ANZSCO", SqlDbType.Int), ("AVETMISS_QUAL_CRS_FIELD_OF_ED", SqlDbType.SmallInt), ("AVETMISS_QUAL_CRS_ID", SqlDbType.NVarChar), ("AVETMISS_QUAL_CRS_LEVEL_OF_ED", SqlDbType.SmallInt), ("AVETMISS_QUAL_CRS_RECOGNITION", SqlDbType.SmallInt));
 
         public virtual int Fill(CourseDetail.COURSEDataTable dataTable, int COURSE_NO) => FillWith(0, dataTable, COURSE_NO);
         public virtual CourseDetail.COURSEDataTable GetData(int COURSE_NO) => GetDataWith<CourseDetail.COURSEDataTable>(0, COURSE_NO);
@@ -542,11 +566,11 @@ namespace SelnoVel.Stars.DataSets.CourseDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT PRODUCT_NO, CODE, NAME, DISPLAY_NAME, CRT_NO, TYPE_NO, STATUS_NO, TAX_OPTION_NO, RATE_1, RATE_2, MAXIMUM_COST, WEB_PUBLISH, FeeRules, USER_NO FROM PRODUCT WHERE PRODUCT_NO = @PRODUCT_NO", P("@PRODUCT_NO", SqlDbType.Int)),
+            Text("SELECT PRODUCT_NO, CODE, NAME, DISPLAY_NAME, CRT_NO, TYPE_NO, STATUS_NO, TAX_OPTION_NO, RATE_1, RATE_2, MAXIMUM_COST, WEB_PUBLISH, FeeRules, USER_NO, CATEGORY_NO FROM PRODUCT WHERE PRODUCT_NO = @PRODUCT_NO", P("@PRODUCT_NO", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "PRODUCT", "PRODUCT_NO", true,
-            ("PRODUCT_NO", SqlDbType.Int), ("CODE", SqlDbType.NVarChar), ("NAME", SqlDbType.NVarChar), ("DISPLAY_NAME", SqlDbType.NVarChar), ("CRT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("STATUS_NO", SqlDbType.Int), ("TAX_OPTION_NO", SqlDbType.Int), ("RATE_1", SqlDbType.Decimal), ("RATE_2", SqlDbType.Decimal), ("MAXIMUM_COST", SqlDbType.Decimal), ("WEB_PUBLISH", SqlDbType.Bit), ("FeeRules", SqlDbType.NVarChar), ("USER_NO", SqlDbType.Int));
+            ("PRODUCT_NO", SqlDbType.Int), ("CODE", SqlDbType.NVarChar), ("NAME", SqlDbType.NVarChar), ("DISPLAY_NAME", SqlDbType.NVarChar), ("CRT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("STATUS_NO", SqlDbType.SmallInt), ("TAX_OPTION_NO", SqlDbType.SmallInt), ("RATE_1", SqlDbType.Decimal), ("RATE_2", SqlDbType.Decimal), ("MAXIMUM_COST", SqlDbType.Decimal), ("WEB_PUBLISH", SqlDbType.Bit), ("FeeRules", SqlDbType.NVarChar), ("USER_NO", SqlDbType.Int), ("CATEGORY_NO", SqlDbType.Int));
 
         public virtual int Fill(CourseDetail.PRODUCTDataTable dataTable, int PRODUCT_NO) => FillWith(0, dataTable, PRODUCT_NO);
         public virtual CourseDetail.PRODUCTDataTable GetData(int PRODUCT_NO) => GetDataWith<CourseDetail.PRODUCTDataTable>(0, PRODUCT_NO);
