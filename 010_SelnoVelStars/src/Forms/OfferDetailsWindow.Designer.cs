@@ -197,6 +197,7 @@ namespace SelnoVel.Stars.Forms
             this.label11.Text = "Status";
             this.label11.AutoSize = true;
             this.comboStatus.Name = "comboStatus";
+            this.comboStatus.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.oFFERBindingSource, "STATUS_NO", true));
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Text = "";
             this.groupBox4.Location = new System.Drawing.Point(8, 260);
@@ -291,6 +292,8 @@ namespace SelnoVel.Stars.Forms
             this.label9.AutoSize = true;
             this.dateOfferDate.Name = "dateOfferDate";
             this.dateOfferDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.oFFERBindingSource, "OFFER_DATE", true));
+            this.oFFERINSTALMENTBindingSource.DataMember = "OFFER_INSTALMENT";
+            this.oFFERINSTALMENTBindingSource.DataSource = this.offerDetail;
             this.oFFER_INSTALMENTTableAdapter.ClearBeforeFill = true;
             this.comboAgent.Name = "comboAgent";
             this.InvoiceContextMenu.Name = "InvoiceContextMenu";
@@ -566,6 +569,7 @@ namespace SelnoVel.Stars.Forms
             this.InstalmentsDataGrid.Name = "InstalmentsDataGrid";
             this.InstalmentsDataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.InstalmentsDataGrid.AutoGenerateColumns = false;
+            this.InstalmentsDataGrid.DataSource = this.oFFERINSTALMENTBindingSource;
             this.InstalmentsDataGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.InstallmentDescriptionColumn, this.aMOUNTDataGridViewTextBoxColumn1, this.cOMMISSIONAMOUNTDataGridViewTextBoxColumn1, this.tAXAMOUNTDataGridViewTextBoxColumn1 });
             this.InstallmentDescriptionColumn.HeaderText = "Installment Description";
             this.InstallmentDescriptionColumn.Name = "InstallmentDescriptionColumn";

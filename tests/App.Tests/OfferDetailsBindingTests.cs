@@ -1,0 +1,90 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using SelnoVel.Stars;
+using SelnoVel.Stars.DataSets;
+using SelnoVel.Stars.Forms;
+using Xunit;
+using OfferStatus = SelnoVel.Stars.StarsDB.Enums.OfferStatus;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// The offer details window shows its offer through the bindings of its designer code and takes an edit back into
+    /// the row its save writes. Its constructor fills the DataSet from SQL Server, so the test runs the designer code,
+    /// fills the DataSet the binding sources read, and then the load steps that read no database.
+    /// </summary>
+    public class OfferDetailsBindingTests
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        private static object Field(object window, string name) => window.GetType().GetField(name, Members).GetValue(window);
+
+        private static void Set(object window, string name, object value) => window.GetType().GetField(name, Members).SetValue(window, value);
+
+        private static void Run(object window, params string[] methods)
+        {
+            foreach (string method in methods)
+                window.GetType().GetMethod(method, Members, null, Type.EmptyTypes, null).Invoke(window, null);
+        }
+
+        [Fact]
+        public void TheOfferWindowShowsItsOfferAndSavesAnEditedDateAndStatus()
+        {
+            Globals.Configuration = new StarsConfiguration();
+            using (new StarsForm(false, true))
+            using (var window = (OfferDetailsWindow)FormatterServices.GetUninitializedObject(typeof(OfferDetailsWindow)))
+            {
+                typeof(ActionsWindow).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+                Set(window, "initializing", true);
+                Set(window, "_offerNo", (int?)42);
+                Run(window, "InitializeComponent");
+
+                // What Populate's fills leave in the DataSet for offer 42: the offer, its items and instalments, its
+                // agent's employees, the agent and the student.
+                var data = (OfferDetail)Field(window, "offerDetail");
+                data.OFFER.Rows.Add(42, 7, 9, 6, new DateTime(2024, 3, 15), (int)OfferStatus.OfferMade, 1, new DateTime(2024, 3, 1));
+                data.OFFER_ITEM.Rows.Add(11, 42, 100, 1, 1, 0, "General English", "Visa letter sent", new DateTime(2024, 4, 1), new DateTime(2024, 6, 21), 12, null, 3600m, 0m, 0m, 0m, 720m);
+                data.OFFER_INSTALMENT.Rows.Add(21, 11, new DateTime(2024, 3, 25), 2000m, 0m, 400m);
+                data.OFFER_INSTALMENT.Rows.Add(22, 11, new DateTime(2024, 5, 6), 1600m, 0m, 320m);
+                data.AGENT_EMPS.Rows.Add(5, 3, "Ann Lee", "ann@agent.example");
+                data.AGENT_EMPS.Rows.Add(6, 3, "Bob Ray", "bob@agent.example");
+                data.P_GET_OFFER_AGENT_INFO.Rows.Add(3, "Far Travel", "FT01", "Mia Marsh", "Pays late", false);
+                data.P_GET_OFFER_STUDENT_INFO.Rows.Add("S1001", "Jo", "Min", "Park");
+                data.AcceptChanges();
+
+                // The rest of Populate and the constructor, as far as they read no database; then the caller shows the
+                // window. SetInstallmentsSorting is left out: Mono lacks AsDataView, so the grid lists the instalments unsorted.
+                Run(window, "SetSelectedAgentEmp", "PopulateUnboundControls", "InitializeBindings");
+                Set(window, "initializing", false);
+                window.Show();
+                var offerDate = (DateTimePicker)Field(window, "dateOfferDate");
+                var status = (ComboBox)Field(window, "comboStatus");
+                var instalments = (DataGridView)Field(window, "InstalmentsDataGrid");
+                Assert.Equal("42", ((TextBox)Field(window, "textOfferNo")).Text);
+                Assert.Equal(new DateTime(2024, 3, 15), offerDate.Value.Date);
+                Assert.Equal((int)OfferStatus.OfferMade, status.SelectedValue);
+                Assert.Equal(new object[] { 2000m, 1600m }, new[] { instalments.Rows[0].Cells[1].Value, instalments.Rows[1].Cells[1].Value });
+                Assert.Equal("Far Travel", ((ComboBox)Field(window, "comboAgent")).Text);
+                Assert.Equal("FT01", ((TextBox)Field(window, "textAgentCode")).Text);
+                Assert.Equal(6, ((ComboBox)Field(window, "comboEmployee")).SelectedValue);
+                Assert.Equal("S1001", ((TextBox)Field(window, "textSNo")).Text);
+
+                offerDate.Value = new DateTime(2024, 4, 2);
+                status.SelectedValue = (int)OfferStatus.Declined;
+                // Clicking Save moves the focus off the edited controls; EndEdit then ends the edit of the binding
+                // source's current row and hands the OFFER table to the adapter.
+                window.ValidateChildren();
+                var current = (DataRowView)((BindingSource)Field(window, "oFFERBindingSource")).CurrencyManager.CurrentOrDefault();
+                current.EndEdit();
+                var saved = (OfferDetail.OFFERRow)current.Row;
+                Assert.Same(data.OFFER[0], saved);
+                Assert.Equal(DataRowState.Modified, saved.RowState);
+                Assert.Equal(new DateTime(2024, 4, 2), saved.OFFER_DATE);
+                Assert.Equal((int)OfferStatus.Declined, saved.STATUS_NO);
+            }
+        }
+    }
+}
