@@ -362,6 +362,9 @@ namespace SelnoVel.Stars
 				case "ModuleClasses":
 					CreateChildWindow<ModuleClasses>(parent);
 					break;
+				case "NotificationFeed":
+					parent.ShowNotificationFeed();
+					break;
 				default:
 					MessageBox.Show(parent, "This feature is taking a little nap while we make it even better. Check back soon!", "Under Construction! 🚧", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					break;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -70,6 +71,23 @@ namespace App.Tests
                 Assert.Null(form.RunMenuNode(tree.Nodes[0]));
                 form.RunMenuAction("Lanvavia", true);
                 Assert.IsType<LanvaviaReportWindow>(Assert.Single(form.MdiChildren));
+            }
+        }
+
+        [Fact]
+        public void TheMainMenusNotificationsNodeCreatesTheFeedWindowWhichStopsAtItsWpfHostUnderMono()
+        {
+            using (var form = new StarsForm(false, true))
+            {
+                var tree = new TreeView();
+                XMLTreeNodeReader.PopulateFromString(SelnoVel.Stars.Properties.Resources.MAIN, tree.Nodes);
+                TreeNode feed = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == "Notifications");
+                // An action the handler lacks shows its "Under Construction" box: closed here, so the test fails rather than waits.
+                using (var closer = new Timer { Interval = 200, Enabled = true })
+                {
+                    closer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                    Assert.Contains("NotificationFeedWindowHost:elementHost", Assert.Throws<TypeLoadException>(() => form.RunMenuNode(feed)).Message);
+                }
             }
         }
 

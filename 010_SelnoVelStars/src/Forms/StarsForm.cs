@@ -66,6 +66,12 @@ namespace SelnoVel.Stars.Forms
 
         public Guid? GetSessionToken() => _loginManager.LocalSessionToken;
 
+        /// <summary>
+        /// Opens the signed-in organization's notification feed (the menu's NotificationFeed
+        /// action). Its own method, so that only this action needs the feed's WPF host to load.
+        /// </summary>
+        internal void ShowNotificationFeed() => ShowMdiForm(new NotificationFeedWindowHost(_loginManager));
+
         /// <summary>Invoked on the UI thread as (LoginManager, company, key), returning true once a valid key is entered.</summary>
         public Delegate GetNewLicenseKeyDelegate => new Func<LoginManager, string, string, bool>((login, company, key) =>
         {
