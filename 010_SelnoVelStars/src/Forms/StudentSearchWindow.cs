@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
+using SelnoVel.Stars.CometUI.DataImport.ViewModels;
+using SelnoVel.Stars.DataImport;
 using SelnoVel.Stars.DataSets;
 
 namespace SelnoVel.Stars.Forms
@@ -39,6 +42,7 @@ namespace SelnoVel.Stars.Forms
                 ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.New));
             ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Search));
             ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.ViewModify));
+            ActionsGroup.AddItem(new ActionButton("Import Student Data"));
             ActionsGroup.ActionItemClick += ActionsGroup_ActionItemClick;
             ActionItemsLayout.Controls.Add(ActionsGroup);
             ActionsGroup.DisableItem("ViewModify");
@@ -64,6 +68,9 @@ namespace SelnoVel.Stars.Forms
                     if (dataGrid.SelectedRows.Count == 1)
                         ShowStudent(dataGrid.SelectedRows[0].Index);
                     break;
+                case "Import Student Data":
+                    ImportStudentData();
+                    break;
                 case "QuickPrint":
                     _quickPrinter.DoPrintPreview(this, true);
                     break;
@@ -88,6 +95,28 @@ namespace SelnoVel.Stars.Forms
                     comboLocation.SelectedValue as int?, textNickname.Text, textEmail.Text), "Student List");
                 Globals.SetStatus("Ready");
                 _dataLoadHelper.ShowWarningIfNeeded();
+            }
+        }
+
+        /// <summary>
+        /// Updates students from an Excel workbook: the user picks the sheet (when there are
+        /// several), the student number column and what each column sets; each error asks whether
+        /// to go on.
+        /// </summary>
+        private void ImportStudentData()
+        {
+            using (var openFileDialog = new OpenFileDialog { Filter = "Excel Workbook|*.xls;*.xlsx", Title = "Excel Import" })
+            {
+                if (openFileDialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                using (var import = new ExcelStudentImport(openFileDialog.FileName))
+                {
+                    import.TableSelectNeeded += (s, e) => e.SelectedTable = e.Tables.FirstOrDefault(t => MessageBox.Show(this, $"Import the sheet \"{t.Item1}\"?", "Excel Import", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes);
+                    import.DataImportError += (s, e) => e.ContinueAnyway = MessageBox.Show(this, (e.StudentNo == null ? "" : $"Student {e.StudentNo}:\n") + string.Join("\n", e.Errors) + "\n\nContinue the import?", "Excel Import", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
+                    var options = import.CreateOptionsModel();
+                    if (options != null && new WindowsFormsInteropDataImportWindowController(this).ShowDataImportDialog(new DataImportDialogViewModel(options) { DialogTitle = "Excel Import" }) == true && import.DoImport(options))
+                        MessageBox.Show(this, "The student data has been imported.", "Excel Import", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
             }
         }
 
