@@ -68,7 +68,8 @@ namespace SelnoVel.Stars.Forms
 
         /// <summary>
         /// Opens the signed-in organization's notification feed (the menu's NotificationFeed
-        /// action). Its own method, so that only this action needs the feed's WPF host to load.
+        /// action). Its own method, so that where the feed's WPF host cannot load (Mono) only this
+        /// action fails, not MenuActionHandler.DoMainMenu as a whole.
         /// </summary>
         internal void ShowNotificationFeed() => ShowMdiForm(new NotificationFeedWindowHost(_loginManager));
 
