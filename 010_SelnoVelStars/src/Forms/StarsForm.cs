@@ -66,6 +66,13 @@ namespace SelnoVel.Stars.Forms
 
         public Guid? GetSessionToken() => _loginManager.LocalSessionToken;
 
+        /// <summary>
+        /// Opens the signed-in organization's notification feed (the menu's NotificationFeed
+        /// action). Its own method, so that where the feed's WPF host cannot load (Mono) only this
+        /// action fails, not MenuActionHandler.DoMainMenu as a whole.
+        /// </summary>
+        internal void ShowNotificationFeed() => ShowMdiForm(new NotificationFeedWindowHost(_loginManager));
+
         /// <summary>Invoked on the UI thread as (LoginManager, company, key), returning true once a valid key is entered.</summary>
         public Delegate GetNewLicenseKeyDelegate => new Func<LoginManager, string, string, bool>((login, company, key) =>
         {
