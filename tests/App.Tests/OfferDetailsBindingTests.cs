@@ -43,7 +43,7 @@ namespace App.Tests
                 Run(window, "InitializeComponent");
 
                 // What Populate's fills leave in the DataSet for offer 42: the offer, its items and instalments, its
-                // agent's employees, the agent and the student.
+                // agent's employees, the agent (no notes, no marketing manager) and the student (no middle name).
                 var data = (OfferDetail)Field(window, "offerDetail");
                 data.OFFER.Rows.Add(42, 7, 9, 6, new DateTime(2024, 3, 15), (int)OfferStatus.OfferMade, 1, new DateTime(2024, 3, 1));
                 data.OFFER_ITEM.Rows.Add(11, 42, 100, 1, 1, 0, "General English", "Visa letter sent", new DateTime(2024, 4, 1), new DateTime(2024, 6, 21), 12, null, 3600m, 0m, 0m, 0m, 720m);
@@ -51,8 +51,8 @@ namespace App.Tests
                 data.OFFER_INSTALMENT.Rows.Add(22, 11, new DateTime(2024, 5, 6), 1600m, 0m, 320m);
                 data.AGENT_EMPS.Rows.Add(5, 3, "Ann Lee", "ann@agent.example");
                 data.AGENT_EMPS.Rows.Add(6, 3, "Bob Ray", "bob@agent.example");
-                data.P_GET_OFFER_AGENT_INFO.Rows.Add(3, "Far Travel", "FT01", "Mia Marsh", "Pays late", false);
-                data.P_GET_OFFER_STUDENT_INFO.Rows.Add("S1001", "Jo", "Min", "Park");
+                data.P_GET_OFFER_AGENT_INFO.Rows.Add(3, "Far Travel", "FT01", null, null, false);
+                data.P_GET_OFFER_STUDENT_INFO.Rows.Add("S1001", "Jo", null, "Park");
                 data.AcceptChanges();
 
                 // The rest of Populate and the constructor, as far as they read no database; then the caller shows the
@@ -71,6 +71,7 @@ namespace App.Tests
                 Assert.Equal("FT01", ((TextBox)Field(window, "textAgentCode")).Text);
                 Assert.Equal(6, ((ComboBox)Field(window, "comboEmployee")).SelectedValue);
                 Assert.Equal("S1001", ((TextBox)Field(window, "textSNo")).Text);
+                Assert.Equal("Park, Jo", ((TextBox)Field(window, "textSName")).Text);
 
                 offerDate.Value = new DateTime(2024, 4, 2);
                 status.SelectedValue = (int)OfferStatus.Declined;

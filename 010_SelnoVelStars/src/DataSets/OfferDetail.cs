@@ -19,7 +19,7 @@ namespace SelnoVel.Stars.DataSets
             new P_LIST_AGENT_COMMISSION_NEWDataTable())
         {
             Relate("FK_OFFER_ITEM_OFFER", OFFER.OFFER_NOColumn, OFFER_ITEM.OFFER_NOColumn);
-            Relate("FK_OFFER_INSTALMENT_OFFER_ITEM", OFFER_ITEM.OFFER_ITEM_NOColumn, OFFER_INSTALMENT.OFFER_ITEM_NOColumn);
+            Relations.Add("FK_OFFER_INST_OFFER_ITEM", OFFER_ITEM.OFFER_ITEM_NOColumn, OFFER_INSTALMENT.OFFER_ITEM_NOColumn).ChildKeyConstraint.AcceptRejectRule = AcceptRejectRule.Cascade;
         }
 
         public AGENT_EMPSDataTable AGENT_EMPS => (AGENT_EMPSDataTable)Tables["AGENT_EMPS"];
@@ -264,7 +264,7 @@ namespace SelnoVel.Stars.DataSets
             public DateTime CREATE_DATE { get => GetValue<DateTime>("CREATE_DATE"); set => this["CREATE_DATE"] = value; }
             public bool IsOFFER_ITEM_NONull() => IsNull("OFFER_ITEM_NO");
             public bool IsDUE_DATENull() => IsNull("DUE_DATE");
-            public OFFER_ITEMRow OFFER_ITEMRow { get => ParentRow<OFFER_ITEMRow>("FK_OFFER_INSTALMENT_OFFER_ITEM"); set => SetParentRow(value, Table.ParentRelations["FK_OFFER_INSTALMENT_OFFER_ITEM"]); }
+            public OFFER_ITEMRow OFFER_ITEMRow { get => ParentRow<OFFER_ITEMRow>("FK_OFFER_INST_OFFER_ITEM"); set => SetParentRow(value, Table.ParentRelations["FK_OFFER_INST_OFFER_ITEM"]); }
 
             /// <summary>CREATE_DATE, stored in UTC, in local time.</summary>
             public DateTime CREATE_DATELocal { get => DateTime.SpecifyKind(CREATE_DATE, DateTimeKind.Utc).ToLocalTime(); set => CREATE_DATE = value.ToUniversalTime(); }
@@ -365,7 +365,7 @@ namespace SelnoVel.Stars.DataSets
             public short GROUP_NO { get => GetValue<short>("GROUP_NO"); set => this["GROUP_NO"] = value; }
             public int DisplayOrder { get => GetValue<int>("DisplayOrder"); set => this["DisplayOrder"] = value; }
             public string DESCRIPTION { get => GetValue<string>("DESCRIPTION"); set => this["DESCRIPTION"] = value; }
-            public string NOTES { get => GetValue<string>("NOTES"); set => this["NOTES"] = value; }
+            public string NOTES { get => this["NOTES"] as string; set => this["NOTES"] = value; }
             public DateTime FROM_DATE { get => GetValue<DateTime>("FROM_DATE"); set => this["FROM_DATE"] = value; }
             public DateTime TO_DATE { get => GetValue<DateTime>("TO_DATE"); set => this["TO_DATE"] = value; }
             public short PERIOD_LENGTH { get => GetValue<short>("PERIOD_LENGTH"); set => this["PERIOD_LENGTH"] = value; }
@@ -410,7 +410,7 @@ namespace SelnoVel.Stars.DataSets
             public bool IsCUSTOM_3Null() => IsNull("CUSTOM_3");
             public void SetCUSTOM_3Null() => this["CUSTOM_3"] = Convert.DBNull;
             public OFFERRow OFFERRow { get => ParentRow<OFFERRow>("FK_OFFER_ITEM_OFFER"); set => SetParentRow(value, Table.ParentRelations["FK_OFFER_ITEM_OFFER"]); }
-            public OFFER_INSTALMENTRow[] GetOFFER_INSTALMENTRows() => ChildRows<OFFER_INSTALMENTRow>("FK_OFFER_INSTALMENT_OFFER_ITEM");
+            public OFFER_INSTALMENTRow[] GetOFFER_INSTALMENTRows() => ChildRows<OFFER_INSTALMENTRow>("FK_OFFER_INST_OFFER_ITEM");
 
             /// <summary>CREATE_DATE, stored in UTC, in local time.</summary>
             public DateTime CREATE_DATELocal { get => DateTime.SpecifyKind(CREATE_DATE, DateTimeKind.Utc).ToLocalTime(); set => CREATE_DATE = value.ToUniversalTime(); }
@@ -471,9 +471,9 @@ namespace SelnoVel.Stars.DataSets
 
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
             public string AGENT_NAME { get => GetValue<string>("AGENT_NAME"); set => this["AGENT_NAME"] = value; }
-            public string CODE { get => GetValue<string>("CODE"); set => this["CODE"] = value; }
-            public string MM_NAME { get => GetValue<string>("MM_NAME"); set => this["MM_NAME"] = value; }
-            public string NOTES { get => GetValue<string>("NOTES"); set => this["NOTES"] = value; }
+            public string CODE { get => this["CODE"] as string; set => this["CODE"] = value; }
+            public string MM_NAME { get => this["MM_NAME"] as string; set => this["MM_NAME"] = value; }
+            public string NOTES { get => this["NOTES"] as string; set => this["NOTES"] = value; }
             public bool G_LOCAL { get => GetValue<bool>("G_LOCAL"); set => this["G_LOCAL"] = value; }
             public bool IsAGENT_NONull() => IsNull("AGENT_NO");
             public void SetAGENT_NONull() => this["AGENT_NO"] = Convert.DBNull;
@@ -507,7 +507,7 @@ namespace SelnoVel.Stars.DataSets
 
             public string STUD_NO_TEXT { get => GetValue<string>("STUD_NO_TEXT"); set => this["STUD_NO_TEXT"] = value; }
             public string FNAME { get => GetValue<string>("FNAME"); set => this["FNAME"] = value; }
-            public string MNAME { get => GetValue<string>("MNAME"); set => this["MNAME"] = value; }
+            public string MNAME { get => this["MNAME"] as string; set => this["MNAME"] = value; }
             public string LNAME { get => GetValue<string>("LNAME"); set => this["LNAME"] = value; }
             public bool IsSTUD_NO_TEXTNull() => IsNull("STUD_NO_TEXT");
             public bool IsFNAMENull() => IsNull("FNAME");
