@@ -35,6 +35,7 @@ namespace SelnoVel.Stars.DataSets
             Relate("FK_RESULT_TYPE_FIELDS_RESULT_TYPE", RESULT_TYPE.RESULT_TYPE_IDColumn, RESULT_TYPE_FIELDS.RESULT_TYPE_IDColumn);
             Relate("FK_RESULT_TYPE_FIELDS_RESULT_GROUP", RESULT_GROUP.RESULT_GROUP_NOColumn, RESULT_TYPE_FIELDS.RESULT_GROUP_NOColumn);
             Relate("FK_SURVEY_TYPE_FIELDS_SURVEY_TYPE", SURVEY_TYPE.SURVEY_TYPE_IDColumn, SURVEY_TYPE_FIELDS.SURVEY_TYPE_IDColumn);
+            Relate("FK_SURVEY_GROUP_VALUES_GROUP", SURVEY_GROUP.SURVEY_GROUP_IDColumn, SURVEY_GROUP_VALUES.SURVEY_GROUP_IDColumn);
             Relate("FK_TAX_RATE_LOCATION", LOCATION.LOCATION_NOColumn, TAX_RATE.LOCATION_NOColumn);
         }
 
@@ -160,6 +161,9 @@ namespace SelnoVel.Stars.DataSets
                 Key(true, Column("COMPANY_NO", typeof(int)));
                 Column("COMPANY_CODE", typeof(string));
                 Column("COMPANY_NAME", typeof(string));
+                Column("PROVIDER_CODE", typeof(string));
+                Column("PROVIDER_NAME", typeof(string));
+                Column("AVETMISS_ENABLE", typeof(bool));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new COMPANYRow(builder);
@@ -928,12 +932,12 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT COMPANY_NO, COMPANY_CODE, COMPANY_NAME FROM COMPANY ORDER BY COMPANY_NO"),
-            Text("SELECT TOP 1 COMPANY_NO, COMPANY_CODE, COMPANY_NAME FROM COMPANY ORDER BY COMPANY_NO"),
+            Text("SELECT COMPANY_NO, COMPANY_CODE, COMPANY_NAME, PROVIDER_CODE, PROVIDER_NAME, AVETMISS_ENABLE FROM COMPANY ORDER BY COMPANY_NO"),
+            Text("SELECT TOP 1 COMPANY_NO, COMPANY_CODE, COMPANY_NAME, PROVIDER_CODE, PROVIDER_NAME, AVETMISS_ENABLE FROM COMPANY ORDER BY COMPANY_NO"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "COMPANY", "COMPANY_NO", true,
-            ("COMPANY_NO", SqlDbType.Int), ("COMPANY_CODE", SqlDbType.NVarChar), ("COMPANY_NAME", SqlDbType.NVarChar));
+            ("COMPANY_NO", SqlDbType.Int), ("COMPANY_CODE", SqlDbType.NVarChar), ("COMPANY_NAME", SqlDbType.NVarChar), ("PROVIDER_CODE", SqlDbType.NVarChar), ("PROVIDER_NAME", SqlDbType.NVarChar), ("AVETMISS_ENABLE", SqlDbType.Bit));
 
         public virtual int Fill(SystemConfiguration.COMPANYDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.COMPANYDataTable GetData() => GetDataWith<SystemConfiguration.COMPANYDataTable>(0);

@@ -1630,7 +1630,7 @@ namespace SelnoVel.Stars.Forms
             this.TaxRatesData.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TaxRatesData.DataSource = this.tAXRATEBindingSource;
             this.TaxRatesData.AutoGenerateColumns = false;
-            this.TaxRatesData.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dELETEDATEDataGridViewTextBoxColumn9, this.dELETEDATEDataGridViewTextBoxColumn8, this.lOCATIONNODataGridViewTextBoxColumn2, this.cODEDataGridViewTextBoxColumn, this.TaxRateAmountColumn, this.ValidDatesColumn, this.nAMEDataGridViewTextBoxColumn3, this.cODEDataGridViewTextBoxColumn1 });
+            this.TaxRatesData.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dELETEDATEDataGridViewTextBoxColumn9, this.dELETEDATEDataGridViewTextBoxColumn8, this.lOCATIONNODataGridViewTextBoxColumn2, this.cODEDataGridViewTextBoxColumn, this.TaxRateAmountColumn, this.ValidDatesColumn, this.nAMEDataGridViewTextBoxColumn3 });
             this.dELETEDATEDataGridViewTextBoxColumn9.DataPropertyName = "DELETE_DATE";
             this.dELETEDATEDataGridViewTextBoxColumn9.HeaderText = "D ELETEDATE";
             this.dELETEDATEDataGridViewTextBoxColumn9.Name = "dELETEDATEDataGridViewTextBoxColumn9";
@@ -2740,7 +2740,7 @@ namespace SelnoVel.Stars.Forms
             this.ResultTypeFieldsDataGridView.Size = new System.Drawing.Size(600, 200);
             this.ResultTypeFieldsDataGridView.DataSource = this.fKRESULTTYPEFIELDSTYPEBindingSource;
             this.ResultTypeFieldsDataGridView.AutoGenerateColumns = false;
-            this.ResultTypeFieldsDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.nAMEDataGridViewTextBoxColumn1, this.fIELDTYPEDataGridViewTextBoxColumn, this.fIELDTYPEDataGridViewTextBoxColumn2 });
+            this.ResultTypeFieldsDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.nAMEDataGridViewTextBoxColumn1, this.fIELDTYPEDataGridViewTextBoxColumn });
             this.nAMEDataGridViewTextBoxColumn1.DataPropertyName = "NAME";
             this.nAMEDataGridViewTextBoxColumn1.HeaderText = "N AME";
             this.nAMEDataGridViewTextBoxColumn1.Name = "nAMEDataGridViewTextBoxColumn1";
@@ -3036,11 +3036,17 @@ namespace SelnoVel.Stars.Forms
             this.SurveyFieldsDataGridView.Name = "SurveyFieldsDataGridView";
             this.SurveyFieldsDataGridView.Location = new System.Drawing.Point(8, 115);
             this.SurveyFieldsDataGridView.Size = new System.Drawing.Size(600, 200);
+            this.SurveyFieldsDataGridView.DataSource = this.fKSURVEYTYPEFIELDSTYPEBindingSource;
+            this.SurveyFieldsDataGridView.AllowUserToAddRows = false;
+            this.SurveyFieldsDataGridView.Columns.Add(this.fIELDTYPEDataGridViewTextBoxColumn2);
             this.SurveyTypesDataGridView.Name = "SurveyTypesDataGridView";
             this.SurveyTypesDataGridView.Location = new System.Drawing.Point(8, 321);
             this.SurveyTypesDataGridView.Size = new System.Drawing.Size(600, 200);
             this.SurveyTypesDataGridView.DataSource = this.sURVEYTYPEBindingSource;
             this.sURVEYTYPEBindingSource.DataMember = "SURVEY_TYPE";
+            // The tables BindDataSources binds again, set before the relations below: Mono's BindingSource drops a
+            // DataMember that its parent binding source cannot resolve yet.
+            this.sURVEYTYPEBindingSource.DataSource = Globals.Configuration.DataTables;
             this.sURVEY_TYPETableAdapter.ClearBeforeFill = true;
             this.fKSURVEYTYPEFIELDSTYPEBindingSource.DataMember = "FK_SURVEY_TYPE_FIELDS_SURVEY_TYPE";
             this.fKSURVEYTYPEFIELDSTYPEBindingSource.DataSource = this.sURVEYTYPEBindingSource;
@@ -3052,12 +3058,15 @@ namespace SelnoVel.Stars.Forms
             this.SurveyCodesDataGridView.Name = "SurveyCodesDataGridView";
             this.SurveyCodesDataGridView.Location = new System.Drawing.Point(8, 22);
             this.SurveyCodesDataGridView.Size = new System.Drawing.Size(600, 200);
+            this.SurveyCodesDataGridView.DataSource = this.fKSURVEYGROUPVALUESGROUPBindingSource;
+            this.SurveyCodesDataGridView.AutoGenerateColumns = false;
+            this.SurveyCodesDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.cODEDataGridViewTextBoxColumn1, this.dESCRIPTIONDataGridViewTextBoxColumn2 });
             this.SurveyGroupDataGridView.Name = "SurveyGroupDataGridView";
             this.SurveyGroupDataGridView.Location = new System.Drawing.Point(8, 228);
             this.SurveyGroupDataGridView.Size = new System.Drawing.Size(600, 200);
             this.SurveyGroupDataGridView.DataSource = this.sURVEYGROUPBindingSource;
             this.SurveyGroupDataGridView.AutoGenerateColumns = false;
-            this.SurveyGroupDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dESCRIPTIONDataGridViewTextBoxColumn2, this.dESCRIPTIONDataGridViewTextBoxColumn1, this.dataGridViewTextBoxColumn85, this.dataGridViewTextBoxColumn87, this.dESCRIPTIONDataGridViewTextBoxColumn });
+            this.SurveyGroupDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dESCRIPTIONDataGridViewTextBoxColumn1, this.dataGridViewTextBoxColumn85, this.dataGridViewTextBoxColumn87, this.dESCRIPTIONDataGridViewTextBoxColumn });
             this.dESCRIPTIONDataGridViewTextBoxColumn2.DataPropertyName = "DESCRIPTION";
             this.dESCRIPTIONDataGridViewTextBoxColumn2.HeaderText = "D ESCRIPTION";
             this.dESCRIPTIONDataGridViewTextBoxColumn2.Name = "dESCRIPTIONDataGridViewTextBoxColumn2";
@@ -3072,6 +3081,9 @@ namespace SelnoVel.Stars.Forms
             this.dESCRIPTIONDataGridViewTextBoxColumn.HeaderText = "D ESCRIPTION";
             this.dESCRIPTIONDataGridViewTextBoxColumn.Name = "dESCRIPTIONDataGridViewTextBoxColumn";
             this.sURVEYGROUPBindingSource.DataMember = "SURVEY_GROUP";
+            this.sURVEYGROUPBindingSource.DataSource = Globals.Configuration.DataTables;
+            this.fKSURVEYGROUPVALUESGROUPBindingSource.DataMember = "FK_SURVEY_GROUP_VALUES_GROUP";
+            this.fKSURVEYGROUPVALUESGROUPBindingSource.DataSource = this.sURVEYGROUPBindingSource;
             this.sURVEY_GROUP_VALUESTableAdapter.ClearBeforeFill = true;
             this.cODEDataGridViewTextBoxColumn1.DataPropertyName = "CODE";
             this.cODEDataGridViewTextBoxColumn1.HeaderText = "C ODE";
