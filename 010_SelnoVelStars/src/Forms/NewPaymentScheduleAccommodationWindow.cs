@@ -6,12 +6,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static SelnoVel.Stars.StarsDB.Enums;
-using static SelnoVel.Stars.StarsDB.Enums.Financial;
 using SelnoVel.Stars.Data;
 using SelnoVel.Stars.Forms.Dialogs;
 
 namespace SelnoVel.Stars.Forms
 {
+    using static SelnoVel.Stars.StarsDB.Enums.Financial;
     internal class NewPaymentScheduleAccommodationWindow : ActionsWindow
     {
         /// <summary>

@@ -20,6 +20,7 @@ using System.Globalization;
 
 namespace SelnoVel.Stars.Forms
 {
+	using TaxOption = StarsDB.Enums.TaxOption;
 	/// <summary>
 	/// Dialog that edits one offer item row for a homestay stay. It writes the amounts, description
 	/// and dates back to that row only when OK is clicked, but the provider, bed and product are
