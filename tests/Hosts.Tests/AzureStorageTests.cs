@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -7,6 +8,7 @@ using System.Threading;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Auth;
 using SelnoVel.Stars.Azure.Storage;
+using SelnoVel.Stars.Services.Client;
 using Xunit;
 
 namespace SelnoVel.Stars.Tests
@@ -53,6 +55,21 @@ namespace SelnoVel.Stars.Tests
             Assert.Equal(content, documents.DownloadByteArray(id));
             documents.Delete(id);
             Assert.Throws<StorageException>(() => documents.DownloadByteArray(id));
+        }
+
+        /// <summary>The settings of the README only; signing in applies them (and the tenant's, here none).</summary>
+        [Fact]
+        public void AStudentDocumentIsWrittenAndReadBackWithTheSettingsAfterSignIn()
+        {
+            var settings = (SettingsBase)Type.GetType("SelnoVel.Stars.Properties.Settings, StarsApp").GetProperty("Default").GetValue(null);
+            settings["AzureStorageServerName"] = Account;
+            settings["AzureBlobKey"] = Key;
+            settings.GetType().GetMethod("OverrideDefaults").Invoke(settings, new object[] { new TenantSessionInfo() });
+            var content = new byte[] { 4, 5, 6 };
+
+            var id = StudentDocuments.Instance.Create(content);
+
+            Assert.Equal(content, StudentDocuments.Instance.DownloadByteArray(id));
         }
 
         public void Dispose()

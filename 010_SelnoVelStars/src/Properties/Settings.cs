@@ -230,6 +230,9 @@ namespace SelnoVel.Stars.Properties {
             // Must run after the fields are set, so that the next ConnectionString read is built
             // from the tenant values rather than a cached earlier one.
             StarsDB.ResetConnectionString();
+            // The document, photo and template stores sign with the same values; with no account name there is nothing to sign with.
+            if (!string.IsNullOrEmpty(AzureStorageServerName))
+                Azure.Storage.BlobStorageBase.DefaultCredentials = new Microsoft.WindowsAzure.Storage.Auth.StorageCredentials(AzureStorageServerName, AzureBlobKey);
         }
     }
 }
