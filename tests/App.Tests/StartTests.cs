@@ -1,15 +1,21 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using SelnoVel.Stars;
+using SelnoVel.Stars.Automation;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Services.Client;
 using StarsServices;
 using Xunit;
+
+// Mono's WinForms (one X connection, libgdiplus) crashes or hangs when several test classes drive forms at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace App.Tests
 {
@@ -71,6 +77,31 @@ namespace App.Tests
                 form.RunMenuAction("Lanvavia", true);
                 Assert.IsType<LanvaviaReportWindow>(Assert.Single(form.MdiChildren));
             }
+        }
+
+        [Fact]
+        public void TheAutomationBridgeRefusesAMenuCommandWhileTheStartupScreenIsOpen()
+        {
+            string answer = null;
+            int windows = -1;
+            using (var form = new StarsForm(false, true))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                // Runs on the UI thread while the startup screen waits for sign-in, as the bridge's openreport does.
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    answer = (string)typeof(AutomationBridge).GetMethod("CmdOpen", BindingFlags.Static | BindingFlags.NonPublic)
+                        .Invoke(null, new object[] { new JObject { ["action"] = "Lanvavia" }, true });
+                    windows = form.MdiChildren.Length;
+                    Application.OpenForms.OfType<StartupScreen>().Single().Close();
+                };
+                timer.Start();
+                // OnLoad closes the form when sign-in is cancelled; Mono's Show then goes on to the disposed form.
+                try { form.Show(); } catch (ObjectDisposedException) { }
+            }
+            Assert.Equal("not signed in yet (log in first)", (string)JObject.Parse(answer)["error"]);
+            Assert.Equal(0, windows);
         }
 
         [Fact]

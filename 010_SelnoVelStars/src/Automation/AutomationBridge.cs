@@ -461,6 +461,7 @@ namespace SelnoVel.Stars.Automation
             // Menu actions need the main StarsForm regardless of any 'window' in the request.
             var main = Application.OpenForms.OfType<SelnoVel.Stars.Forms.StarsForm>().FirstOrDefault();
             if (main == null) return Err("main Stars window not found (log in first)");
+            if (!main.SignedIn) return Err("not signed in yet (log in first)");
 
             main.RunMenuAction(action, report);
             return Ok(new JObject { ["opened"] = action });

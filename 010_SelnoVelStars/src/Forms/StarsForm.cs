@@ -116,6 +116,9 @@ namespace SelnoVel.Stars.Forms
         /// <summary>The menu handlers' entry for the tree and the automation bridge.</summary>
         internal void RunMenuAction(string action, bool reportsMenu) => DoMenuAction(action, reportsMenu);
 
+        /// <summary>True once sign-in, and the licence check behind it, has finished.</summary>
+        internal bool SignedIn => _signedIn;
+
         /// <summary>Calls MenuActionHandler.DoReportsMenu or DoMainMenu (StarsForm.MenuActions.cs).</summary>
         partial void DoMenuAction(string action, bool reportsMenu);
 
