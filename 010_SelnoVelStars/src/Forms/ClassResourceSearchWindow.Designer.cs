@@ -105,7 +105,6 @@ namespace SelnoVel.Stars.Forms
             this.textCode.Name = "textCode";
             this.textCode.TabIndex = 0;
             this.textCode.Size = new System.Drawing.Size(121, 20);
-            this.textCode.EnterPressed += new System.EventHandler(this.anEnterSensitiveText_EnterPressed);
             this.textCode.TextChanged += new System.EventHandler(this.textCode_TextChanged);
             // 
             // labelComboLocation
@@ -173,8 +172,6 @@ namespace SelnoVel.Stars.Forms
             this.dataGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGrid.ShowCellToolTips = false;
             this.dataGrid.TabIndex = 3;
-            this.dataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGrid_CellDoubleClick);
-            this.dataGrid.SelectionChanged += new System.EventHandler(this.dataGrid_SelectionChanged);
             // 
             // lOCATIONNOColumn
             // 

@@ -234,17 +234,5 @@ namespace SelnoVel.Stars.Forms
             textCode.Text = "";
             checkInactive.Checked = false;
         }
-
-        private void anEnterSensitiveText_EnterPressed(object sender, EventArgs e)
-        {
-        }
-
-        private void dataGrid_SelectionChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void dataGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-        }
     }
 }

@@ -100,7 +100,6 @@ namespace SelnoVel.Stars.Forms
             this.textName.Name = "textName";
             this.textName.TabIndex = 0;
             this.textName.Size = new System.Drawing.Size(121, 20);
-            this.textName.EnterPressed += new System.EventHandler(this.anEnterSensitiveText_EnterPressed);
             this.textName.TextChanged += new System.EventHandler(this.textName_TextChanged);
             // 
             // ClearButton
@@ -138,7 +137,6 @@ namespace SelnoVel.Stars.Forms
             this.dataGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGrid.ShowCellToolTips = false;
             this.dataGrid.TabIndex = 3;
-            this.dataGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGrid_CellDoubleClick);
             this.dataGrid.SelectionChanged += new System.EventHandler(this.dataGrid_SelectionChanged);
             // 
             // treePermissions

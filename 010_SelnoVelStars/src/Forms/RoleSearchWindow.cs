@@ -130,17 +130,9 @@ namespace SelnoVel.Stars.Forms
             textName.Text = "";
         }
 
-        private void anEnterSensitiveText_EnterPressed(object sender, EventArgs e)
-        {
-        }
-
         private void dataGrid_SelectionChanged(object sender, EventArgs e)
         {
             ShowRolePermissions();
-        }
-
-        private void dataGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
         }
     }
 }
