@@ -1,10 +1,11 @@
 // Stands in for Microsoft.Office.Interop.Excel (the Excel primary interop assembly): the types and
 // members the program names, shaped as the embedded interop types are (cells and ranges reached
-// through indexers answer dynamic). Excel stays "not installed" here: every caller (ExcelDocument,
-// BedAvailabilityReportWindow) starts Excel by its COM class id and frees it with
-// Marshal.FinalReleaseComObject, which no plain object can pass, so a working Excel could never be
-// reached; starting it fails as on a machine without Excel, with "class not registered". The
-// spreadsheet import (ExcelDataExtractor, ImportDiaryEntriesWizard) reads through System.Data.OleDb
+// through indexers answer dynamic). Excel is never reached here: every caller (ExcelDocument,
+// BedAvailabilityReportWindow) starts Excel by its COM class id, which Mono refuses with
+// PlatformNotSupportedException ("Operation is not supported on this platform") before an Excel
+// object exists, and frees it with Marshal.FinalReleaseComObject, which no plain object can pass.
+// Constructed directly, Application fails as on a machine without Excel ("class not registered").
+// The spreadsheet import (ExcelDataExtractor, ImportDiaryEntriesWizard) reads through System.Data.OleDb
 // and the ACE/Jet provider, not through Excel.
 using System.Collections;
 using System.Runtime.InteropServices;
