@@ -212,7 +212,7 @@ namespace Stars.Stubs.QuickbooksGateway
                     return Modify(resource, id, body).ToString();
                 case "GET JournalEntry":
                     var accountId = query["accountId"];
-                    return (Records(resource).Where(r => r.Value["JournalLines"].Any(l => (string)l["AccountId"] == accountId))
+                    return (Records(resource).Where(r => JournalLines(r).Any(l => (string)l["AccountId"] == accountId))
                         .OrderBy(r => (DateTime)r.Value["TxnDate"]).LastOrDefault() ?? throw new GatewayError(HttpStatusCode.NotFound, "")).Value.ToString();
                 case "GET Invoice":
                 case "GET CreditMemo":
@@ -274,9 +274,15 @@ namespace Stars.Stubs.QuickbooksGateway
         {
             var type = ((AccountType)(int)account.Value["AccountType"]).ToString();
             var sign = type.Contains("Liability") || type.Contains("Equity") || type.Contains("Income") || type == "CreditCard" ? 1 : -1;
-            var lines = Records("JournalEntry").SelectMany(r => r.Value["JournalLines"]).Where(l => (string)l["AccountId"] == account.Id);
+            var lines = Records("JournalEntry").SelectMany(JournalLines).Where(l => (string)l["AccountId"] == account.Id);
             account.Value["Balance"] = lines.Sum(l => ((string)l["$type"]).Contains("Credit") ? sign * (decimal)l["Amount"] : -sign * (decimal)l["Amount"]);
             return account.Value;
+        }
+
+        /// <summary>An entry's lines, posted as an array or, by TypeNameHandling.Auto, as {"$type": ..., "$values": [...]}.</summary>
+        private static JToken JournalLines(Record entry)
+        {
+            return (entry.Value["JournalLines"] as JObject)?["$values"] ?? entry.Value["JournalLines"];
         }
 
         private QbInvoice ToQbInvoice(Invoice invoice)

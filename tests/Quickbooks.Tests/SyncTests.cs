@@ -166,6 +166,25 @@ namespace Quickbooks.Tests
             }
         }
 
+        [Fact]
+        public void Online_sync_runs_again_after_posting_unearned_fees()
+        {
+            using (var gateway = StartGateway())
+            {
+                var host = new TestHost(ConnectionType.Online, gateway.Address);
+                host.Data.Invoices.Add(TestDataProvider.NewInvoice(1020, 400m));
+                host.PerformSync();
+                host.Data.Invoices.Add(TestDataProvider.NewInvoice(1021, 100m));
+
+                host.PerformSync();
+
+                Assert.Equal("", host.Errors);
+                // 500 unearned now, less the 400 the first sync credited to the tuition liability.
+                var last = gateway.Stored<QbJournalEntry>("JournalEntry").Last();
+                Assert.Equal(100m, last.JournalLines.OfType<QbJournalCreditLine>().Single().Amount);
+            }
+        }
+
         private static string[] BillTxnIds(TestHost host, GatewayServer gateway) => host.ConnectionType == ConnectionType.Online
             ? gateway.Stored<QbBill>("Bill").Select(b => b.TxnId).ToArray()
             : QbCompanyFile.Open(host.CompanyFileName).List<IBillRet>("Bill").Select(b => b.TxnID.GetValue()).ToArray();
