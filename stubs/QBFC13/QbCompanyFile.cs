@@ -304,13 +304,16 @@ namespace QBFC13Lib
             }
         }
 
-        /// <summary>A transaction's Amount or TotalAmount, when not given, is the sum of its lines.</summary>
+        /// <summary>
+        /// A transaction's Amount or TotalAmount, when not given, is the sum of its lines (of a journal entry's debit
+        /// lines). A record whose interface has neither (an invoice, a bill) keeps it as TotalAmount for the transaction query.
+        /// </summary>
         private static void SetTotal(QbObject record)
         {
-            var field = record.Interface.GetProperty("TotalAmount") != null ? "TotalAmount" : record.Interface.GetProperty("Amount") != null ? "Amount" : null;
-            if (field == null || record.Values.ContainsKey(field) && record.Child(field).HasValue) return;
+            var field = record.Interface.GetProperty("TotalAmount") != null ? "TotalAmount" : record.Interface.GetProperty("Amount") != null ? "Amount" : "TotalAmount";
+            if (record.Values.ContainsKey(field) && record.Child(field).HasValue) return;
             var lines = record.Values.Where(v => v.Key.EndsWith("List")).Select(v => QbObject.Of(v.Value)).Where(l => l != null)
-                .SelectMany(l => l.Descendants().Skip(1)).Select(d => d.GetValue("Amount")).OfType<double>();
+                .SelectMany(l => l.Descendants().Skip(1)).Where(d => d.Interface != typeof(IJournalCreditLine)).Select(d => d.GetValue("Amount")).OfType<double>();
             record.SetValue(field, lines.Sum());
         }
 

@@ -49,6 +49,15 @@ namespace Quickbooks.Tests
             _finished.Reset();
         }
 
+        /// <summary>Clicks Transaction Search; the search window, opened after Connect, is handed to the given action.</summary>
+        public void TransactionSearch(Action<Form> search)
+        {
+            _search = search;
+            ((ToolStripMenuItem)_menu).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Transaction Search...").PerformClick();
+        }
+
+        private Action<Form> _search;
+
         /// <summary>The company's bank account, entered in QuickBooks as a user would before syncing.</summary>
         public void AddCheckingAccount()
         {
@@ -100,6 +109,8 @@ namespace Quickbooks.Tests
             }
             if (dialog.GetType().Name == "QbSyncMessagesWindow")
                 _finished.Set();
+            if (dialog.GetType().Name == "QbTransactionQueryDialog")
+                _search(dialog);
             if (dialog.GetType().Name == "QbManualEntryNeededDialog")
                 return ManualEntryAnswer;
             return DialogResult.OK;
