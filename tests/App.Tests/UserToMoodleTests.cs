@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Web.Script.Serialization;
+using System.Windows.Forms;
+using SelnoVel.Stars;
+using SelnoVel.Stars.DataSets;
+using SelnoVel.Stars.Forms;
+using SelnoVel.Stars.Forms.Dialogs;
+using Stars.Stubs.Moodle;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// Users search > Add to Moodle against the Moodle stand-in. The window's constructor reads the user from the
+    /// database, so the user row is given to it; the lookup is the class details dialog's, by the teacher's email.
+    /// </summary>
+    public class UserToMoodleTests
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic;
+
+        [Fact]
+        public void UserToMoodleAddsTwoUsersWhomALookupByEmailThenFinds()
+        {
+            string dataFile = Path.GetTempFileName();
+            File.WriteAllText(dataFile, "{}");
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Globals.Configuration = new StarsConfiguration { __MoodleAPILink = "http://127.0.0.1:" + port, __MoodleAccessToken = "secret", MoodleType = "Standard" };
+            var emails = new[] { "Ann.Lee@example.com", "bo@example.com" };
+            using (new MoodleServer(port, "secret", dataFile))
+            using (var closer = new Timer { Interval = 200, Enabled = true })
+            {
+                closer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => !(f is UserToMoodle)).ToList().ForEach(f => f.Close());
+                foreach (string email in emails)
+                {
+                    var user = (UserDetail.USERSRow)new UserDetail().USERS.NewRow();
+                    user.FNAME = email.Substring(0, 2);
+                    user.LNAME = "Teacher";
+                    using (var window = (UserToMoodle)FormatterServices.GetUninitializedObject(typeof(UserToMoodle)))
+                    {
+                        typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+                        typeof(UserToMoodle).GetField("_user", Members).SetValue(window, user);
+                        typeof(UserToMoodle).GetField("_email", Members).SetValue(window, email);
+                        typeof(UserToMoodle).GetMethod("buttonAdd_Click", Members).Invoke(window, new object[] { null, EventArgs.Empty });
+                        Assert.Equal(DialogResult.OK, window.DialogResult);
+                    }
+                }
+                var ids = emails.Select(email =>
+                {
+                    var args = new object[] { "core_user_get_users_by_field", "field=email&values[0]=" + Uri.EscapeDataString(email), null };
+                    var answer = (string)typeof(LanguageClassDetailsDialog).GetMethod("RestCall", Members).Invoke(null, args);
+                    return Assert.Single(new JavaScriptSerializer().Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(answer)).id;
+                });
+                Assert.Equal(2, ids.Distinct().Count());
+            }
+            File.Delete(dataFile);
+        }
+    }
+}
