@@ -7,6 +7,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Xml;
 using SelnoVel.Stars.StarsAdminService;
 
 namespace Stars.Stubs.StarsAdminService
@@ -22,10 +24,13 @@ namespace Stars.Stubs.StarsAdminService
         {
             var host = new ServiceHost(new UpdateService(folder), new Uri($"http://127.0.0.1:{port}/StarsAdminService.svc"));
             host.AddServiceEndpoint(typeof(IStarsUpdateQuery), new BasicHttpBinding(), "UpdateQuery");
-            host.AddServiceEndpoint(typeof(IStarsUpdateDownload), new BasicHttpBinding
+            var download = new CustomBinding(new BasicHttpBinding
             {
                 MaxReceivedMessageSize = 2147483648, TransferMode = TransferMode.StreamedResponse, MessageEncoding = WSMessageEncoding.Mtom
-            }, "UpdateDownload");
+            });
+            var mtom = download.Elements.Find<MtomMessageEncodingBindingElement>();
+            download.Elements[download.Elements.IndexOf(mtom)] = new MtomFromBody(mtom);
+            host.AddServiceEndpoint(typeof(IStarsUpdateDownload), download, "UpdateDownload");
             host.Open();
             return host;
         }
@@ -70,6 +75,45 @@ namespace Stars.Stubs.StarsAdminService
         public Stream DownloadUpdate(UpdateChannel channel, Version version)
         {
             return Installer(channel, version).OpenRead();
+        }
+
+        // Mono's MTOM client puts the MIME headers in the body and sends an HTTP Content-Type without a
+        // boundary, which Mono's MTOM reader refuses on the listener's thread (ending the process), and the
+        // client refuses the same from the service: the request is read with the headers from its body, and
+        // the answer goes out with its boundary in the HTTP Content-Type and no MIME headers in the body.
+        private sealed class MtomFromBody : MessageEncodingBindingElement
+        {
+            private readonly MtomMessageEncodingBindingElement mtom;
+            public MtomFromBody(MtomMessageEncodingBindingElement mtom) { this.mtom = mtom; }
+            public override MessageVersion MessageVersion { get => mtom.MessageVersion; set => mtom.MessageVersion = value; }
+            public override MessageEncoderFactory CreateMessageEncoderFactory() => new Factory(mtom.CreateMessageEncoderFactory());
+            public override BindingElement Clone() => new MtomFromBody(mtom);
+
+            private sealed class Factory : MessageEncoderFactory
+            {
+                private readonly MessageEncoderFactory mtom;
+                public Factory(MessageEncoderFactory mtom) { this.mtom = mtom; }
+                public override MessageEncoder Encoder => new Encoder(mtom.Encoder);
+                public override MessageVersion MessageVersion => mtom.MessageVersion;
+            }
+
+            private sealed class Encoder : MessageEncoder
+            {
+                private const string Boundary = "StarsAdminServiceStandIn-part";
+                private readonly MessageEncoder mtom;
+                public Encoder(MessageEncoder mtom) { this.mtom = mtom; }
+                public override string ContentType => "multipart/related; type=\"application/xop+xml\"; boundary=\"" + Boundary + "\"; start=\"<body>\"; start-info=\"text/xml\"";
+                public override string MediaType => mtom.MediaType;
+                public override MessageVersion MessageVersion => mtom.MessageVersion;
+                public override Message ReadMessage(ArraySegment<byte> buffer, BufferManager bufferManager, string contentType) => mtom.ReadMessage(buffer, bufferManager, null);
+                public override Message ReadMessage(Stream stream, int maxSizeOfHeaders, string contentType) => mtom.ReadMessage(stream, maxSizeOfHeaders, null);
+                public override ArraySegment<byte> WriteMessage(Message message, int maxMessageSize, BufferManager bufferManager, int messageOffset) => mtom.WriteMessage(message, maxMessageSize, bufferManager, messageOffset);
+                public override void WriteMessage(Message message, Stream stream)
+                {
+                    using (var writer = XmlDictionaryWriter.CreateMtomWriter(stream, System.Text.Encoding.UTF8, int.MaxValue, "text/xml", Boundary, "body", false, false))
+                        message.WriteMessage(writer);
+                }
+            }
         }
 
         private FileInfo Installer(UpdateChannel channel, Version version)
