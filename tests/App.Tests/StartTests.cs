@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -11,6 +9,7 @@ using SelnoVel.Stars;
 using SelnoVel.Stars.Automation;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Services.Client;
+using Stars.Tests;
 using StarsServices;
 using Xunit;
 
@@ -29,10 +28,7 @@ namespace App.Tests
             string data = Path.GetTempFileName();
             File.WriteAllText(data, "{ 'tenants': [ { 'id': 'college', 'name': 'Demo College', 'databaseServer': '127.0.0.1' } ]," +
                 " 'users': [ { 'email': 'admin@college.example', 'password': 'Changeme2@', 'tenants': [ 'college' ] } ] }");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = Ports.Free();
             _services = new StarsServicesHost(data);
             _services.Start(port);
             ServiceConnection.BaseAddress = new Uri("http://127.0.0.1:" + port + "/");

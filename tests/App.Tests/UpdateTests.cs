@@ -1,12 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using SelnoVel.Stars;
 using SelnoVel.Stars.Properties;
+using Stars.Tests;
 using Xunit;
 
 namespace App.Tests
@@ -23,10 +22,7 @@ namespace App.Tests
             var updates = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(updates, "Release", "99.0.0.0"));
             File.WriteAllText(Path.Combine(updates, "Release", "99.0.0.0", "setup.msi"), "installer");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = Ports.Free();
             var standIn = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(root, "stubs/StarsAdminService/bin/Debug/StarsAdminServiceStandIn.exe")}\" {port} \"{updates}\"")
                 { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             standIn.StandardOutput.ReadLine();

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Web.Script.Serialization;
@@ -13,6 +11,7 @@ using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Forms.Dialogs;
 using Stars.Stubs.Moodle;
+using Stars.Tests;
 using Xunit;
 
 namespace App.Tests
@@ -30,10 +29,7 @@ namespace App.Tests
         {
             string dataFile = Path.GetTempFileName();
             File.WriteAllText(dataFile, "{}");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Ports.Free();
             Globals.Configuration = new StarsConfiguration { __MoodleAPILink = "http://127.0.0.1:" + port, __MoodleAccessToken = "secret", MoodleType = "Standard" };
             var emails = new[] { "Ann.Lee@example.com", "bo@example.com" };
             using (new MoodleServer(port, "secret", dataFile))

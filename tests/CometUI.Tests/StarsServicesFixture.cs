@@ -1,7 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using Stars.Tests;
 using StarsServices;
 
 namespace CometUI.Tests
@@ -29,10 +28,7 @@ namespace CometUI.Tests
   ],
   'dataExports': []
 }".Replace('\'', '"'));
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = Ports.Free();
             _host = new StarsServicesHost(DataFile);
             _host.Start(port);
             BaseAddress = new Uri("http://127.0.0.1:" + port + "/");

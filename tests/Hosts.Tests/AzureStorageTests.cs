@@ -2,13 +2,13 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Auth;
 using SelnoVel.Stars.Azure.Storage;
 using SelnoVel.Stars.Services.Client;
+using Stars.Tests;
 using Xunit;
 
 namespace SelnoVel.Stars.Tests
@@ -29,10 +29,7 @@ namespace SelnoVel.Stars.Tests
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "Stars.sln")))
                 root = Path.GetDirectoryName(root);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = Ports.Free();
             azurite = Process.Start(new ProcessStartInfo("node",
                 $"\"{Path.Combine(root, ".azurite/node_modules/azurite/dist/src/blob/main.js")}\" --blobHost 127.0.0.1 --blobPort {port} --location \"{store}\" --silent --loose --skipApiVersionCheck")
                 { UseShellExecute = false });

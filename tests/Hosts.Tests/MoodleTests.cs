@@ -1,10 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using SelnoVel.Stars.Services;
 using Stars.Stubs.Moodle;
+using Stars.Tests;
 using Xunit;
 
 namespace SelnoVel.Stars.Tests
@@ -20,10 +19,7 @@ namespace SelnoVel.Stars.Tests
             File.WriteAllText(dataFile, @"{ ""cohorts"": [], ""sections"": [],
                 ""courses"": [ { ""id"": 2, ""fullname"": ""General English"" }, { ""id"": 3, ""fullname"": ""IELTS"" } ],
                 ""groups"": [ { ""id"": 7, ""courseid"": 2, ""name"": ""GE-A"" }, { ""id"": 8, ""courseid"": 3, ""name"": ""IE-A"" } ] }");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = Ports.Free();
             server = new MoodleServer(port, "secret", dataFile);
             link = "http://127.0.0.1:" + port;
         }

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using QBFC13Lib;
+using Stars.Tests;
 using Xunit;
 using System.Threading;
 using System.Windows.Forms;
@@ -90,11 +89,7 @@ namespace Quickbooks.Tests
 
         public static string FreeGatewayAddress()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return $"http://127.0.0.1:{port}/";
+            return $"http://127.0.0.1:{Ports.Free()}/";
         }
 
         // IExtensibleUx: dialogs are answered as a user would.
