@@ -59,5 +59,41 @@ namespace App.Tests
 
             Assert.Equal(tax, (decimal)typeof(NewStudentHomestay).GetField("Tax", Members).GetValue(window));
         }
+
+        /// <summary>
+        /// The fee window lists status and tax option as short keys and its designer binds their SelectedValue to
+        /// PRODUCT.STATUS_NO and TAX_OPTION_NO. Its designer hosts WPF, which Mono lacks, so the two combos are bound
+        /// here as its designer and InitializeBindings bind them.
+        /// </summary>
+        [Fact]
+        public void TheFeeWindowShowsAndTakesBackAStatusAndATaxOption()
+        {
+            var fees = new FeeDetail();
+            var fee = fees.PRODUCT.NewRow();
+            fee["STATUS_NO"] = (short)StarsDB.Enums.ProductStatus.Inactive;
+            fee["TAX_OPTION_NO"] = (short)StarsDB.Enums.TaxOption.Inclusive;
+            fees.PRODUCT.Rows.Add(fee);
+            using (var form = new Form())
+            {
+                var source = new BindingSource(fees, "PRODUCT");
+                ComboBox Combo(string column, Type keys)
+                {
+                    var combo = new ComboBox();
+                    form.Controls.Add(combo);
+                    combo.BindKvpList(Util.EnumToList<short>(keys));
+                    combo.DataBindings.Add(new Binding("SelectedValue", source, column, true));
+                    return combo;
+                }
+                var combos = new[] { Combo("STATUS_NO", typeof(StarsDB.Enums.ProductStatus)), Combo("TAX_OPTION_NO", typeof(StarsDB.Enums.TaxOption)) };
+                form.Show();
+                Assert.Equal(new object[] { (short)2, (short)2 }, combos.Select(c => c.SelectedValue));
+
+                foreach (var combo in combos)
+                    combo.SelectedValue = (short)1;
+                form.ValidateChildren();
+                source.EndEdit();
+                Assert.Equal(new object[] { (short)1, (short)1 }, new[] { fee["STATUS_NO"], fee["TAX_OPTION_NO"] });
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
@@ -59,6 +60,24 @@ namespace App.Tests
                 Assert.Equal(2, ids.Distinct().Count());
             }
             File.Delete(dataFile);
+        }
+
+        /// <summary>
+        /// The language enrolment search's Moodle sync (ProcessMoodle) first opens the enrolment details window, which
+        /// reads the database, so it cannot run here; the user that its compiled code enrols in the course of the
+        /// enrolment's name is read instead: the Moodle id that CheckForExistance1 has just set, for a new student and
+        /// for one already in Moodle alike.
+        /// </summary>
+        [Fact]
+        public void LanguageEnrolmentSyncEnrolsTheUserThatTheLookupFound()
+        {
+            MethodInfo moveNext = typeof(LanguageEnrolmentSearchWindow).GetMethod("ProcessMoodle").GetCustomAttribute<AsyncStateMachineAttribute>().StateMachineType.GetMethod("MoveNext", Members);
+            byte[] il = moveNext.GetMethodBody().GetILAsByteArray();
+            int Token(int at) => BitConverter.ToInt32(il, at);
+            int enrol = Enumerable.Range(0, il.Length - 4).First(i => il[i] == 0x72 && il[i + 4] == 0x70 && moveNext.Module.ResolveString(Token(i + 1)) == "enrolments[0][userid]=");
+            // The fields that the instructions after the text read (ldfld): the window, then its field holding the user id.
+            var read = Enumerable.Range(enrol + 5, 16).Where(i => il[i] == 0x7B && il[i + 4] == 0x04).Select(i => moveNext.Module.ResolveField(Token(i + 1)).Name);
+            Assert.Contains("userIDMoodle", read);
         }
     }
 }

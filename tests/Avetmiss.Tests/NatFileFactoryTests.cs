@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SelnoVel.Stars.Avetmiss;
 using Xunit;
+using AvetmissData = SelnoVel.Stars.DataSets.Avetmiss;
 
 namespace Avetmiss.Tests
 {
@@ -126,6 +127,25 @@ namespace Avetmiss.Tests
 			var line = Lines(NatFileFactory.Nat00120File(new[] { enrollment }, From, To, this))[0];
 
 			Assert.Equal("70", line.Substring(71, 2));
+		}
+
+		[Fact]
+		public void SixDigitCodesOfTheReportsRowsReachTheCourseAndSubjectFiles()
+		{
+			// The report's rows as its procedures fill them, cast to 002's enums as AvetmissReportWindow casts them.
+			var data = new AvetmissData();
+			var enrol = (AvetmissData.AVETMISS_GET_ENROLLMENTSRow)data.AVETMISS_GET_ENROLLMENTS.NewRow();
+			enrol["C_AVETMISS_ANZSCO"] = (int)Anzsco.SoftwareEngineer;
+			var module = (AvetmissData.ENROL_COURSE_MODULESRow)data.ENROL_COURSE_MODULES.NewRow();
+			module["AVETMISS_FIELD_OF_ED"] = (int)ModuleUnitOfCompetencyFieldOfEducation.LiteracyandNumeracyProgrammes;
+			var enrollment = NewEnrollment();
+			enrollment.Course.Anzsco = (Anzsco)enrol.C_AVETMISS_ANZSCO;
+			enrollment.EnrolledModules[0].Subject.FieldOfEducation = (ModuleUnitOfCompetencyFieldOfEducation)module.AVETMISS_FIELD_OF_ED;
+
+			var files = AllFiles(enrollment);
+
+			Assert.EndsWith("261313Y", Lines(files[2])[0]);
+			Assert.EndsWith("120103Y0020", Lines(files[3])[0]);
 		}
 	}
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.DataSets;
+using SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters;
 using SelnoVel.Stars.Forms.Dialogs;
 using Xunit;
 
@@ -61,17 +63,14 @@ namespace Dialogs.Tests
         }
     
         [Fact]
-        public void CompanyAvetmissDetails_writes_the_AVETMISS_columns_of_the_company_on_OK()
+        public void AvetmissDetails_write_the_AVETMISS_columns_that_the_configuration_save_writes_on_OK()
         {
-            var companies = new SystemConfiguration().COMPANY;
-            foreach (var column in new[] { "ORG_ID", "CONTACT_NAME", "EMAIL", "TEL", "FAX", "ADDR1", "ADDR2", "LOCALITY", "POSTCODE" })
-                companies.Columns.Add("AVETMISS_" + column, typeof(string));
-            companies.Columns.Add("AVETMISS_ORG_TYPE", typeof(short));
-            companies.Columns.Add("AVETMISS_STATE", typeof(short));
-            companies.Columns.Add("AVETMISS_IS_RTO", typeof(bool));
-            var company = (SystemConfiguration.COMPANYRow)companies.NewRow();
+            var configuration = new SystemConfiguration();
+            var company = (SystemConfiguration.COMPANYRow)configuration.COMPANY.NewRow();
             company["AVETMISS_STATE"] = (short)StateIdentifier.Victoria;
             company["AVETMISS_ORG_ID"] = "12345";
+            var location = configuration.LOCATION.NewLOCATIONRow();
+            location["AVETMISS_STATE"] = (short)StateIdentifier.Queensland;
 
             using (var dialog = new CompanyAvetmissDetailsDialog(company))
             {
@@ -79,9 +78,20 @@ namespace Dialogs.Tests
                 Click(dialog, "buttonOK");
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
             }
+            using (var dialog = new LocationAvetmissDetailsDialog(location))
+            {
+                Find<TextBox>(dialog, "textLocality").Text = "Brisbane";
+                Click(dialog, "buttonOK");
+            }
             Assert.Equal("3000", company["AVETMISS_POSTCODE"]);
             Assert.Equal("12345", company["AVETMISS_ORG_ID"]);
             Assert.Equal((short)StateIdentifier.Victoria, company["AVETMISS_STATE"]);
+            Assert.Equal("Brisbane", location["AVETMISS_LOCALITY"]);
+            Assert.Equal((short)StateIdentifier.Queensland, location["AVETMISS_STATE"]);
+            // The configuration save hands both tables to their adapters, whose update writes every column.
+            foreach (var (table, adapter) in new (DataTable, TypedTableAdapter)[] { (configuration.COMPANY, new COMPANYTableAdapter()), (configuration.LOCATION, new LOCATIONTableAdapter()) })
+                foreach (DataColumn column in table.Columns)
+                    Assert.Equal(column.ColumnName, adapter.Adapter.UpdateCommand.Parameters["@" + column.ColumnName].SourceColumn);
         }
     
         [Fact]

@@ -23,7 +23,7 @@ namespace SelnoVel.Stars.DataSets
             {
                 Column("AVETMISS_COUNTRY_OF_BIRTH", typeof(string));
                 Column("AVETMISS_STATE", typeof(short));
-                Column("C_AVETMISS_ANZSCO", typeof(short));
+                Column("C_AVETMISS_ANZSCO", typeof(int));
                 Column("C_AVETMISS_QUAL_CRS_FIELD_OF_ED", typeof(short));
                 Column("C_AVETMISS_QUAL_CRS_ID", typeof(string));
                 Column("C_AVETMISS_QUAL_CRS_LEVEL_OF_ED", typeof(short));
@@ -173,7 +173,7 @@ namespace SelnoVel.Stars.DataSets
 
             public string AVETMISS_COUNTRY_OF_BIRTH { get => GetValue<string>("AVETMISS_COUNTRY_OF_BIRTH"); set => this["AVETMISS_COUNTRY_OF_BIRTH"] = value; }
             public short AVETMISS_STATE { get => GetValue<short>("AVETMISS_STATE"); set => this["AVETMISS_STATE"] = value; }
-            public short C_AVETMISS_ANZSCO { get => GetValue<short>("C_AVETMISS_ANZSCO"); set => this["C_AVETMISS_ANZSCO"] = value; }
+            public int C_AVETMISS_ANZSCO { get => GetValue<int>("C_AVETMISS_ANZSCO"); set => this["C_AVETMISS_ANZSCO"] = value; }
             public short C_AVETMISS_QUAL_CRS_FIELD_OF_ED { get => GetValue<short>("C_AVETMISS_QUAL_CRS_FIELD_OF_ED"); set => this["C_AVETMISS_QUAL_CRS_FIELD_OF_ED"] = value; }
             public string C_AVETMISS_QUAL_CRS_ID { get => GetValue<string>("C_AVETMISS_QUAL_CRS_ID"); set => this["C_AVETMISS_QUAL_CRS_ID"] = value; }
             public short C_AVETMISS_QUAL_CRS_LEVEL_OF_ED { get => GetValue<short>("C_AVETMISS_QUAL_CRS_LEVEL_OF_ED"); set => this["C_AVETMISS_QUAL_CRS_LEVEL_OF_ED"] = value; }
@@ -274,7 +274,7 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Column("AVETMISS_DELIVERY_MODE", typeof(short));
-                Column("AVETMISS_FIELD_OF_ED", typeof(short));
+                Column("AVETMISS_FIELD_OF_ED", typeof(int));
                 Column("AVETMISS_MODULE_UOC_ID", typeof(string));
                 Column("AVETMISS_OUTCOME", typeof(short));
                 Column("AVETMISS_VET_FLAG", typeof(bool));
@@ -304,7 +304,7 @@ namespace SelnoVel.Stars.DataSets
             internal ENROL_COURSE_MODULESRow(DataRowBuilder builder) : base(builder) { }
 
             public short AVETMISS_DELIVERY_MODE { get => GetValue<short>("AVETMISS_DELIVERY_MODE"); set => this["AVETMISS_DELIVERY_MODE"] = value; }
-            public short AVETMISS_FIELD_OF_ED { get => GetValue<short>("AVETMISS_FIELD_OF_ED"); set => this["AVETMISS_FIELD_OF_ED"] = value; }
+            public int AVETMISS_FIELD_OF_ED { get => GetValue<int>("AVETMISS_FIELD_OF_ED"); set => this["AVETMISS_FIELD_OF_ED"] = value; }
             public string AVETMISS_MODULE_UOC_ID { get => GetValue<string>("AVETMISS_MODULE_UOC_ID"); set => this["AVETMISS_MODULE_UOC_ID"] = value; }
             public short AVETMISS_OUTCOME { get => GetValue<short>("AVETMISS_OUTCOME"); set => this["AVETMISS_OUTCOME"] = value; }
             public bool AVETMISS_VET_FLAG { get => GetValue<bool>("AVETMISS_VET_FLAG"); set => this["AVETMISS_VET_FLAG"] = value; }

@@ -746,7 +746,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("TO_DATE", typeof(DateTime));
                 Column("DUE_DATE", typeof(DateTime));
                 Column("PERIOD_LENGTH", typeof(int));
-                Column("HRS_WEEK", typeof(int));
+                Column("HRS_WEEK", typeof(decimal));
                 Column("MODULE_COUNT", typeof(int));
                 Column("AMOUNT", typeof(decimal));
                 Column("TAX_AMOUNT", typeof(decimal));
@@ -836,7 +836,7 @@ namespace SelnoVel.Stars.DataSets
             public DateTime TO_DATE { get => GetValue<DateTime>("TO_DATE"); set => this["TO_DATE"] = value; }
             public DateTime DUE_DATE { get => GetValue<DateTime>("DUE_DATE"); set => this["DUE_DATE"] = value; }
             public int PERIOD_LENGTH { get => GetValue<int>("PERIOD_LENGTH"); set => this["PERIOD_LENGTH"] = value; }
-            public int HRS_WEEK { get => GetValue<int>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
+            public decimal HRS_WEEK { get => GetValue<decimal>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
             public int MODULE_COUNT { get => GetValue<int>("MODULE_COUNT"); set => this["MODULE_COUNT"] = value; }
             public decimal AMOUNT { get => GetValue<decimal>("AMOUNT"); set => this["AMOUNT"] = value; }
             public decimal TAX_AMOUNT { get => GetValue<decimal>("TAX_AMOUNT"); set => this["TAX_AMOUNT"] = value; }
@@ -1112,7 +1112,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("CRICOS_CODE", typeof(string));
                 Column("CRICOS_NAME", typeof(string));
                 Column("LOCATION_NO", typeof(int));
-                Column("HRS_WEEK", typeof(int));
+                Column("HRS_WEEK", typeof(decimal));
                 Column("QTY", typeof(decimal));
                 Column("AMOUNT", typeof(decimal));
                 Column("TAX_AMOUNT", typeof(decimal));
@@ -1168,7 +1168,7 @@ namespace SelnoVel.Stars.DataSets
             public string CRICOS_CODE { get => GetValue<string>("CRICOS_CODE"); set => this["CRICOS_CODE"] = value; }
             public string CRICOS_NAME { get => GetValue<string>("CRICOS_NAME"); set => this["CRICOS_NAME"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
-            public int HRS_WEEK { get => GetValue<int>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
+            public decimal HRS_WEEK { get => GetValue<decimal>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
             public decimal QTY { get => GetValue<decimal>("QTY"); set => this["QTY"] = value; }
             public decimal AMOUNT { get => GetValue<decimal>("AMOUNT"); set => this["AMOUNT"] = value; }
             public decimal TAX_AMOUNT { get => GetValue<decimal>("TAX_AMOUNT"); set => this["TAX_AMOUNT"] = value; }

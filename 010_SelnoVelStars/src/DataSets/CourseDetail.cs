@@ -45,7 +45,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("COURSE_LEN", typeof(int));
                 Column("MAXIMUM_LEN", typeof(short));
                 Column("WEEK_FLAG", typeof(short));
-                Column("HRS_WEEK", typeof(int));
+                Column("HRS_WEEK", typeof(decimal));
                 Column("MODULE_COUNT", typeof(int));
                 Column("MODULE_MINUTES", typeof(int));
                 Column("AVETMISS_VET_FLAG", typeof(bool));
@@ -110,7 +110,7 @@ namespace SelnoVel.Stars.DataSets
             public int COURSE_LEN { get => GetValue<int>("COURSE_LEN"); set => this["COURSE_LEN"] = value; }
             public short MAXIMUM_LEN { get => GetValue<short>("MAXIMUM_LEN"); set => this["MAXIMUM_LEN"] = value; }
             public short WEEK_FLAG { get => GetValue<short>("WEEK_FLAG"); set => this["WEEK_FLAG"] = value; }
-            public int HRS_WEEK { get => GetValue<int>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
+            public decimal HRS_WEEK { get => GetValue<decimal>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
             public int MODULE_COUNT { get => GetValue<int>("MODULE_COUNT"); set => this["MODULE_COUNT"] = value; }
             public int MODULE_MINUTES { get => GetValue<int>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
             public bool AVETMISS_VET_FLAG { get => GetValue<bool>("AVETMISS_VET_FLAG"); set => this["AVETMISS_VET_FLAG"] = value; }
@@ -481,7 +481,7 @@ namespace SelnoVel.Stars.DataSets.CourseDetailTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "COURSE", "COURSE_NO", true,
-            ("COURSE_NO", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("COURSE_LEN", SqlDbType.Int), ("MAXIMUM_LEN", SqlDbType.SmallInt), ("WEEK_FLAG", SqlDbType.SmallInt), ("HRS_WEEK", SqlDbType.Int), ("MODULE_COUNT", SqlDbType.Int), ("MODULE_MINUTES", SqlDbType.Int), ("AVETMISS_VET_FLAG", SqlDbType.Bit), ("CRICOS_CODE", SqlDbType.NVarChar), ("CRICOS_NAME", SqlDbType.NVarChar), ("CLASS_1_YN", SqlDbType.Bit), ("CLASS_2_YN", SqlDbType.Bit), ("CLASS_3_YN", SqlDbType.Bit), ("CLASS_4_YN", SqlDbType.Bit), ("CLASS_5_YN", SqlDbType.Bit), ("CLASS_6_YN", SqlDbType.Bit), ("CLASS_7_YN", SqlDbType.Bit), ("CLASS_8_YN", SqlDbType.Bit), ("RATE_OPTION_NO", SqlDbType.SmallInt), ("NOTES", SqlDbType.NVarChar), ("AVETMISS_ANZSCO", SqlDbType.Int), ("AVETMISS_QUAL_CRS_FIELD_OF_ED", SqlDbType.SmallInt), ("AVETMISS_QUAL_CRS_ID", SqlDbType.NVarChar), ("AVETMISS_QUAL_CRS_LEVEL_OF_ED", SqlDbType.SmallInt), ("AVETMISS_QUAL_CRS_RECOGNITION", SqlDbType.SmallInt));
+            ("COURSE_NO", SqlDbType.Int), ("PRODUCT_NO", SqlDbType.Int), ("COURSE_LEN", SqlDbType.Int), ("MAXIMUM_LEN", SqlDbType.SmallInt), ("WEEK_FLAG", SqlDbType.SmallInt), ("HRS_WEEK", SqlDbType.Decimal), ("MODULE_COUNT", SqlDbType.Int), ("MODULE_MINUTES", SqlDbType.Int), ("AVETMISS_VET_FLAG", SqlDbType.Bit), ("CRICOS_CODE", SqlDbType.NVarChar), ("CRICOS_NAME", SqlDbType.NVarChar), ("CLASS_1_YN", SqlDbType.Bit), ("CLASS_2_YN", SqlDbType.Bit), ("CLASS_3_YN", SqlDbType.Bit), ("CLASS_4_YN", SqlDbType.Bit), ("CLASS_5_YN", SqlDbType.Bit), ("CLASS_6_YN", SqlDbType.Bit), ("CLASS_7_YN", SqlDbType.Bit), ("CLASS_8_YN", SqlDbType.Bit), ("RATE_OPTION_NO", SqlDbType.SmallInt), ("NOTES", SqlDbType.NVarChar), ("AVETMISS_ANZSCO", SqlDbType.Int), ("AVETMISS_QUAL_CRS_FIELD_OF_ED", SqlDbType.SmallInt), ("AVETMISS_QUAL_CRS_ID", SqlDbType.NVarChar), ("AVETMISS_QUAL_CRS_LEVEL_OF_ED", SqlDbType.SmallInt), ("AVETMISS_QUAL_CRS_RECOGNITION", SqlDbType.SmallInt));
 
         public virtual int Fill(CourseDetail.COURSEDataTable dataTable, int COURSE_NO) => FillWith(0, dataTable, COURSE_NO);
         public virtual CourseDetail.COURSEDataTable GetData(int COURSE_NO) => GetDataWith<CourseDetail.COURSEDataTable>(0, COURSE_NO);

@@ -32,7 +32,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("LOCATION_NO", typeof(int));
                 Column("MODULE_COUNT", typeof(int));
                 Column("MODULE_MINUTES", typeof(string));
-                Column("HRS_WEEK", typeof(int));
+                Column("HRS_WEEK", typeof(decimal));
                 Column("RATE_1", typeof(decimal));
                 Column("RATE_2", typeof(decimal));
                 Column("STATUS_NO", typeof(int));
@@ -82,7 +82,7 @@ namespace SelnoVel.Stars.DataSets
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
             public int MODULE_COUNT { get => GetValue<int>("MODULE_COUNT"); set => this["MODULE_COUNT"] = value; }
             public string MODULE_MINUTES { get => GetValue<string>("MODULE_MINUTES"); set => this["MODULE_MINUTES"] = value; }
-            public int HRS_WEEK { get => GetValue<int>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
+            public decimal HRS_WEEK { get => GetValue<decimal>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
             public decimal RATE_1 { get => GetValue<decimal>("RATE_1"); set => this["RATE_1"] = value; }
             public decimal RATE_2 { get => GetValue<decimal>("RATE_2"); set => this["RATE_2"] = value; }
             public int STATUS_NO { get => GetValue<int>("STATUS_NO"); set => this["STATUS_NO"] = value; }

@@ -24,7 +24,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("CRT_TYPE", typeof(short));
                 Column("AVETMISS_ENABLE", typeof(bool));
                 Column("COMPANY_NO", typeof(int));
-                Column("HRS_WEEK", typeof(int));
+                Column("HRS_WEEK", typeof(decimal));
                 Column("LOCATION_NO", typeof(int));
                 Column("PROVIDER_CODE", typeof(string));
                 Column("PROVIDER_NAME", typeof(string));
@@ -69,7 +69,7 @@ namespace SelnoVel.Stars.DataSets
             public short CRT_TYPE { get => GetValue<short>("CRT_TYPE"); set => this["CRT_TYPE"] = value; }
             public bool AVETMISS_ENABLE { get => GetValue<bool>("AVETMISS_ENABLE"); set => this["AVETMISS_ENABLE"] = value; }
             public int COMPANY_NO { get => GetValue<int>("COMPANY_NO"); set => this["COMPANY_NO"] = value; }
-            public int HRS_WEEK { get => GetValue<int>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
+            public decimal HRS_WEEK { get => GetValue<decimal>("HRS_WEEK"); set => this["HRS_WEEK"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
             public string PROVIDER_CODE { get => GetValue<string>("PROVIDER_CODE"); set => this["PROVIDER_CODE"] = value; }
             public string PROVIDER_NAME { get => GetValue<string>("PROVIDER_NAME"); set => this["PROVIDER_NAME"] = value; }
@@ -105,7 +105,7 @@ namespace SelnoVel.Stars.DataSets.FacultyDetailTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "CRSE_TYPE", "CRT_NO", true,
-            ("CRT_NO", SqlDbType.Int), ("CRT_NAME", SqlDbType.NVarChar), ("CRT_TYPE", SqlDbType.SmallInt), ("AVETMISS_ENABLE", SqlDbType.Bit), ("COMPANY_NO", SqlDbType.Int), ("HRS_WEEK", SqlDbType.Int), ("LOCATION_NO", SqlDbType.Int), ("PROVIDER_CODE", SqlDbType.NVarChar), ("PROVIDER_NAME", SqlDbType.NVarChar), ("STATUS", SqlDbType.SmallInt), ("USER_NO", SqlDbType.Int), ("WHO_DATE", SqlDbType.DateTime), ("WEB_OFFER_TEMPLATE", SqlDbType.NVarChar), ("WEB_OFFER_TEMPLATE_AZURE_BLOB_ID", SqlDbType.UniqueIdentifier), ("WEB_OFFER_AGENT_TEMPLATE", SqlDbType.NVarChar), ("WEB_OFFER_AGENT_TEMPLATE_AZURE_BLOB_ID", SqlDbType.UniqueIdentifier));
+            ("CRT_NO", SqlDbType.Int), ("CRT_NAME", SqlDbType.NVarChar), ("CRT_TYPE", SqlDbType.SmallInt), ("AVETMISS_ENABLE", SqlDbType.Bit), ("COMPANY_NO", SqlDbType.Int), ("HRS_WEEK", SqlDbType.Decimal), ("LOCATION_NO", SqlDbType.Int), ("PROVIDER_CODE", SqlDbType.NVarChar), ("PROVIDER_NAME", SqlDbType.NVarChar), ("STATUS", SqlDbType.SmallInt), ("USER_NO", SqlDbType.Int), ("WHO_DATE", SqlDbType.DateTime), ("WEB_OFFER_TEMPLATE", SqlDbType.NVarChar), ("WEB_OFFER_TEMPLATE_AZURE_BLOB_ID", SqlDbType.UniqueIdentifier), ("WEB_OFFER_AGENT_TEMPLATE", SqlDbType.NVarChar), ("WEB_OFFER_AGENT_TEMPLATE_AZURE_BLOB_ID", SqlDbType.UniqueIdentifier));
 
         public virtual int Fill(FacultyDetail.CRSE_TYPEDataTable dataTable, int CRT_NO) => FillWith(0, dataTable, CRT_NO);
         public virtual FacultyDetail.CRSE_TYPEDataTable GetData(int CRT_NO) => GetDataWith<FacultyDetail.CRSE_TYPEDataTable>(0, CRT_NO);

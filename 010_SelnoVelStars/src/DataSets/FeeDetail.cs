@@ -112,8 +112,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("ITEM_NAME", typeof(string));
                 Column("CRT_NO", typeof(int));
                 Column("TYPE_NO", typeof(int));
-                Column("STATUS_NO", typeof(int));
-                Column("TAX_OPTION_NO", typeof(int));
+                Column("STATUS_NO", typeof(short));
+                Column("TAX_OPTION_NO", typeof(short));
                 Column("PURCHASE_ITEM_NO", typeof(int));
                 Column("RATE_1", typeof(decimal));
                 Column("RATE_2", typeof(decimal));
@@ -161,8 +161,8 @@ namespace SelnoVel.Stars.DataSets
             public string ITEM_NAME { get => GetValue<string>("ITEM_NAME"); set => this["ITEM_NAME"] = value; }
             public int CRT_NO { get => GetValue<int>("CRT_NO"); set => this["CRT_NO"] = value; }
             public int TYPE_NO { get => GetValue<int>("TYPE_NO"); set => this["TYPE_NO"] = value; }
-            public int STATUS_NO { get => GetValue<int>("STATUS_NO"); set => this["STATUS_NO"] = value; }
-            public int TAX_OPTION_NO { get => GetValue<int>("TAX_OPTION_NO"); set => this["TAX_OPTION_NO"] = value; }
+            public short STATUS_NO { get => GetValue<short>("STATUS_NO"); set => this["STATUS_NO"] = value; }
+            public short TAX_OPTION_NO { get => GetValue<short>("TAX_OPTION_NO"); set => this["TAX_OPTION_NO"] = value; }
             public int PURCHASE_ITEM_NO { get => GetValue<int>("PURCHASE_ITEM_NO"); set => this["PURCHASE_ITEM_NO"] = value; }
             public decimal RATE_1 { get => GetValue<decimal>("RATE_1"); set => this["RATE_1"] = value; }
             public decimal RATE_2 { get => GetValue<decimal>("RATE_2"); set => this["RATE_2"] = value; }
@@ -295,7 +295,7 @@ namespace SelnoVel.Stars.DataSets.FeeDetailTableAdapters
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "PRODUCT", "PRODUCT_NO", true,
-            ("PRODUCT_NO", SqlDbType.Int), ("CODE", SqlDbType.NVarChar), ("NAME", SqlDbType.NVarChar), ("DISPLAY_NAME", SqlDbType.NVarChar), ("ITEM_NAME", SqlDbType.NVarChar), ("CRT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("STATUS_NO", SqlDbType.Int), ("TAX_OPTION_NO", SqlDbType.Int), ("PURCHASE_ITEM_NO", SqlDbType.Int), ("RATE_1", SqlDbType.Decimal), ("RATE_2", SqlDbType.Decimal), ("RATE_3", SqlDbType.Decimal), ("RATE_4", SqlDbType.Decimal), ("WEB_PUBLISH", SqlDbType.Bit), ("FeeRules", SqlDbType.NVarChar), ("USER_NO", SqlDbType.Int), ("CATEGORY_NO", SqlDbType.Int), ("INSURANCE_TYPE", SqlDbType.Int));
+            ("PRODUCT_NO", SqlDbType.Int), ("CODE", SqlDbType.NVarChar), ("NAME", SqlDbType.NVarChar), ("DISPLAY_NAME", SqlDbType.NVarChar), ("ITEM_NAME", SqlDbType.NVarChar), ("CRT_NO", SqlDbType.Int), ("TYPE_NO", SqlDbType.Int), ("STATUS_NO", SqlDbType.SmallInt), ("TAX_OPTION_NO", SqlDbType.SmallInt), ("PURCHASE_ITEM_NO", SqlDbType.Int), ("RATE_1", SqlDbType.Decimal), ("RATE_2", SqlDbType.Decimal), ("RATE_3", SqlDbType.Decimal), ("RATE_4", SqlDbType.Decimal), ("WEB_PUBLISH", SqlDbType.Bit), ("FeeRules", SqlDbType.NVarChar), ("USER_NO", SqlDbType.Int), ("CATEGORY_NO", SqlDbType.Int), ("INSURANCE_TYPE", SqlDbType.Int));
 
         public virtual int Fill(FeeDetail.PRODUCTDataTable dataTable, int PRODUCT_NO) => FillWith(0, dataTable, PRODUCT_NO);
         public virtual FeeDetail.PRODUCTDataTable GetData(int PRODUCT_NO) => GetDataWith<FeeDetail.PRODUCTDataTable>(0, PRODUCT_NO);

@@ -164,6 +164,18 @@ namespace SelnoVel.Stars.DataSets
                 Column("PROVIDER_CODE", typeof(string));
                 Column("PROVIDER_NAME", typeof(string));
                 Column("AVETMISS_ENABLE", typeof(bool));
+                Column("AVETMISS_ORG_ID", typeof(string));
+                Column("AVETMISS_ORG_TYPE", typeof(short));
+                Column("AVETMISS_IS_RTO", typeof(bool));
+                Column("AVETMISS_CONTACT_NAME", typeof(string));
+                Column("AVETMISS_EMAIL", typeof(string));
+                Column("AVETMISS_TEL", typeof(string));
+                Column("AVETMISS_FAX", typeof(string));
+                Column("AVETMISS_ADDR1", typeof(string));
+                Column("AVETMISS_ADDR2", typeof(string));
+                Column("AVETMISS_LOCALITY", typeof(string));
+                Column("AVETMISS_POSTCODE", typeof(string));
+                Column("AVETMISS_STATE", typeof(short));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new COMPANYRow(builder);
@@ -351,6 +363,10 @@ namespace SelnoVel.Stars.DataSets
                 Key(true, Column("LOCATION_NO", typeof(int)));
                 Column("LOCATION_CODE", typeof(string));
                 Column("LOCATION_NAME", typeof(string));
+                Column("AVETMISS_LOCALITY", typeof(string));
+                Column("AVETMISS_POSTCODE", typeof(string));
+                Column("AVETMISS_STATE", typeof(short));
+                Column("AVETMISS_COUNTRY", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new LOCATIONRow(builder);
@@ -932,12 +948,12 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT COMPANY_NO, COMPANY_CODE, COMPANY_NAME, PROVIDER_CODE, PROVIDER_NAME, AVETMISS_ENABLE FROM COMPANY ORDER BY COMPANY_NO"),
-            Text("SELECT TOP 1 COMPANY_NO, COMPANY_CODE, COMPANY_NAME, PROVIDER_CODE, PROVIDER_NAME, AVETMISS_ENABLE FROM COMPANY ORDER BY COMPANY_NO"),
+            Text("SELECT COMPANY_NO, COMPANY_CODE, COMPANY_NAME, PROVIDER_CODE, PROVIDER_NAME, AVETMISS_ENABLE, AVETMISS_ORG_ID, AVETMISS_ORG_TYPE, AVETMISS_IS_RTO, AVETMISS_CONTACT_NAME, AVETMISS_EMAIL, AVETMISS_TEL, AVETMISS_FAX, AVETMISS_ADDR1, AVETMISS_ADDR2, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE FROM COMPANY ORDER BY COMPANY_NO"),
+            Text("SELECT TOP 1 COMPANY_NO, COMPANY_CODE, COMPANY_NAME, PROVIDER_CODE, PROVIDER_NAME, AVETMISS_ENABLE, AVETMISS_ORG_ID, AVETMISS_ORG_TYPE, AVETMISS_IS_RTO, AVETMISS_CONTACT_NAME, AVETMISS_EMAIL, AVETMISS_TEL, AVETMISS_FAX, AVETMISS_ADDR1, AVETMISS_ADDR2, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE FROM COMPANY ORDER BY COMPANY_NO"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "COMPANY", "COMPANY_NO", true,
-            ("COMPANY_NO", SqlDbType.Int), ("COMPANY_CODE", SqlDbType.NVarChar), ("COMPANY_NAME", SqlDbType.NVarChar), ("PROVIDER_CODE", SqlDbType.NVarChar), ("PROVIDER_NAME", SqlDbType.NVarChar), ("AVETMISS_ENABLE", SqlDbType.Bit));
+            ("COMPANY_NO", SqlDbType.Int), ("COMPANY_CODE", SqlDbType.NVarChar), ("COMPANY_NAME", SqlDbType.NVarChar), ("PROVIDER_CODE", SqlDbType.NVarChar), ("PROVIDER_NAME", SqlDbType.NVarChar), ("AVETMISS_ENABLE", SqlDbType.Bit), ("AVETMISS_ORG_ID", SqlDbType.NVarChar), ("AVETMISS_ORG_TYPE", SqlDbType.SmallInt), ("AVETMISS_IS_RTO", SqlDbType.Bit), ("AVETMISS_CONTACT_NAME", SqlDbType.NVarChar), ("AVETMISS_EMAIL", SqlDbType.NVarChar), ("AVETMISS_TEL", SqlDbType.NVarChar), ("AVETMISS_FAX", SqlDbType.NVarChar), ("AVETMISS_ADDR1", SqlDbType.NVarChar), ("AVETMISS_ADDR2", SqlDbType.NVarChar), ("AVETMISS_LOCALITY", SqlDbType.NVarChar), ("AVETMISS_POSTCODE", SqlDbType.NVarChar), ("AVETMISS_STATE", SqlDbType.SmallInt));
 
         public virtual int Fill(SystemConfiguration.COMPANYDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.COMPANYDataTable GetData() => GetDataWith<SystemConfiguration.COMPANYDataTable>(0);
@@ -1024,12 +1040,12 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT LOCATION_NO, LOCATION_CODE, LOCATION_NAME FROM LOCATION ORDER BY LOCATION_NAME"),
-            Text("SELECT TOP 1 LOCATION_NO, LOCATION_CODE, LOCATION_NAME FROM LOCATION ORDER BY LOCATION_NO"),
+            Text("SELECT LOCATION_NO, LOCATION_CODE, LOCATION_NAME, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE, AVETMISS_COUNTRY FROM LOCATION ORDER BY LOCATION_NAME"),
+            Text("SELECT TOP 1 LOCATION_NO, LOCATION_CODE, LOCATION_NAME, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE, AVETMISS_COUNTRY FROM LOCATION ORDER BY LOCATION_NO"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "LOCATION", "LOCATION_NO", true,
-            ("LOCATION_NO", SqlDbType.Int), ("LOCATION_CODE", SqlDbType.NVarChar), ("LOCATION_NAME", SqlDbType.NVarChar));
+            ("LOCATION_NO", SqlDbType.Int), ("LOCATION_CODE", SqlDbType.NVarChar), ("LOCATION_NAME", SqlDbType.NVarChar), ("AVETMISS_LOCALITY", SqlDbType.NVarChar), ("AVETMISS_POSTCODE", SqlDbType.NVarChar), ("AVETMISS_STATE", SqlDbType.SmallInt), ("AVETMISS_COUNTRY", SqlDbType.NVarChar));
 
         public virtual int Fill(SystemConfiguration.LOCATIONDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.LOCATIONDataTable GetData() => GetDataWith<SystemConfiguration.LOCATIONDataTable>(0);

@@ -445,6 +445,7 @@ namespace SelnoVel.Stars.Forms
             this.label22.Text = "Hours";
             this.label22.AutoSize = true;
             this.numericHours.Name = "numericHours";
+            this.numericHours.DecimalPlaces = 2;
             this.numericHours.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.cOURSEBindingSource, "HRS_WEEK", true));
             this.numericWeeks.Name = "numericWeeks";
             this.numericWeeks.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.cOURSEBindingSource, "COURSE_LEN", true));

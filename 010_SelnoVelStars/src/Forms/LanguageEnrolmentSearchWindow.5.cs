@@ -192,14 +192,12 @@ namespace SelnoVel.Stars.Forms
                 {
                     TimeSpan t = dataRow.END_DATE - new DateTime(1970, 1, 1);
                     int secondsSinceEpoch = (int) t.TotalSeconds;
-                    List<StudentDetailsWindow.MoodleCreateUserResponse> newUsers =
-                        serializer.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(contents);
-                    postData = "enrolments[0][userid]=" + newUsers[0].id + "&enrolments[0][courseid]=" + courseid +
+                    postData = "enrolments[0][userid]=" + userIDMoodle + "&enrolments[0][courseid]=" + courseid +
                                "&enrolments[0][roleid]=" + 5 + "&enrolments[0][timeend]=" + secondsSinceEpoch;
 
                     contents = RestCall("enrol_manual_enrol_users", postData, out httpStatusCode);
-                    useridnew = newUsers[0].id;
-                    useridInMoodle = newUsers[0].id;
+                    useridnew = userIDMoodle;
+                    useridInMoodle = userIDMoodle;
                 }
 
                 #endregion
