@@ -1,12 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using SelnoVel.Stars;
 using SelnoVel.Stars.Automation;
+using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Services.Client;
 using Stars.Tests;
@@ -89,6 +92,44 @@ namespace App.Tests
                     closer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
                     Assert.Contains("NotificationFeedWindowHost:elementHost", Assert.Throws<TypeLoadException>(() => form.RunMenuNode(feed)).Message);
                 }
+            }
+        }
+
+        [Fact]
+        public void OnceSignedInTheMainFormOpensTheAttentionItemsWindowAtTheBottomOfItsMdiAreaAndItsLoadStopsAtTheDatabase()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            // What sign-in leaves: the configuration, the organization's database server (one that fails at once under Mono)
+            // and the user, whose row and permissions only the database gives.
+            Globals.Configuration = new StarsConfiguration();
+            SelnoVel.Stars.Properties.Settings.Default.OverrideDefaults(new TenantSessionInfo { DatabaseServer = @"(localdb)\MSSQLLocalDB" });
+            var user = (UserInfo)FormatterServices.GetUninitializedObject(typeof(UserInfo));
+            object permissions = FormatterServices.GetUninitializedObject(typeof(UserPermissions));
+            typeof(UserPermissions).GetField("USER_ROLE", Private).SetValue(permissions, new SecurityPermissions.USER_ROLEDataTable());
+            typeof(UserInfo).GetField("<Permissions>k__BackingField", Private).SetValue(user, permissions);
+            // Mono hands a window's load failure to Application.ThreadException, where Program.Main logs it.
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler report = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += report;
+            try
+            {
+                using (var form = new StarsForm(false, true))
+                using (var timer = new Timer { Interval = 100, Enabled = true })
+                {
+                    ((LoginManager)typeof(StarsForm).GetField("_loginManager", Private).GetValue(form)).SetFallbackUserInfo(user, "college");
+                    timer.Tick += (s, e) => { timer.Stop(); Application.OpenForms.OfType<StartupScreen>().Single().DialogResult = DialogResult.OK; };
+                    form.Show();
+                    // Asserted without pumping messages: under Mono a shown action group lays itself out again without end.
+                    var window = Assert.IsType<InternalNotificationsWindow>(Assert.Single(form.MdiChildren));
+                    var area = form.Controls.OfType<MdiClient>().Single().ClientSize;
+                    Assert.Equal(new[] { area.Width - 2, area.Height - 2, 160 }, new[] { window.Right, window.Bottom, window.Height });
+                    Assert.Contains("GetMyAttentionItems", Assert.Single(errors).StackTrace);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= report;
+                SelnoVel.Stars.Properties.Settings.Default.OverrideDefaults(new TenantSessionInfo());
             }
         }
 

@@ -53,6 +53,7 @@ namespace SelnoVel.Stars.Forms
             _signedIn = true;
             _loginManager.StartupFinished();
             LoadMenus();
+            ShowMdiForm(new InternalNotificationsWindow());
             BootstrapSynchronizationProviders();
             Globals.SetStatus("Ready");
         }
