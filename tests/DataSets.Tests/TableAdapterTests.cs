@@ -33,7 +33,7 @@ namespace DataSets.Tests
 
             SqlCommand select = adapter.DataAdapter.SelectCommand;
             Assert.Same(adapter.Commands[1], select);
-            Assert.Equal("SELECT BANK_NO, BANK_NAME, COMPANY_NO FROM BANK_ACCOUNT WHERE COMPANY_NO = @COMPANY_NO ORDER BY BANK_NAME", select.CommandText);
+            Assert.Equal("SELECT BANK_NO, BANK_NAME, ACCOUNT_NO, TRUST, COMPANY_NO FROM BANK_ACCOUNT WHERE COMPANY_NO = @COMPANY_NO ORDER BY BANK_NAME", select.CommandText);
             Assert.Equal("@COMPANY_NO", select.Parameters[0].ParameterName);
             Assert.Equal(7, select.Parameters[0].Value);
         }

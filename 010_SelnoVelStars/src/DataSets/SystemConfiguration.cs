@@ -96,6 +96,8 @@ namespace SelnoVel.Stars.DataSets
             {
                 Key(true, Column("BANK_NO", typeof(int)));
                 Column("BANK_NAME", typeof(string));
+                Column("ACCOUNT_NO", typeof(string));
+                Column("TRUST", typeof(short));
                 Column("COMPANY_NO", typeof(int));
             }
 
@@ -272,6 +274,7 @@ namespace SelnoVel.Stars.DataSets
             protected override void InitClass()
             {
                 Key(true, Column("HOLIDAY_NO", typeof(int)));
+                Column("NAME", typeof(string));
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
                 Column("OPTION_NO", typeof(short));
@@ -383,6 +386,8 @@ namespace SelnoVel.Stars.DataSets
                 Key(true, Column("LOOKUP_CODE_NO", typeof(int)));
                 Column("LOOKUP_TYPE_NO", typeof(int));
                 Column("NAME", typeof(string));
+                Column("CREATE_DATE", typeof(DateTime));
+                Column("DELETE_DATE", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new LOOKUP_CODERow(builder);
@@ -894,12 +899,12 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT BANK_NO, BANK_NAME, COMPANY_NO FROM BANK_ACCOUNT ORDER BY BANK_NAME"),
-            Text("SELECT BANK_NO, BANK_NAME, COMPANY_NO FROM BANK_ACCOUNT WHERE COMPANY_NO = @COMPANY_NO ORDER BY BANK_NAME", P("@COMPANY_NO", SqlDbType.Int)),
+            Text("SELECT BANK_NO, BANK_NAME, ACCOUNT_NO, TRUST, COMPANY_NO FROM BANK_ACCOUNT ORDER BY BANK_NAME"),
+            Text("SELECT BANK_NO, BANK_NAME, ACCOUNT_NO, TRUST, COMPANY_NO FROM BANK_ACCOUNT WHERE COMPANY_NO = @COMPANY_NO ORDER BY BANK_NAME", P("@COMPANY_NO", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "BANK_ACCOUNT", "BANK_NO", true,
-            ("BANK_NO", SqlDbType.Int), ("BANK_NAME", SqlDbType.NVarChar), ("COMPANY_NO", SqlDbType.Int));
+            ("BANK_NO", SqlDbType.Int), ("BANK_NAME", SqlDbType.NVarChar), ("ACCOUNT_NO", SqlDbType.NVarChar), ("TRUST", SqlDbType.SmallInt), ("COMPANY_NO", SqlDbType.Int));
 
         public virtual int Fill(SystemConfiguration.BANK_ACCOUNTDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.BANK_ACCOUNTDataTable GetData() => GetDataWith<SystemConfiguration.BANK_ACCOUNTDataTable>(0);
@@ -988,11 +993,11 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT HOLIDAY_NO, FROM_DATE, TO_DATE, OPTION_NO, CRT_NO, USER_NO, CREATE_DATE, DELETE_DATE FROM HOLIDAY ORDER BY FROM_DATE"),
+            Text("SELECT HOLIDAY_NO, NAME, FROM_DATE, TO_DATE, OPTION_NO, CRT_NO, USER_NO, CREATE_DATE, DELETE_DATE FROM HOLIDAY ORDER BY FROM_DATE"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "HOLIDAY", "HOLIDAY_NO", true,
-            ("HOLIDAY_NO", SqlDbType.Int), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("OPTION_NO", SqlDbType.SmallInt), ("CRT_NO", SqlDbType.Int), ("USER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
+            ("HOLIDAY_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("FROM_DATE", SqlDbType.DateTime), ("TO_DATE", SqlDbType.DateTime), ("OPTION_NO", SqlDbType.SmallInt), ("CRT_NO", SqlDbType.Int), ("USER_NO", SqlDbType.Int), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
 
         public virtual int Fill(SystemConfiguration.HOLIDAYDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.HOLIDAYDataTable GetData() => GetDataWith<SystemConfiguration.HOLIDAYDataTable>(0);
@@ -1044,11 +1049,11 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT LOOKUP_CODE_NO, LOOKUP_TYPE_NO, NAME FROM LOOKUP_CODE ORDER BY LOOKUP_TYPE_NO, NAME"),
+            Text("SELECT LOOKUP_CODE_NO, LOOKUP_TYPE_NO, NAME, CREATE_DATE, DELETE_DATE FROM LOOKUP_CODE ORDER BY LOOKUP_TYPE_NO, NAME"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "LOOKUP_CODE", "LOOKUP_CODE_NO", true,
-            ("LOOKUP_CODE_NO", SqlDbType.Int), ("LOOKUP_TYPE_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar));
+            ("LOOKUP_CODE_NO", SqlDbType.Int), ("LOOKUP_TYPE_NO", SqlDbType.Int), ("NAME", SqlDbType.NVarChar), ("CREATE_DATE", SqlDbType.DateTime), ("DELETE_DATE", SqlDbType.DateTime));
 
         public virtual int Fill(SystemConfiguration.LOOKUP_CODEDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.LOOKUP_CODEDataTable GetData() => GetDataWith<SystemConfiguration.LOOKUP_CODEDataTable>(0);

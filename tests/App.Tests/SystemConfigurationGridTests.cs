@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using SelnoVel.Stars;
+using SelnoVel.Stars.DataSets;
+using SelnoVel.Stars.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// The system configuration window shows each configuration table in the grid of the group that its tree node opens.
+    /// Its constructor reads the database, so the test runs the designer code on configuration tables filled by hand and
+    /// gives the binding sources the tables as BindDataSources does.
+    /// </summary>
+    public class SystemConfigurationGridTests
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        /// <summary>The grids whose names name no group, and the groups they stand in.</summary>
+        private static readonly Dictionary<string, string> Groups = new Dictionary<string, string>
+        {
+            ["ResultTypeFieldsDataGridView"] = "LanguageResultTypesGroup",
+            ["ResultGroupDataGridView"] = "LanguageResultGroupsGroup", ["ResultCodesDataGridView"] = "LanguageResultGroupsGroup",
+            ["SurveyTypesDataGridView"] = "SurveyTypesGroup", ["SurveyFieldsDataGridView"] = "SurveyTypesGroup",
+            ["SurveyGroupDataGridView"] = "SurveyGroupsGroup", ["SurveyCodesDataGridView"] = "SurveyGroupsGroup",
+        };
+
+        /// <summary>
+        /// The columns the window's code looks up by name, in the grid it looks them up in; a number stands for the lookup
+        /// type and creation date columns of that number, which DataGrid_DefaultValuesNeeded fills in the lookup grids.
+        /// </summary>
+        private static readonly Dictionary<string, string> NamedColumns = new Dictionary<string, string>
+        {
+            ["LevelsData"] = "sTATUSDataGridViewTextBoxColumn",
+            ["BankAccountsData"] = "tRUSTDataGridViewTextBoxColumn cOMPANYNODataGridViewTextBoxColumn",
+            ["HolidaysData"] = "oPTIONNODataGridViewTextBoxColumn fROMDATEDataGridViewTextBoxColumn tODATEDataGridViewTextBoxColumn cRTNODataGridViewTextBoxColumn",
+            ["TaxRatesData"] = "lOCATIONNODataGridViewTextBoxColumn2 TaxRateAmountColumn ValidDatesColumn",
+            ["LocationsData"] = "LocationAvetmissButton LANVAVIA_DeliverySiteCodeColumn TimeZoneIdColumn",
+            ["ResultTypeFieldsDataGridView"] = "fIELDTYPEDataGridViewTextBoxColumn",
+            ["ResultCodesDataGridView"] = "rESULTDESCDataGridViewTextBoxColumn",
+            ["SurveyFieldsDataGridView"] = "fIELDTYPEDataGridViewTextBoxColumn2",
+            ["SurveyCodesDataGridView"] = "dESCRIPTIONDataGridViewTextBoxColumn2",
+            ["AgentCategoriesData"] = "2", ["HomestayProviderCategoriesData"] = "4", ["BedCategoriesData"] = "5",
+            ["StudentVisaTypesData"] = "6", ["DiaryAgentData"] = "7", ["DiaryProviderData"] = "8", ["DiaryStudentData"] = "9",
+        };
+
+        [Fact]
+        public void EachGridShowsItsOwnTableInTheGroupItsNameNames()
+        {
+            Globals.Configuration = new StarsConfiguration();
+            SystemConfiguration data = Globals.Configuration.DataTables;
+            // Two rows a table, each column given a value of its type; numbers count 1 and 2 in keys and references alike.
+            // No row is deleted: the tax rate and holiday grids show only rows without a DELETE_DATE.
+            data.EnforceConstraints = false;
+            foreach (DataTable table in data.Tables)
+                for (int i = 1; i <= 2; i++)
+                {
+                    DataRow row = table.NewRow();
+                    foreach (DataColumn column in table.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "DELETE_DATE"))
+                        row[column] = column.DataType == typeof(string) ? column.ColumnName + " " + i
+                            : column.DataType == typeof(DateTime) ? new DateTime(2024, 1, i)
+                            : column.DataType == typeof(bool) ? i == 1
+                            : column.DataType == typeof(Guid) ? Guid.NewGuid()
+                            : Convert.ChangeType(i, column.DataType);
+                    table.Rows.Add(row);
+                }
+            data.EnforceConstraints = true;
+
+            using (new StarsForm(false, true))
+            using (var window = (SystemConfigurationWindow)FormatterServices.GetUninitializedObject(typeof(SystemConfigurationWindow)))
+            {
+                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+                typeof(SystemConfigurationWindow).GetMethod("InitializeComponent", Members).Invoke(window, null);
+                FieldInfo[] fields = typeof(SystemConfigurationWindow).GetFields(Members);
+                foreach (var source in fields.Select(f => f.GetValue(window)).OfType<BindingSource>().Where(s => s.DataSource == null))
+                    source.DataSource = data;
+                window.Show();
+                var grids = fields.Where(f => f.FieldType == typeof(DataGridView)).Select(f => (DataGridView)f.GetValue(window)).ToList();
+
+                foreach (DataGridView grid in grids)
+                {
+                    Control group = grid.Parent;
+                    while (!group.Name.EndsWith("Group"))
+                        group = group.Parent;
+                    Assert.Equal(Groups.TryGetValue(grid.Name, out string name) ? name : grid.Name.Replace("Data", "Group"), group.Name);
+
+                    DataTable table = ((DataView)((BindingSource)grid.DataSource).List).Table;
+                    foreach (DataGridViewColumn column in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName != ""))
+                        Assert.True(table.Columns.Contains(column.DataPropertyName), grid.Name + "." + column.Name + " shows " + column.DataPropertyName + ", not a column of " + table.TableName);
+                }
+                foreach (var named in NamedColumns)
+                {
+                    string columns = named.Value.Length > 1 ? named.Value : "lOOKUPTYPENODataGridViewTextBoxColumn" + named.Value + " cREATEDATEDataGridViewTextBoxColumn" + named.Value;
+                    foreach (string column in columns.Split(' '))
+                        Assert.True(grids.Single(g => g.Name == named.Key).Columns.Contains(column), named.Key + " lacks " + column);
+                }
+
+                bool Shows(DataGridView grid, string column, object value) => Enumerable.Range(0, grid.Rows.Count).Any(i => Equals(grid.Rows[i].Cells[column].Value, value));
+                Assert.True(Shows(grids.Single(g => g.Name == "CountriesData"), "cOUNTRYNAMEDataGridViewTextBoxColumn", data.COUNTRY[1].COUNTRY_NAME), "country");
+                Assert.True(Shows(grids.Single(g => g.Name == "LocationsData"), "lOCATIONNAMEDataGridViewTextBoxColumn", data.LOCATION[1].LOCATION_NAME), "location");
+                Assert.True(Shows(grids.Single(g => g.Name == "HolidaysData"), "nAMEDataGridViewTextBoxColumn12", data.HOLIDAY[1]["NAME"]), "holiday");
+            }
+        }
+    }
+}
