@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -85,6 +86,62 @@ namespace App.Tests
                 Assert.Equal(DataRowState.Modified, saved.RowState);
                 Assert.Equal(new DateTime(2024, 4, 2), saved.OFFER_DATE);
                 Assert.Equal((int)OfferStatus.Declined, saved.STATUS_NO);
+            }
+        }
+
+        [Fact]
+        public void EachInstalmentChoiceStandsInItsGroupAndTheCaptionsReadInPlainWords()
+        {
+            Globals.Configuration = new StarsConfiguration();
+            using (new StarsForm(false, true))
+            using (var window = (OfferDetailsWindow)FormatterServices.GetUninitializedObject(typeof(OfferDetailsWindow)))
+            {
+                typeof(ActionsWindow).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+                Set(window, "_offerNo", (int?)42);
+                Run(window, "InitializeComponent");
+
+                // Offer 42 holds one tuition item and no instalments yet: the simple editor, with tuition choices only.
+                var data = (OfferDetail)Field(window, "offerDetail");
+                DataRow offer = data.OFFER.NewRow(), item = data.OFFER_ITEM.NewRow();
+                offer["OFFER_NO"] = 42;
+                offer["STATUS_NO"] = (int)OfferStatus.OfferMade;
+                data.OFFER.Rows.Add(offer);
+                item["OFFER_ITEM_NO"] = 11;
+                item["OFFER_NO"] = 42;
+                item["PRODUCT_TYPE_NO"] = 1;
+                item["DESCRIPTION"] = "General English";
+                data.OFFER_ITEM.Rows.Add(item);
+                Run(window, "InitializeInstallmentsPage");
+                window.Show();
+
+                // Each group holds its kind's choices, so the group the code disables (no other fees) disables them.
+                foreach (string kind in new[] { "Tuition", "Other" })
+                {
+                    var group = (GroupBox)Field(window, "groupInstallmentsSimple" + kind);
+                    Assert.True(((Panel)Field(window, "panelInstallmentsSimple")).Contains(group));
+                    foreach (string choice in new[] { "Single", "SingleEach", "SingleEarliest", "SingleSpecific", "Multiple", "MultiplePayments", "MultipleWeeks" })
+                    {
+                        var radio = (RadioButton)Field(window, "radioInstallment" + kind + choice);
+                        Assert.True(group.Contains(radio), radio.Name);
+                        Assert.Equal(kind == "Tuition", radio.Enabled);
+                    }
+                }
+
+                // A sub-choice and its parent stay checked together; choosing the other parent clears both.
+                var single = (RadioButton)Field(window, "radioInstallmentTuitionSingle");
+                var specific = (RadioButton)Field(window, "radioInstallmentTuitionSingleSpecific");
+                ((DateTimePicker)Field(window, "dateInstallmentTuitionSingleDate")).Value = new DateTime(2024, 5, 6);
+                Assert.True(single.Checked && specific.Checked);
+                ((TextBox)Field(window, "textInstallmentTuitionMultiplePayments")).Text = "3";
+                Assert.True(((RadioButton)Field(window, "radioInstallmentTuitionMultiple")).Checked && ((RadioButton)Field(window, "radioInstallmentTuitionMultiplePayments")).Checked);
+                Assert.False(single.Checked || specific.Checked);
+
+                Assert.Equal(new[] { "Description", "From", "To", "Length", "Amount", "Commission", "Discount", "Subtotal", "Tax", "Total" },
+                    ((DataGridView)Field(window, "ItemDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal(new[] { "Description", "Amount", "Commission", "Tax" },
+                    ((DataGridView)Field(window, "InstalmentsDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal(new[] { "Student No", "Student Name", "Marketing Manager", "Tuition", "Other Fees", "Single payment" },
+                    new[] { "label8", "label2", "label14", "groupInstallmentsSimpleTuition", "groupInstallmentsSimpleOther", "radioInstallmentTuitionSingle" }.Select(name => ((Control)Field(window, name)).Text));
             }
         }
     }
