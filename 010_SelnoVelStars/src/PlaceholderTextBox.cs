@@ -94,7 +94,9 @@ namespace SelnoVel.Stars
 
         protected override void OnCursorChanged(EventArgs e)
         {
-            _placeholderLabel.Cursor = Cursor;
+            // Mono's TextBox constructor sets the cursor before this constructor has made the label.
+            if (_placeholderLabel != null)
+                _placeholderLabel.Cursor = Cursor;
             base.OnCursorChanged(e);
         }
 
@@ -121,7 +123,9 @@ namespace SelnoVel.Stars
 
         protected override void OnBackColorChanged(EventArgs e)
         {
-            SetPlaceholderLabelBackColor();
+            // Mono's TextBox constructor sets the back colour before this constructor has made the label.
+            if (_placeholderLabel != null)
+                SetPlaceholderLabelBackColor();
             base.OnBackColorChanged(e);
         }
 

@@ -16,7 +16,7 @@ namespace App.Tests
     /// creates every control the window declares and leaves to it, places it in the window, and wires each handler
     /// named after a control to that control's event. The rest of each constructor reads the database, so the
     /// main form and the configuration stand as the program has them before the configuration is loaded.
-    /// The student and course details windows cannot run it under Mono (see the README).
+    /// The course details window cannot run it under Mono (see the README).
     /// </summary>
     public class DesignerTests
     {
@@ -27,6 +27,7 @@ namespace App.Tests
         [InlineData("SelnoVel.Stars.Forms.SystemConfigurationWindow")]
         [InlineData("SelnoVel.Stars.Forms.Wizards.LanguageEnrolChangeWizard")]
         [InlineData("SelnoVel.Stars.Forms.Wizards.ModuleEnrolChangeWizard")]
+        [InlineData("SelnoVel.Stars.Forms.StudentDetailsWindow")]
         public void InitializeComponentCreatesPlacesAndWiresEveryDeclaredControl(string typeName)
         {
             Globals.Configuration = new StarsConfiguration();
@@ -38,8 +39,9 @@ namespace App.Tests
             MethodInfo initializeComponent = type.GetMethod("InitializeComponent", Members);
             initializeComponent.Invoke(window, null);
 
-            // What the window's other code assigns or attaches itself is not the designer's to create or wire.
-            MethodBase[] otherCode = type.GetMethods(Members).Cast<MethodBase>().Concat(type.GetConstructors(Members))
+            // What the window's other code (its lambdas' closure classes too) assigns or attaches itself is not the designer's to create or wire.
+            MethodBase[] otherCode = type.GetMethods(Members).Concat(type.GetNestedTypes(BindingFlags.NonPublic).SelectMany(t => t.GetMethods(Members)))
+                .Cast<MethodBase>().Concat(type.GetConstructors(Members))
                 .Where(m => m != initializeComponent && m.GetMethodBody() != null).ToArray();
             bool UsedElsewhere(MemberInfo member, byte opcode, bool twoByteOpcode) => otherCode.Any(m => Uses(m, member.MetadataToken, opcode, twoByteOpcode));
 

@@ -1,12 +1,12 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms;
 using Xunit;
+using static App.Tests.WindowMembers;
 using OfferStatus = SelnoVel.Stars.StarsDB.Enums.OfferStatus;
 
 namespace App.Tests
@@ -18,18 +18,6 @@ namespace App.Tests
     /// </summary>
     public class OfferDetailsBindingTests
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        private static object Field(object window, string name) => window.GetType().GetField(name, Members).GetValue(window);
-
-        private static void Set(object window, string name, object value) => window.GetType().GetField(name, Members).SetValue(window, value);
-
-        private static void Run(object window, params string[] methods)
-        {
-            foreach (string method in methods)
-                window.GetType().GetMethod(method, Members, null, Type.EmptyTypes, null).Invoke(window, null);
-        }
-
         [Fact]
         public void TheOfferWindowShowsItsOfferAndSavesAnEditedDateAndStatus()
         {

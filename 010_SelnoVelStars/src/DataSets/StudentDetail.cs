@@ -65,6 +65,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("PU_FROM", typeof(string));
                 Column("PU_TO", typeof(string));
                 Column("STATUS_NO", typeof(short));
+                Column("INIT", typeof(string));
+                Column("WHO_DATE", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new AIRPORTRow(builder);
@@ -121,6 +123,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("STATUS_NO", typeof(int));
                 Column("CREATE_DATE", typeof(DateTime));
                 Column("CREATE_USER_NO", typeof(int));
+                Column("CURRENT_PERCENT", typeof(decimal));
+                Column("OVERALL_PERCENT", typeof(decimal));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ATTEND_TRACKINGRow(builder);
@@ -233,6 +237,7 @@ namespace SelnoVel.Stars.DataSets
                 Column("NOTES", typeof(string));
                 Column("USER_NO", typeof(int));
                 Column("WHO_DATE", typeof(DateTime));
+                Column("INIT", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new DIARYRow(builder);
@@ -298,6 +303,23 @@ namespace SelnoVel.Stars.DataSets
                 Column("CRSE_LEN", typeof(int));
                 Column("MODULE_COUNT", typeof(int));
                 Column("STATUS_NO", typeof(int));
+                Column("ARVD", typeof(bool));
+                Column("COURSE_CODE", typeof(string));
+                Column("CRT_NAME", typeof(string));
+                Column("LOCATION_NO", typeof(int));
+                Column("AGENT_NAME", typeof(string));
+                Column("CUR_ATT", typeof(decimal));
+                Column("OVR_ATT", typeof(decimal));
+                Column("CLASS_1_NAME", typeof(string));
+                Column("CLASS_2_NAME", typeof(string));
+                Column("CLASS_3_NAME", typeof(string));
+                Column("CLASS_4_NAME", typeof(string));
+                Column("CLASS_5_NAME", typeof(string));
+                Column("CLASS_6_NAME", typeof(string));
+                Column("CLASS_7_NAME", typeof(string));
+                Column("CLASS_8_NAME", typeof(string));
+                Column("SUM", typeof(decimal));
+                Column("BALANCE", typeof(decimal));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ENROL_SIMPLERow(builder);
@@ -356,6 +378,9 @@ namespace SelnoVel.Stars.DataSets
                 Column("TO_DATE", typeof(DateTime));
                 Column("STATUS_NO", typeof(int));
                 Column("NOTES", typeof(string));
+                Column("BED_DESC", typeof(string));
+                Column("LOCATION_NO", typeof(int));
+                Column("DURATION", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new HOMESTAYRow(builder);
@@ -418,6 +443,14 @@ namespace SelnoVel.Stars.DataSets
                 Column("FIRST_NAMES", typeof(string));
                 Column("PAY_DATE", typeof(DateTime));
                 Column("PAID", typeof(bool));
+                Column("ENROL_NO", typeof(int));
+                Column("FAMILY_NO", typeof(int));
+                Column("PERIOD_FROM", typeof(DateTime));
+                Column("PERIOD_TO", typeof(DateTime));
+                Column("FEE_NAME", typeof(string));
+                Column("GROSS_AMOUNT", typeof(decimal));
+                Column("NET_AMOUNT", typeof(decimal));
+                Column("SCHEDULE_NO", typeof(int));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new HOMESTAY_PAYMENTSRow(builder);
@@ -457,6 +490,9 @@ namespace SelnoVel.Stars.DataSets
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
                 Column("NOTES", typeof(string));
+                Column("DISPLAY_NAME", typeof(string));
+                Column("INIT", typeof(string));
+                Column("CREATE_DATE", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new INSURANCERow(builder);
@@ -489,6 +525,11 @@ namespace SelnoVel.Stars.DataSets
 
             protected override void InitClass()
             {
+                Column("LetterLevel", typeof(int));
+                Column("EnrolNo", typeof(int));
+                Column("CourseName", typeof(string));
+                Column("Description", typeof(string));
+                Column("DateSent", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new ListStudentSentAttendanceLettersRow(builder);
@@ -510,6 +551,11 @@ namespace SelnoVel.Stars.DataSets
                 Key(false, Column("OFFER_NO", typeof(int)));
                 Column("STUD_NO", typeof(int));
                 Column("AGENT_NO", typeof(int));
+                Column("OFFER_DATE", typeof(DateTime));
+                Column("STATUS_NO", typeof(int));
+                Column("AGENT_NAME", typeof(string));
+                Column("INIT", typeof(string));
+                Column("CREATE_DATE", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new OFFERRow(builder);
@@ -981,6 +1027,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("VISA_NO", typeof(string));
                 Column("FROM_DATE", typeof(DateTime));
                 Column("TO_DATE", typeof(DateTime));
+                Column("INIT", typeof(string));
+                Column("CREATE_DATE", typeof(DateTime));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new VISARow(builder);
@@ -1017,7 +1065,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT APU_NO, STUD_NO, ENROL_NO, OFFER_NO, APU_DATE, FLIGHT, LOCATION_NO, NOTES, PU_BY, PU_FROM, PU_TO, STATUS_NO FROM AIRPORT WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT A.APU_NO, A.STUD_NO, A.ENROL_NO, A.OFFER_NO, A.APU_DATE, A.FLIGHT, A.LOCATION_NO, A.NOTES, A.PU_BY, A.PU_FROM, A.PU_TO, A.STATUS_NO, U.INIT, A.WHO_DATE FROM AIRPORT A LEFT JOIN USERS U ON U.USER_NO = A.USER_NO WHERE A.STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.AIRPORTDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1028,7 +1076,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT ATTEND_TRACKING_NO, STUD_NO, CODE, FROM_DATE, TO_DATE, STATUS_NO, CREATE_DATE, CREATE_USER_NO FROM ATTEND_TRACKING WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT ATTEND_TRACKING_NO, STUD_NO, CODE, FROM_DATE, TO_DATE, STATUS_NO, CREATE_DATE, CREATE_USER_NO, CURRENT_PERCENT, OVERALL_PERCENT FROM ATTEND_TRACKING WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "ATTEND_TRACKING", "ATTEND_TRACKING_NO", true,
@@ -1064,7 +1112,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT D.DIARY_NO, D.CUSTOMER_NO, D.DIARY_DATE, D.ATTENTION, D.CATEGORY_NO, D.SUMMARY, D.NOTES, D.USER_NO, D.WHO_DATE FROM DIARY D INNER JOIN STUDENT S ON S.CUSTOMER_NO = D.CUSTOMER_NO WHERE S.STUD_NO = @STUD_NO ORDER BY D.DIARY_DATE DESC", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT D.DIARY_NO, D.CUSTOMER_NO, D.DIARY_DATE, D.ATTENTION, D.CATEGORY_NO, D.SUMMARY, D.NOTES, D.USER_NO, D.WHO_DATE, U.INIT FROM DIARY D INNER JOIN STUDENT S ON S.CUSTOMER_NO = D.CUSTOMER_NO LEFT JOIN USERS U ON U.USER_NO = D.USER_NO WHERE S.STUD_NO = @STUD_NO ORDER BY D.DIARY_DATE DESC", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.DIARYDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1075,8 +1123,8 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT ENROL_NO, STUD_NO, AGENT_NO, COURSE_NAME, CRT_TYPE, ST_DATE, END_DATE, CRSE_LEN, MODULE_COUNT, STATUS_NO FROM ENROL_SIMPLE WHERE STUD_NO = @STUD_NO ORDER BY ST_DATE", P("@STUD_NO", SqlDbType.Int)),
-            Text("SELECT E.ENROL_NO, E.STUD_NO, E.AGENT_NO, E.COURSE_NAME, E.CRT_TYPE, E.ST_DATE, E.END_DATE, E.CRSE_LEN, E.MODULE_COUNT, E.STATUS_NO FROM ENROL_SIMPLE E INNER JOIN STUDENT S ON S.STUD_NO = E.STUD_NO WHERE S.CUSTOMER_NO = @CUSTOMER_NO ORDER BY E.ST_DATE", P("@CUSTOMER_NO", SqlDbType.Int)),
+            Text("SELECT ENROL_NO, STUD_NO, AGENT_NO, COURSE_NAME, CRT_TYPE, ST_DATE, END_DATE, CRSE_LEN, MODULE_COUNT, STATUS_NO, ARVD, COURSE_CODE, CRT_NAME, LOCATION_NO, AGENT_NAME, CUR_ATT, OVR_ATT, CLASS_1_NAME, CLASS_2_NAME, CLASS_3_NAME, CLASS_4_NAME, CLASS_5_NAME, CLASS_6_NAME, CLASS_7_NAME, CLASS_8_NAME, SUM, BALANCE FROM ENROL_SIMPLE WHERE STUD_NO = @STUD_NO ORDER BY ST_DATE", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT E.ENROL_NO, E.STUD_NO, E.AGENT_NO, E.COURSE_NAME, E.CRT_TYPE, E.ST_DATE, E.END_DATE, E.CRSE_LEN, E.MODULE_COUNT, E.STATUS_NO, E.ARVD, E.COURSE_CODE, E.CRT_NAME, E.LOCATION_NO, E.AGENT_NAME, E.CUR_ATT, E.OVR_ATT, E.CLASS_1_NAME, E.CLASS_2_NAME, E.CLASS_3_NAME, E.CLASS_4_NAME, E.CLASS_5_NAME, E.CLASS_6_NAME, E.CLASS_7_NAME, E.CLASS_8_NAME, E.SUM, E.BALANCE FROM ENROL_SIMPLE E INNER JOIN STUDENT S ON S.STUD_NO = E.STUD_NO WHERE S.CUSTOMER_NO = @CUSTOMER_NO ORDER BY E.ST_DATE", P("@CUSTOMER_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.ENROL_SIMPLEDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1088,7 +1136,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT HOMESTAY_NO, STUD_NO, ENROL_NO, OFFER_NO, TOUR_GROUP_ID, FAMILY_NO, FAM_BED_NO, FAMILY_NAME, FROM_DATE, TO_DATE, STATUS_NO, NOTES FROM HOMESTAY WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT H.HOMESTAY_NO, H.STUD_NO, H.ENROL_NO, H.OFFER_NO, H.TOUR_GROUP_ID, H.FAMILY_NO, H.FAM_BED_NO, H.FAMILY_NAME, H.FROM_DATE, H.TO_DATE, H.STATUS_NO, H.NOTES, FB.BED_DESC, H.LOCATION_NO, DATEDIFF(DAY, H.FROM_DATE, H.TO_DATE) / 7 AS DURATION FROM HOMESTAY H LEFT JOIN FAMILY_BEDS FB ON FB.FAM_BED_NO = H.FAM_BED_NO WHERE H.STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.HOMESTAYDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1099,7 +1147,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT HOMESTAY_PAY_NO, STUD_NO, FAMILY_NAME, FIRST_NAMES, PAY_DATE, PAID FROM HOMESTAY_PAYMENTS WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT HOMESTAY_PAY_NO, STUD_NO, FAMILY_NAME, FIRST_NAMES, PAY_DATE, PAID, ENROL_NO, FAMILY_NO, PERIOD_FROM, PERIOD_TO, FEE_NAME, GROSS_AMOUNT, NET_AMOUNT, SCHEDULE_NO FROM HOMESTAY_PAYMENTS WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.HOMESTAY_PAYMENTSDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1110,7 +1158,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT CUSTOMER_INSURANCE_NO, STUD_NO, FROM_DATE, TO_DATE, NOTES FROM INSURANCE WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT CUSTOMER_INSURANCE_NO, STUD_NO, FROM_DATE, TO_DATE, NOTES, DISPLAY_NAME, INIT, CREATE_DATE FROM INSURANCE WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.INSURANCEDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1132,7 +1180,7 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT OFFER_NO, STUD_NO, AGENT_NO FROM OFFER WHERE STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
+            Text("SELECT O.OFFER_NO, O.STUD_NO, O.AGENT_NO, O.OFFER_DATE, O.STATUS_NO, A.AGENT_NAME, U.INIT, O.CREATE_DATE FROM OFFER O LEFT JOIN AGENT A ON A.AGENT_NO = O.AGENT_NO LEFT JOIN USERS U ON U.USER_NO = O.USER_NO WHERE O.STUD_NO = @STUD_NO", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.OFFERDataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);
@@ -1207,8 +1255,8 @@ namespace SelnoVel.Stars.DataSets.StudentDetailTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text(@"SELECT V.CUSTOMER_VISA_NO, S.STUD_NO, V.TYPE_NO AS VISA_TYPE, V.CODE AS VISA_NO, V.FROM_DATE, V.TO_DATE FROM CUSTOMER_VISA V INNER JOIN STUDENT S ON S.CUSTOMER_NO = V.CUSTOMER_NO
-WHERE S.STUD_NO = @STUD_NO AND V.DELETE_DATE IS NULL ORDER BY V.FROM_DATE", P("@STUD_NO", SqlDbType.Int)),
+            Text(@"SELECT V.CUSTOMER_VISA_NO, S.STUD_NO, V.TYPE_NO AS VISA_TYPE, V.CODE AS VISA_NO, V.FROM_DATE, V.TO_DATE, U.INIT, V.CREATE_DATE FROM CUSTOMER_VISA V INNER JOIN STUDENT S ON S.CUSTOMER_NO = V.CUSTOMER_NO
+LEFT JOIN USERS U ON U.USER_NO = V.USER_NO WHERE S.STUD_NO = @STUD_NO AND V.DELETE_DATE IS NULL ORDER BY V.FROM_DATE", P("@STUD_NO", SqlDbType.Int)),
         };
 
         public virtual int Fill(StudentDetail.VISADataTable dataTable, int STUD_NO) => FillWith(0, dataTable, STUD_NO);

@@ -1,0 +1,21 @@
+using System;
+using System.Reflection;
+
+namespace App.Tests
+{
+    /// <summary>A window's private fields and load steps, as the binding tests reach them past its database-reading constructor.</summary>
+    internal static class WindowMembers
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Field(object window, string name) => window.GetType().GetField(name, Members).GetValue(window);
+
+        public static void Set(object window, string name, object value) => window.GetType().GetField(name, Members).SetValue(window, value);
+
+        public static void Run(object window, params string[] methods)
+        {
+            foreach (string method in methods)
+                window.GetType().GetMethod(method, Members, null, Type.EmptyTypes, null).Invoke(window, null);
+        }
+    }
+}
