@@ -370,6 +370,8 @@ namespace SelnoVel.Stars.DataSets
                 Column("AVETMISS_POSTCODE", typeof(string));
                 Column("AVETMISS_STATE", typeof(short));
                 Column("AVETMISS_COUNTRY", typeof(string));
+                Column("TimeZoneId", typeof(string));
+                Column("LANVAVIA_DeliverySiteCode", typeof(string));
             }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new LOCATIONRow(builder);
@@ -1045,12 +1047,12 @@ namespace SelnoVel.Stars.DataSets.SystemConfigurationTableAdapters
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT LOCATION_NO, LOCATION_CODE, LOCATION_NAME, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE, AVETMISS_COUNTRY FROM LOCATION ORDER BY LOCATION_NAME"),
-            Text("SELECT TOP 1 LOCATION_NO, LOCATION_CODE, LOCATION_NAME, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE, AVETMISS_COUNTRY FROM LOCATION ORDER BY LOCATION_NO"),
+            Text("SELECT LOCATION_NO, LOCATION_CODE, LOCATION_NAME, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE, AVETMISS_COUNTRY, TimeZoneId, LANVAVIA_DeliverySiteCode FROM LOCATION ORDER BY LOCATION_NAME"),
+            Text("SELECT TOP 1 LOCATION_NO, LOCATION_CODE, LOCATION_NAME, AVETMISS_LOCALITY, AVETMISS_POSTCODE, AVETMISS_STATE, AVETMISS_COUNTRY, TimeZoneId, LANVAVIA_DeliverySiteCode FROM LOCATION ORDER BY LOCATION_NO"),
         };
 
         protected override void InitAdapter(SqlDataAdapter adapter) => TableCommands(adapter, "LOCATION", "LOCATION_NO", true,
-            ("LOCATION_NO", SqlDbType.Int), ("LOCATION_CODE", SqlDbType.NVarChar), ("LOCATION_NAME", SqlDbType.NVarChar), ("AVETMISS_LOCALITY", SqlDbType.NVarChar), ("AVETMISS_POSTCODE", SqlDbType.NVarChar), ("AVETMISS_STATE", SqlDbType.SmallInt), ("AVETMISS_COUNTRY", SqlDbType.NVarChar));
+            ("LOCATION_NO", SqlDbType.Int), ("LOCATION_CODE", SqlDbType.NVarChar), ("LOCATION_NAME", SqlDbType.NVarChar), ("AVETMISS_LOCALITY", SqlDbType.NVarChar), ("AVETMISS_POSTCODE", SqlDbType.NVarChar), ("AVETMISS_STATE", SqlDbType.SmallInt), ("AVETMISS_COUNTRY", SqlDbType.NVarChar), ("TimeZoneId", SqlDbType.NVarChar), ("LANVAVIA_DeliverySiteCode", SqlDbType.NVarChar));
 
         public virtual int Fill(SystemConfiguration.LOCATIONDataTable dataTable) => FillWith(0, dataTable);
         public virtual SystemConfiguration.LOCATIONDataTable GetData() => GetDataWith<SystemConfiguration.LOCATIONDataTable>(0);

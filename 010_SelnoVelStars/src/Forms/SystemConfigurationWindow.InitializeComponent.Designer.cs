@@ -3282,10 +3282,12 @@ namespace SelnoVel.Stars.Forms
             this.lOCATIONNAMEDataGridViewTextBoxColumn.DataPropertyName = "LOCATION_NAME";
             this.lOCATIONNAMEDataGridViewTextBoxColumn.HeaderText = "Location";
             this.lOCATIONNAMEDataGridViewTextBoxColumn.Name = "lOCATIONNAMEDataGridViewTextBoxColumn";
+            this.TimeZoneIdColumn.DataPropertyName = "TimeZoneId";
             this.TimeZoneIdColumn.HeaderText = "Time Zone";
             this.TimeZoneIdColumn.Name = "TimeZoneIdColumn";
             this.LocationAvetmissButton.HeaderText = "AVETMISS";
             this.LocationAvetmissButton.Name = "LocationAvetmissButton";
+            this.LANVAVIA_DeliverySiteCodeColumn.DataPropertyName = "LANVAVIA_DeliverySiteCode";
             this.LANVAVIA_DeliverySiteCodeColumn.HeaderText = "LANVAVIA Delivery Site";
             this.LANVAVIA_DeliverySiteCodeColumn.Name = "LANVAVIA_DeliverySiteCodeColumn";
             this.mARKETINGMANAGERBindingSource.DataMember = "MARKETING_MANAGER";
