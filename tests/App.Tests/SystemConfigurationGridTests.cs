@@ -79,6 +79,8 @@ namespace App.Tests
                 FieldInfo[] fields = typeof(SystemConfigurationWindow).GetFields(Members);
                 foreach (var source in fields.Select(f => f.GetValue(window)).OfType<BindingSource>().Where(s => s.DataSource == null))
                     source.DataSource = data;
+                // The holiday grid greys the rows of closed faculties, which the window reads from the database.
+                typeof(SystemConfigurationWindow).GetField("faculties", Members).SetValue(window, new AgentDetail.CRSE_TYPEDataTable());
                 window.Show();
                 var grids = fields.Where(f => f.FieldType == typeof(DataGridView)).Select(f => (DataGridView)f.GetValue(window)).ToList();
 
@@ -90,8 +92,16 @@ namespace App.Tests
                     Assert.Equal(Groups.TryGetValue(grid.Name, out string name) ? name : grid.Name.Replace("Data", "Group"), group.Name);
 
                     DataTable table = ((DataView)((BindingSource)grid.DataSource).List).Table;
+                    Assert.True(grid.Columns.Count > 0, grid.Name + " shows no columns");
                     foreach (DataGridViewColumn column in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName != ""))
+                    {
                         Assert.True(table.Columns.Contains(column.DataPropertyName), grid.Name + "." + column.Name + " shows " + column.DataPropertyName + ", not a column of " + table.TableName);
+                        Assert.False(column.Visible && column.DataPropertyName == "DELETE_DATE", grid.Name + " shows the deletion date");
+                    }
+                    // Every cell of every row the grid shows is formatted, as painting the grid formats it.
+                    foreach (DataGridViewRow row in grid.Rows)
+                        foreach (DataGridViewCell cell in row.Cells)
+                            Assert.NotNull(cell.FormattedValue);
                 }
                 foreach (var named in NamedColumns)
                 {

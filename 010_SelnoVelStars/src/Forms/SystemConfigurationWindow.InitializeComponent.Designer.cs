@@ -1780,6 +1780,7 @@ namespace SelnoVel.Stars.Forms
             this.TaxRatesData.Location = new System.Drawing.Point(8, 22);
             this.TaxRatesData.DataSource = this.tAXRATEBindingSource;
             this.TaxRatesData.AutoGenerateColumns = false;
+            this.TaxRatesData.AllowUserToAddRows = false;
             this.TaxRatesData.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.lOCATIONNODataGridViewTextBoxColumn2, this.cODEDataGridViewTextBoxColumn, this.TaxRateAmountColumn, this.ValidDatesColumn });
             this.TaxRatesData.Size = new System.Drawing.Size(600, 200);
             this.dELETEDATEDataGridViewTextBoxColumn9.DataPropertyName = "DELETE_DATE";
@@ -2885,6 +2886,7 @@ namespace SelnoVel.Stars.Forms
             this.ResultTypeFieldsDataGridView.Size = new System.Drawing.Size(600, 200);
             this.ResultTypeFieldsDataGridView.DataSource = this.fKRESULTTYPEFIELDSTYPEBindingSource;
             this.ResultTypeFieldsDataGridView.AutoGenerateColumns = false;
+            this.ResultTypeFieldsDataGridView.AllowUserToAddRows = false;
             this.ResultTypeFieldsDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.nAMEDataGridViewTextBoxColumn1, this.fIELDTYPEDataGridViewTextBoxColumn });
             this.nAMEDataGridViewTextBoxColumn1.DataPropertyName = "NAME";
             this.nAMEDataGridViewTextBoxColumn1.HeaderText = "Name";
