@@ -130,6 +130,14 @@ namespace App.Tests
                     ((DataGridView)Field(window, "InstalmentsDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(new[] { "Student No", "Student Name", "Marketing Manager", "Tuition", "Other Fees", "Single payment" },
                     new[] { "label8", "label2", "label14", "groupInstallmentsSimpleTuition", "groupInstallmentsSimpleOther", "radioInstallmentTuitionSingle" }.Select(name => ((Control)Field(window, name)).Text));
+
+                // Each caption of the agent and student details stands in its box's row, just left of the box.
+                var details = (TableLayoutPanel)Field(window, "tableLayoutPanel3");
+                foreach (var (caption, box) in new[] { ("label5", "textAgentCode"), ("label8", "textSNo"), ("label2", "textSName"), ("label9", "dateOfferDate"), ("label14", "mmNameTextBox") })
+                {
+                    TableLayoutPanelCellPosition at = details.GetPositionFromControl((Control)Field(window, caption)), of = details.GetPositionFromControl((Control)Field(window, box));
+                    Assert.True(at.Row == of.Row && at.Column == of.Column - 1, caption + " beside " + box);
+                }
             }
         }
     }
