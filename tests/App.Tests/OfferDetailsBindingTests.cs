@@ -128,15 +128,26 @@ namespace App.Tests
                     ((DataGridView)Field(window, "ItemDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(new[] { "Description", "Amount", "Commission", "Tax" },
                     ((DataGridView)Field(window, "InstalmentsDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
-                Assert.Equal(new[] { "Student No", "Student Name", "Marketing Manager", "Tuition", "Other Fees", "Single payment" },
-                    new[] { "label8", "label2", "label14", "groupInstallmentsSimpleTuition", "groupInstallmentsSimpleOther", "radioInstallmentTuitionSingle" }.Select(name => ((Control)Field(window, name)).Text));
+                Assert.Equal(new[] { "Student No", "Student Name", "Marketing Manager", "Agent", "Agent Notes", "Created", "Changed By", "Tuition", "Other Fees", "Single payment" },
+                    new[] { "label8", "label2", "label14", "label12", "label15", "label3", "label6", "groupInstallmentsSimpleTuition", "groupInstallmentsSimpleOther", "radioInstallmentTuitionSingle" }.Select(name => ((Control)Field(window, name)).Text));
 
                 // Each caption of the agent and student details stands in its box's row, just left of the box.
                 var details = (TableLayoutPanel)Field(window, "tableLayoutPanel3");
-                foreach (var (caption, box) in new[] { ("label5", "textAgentCode"), ("label8", "textSNo"), ("label2", "textSName"), ("label9", "dateOfferDate"), ("label14", "mmNameTextBox") })
+                foreach (var (caption, box) in new[] { ("label5", "textAgentCode"), ("label8", "textSNo"), ("label2", "textSName"), ("label9", "dateOfferDate"), ("label14", "mmNameTextBox"),
+                    ("label12", "comboAgent"), ("label15", "textAgentNotes") })
                 {
                     TableLayoutPanelCellPosition at = details.GetPositionFromControl((Control)Field(window, caption)), of = details.GetPositionFromControl((Control)Field(window, box));
                     Assert.True(at.Row == of.Row && at.Column == of.Column - 1, caption + " beside " + box);
+                }
+                // SetReadOnly shows the employee picker to edit and the agent's email to read, one in the other's place beside their caption.
+                Control employee = (Control)Field(window, "comboEmployee"), email = (Control)Field(window, "agentEmailTextBox");
+                Assert.True(employee.Parent == email.Parent && employee.Location == email.Location);
+                Assert.Equal(new TableLayoutPanelCellPosition(1, details.GetPositionFromControl((Control)Field(window, "labelEmailOrEmployee")).Row), details.GetPositionFromControl(employee.Parent));
+                // The created and changed boxes of the status group stand each on its caption's line, right of it.
+                foreach (var (caption, box) in new[] { ("label3", "textCreatedDate"), ("label4", "textChangeDate"), ("label6", "textWho"), ("label7", "textOfferNo") })
+                {
+                    Control at = (Control)Field(window, caption), of = (Control)Field(window, box);
+                    Assert.True(at.Parent == of.Parent && at.Top >= of.Top && at.Bottom <= of.Bottom && at.Right < of.Left, caption + " beside " + box);
                 }
             }
         }
