@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SelnoVel.Stars.Avetmiss;
 using SelnoVel.Stars.DataSets;
@@ -88,10 +90,15 @@ namespace Dialogs.Tests
             Assert.Equal((short)StateIdentifier.Victoria, company["AVETMISS_STATE"]);
             Assert.Equal("Brisbane", location["AVETMISS_LOCALITY"]);
             Assert.Equal((short)StateIdentifier.Queensland, location["AVETMISS_STATE"]);
-            // The configuration save hands both tables to their adapters, whose update writes every column.
+            // The configuration load fills both tables through their adapters' selects, and its save hands them back
+            // to the adapters, whose update writes every column.
             foreach (var (table, adapter) in new (DataTable, TypedTableAdapter)[] { (configuration.COMPANY, new COMPANYTableAdapter()), (configuration.LOCATION, new LOCATIONTableAdapter()) })
                 foreach (DataColumn column in table.Columns)
+                {
                     Assert.Equal(column.ColumnName, adapter.Adapter.UpdateCommand.Parameters["@" + column.ColumnName].SourceColumn);
+                    foreach (var select in (SqlCommand[])typeof(TypedTableAdapter).GetProperty("CommandCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(adapter))
+                        Assert.Contains(column.ColumnName, select.CommandText.Split(' ', ','));
+                }
         }
     
         [Fact]
