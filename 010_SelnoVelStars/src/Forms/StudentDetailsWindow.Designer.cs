@@ -817,7 +817,7 @@ namespace SelnoVel.Stars.Forms
             this.tableLayoutPanel4.Controls.Add(this.tableLayoutPanel5, 0, 0);
             this.tableLayoutPanel4.Controls.Add(this.groupBox2, 0, 1);
             this.tableLayoutPanel4.Controls.Add(this.groupBox5, 1, 1);
-            this.tableLayoutPanel4.Controls.Add(this.groupBox1, 0, 2);
+            this.tableLayoutPanel4.Controls.Add(this.groupBox1, 1, 2);
             this.tableLayoutPanel4.Controls.Add(this.groupBox4, 0, 3);
             this.tableLayoutPanel4.SetColumnSpan(this.groupBox4, 2);
             this.tableLayoutPanel5.Name = "tableLayoutPanel5";
