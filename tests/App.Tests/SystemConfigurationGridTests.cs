@@ -93,8 +93,14 @@ namespace App.Tests
 
                     DataTable table = ((DataView)((BindingSource)grid.DataSource).List).Table;
                     Assert.True(grid.Columns.Count > 0, grid.Name + " shows no columns");
-                    foreach (DataGridViewColumn column in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName != ""))
+                    foreach (DataGridViewColumn column in grid.Columns)
                     {
+                        // A column bound to nothing shows only what the window's code puts in it by name.
+                        if (column.DataPropertyName == "")
+                        {
+                            Assert.False(column.Visible && !(NamedColumns.TryGetValue(grid.Name, out string coded) && coded.Split(' ').Contains(column.Name)), grid.Name + "." + column.Name + " shows nothing of " + table.TableName);
+                            continue;
+                        }
                         Assert.True(table.Columns.Contains(column.DataPropertyName), grid.Name + "." + column.Name + " shows " + column.DataPropertyName + ", not a column of " + table.TableName);
                         Assert.False(column.Visible && column.DataPropertyName == "DELETE_DATE", grid.Name + " shows the deletion date");
                     }
@@ -114,6 +120,8 @@ namespace App.Tests
                 Assert.True(Shows(grids.Single(g => g.Name == "CountriesData"), "cOUNTRYNAMEDataGridViewTextBoxColumn", data.COUNTRY[1].COUNTRY_NAME), "country");
                 Assert.True(Shows(grids.Single(g => g.Name == "LocationsData"), "lOCATIONNAMEDataGridViewTextBoxColumn", data.LOCATION[1].LOCATION_NAME), "location");
                 Assert.True(Shows(grids.Single(g => g.Name == "HolidaysData"), "nAMEDataGridViewTextBoxColumn12", data.HOLIDAY[1]["NAME"]), "holiday");
+                // Each location's AVETMISS button reads as the company's does.
+                Assert.Equal("Details...", grids.Single(g => g.Name == "LocationsData").Rows[0].Cells["LocationAvetmissButton"].FormattedValue);
             }
         }
     }

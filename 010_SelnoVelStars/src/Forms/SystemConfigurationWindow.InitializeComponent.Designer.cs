@@ -1875,6 +1875,8 @@ namespace SelnoVel.Stars.Forms
             this.BedCategoriesData.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.lOOKUPCODENODataGridViewTextBoxColumn5, this.lOOKUPTYPENODataGridViewTextBoxColumn5, this.nAMEDataGridViewTextBoxColumn5, this.cREATEDATEDataGridViewTextBoxColumn5, this.dELETEDATEDataGridViewTextBoxColumn5 });
             this.fixedDataGridViewCheckBoxColumn2.HeaderText = "";
             this.fixedDataGridViewCheckBoxColumn2.Name = "fixedDataGridViewCheckBoxColumn2";
+            // Bound to no column of COUNTRY and read by no code, so it is not shown.
+            this.fixedDataGridViewCheckBoxColumn2.Visible = false;
             this.cOUNTRYNODataGridViewTextBoxColumn.DataPropertyName = "COUNTRY_NO";
             this.cOUNTRYNODataGridViewTextBoxColumn.HeaderText = "Country No";
             this.cOUNTRYNODataGridViewTextBoxColumn.Name = "cOUNTRYNODataGridViewTextBoxColumn";
@@ -3069,6 +3071,8 @@ namespace SelnoVel.Stars.Forms
             this.TimeZoneIdColumn.Name = "TimeZoneIdColumn";
             this.LocationAvetmissButton.HeaderText = "AVETMISS";
             this.LocationAvetmissButton.Name = "LocationAvetmissButton";
+            this.LocationAvetmissButton.Text = "Details...";
+            this.LocationAvetmissButton.UseColumnTextForButtonValue = true;
             this.LANVAVIA_DeliverySiteCodeColumn.DataPropertyName = "LANVAVIA_DeliverySiteCode";
             this.LANVAVIA_DeliverySiteCodeColumn.HeaderText = "LANVAVIA Delivery Site";
             this.LANVAVIA_DeliverySiteCodeColumn.Name = "LANVAVIA_DeliverySiteCodeColumn";
