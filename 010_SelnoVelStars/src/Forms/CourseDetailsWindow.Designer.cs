@@ -609,7 +609,7 @@ namespace SelnoVel.Stars.Forms
             this.buttonAddModule.Location = new System.Drawing.Point(8, 37);
             this.buttonAddModule.Size = new System.Drawing.Size(100, 25);
             this.AvetmissPage.Name = "AvetmissPage";
-            this.AvetmissPage.Text = "Avetmiss";
+            this.AvetmissPage.Text = "AVETMISS";
             this.AvetmissPage.AutoScroll = true;
             this.AvetmissPage.Controls.Add(this.checkAvetmissVetFlag);
             this.AvetmissPage.Controls.Add(this.tableLayoutPanel11);
