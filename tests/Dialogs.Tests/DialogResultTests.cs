@@ -93,12 +93,15 @@ namespace Dialogs.Tests
             // The configuration load fills both tables through their adapters' selects, and its save hands them back
             // to the adapters, whose update writes every column.
             foreach (var (table, adapter) in new (DataTable, TypedTableAdapter)[] { (configuration.COMPANY, new COMPANYTableAdapter()), (configuration.LOCATION, new LOCATIONTableAdapter()) })
+            {
+                var selects = (SqlCommand[])typeof(TypedTableAdapter).GetProperty("CommandCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(adapter);
                 foreach (DataColumn column in table.Columns)
                 {
                     Assert.Equal(column.ColumnName, adapter.Adapter.UpdateCommand.Parameters["@" + column.ColumnName].SourceColumn);
-                    foreach (var select in (SqlCommand[])typeof(TypedTableAdapter).GetProperty("CommandCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(adapter))
+                    foreach (var select in selects)
                         Assert.Contains(column.ColumnName, select.CommandText.Split(' ', ','));
                 }
+            }
         }
     
         [Fact]
