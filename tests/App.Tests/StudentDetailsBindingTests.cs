@@ -112,7 +112,8 @@ namespace App.Tests
                     ("O_COUNTRY_NO", 392), ("LANGUAGE_NO", 5), ("POST_TO", (short)1), ("LADDR1", "12 Beach Rd"), ("LSUB", "Manly"),
                     ("OADDR1", "3-1 Chuo"), ("OSUB", "Osaka"), ("MOBILE", "0400 111 222"), ("EMAIL", "jo@example.com"), ("NOTES", ""),
                     ("CUSTOM_1", "Blue"), ("WHO_DATE", new DateTime(2024, 1, 2, 3, 4, 0, DateTimeKind.Utc)), ("AVETMISS_DISABILITIES", (short)0),
-                    ("AVETMISS_PRIOR_EDUCATIONS", (short)0), ("AVETMISS_STATE", (short)1), ("NZQA_NSN", "NSN77"));
+                    ("AVETMISS_PRIOR_EDUCATIONS", (short)0), ("AVETMISS_STATE", (short)1), ("AVETMISS_USI", "USI0007"),
+                    ("NZQA_NSN", "NSN77"));
                 for (int i = 1; i <= 2; i++)
                 {
                     Add(data.ENROL_SIMPLE, ("ENROL_NO", 100 + i), ("STUD_NO", 7), ("COURSE_NAME", "English " + i), ("CRT_TYPE", 2), ("ST_DATE", new DateTime(2024, i, 1)),
@@ -174,6 +175,7 @@ namespace App.Tests
                 Assert.Equal(new object[] { "OSHC 1", "OSHC 2" }, Shown(window, "InsuranceData", "DISPLAY_NAME"));
                 Assert.Equal(new object[] { "Warning 1", "Warning 2" }, Shown(window, "AttendanceWarningDataGridView", "Description"));
                 Assert.Equal((short)1, ((ComboBox)Field(window, "comboAvetmissState")).SelectedValue);
+                Assert.Equal("USI0007", ((TextBox)Field(window, "AvetmissUniqueStudentIdentifier")).Text);
                 Assert.Equal("NSN77", ((TextBox)Field(window, "textLanvaviaNsn")).Text);
 
                 // An address and a custom field edited on their pages; clicking Save moves the focus off the edited boxes,
