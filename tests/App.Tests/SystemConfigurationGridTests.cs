@@ -72,16 +72,9 @@ namespace App.Tests
             data.EnforceConstraints = true;
 
             using (new StarsForm(false, true))
-            using (var window = (SystemConfigurationWindow)FormatterServices.GetUninitializedObject(typeof(SystemConfigurationWindow)))
+            using (SystemConfigurationWindow window = Open(data))
             {
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
-                typeof(SystemConfigurationWindow).GetMethod("InitializeComponent", Members).Invoke(window, null);
                 FieldInfo[] fields = typeof(SystemConfigurationWindow).GetFields(Members);
-                foreach (var source in fields.Select(f => f.GetValue(window)).OfType<BindingSource>().Where(s => s.DataSource == null))
-                    source.DataSource = data;
-                // The holiday grid greys the rows of closed faculties, which the window reads from the database.
-                typeof(SystemConfigurationWindow).GetField("faculties", Members).SetValue(window, new AgentDetail.CRSE_TYPEDataTable());
-                window.Show();
                 var grids = fields.Where(f => f.FieldType == typeof(DataGridView)).Select(f => (DataGridView)f.GetValue(window)).ToList();
 
                 foreach (DataGridView grid in grids)
@@ -123,6 +116,42 @@ namespace App.Tests
                 // Each location's AVETMISS button reads as the company's does.
                 Assert.Equal("Details...", grids.Single(g => g.Name == "LocationsData").Rows[0].Cells["LocationAvetmissButton"].FormattedValue);
             }
+        }
+
+        [Fact]
+        public void EachDrawdownRuleShowsItsAmountsWithItsPercentage()
+        {
+            Globals.Configuration = new StarsConfiguration();
+            using (new StarsForm(false, true))
+            using (SystemConfigurationWindow window = Open(Globals.Configuration.DataTables))
+            {
+                WindowMembers.Set(window, "drawdownsSetup", new DrawdownsSetup());
+                WindowMembers.Run(window, "InitializeDrawdownsPage");
+                ((Control)WindowMembers.Field(window, "DrawdownsGroup")).Visible = true;
+                ((CheckBox)WindowMembers.Field(window, "checkDrawdownTuitionUse")).Checked = true;
+                var rule = (ComboBox)WindowMembers.Field(window, "comboDrawdownTuitionRule1");
+                var dollar = (Control)WindowMembers.Field(window, "textDrawdownTuitionDollar1");
+                // A progressive rule takes a course day and no amounts; a greater-of rule a percentage or a dollar amount.
+                rule.SelectedValue = StarsDB.Enums.DrawdownRuleTypes.ProratedCourse;
+                Assert.True(((Control)WindowMembers.Field(window, "numericDrawdownTuitionDays1")).Visible);
+                Assert.False(dollar.Visible, "dollar amount beside a progressive rule");
+                rule.SelectedValue = StarsDB.Enums.DrawdownRuleTypes.GreaterOf;
+                Assert.True(dollar.Visible && ((Control)WindowMembers.Field(window, "textDrawdownTuitionPercent1")).Visible);
+            }
+        }
+
+        /// <summary>Runs the designer code and gives the binding sources the tables, as BindDataSources does.</summary>
+        private static SystemConfigurationWindow Open(SystemConfiguration data)
+        {
+            var window = (SystemConfigurationWindow)FormatterServices.GetUninitializedObject(typeof(SystemConfigurationWindow));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+            typeof(SystemConfigurationWindow).GetMethod("InitializeComponent", Members).Invoke(window, null);
+            foreach (var source in typeof(SystemConfigurationWindow).GetFields(Members).Select(f => f.GetValue(window)).OfType<BindingSource>().Where(s => s.DataSource == null))
+                source.DataSource = data;
+            // The holiday grid greys the rows of closed faculties, which the window reads from the database.
+            typeof(SystemConfigurationWindow).GetField("faculties", Members).SetValue(window, new AgentDetail.CRSE_TYPEDataTable());
+            window.Show();
+            return window;
         }
     }
 }
