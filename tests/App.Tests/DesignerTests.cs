@@ -77,6 +77,31 @@ namespace App.Tests
             }
         }
 
+        [Theory]
+        [InlineData("SelnoVel.Stars.Forms.Wizards.LanguageEnrolChangeWizard")]
+        [InlineData("SelnoVel.Stars.Forms.Wizards.ModuleEnrolChangeWizard")]
+        public void TheEnrolChangeWizardsTitleAndConfirmRowsReadClearly(string typeName)
+        {
+            Globals.Configuration = new StarsConfiguration();
+            using (new StarsForm(false, true))
+            {
+            Type type = typeof(StartupScreen).Assembly.GetType(typeName, true);
+            var wizard = (Form)FormatterServices.GetUninitializedObject(type);
+            type.BaseType.GetConstructor(Type.EmptyTypes).Invoke(wizard, null);
+            type.GetMethod("InitializeComponent", Members).Invoke(wizard, null);
+            var confirm = (Control)type.GetField("PageConfirm", Members).GetValue(wizard);
+            foreach (Control page in confirm.Parent.Controls)
+                page.Visible = page == confirm;
+            wizard.Show();
+
+            // The window reads as the wizard's welcome names it; on the confirm page no row stands over the next.
+            Assert.Equal("Extensions and Changes Wizard", wizard.Text);
+            var rows = confirm.Controls.Cast<Control>().ToList();
+            Assert.DoesNotContain(rows, row => rows.Any(other => other != row && other.Bounds.IntersectsWith(row.Bounds)));
+            wizard.Close();
+            }
+        }
+
         private static bool IsHandler(MethodInfo method)
         {
             ParameterInfo[] parameters = method.GetParameters();

@@ -128,27 +128,35 @@ namespace App.Tests
                     ((DataGridView)Field(window, "ItemDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(new[] { "Description", "Amount", "Commission", "Tax" },
                     ((DataGridView)Field(window, "InstalmentsDataGrid")).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
-                Assert.Equal(new[] { "Student No", "Student Name", "Marketing Manager", "Agent", "Agent Notes", "Created", "Changed By", "Tuition", "Other Fees", "Single payment" },
-                    new[] { "label8", "label2", "label14", "label12", "label15", "label3", "label6", "groupInstallmentsSimpleTuition", "groupInstallmentsSimpleOther", "radioInstallmentTuitionSingle" }.Select(name => ((Control)Field(window, name)).Text));
+                Assert.Equal(new[] { "Student No", "Student Name", "Marketing Manager", "Agent", "Agent Notes", "Created", "Changed By", "Tuition", "Other Fees", "Single payment", "Sales Information", "Daily Amount" },
+                    new[] { "label8", "label2", "label14", "label12", "label15", "label3", "label6", "groupInstallmentsSimpleTuition", "groupInstallmentsSimpleOther", "radioInstallmentTuitionSingle", "DetailBillingGroup", "labelSalesAmount2" }.Select(name => ((Control)Field(window, name)).Text));
 
-                // Each caption of the agent and student details stands in its box's row, just left of the box.
+                // Each caption of the agent and student details, and the status caption, stands in its box's row, just left of the box.
                 var details = (TableLayoutPanel)Field(window, "tableLayoutPanel3");
                 foreach (var (caption, box) in new[] { ("label5", "textAgentCode"), ("label8", "textSNo"), ("label2", "textSName"), ("label9", "dateOfferDate"), ("label14", "mmNameTextBox"),
-                    ("label12", "comboAgent"), ("label15", "textAgentNotes") })
+                    ("label12", "comboAgent"), ("label15", "textAgentNotes"), ("label11", "comboStatus") })
                 {
-                    TableLayoutPanelCellPosition at = details.GetPositionFromControl((Control)Field(window, caption)), of = details.GetPositionFromControl((Control)Field(window, box));
+                    var table = (TableLayoutPanel)((Control)Field(window, box)).Parent;
+                    TableLayoutPanelCellPosition at = table.GetPositionFromControl((Control)Field(window, caption)), of = table.GetPositionFromControl((Control)Field(window, box));
                     Assert.True(at.Row == of.Row && at.Column == of.Column - 1, caption + " beside " + box);
                 }
                 // SetReadOnly shows the employee picker to edit and the agent's email to read, one in the other's place beside their caption.
                 Control employee = (Control)Field(window, "comboEmployee"), email = (Control)Field(window, "agentEmailTextBox");
                 Assert.True(employee.Parent == email.Parent && employee.Location == email.Location);
                 Assert.Equal(new TableLayoutPanelCellPosition(1, details.GetPositionFromControl((Control)Field(window, "labelEmailOrEmployee")).Row), details.GetPositionFromControl(employee.Parent));
-                // The created and changed boxes of the status group stand each on its caption's line, right of it.
-                foreach (var (caption, box) in new[] { ("label3", "textCreatedDate"), ("label4", "textChangeDate"), ("label6", "textWho"), ("label7", "textOfferNo") })
+                // The created and changed boxes of the status group, and each instalment choice's date or number, stand each on its caption's line, right of it.
+                foreach (var (caption, box) in new[] { ("label3", "textCreatedDate"), ("label4", "textChangeDate"), ("label6", "textWho"), ("label7", "textOfferNo"),
+                    ("radioInstallmentTuitionSingleSpecific", "dateInstallmentTuitionSingleDate"), ("radioInstallmentTuitionMultiplePayments", "textInstallmentTuitionMultiplePayments"),
+                    ("radioInstallmentTuitionMultipleWeeks", "textInstallmentTuitionMultipleWeeks"), ("radioInstallmentOtherSingleSpecific", "dateInstallmentOtherSingleDate"),
+                    ("radioInstallmentOtherMultiplePayments", "textInstallmentOtherMultiplePayments"), ("radioInstallmentOtherMultipleWeeks", "textInstallmentOtherMultipleWeeks") })
                 {
                     Control at = (Control)Field(window, caption), of = (Control)Field(window, box);
-                    Assert.True(at.Parent == of.Parent && at.Top >= of.Top && at.Bottom <= of.Bottom && at.Right < of.Left, caption + " beside " + box);
+                    int middle = (of.Top + of.Bottom) / 2;
+                    Assert.True(at.Parent == of.Parent && at.Top <= middle && middle <= at.Bottom && at.Right < of.Left, caption + " beside " + box);
                 }
+                // No part of the details stands over another, so none hides the captions and boxes of the next.
+                var parts = ((Control)Field(window, "groupBox4")).Parent.Controls.Cast<Control>().ToList();
+                Assert.DoesNotContain(parts, part => parts.Any(other => other != part && other.Bounds.IntersectsWith(part.Bounds)));
             }
         }
     }

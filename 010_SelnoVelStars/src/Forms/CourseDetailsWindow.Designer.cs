@@ -180,11 +180,13 @@ namespace SelnoVel.Stars.Forms
             this.DetailsPage.Controls.Add(this.textMaxCost);
             this.DetailsMainTableLayout.Name = "DetailsMainTableLayout";
             this.DetailsMainTableLayout.AutoSize = true;
+            this.DetailsMainTableLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.DetailsMainTableLayout.ColumnCount = 2;
             this.DetailsMainTableLayout.RowCount = 1;
             this.DetailsMainTableLayout.Location = new System.Drawing.Point(8, 6);
             this.DetailsTableLayout.Name = "DetailsTableLayout";
             this.DetailsTableLayout.AutoSize = true;
+            this.DetailsTableLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.DetailsTableLayout.ColumnCount = 2;
             this.DetailsTableLayout.RowCount = 1;
             this.DetailsTableLayout.Location = new System.Drawing.Point(8, 32);

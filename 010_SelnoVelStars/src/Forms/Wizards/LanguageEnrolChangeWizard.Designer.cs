@@ -380,6 +380,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label34.Location = new System.Drawing.Point(8, 61);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.AutoSize = true;
+            this.flowLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel1.Location = new System.Drawing.Point(8, 110);
             this.flowLayoutPanel1.Controls.Add(this.label39);
             this.flowLayoutPanel1.Controls.Add(this.ConfirmStartFrom);
@@ -406,6 +407,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label39.AutoSize = true;
             this.flowLayoutPanel3.Name = "flowLayoutPanel3";
             this.flowLayoutPanel3.AutoSize = true;
+            this.flowLayoutPanel3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel3.Location = new System.Drawing.Point(8, 162);
             this.flowLayoutPanel3.Controls.Add(this.label27);
             this.flowLayoutPanel3.Controls.Add(this.ConfirmLengthFrom);
@@ -425,6 +427,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label27.AutoSize = true;
             this.flowLayoutPanel2.Name = "flowLayoutPanel2";
             this.flowLayoutPanel2.AutoSize = true;
+            this.flowLayoutPanel2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel2.Location = new System.Drawing.Point(8, 136);
             this.flowLayoutPanel2.Controls.Add(this.label29);
             this.flowLayoutPanel2.Controls.Add(this.ConfirmFinishFrom);
@@ -1222,7 +1225,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.Page12.Visible = false;
             this.PagePanel.Controls.Add(this.Page12);
             this.Name = "LanguageEnrolChangeWizard";
-            this.Text = "Language Enrol Change Wizard";
+            this.Text = "Extensions and Changes Wizard";
         }
     }
 }

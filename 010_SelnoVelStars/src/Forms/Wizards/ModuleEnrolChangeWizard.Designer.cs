@@ -396,6 +396,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label34.Location = new System.Drawing.Point(8, 61);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.AutoSize = true;
+            this.flowLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel1.Location = new System.Drawing.Point(8, 110);
             this.flowLayoutPanel1.Controls.Add(this.label39);
             this.flowLayoutPanel1.Controls.Add(this.ConfirmStartFrom);
@@ -422,6 +423,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label39.AutoSize = true;
             this.flowLayoutPanel3.Name = "flowLayoutPanel3";
             this.flowLayoutPanel3.AutoSize = true;
+            this.flowLayoutPanel3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel3.Location = new System.Drawing.Point(8, 162);
             this.flowLayoutPanel3.Controls.Add(this.label27);
             this.flowLayoutPanel3.Controls.Add(this.ConfirmLengthFrom);
@@ -441,6 +443,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label27.AutoSize = true;
             this.flowLayoutPanel2.Name = "flowLayoutPanel2";
             this.flowLayoutPanel2.AutoSize = true;
+            this.flowLayoutPanel2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel2.Location = new System.Drawing.Point(8, 136);
             this.flowLayoutPanel2.Controls.Add(this.label29);
             this.flowLayoutPanel2.Controls.Add(this.ConfirmFinishFrom);
@@ -988,6 +991,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label20.Location = new System.Drawing.Point(8, 217);
             this.flowLayoutPanel4.Name = "flowLayoutPanel4";
             this.flowLayoutPanel4.AutoSize = true;
+            this.flowLayoutPanel4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel4.Location = new System.Drawing.Point(8, 188);
             this.flowLayoutPanel4.Controls.Add(this.label3);
             this.flowLayoutPanel4.Controls.Add(this.ConfirmModulesFrom);
@@ -1316,7 +1320,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.Page11.Visible = false;
             this.PagePanel.Controls.Add(this.Page11);
             this.Name = "ModuleEnrolChangeWizard";
-            this.Text = "Module Enrol Change Wizard";
+            this.Text = "Extensions and Changes Wizard";
         }
     }
 }
