@@ -2705,11 +2705,11 @@ namespace SelnoVel.Stars.Forms
             this.label77.Name = "label77";
             this.label77.Text = "Earned";
             this.label77.AutoSize = true;
-            this.label77.Location = new System.Drawing.Point(160, 3);
+            this.label77.Location = new System.Drawing.Point(131, 3);
             this.label78.Name = "label78";
             this.label78.Text = "When paid";
             this.label78.AutoSize = true;
-            this.label78.Location = new System.Drawing.Point(370, 3);
+            this.label78.Location = new System.Drawing.Point(337, 3);
             this.label79.Name = "label79";
             this.label79.Text = "Country";
             this.label79.AutoSize = true;
@@ -4828,7 +4828,7 @@ namespace SelnoVel.Stars.Forms
             this.panel2.Controls.Add(this.ABAEntryDescriptionCommission);
             this.panel2.Controls.Add(this.label12);
             this.ABAEntryDescriptionCommission.Name = "ABAEntryDescriptionCommission";
-            this.ABAEntryDescriptionCommission.Location = new System.Drawing.Point(160, 6);
+            this.ABAEntryDescriptionCommission.Location = new System.Drawing.Point(184, 6);
             this.ABAEntryDescriptionCommission.Size = new System.Drawing.Size(200, 20);
             this.label11.Name = "label11";
             this.label11.Text = "Commission entry description";
@@ -4837,7 +4837,7 @@ namespace SelnoVel.Stars.Forms
             this.label12.Name = "label12";
             this.label12.Text = "";
             this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(370, 9);
+            this.label12.Location = new System.Drawing.Point(394, 9);
             this.LanvaviaGroup.Name = "LanvaviaGroup";
             this.LanvaviaGroup.Text = "Lanvavia";
             this.LanvaviaGroup.Controls.Add(this.panel11);
