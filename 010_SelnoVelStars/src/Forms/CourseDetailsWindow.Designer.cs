@@ -527,7 +527,7 @@ namespace SelnoVel.Stars.Forms
             this.checkPublishToWeb.AutoSize = true;
             this.panel1.Name = "panel1";
             this.panel1.AutoScroll = true;
-            this.panel1.Location = new System.Drawing.Point(8, 817);
+            this.panel1.Location = new System.Drawing.Point(8, 452);
             this.panel1.Size = new System.Drawing.Size(8, 14);
             this.StudyGroupModule.Name = "StudyGroupModule";
             this.StudyGroupModule.Text = "Study";
@@ -598,7 +598,7 @@ namespace SelnoVel.Stars.Forms
             this.panel2.Name = "panel2";
             this.panel2.AutoScroll = true;
             this.panel2.Location = new System.Drawing.Point(8, 212);
-            this.panel2.Size = new System.Drawing.Size(124, 76);
+            this.panel2.Size = new System.Drawing.Size(600, 76);
             this.panel2.Controls.Add(this.buttonRemoveModule);
             this.panel2.Controls.Add(this.buttonAddModule);
             this.cOURSE_COURSE_MODULESTableAdapter.ClearBeforeFill = true;

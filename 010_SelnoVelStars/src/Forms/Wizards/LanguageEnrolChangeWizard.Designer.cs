@@ -6,7 +6,7 @@ namespace SelnoVel.Stars.Forms.Wizards
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.ClientSize = new System.Drawing.Size(640, 480);
+            this.ClientSize = new System.Drawing.Size(640, 560);
             this.Page1 = new System.Windows.Forms.Panel();
             this.ExtensionLink = new System.Windows.Forms.LinkLabel();
             this.label5 = new System.Windows.Forms.Label();

@@ -6,7 +6,7 @@ namespace SelnoVel.Stars.Forms.Wizards
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.ClientSize = new System.Drawing.Size(640, 480);
+            this.ClientSize = new System.Drawing.Size(640, 560);
             this.Page1 = new System.Windows.Forms.Panel();
             this.ExtensionLink = new System.Windows.Forms.LinkLabel();
             this.label5 = new System.Windows.Forms.Label();
@@ -840,7 +840,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.label68.Location = new System.Drawing.Point(8, 243);
             this.ReinstateInvoicePanel.Name = "ReinstateInvoicePanel";
             this.ReinstateInvoicePanel.Location = new System.Drawing.Point(8, 292);
-            this.ReinstateInvoicePanel.Size = new System.Drawing.Size(380, 192);
+            this.ReinstateInvoicePanel.Size = new System.Drawing.Size(380, 146);
             this.ReinstateInvoicePanel.Controls.Add(this.ReinstateCalculateButton);
             this.ReinstateInvoicePanel.Controls.Add(this.ReinstateTotal);
             this.ReinstateInvoicePanel.Controls.Add(this.label69);
