@@ -96,8 +96,7 @@ namespace App.Tests
 
             // The window reads as the wizard's welcome names it; on the confirm page no row stands over the next.
             Assert.Equal("Extensions and Changes Wizard", wizard.Text);
-            var rows = confirm.Controls.Cast<Control>().ToList();
-            Assert.DoesNotContain(rows, row => rows.Any(other => other != row && other.Bounds.IntersectsWith(row.Bounds)));
+            Assert.Empty(WindowMembers.Overlapping(confirm));
             wizard.Close();
             }
         }

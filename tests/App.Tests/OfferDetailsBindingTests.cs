@@ -155,8 +155,7 @@ namespace App.Tests
                     Assert.True(at.Parent == of.Parent && at.Top <= middle && middle <= at.Bottom && at.Right < of.Left, caption + " beside " + box);
                 }
                 // No part of the details stands over another, so none hides the captions and boxes of the next.
-                var parts = ((Control)Field(window, "groupBox4")).Parent.Controls.Cast<Control>().ToList();
-                Assert.DoesNotContain(parts, part => parts.Any(other => other != part && other.Bounds.IntersectsWith(part.Bounds)));
+                Assert.Empty(Overlapping(((Control)Field(window, "groupBox4")).Parent));
             }
         }
     }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace App.Tests
 {
@@ -16,6 +19,13 @@ namespace App.Tests
         {
             foreach (string method in methods)
                 window.GetType().GetMethod(method, Members, null, Type.EmptyTypes, null).Invoke(window, null);
+        }
+
+        /// <summary>The controls of the container that stand over another of its controls.</summary>
+        public static IEnumerable<Control> Overlapping(Control container)
+        {
+            var parts = container.Controls.Cast<Control>().ToList();
+            return parts.Where(part => parts.Any(other => other != part && other.Bounds.IntersectsWith(part.Bounds)));
         }
     }
 }
