@@ -673,6 +673,7 @@ namespace SelnoVel.Stars.Forms
             this.ModuleSessionContainerPanel.Controls.Add(this.ModuleSessionEditButtonPanel);
             this.ModuleSessionLayoutPanel.Name = "ModuleSessionLayoutPanel";
             this.ModuleSessionLayoutPanel.AutoSize = true;
+            this.ModuleSessionLayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ModuleSessionLayoutPanel.Location = new System.Drawing.Point(8, 6);
             this.ModuleSessionEditButtonPanel.Name = "ModuleSessionEditButtonPanel";
             this.ModuleSessionEditButtonPanel.AutoScroll = true;
