@@ -38,7 +38,7 @@ namespace App.Tests
         {
             ["LevelsData"] = "sTATUSDataGridViewTextBoxColumn",
             ["BankAccountsData"] = "tRUSTDataGridViewTextBoxColumn cOMPANYNODataGridViewTextBoxColumn",
-            ["HolidaysData"] = "oPTIONNODataGridViewTextBoxColumn fROMDATEDataGridViewTextBoxColumn tODATEDataGridViewTextBoxColumn cRTNODataGridViewTextBoxColumn",
+            ["HolidaysData"] = "oPTIONNoDataGridViewTextBoxColumn fROMDATEDataGridViewTextBoxColumn tODATEDataGridViewTextBoxColumn cRTNODataGridViewTextBoxColumn",
             ["TaxRatesData"] = "lOCATIONNODataGridViewTextBoxColumn2 TaxRateAmountColumn ValidDatesColumn",
             ["LocationsData"] = "LocationAvetmissButton LANVAVIA_DeliverySiteCodeColumn TimeZoneIdColumn",
             ["ResultTypeFieldsDataGridView"] = "fIELDTYPEDataGridViewTextBoxColumn",

@@ -2834,7 +2834,7 @@ namespace SelnoVel.Stars.Forms
             this.cRTNODataGridViewTextBoxColumn.Name = "cRTNODataGridViewTextBoxColumn";
             this.oPTIONNODataGridViewTextBoxColumn.DataPropertyName = "OPTION_NO";
             this.oPTIONNODataGridViewTextBoxColumn.HeaderText = "Option";
-            this.oPTIONNODataGridViewTextBoxColumn.Name = "oPTIONNODataGridViewTextBoxColumn";
+            this.oPTIONNODataGridViewTextBoxColumn.Name = "oPTIONNoDataGridViewTextBoxColumn";
             this.aCCOUNTNODataGridViewTextBoxColumn.DataPropertyName = "ACCOUNT_NO";
             this.aCCOUNTNODataGridViewTextBoxColumn.HeaderText = "Account No";
             this.aCCOUNTNODataGridViewTextBoxColumn.Name = "aCCOUNTNODataGridViewTextBoxColumn";
