@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -36,6 +37,7 @@ namespace App.Tests
                 var data = (OfferDetail)Field(window, "offerDetail");
                 data.OFFER.Rows.Add(42, 7, 9, 6, new DateTime(2024, 3, 15), (int)OfferStatus.OfferMade, 1, new DateTime(2024, 3, 1));
                 data.OFFER_ITEM.Rows.Add(11, 42, 100, 1, 1, 0, "General English", "Visa letter sent", new DateTime(2024, 4, 1), new DateTime(2024, 6, 21), 12, null, 3600m, 0m, 0m, 0m, 720m);
+                data.OFFER_ITEM.Rows.Add(12, 42, 101, 1, 1, 0, "IELTS Preparation", "Starts after the holiday", new DateTime(2024, 7, 1), new DateTime(2024, 8, 23), 8, null, 2400m, 0m, 0m, 0m, 480m);
                 data.OFFER_INSTALMENT.Rows.Add(21, 11, new DateTime(2024, 3, 25), 2000m, 0m, 400m);
                 data.OFFER_INSTALMENT.Rows.Add(22, 11, new DateTime(2024, 5, 6), 1600m, 0m, 320m);
                 data.AGENT_EMPS.Rows.Add(5, 3, "Ann Lee", "ann@agent.example");
@@ -61,6 +63,18 @@ namespace App.Tests
                 Assert.Equal(6, ((ComboBox)Field(window, "comboEmployee")).SelectedValue);
                 Assert.Equal("S1001", ((TextBox)Field(window, "textSNo")).Text);
                 Assert.Equal("Park, Jo", ((TextBox)Field(window, "textSName")).Text);
+
+                // At the window's opening size the status, both detail groups and the first item row stand in the
+                // visible part of the details panel; the notes page shows each item's note on its own line.
+                var panel = ((SplitContainer)Field(window, "TopSplit")).Panel2;
+                var items = (DataGridView)Field(window, "ItemDataGrid");
+                Rectangle InPanel(Control control, Rectangle bounds) => panel.RectangleToClient(control.RectangleToScreen(bounds));
+                foreach (string name in new[] { "comboStatus", "groupBox4", "groupBox3" })
+                    Assert.True(panel.ClientRectangle.Contains(InPanel((Control)Field(window, name), ((Control)Field(window, name)).ClientRectangle)), name);
+                Assert.True(panel.ClientRectangle.Contains(InPanel(items, items.GetRowDisplayRectangle(0, false))), "first item row");
+                var notes = (TextBox)Field(window, "textOfferNotes");
+                Assert.Equal(new[] { "Visa letter sent", "Starts after the holiday" }, notes.Lines);
+                Assert.True(notes.Multiline && notes.Height >= 2 * notes.Font.Height, "notes on lines of their own");
 
                 offerDate.Value = new DateTime(2024, 4, 2);
                 status.SelectedValue = (int)OfferStatus.Declined;

@@ -234,6 +234,7 @@ namespace SelnoVel.Stars.Forms
             this.tableLayoutPanel6.Controls.Add(this.label3, 0, 1);
             this.tableLayoutPanel6.Controls.Add(this.label4, 0, 2);
             this.textBox18.Name = "textBox18";
+            this.textBox18.Visible = false;
             this.label25.Name = "label25";
             this.label25.Text = "Code";
             this.label25.AutoSize = true;
@@ -247,6 +248,7 @@ namespace SelnoVel.Stars.Forms
             this.label4.Name = "label4";
             this.label4.Text = "";
             this.label4.AutoSize = true;
+            this.label4.Visible = false;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.AutoSize = true;
             this.tableLayoutPanel1.ColumnCount = 2;
@@ -298,6 +300,7 @@ namespace SelnoVel.Stars.Forms
             this.groupBox2.Text = "";
             this.groupBox2.Location = new System.Drawing.Point(8, 362);
             this.groupBox2.Size = new System.Drawing.Size(300, 85);
+            this.groupBox2.Visible = false;
             this.groupBox2.Controls.Add(this.tableLayoutPanel2);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
             this.tableLayoutPanel2.AutoSize = true;
@@ -323,6 +326,7 @@ namespace SelnoVel.Stars.Forms
             this.groupBox5.Text = "";
             this.groupBox5.Location = new System.Drawing.Point(8, 6);
             this.groupBox5.Size = new System.Drawing.Size(436, 114);
+            this.groupBox5.Visible = false;
             this.groupBox5.Controls.Add(this.tableLayoutPanel5);
             this.tableLayoutPanel5.Name = "tableLayoutPanel5";
             this.tableLayoutPanel5.AutoSize = true;
@@ -351,6 +355,7 @@ namespace SelnoVel.Stars.Forms
             this.groupBox6.Text = "";
             this.groupBox6.Location = new System.Drawing.Point(8, 126);
             this.groupBox6.Size = new System.Drawing.Size(436, 114);
+            this.groupBox6.Visible = false;
             this.groupBox6.Controls.Add(this.tableLayoutPanel7);
             this.tableLayoutPanel7.Name = "tableLayoutPanel7";
             this.tableLayoutPanel7.AutoSize = true;
@@ -450,6 +455,7 @@ namespace SelnoVel.Stars.Forms
             this.label14.Name = "label14";
             this.label14.Text = "";
             this.label14.AutoSize = true;
+            this.label14.Visible = false;
             this.label21.Name = "label21";
             this.label21.Text = "CRICOS Name";
             this.label21.AutoSize = true;
@@ -529,6 +535,7 @@ namespace SelnoVel.Stars.Forms
             this.panel1.AutoScroll = true;
             this.panel1.Location = new System.Drawing.Point(8, 452);
             this.panel1.Size = new System.Drawing.Size(8, 14);
+            this.panel1.Visible = false;
             this.StudyGroupModule.Name = "StudyGroupModule";
             this.StudyGroupModule.Text = "Study";
             this.StudyGroupModule.Visible = false;

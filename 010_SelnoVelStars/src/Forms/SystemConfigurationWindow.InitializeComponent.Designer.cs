@@ -2506,6 +2506,7 @@ namespace SelnoVel.Stars.Forms
             this.panel1.Name = "panel1";
             this.panel1.Location = new System.Drawing.Point(8, 399);
             this.panel1.Size = new System.Drawing.Size(8, 14);
+            this.panel1.Visible = false;
             this.WordGeneralGroup.Name = "WordGeneralGroup";
             this.WordGeneralGroup.Text = "Word General";
             this.WordGeneralGroup.Controls.Add(this.labelTemplatesDirectory);
@@ -2929,26 +2930,32 @@ namespace SelnoVel.Stars.Forms
             this.label29.Text = "";
             this.label29.AutoSize = true;
             this.label29.Location = new System.Drawing.Point(370, 25);
+            this.label29.Visible = false;
             this.label28.Name = "label28";
             this.label28.Text = "";
             this.label28.AutoSize = true;
             this.label28.Location = new System.Drawing.Point(370, 51);
+            this.label28.Visible = false;
             this.label54.Name = "label54";
             this.label54.Text = "";
             this.label54.AutoSize = true;
             this.label54.Location = new System.Drawing.Point(370, 77);
+            this.label54.Visible = false;
             this.label30.Name = "label30";
             this.label30.Text = "";
             this.label30.AutoSize = true;
             this.label30.Location = new System.Drawing.Point(370, 103);
+            this.label30.Visible = false;
             this.label82.Name = "label82";
             this.label82.Text = "";
             this.label82.AutoSize = true;
             this.label82.Location = new System.Drawing.Point(370, 129);
+            this.label82.Visible = false;
             this.label81.Name = "label81";
             this.label81.Text = "";
             this.label81.AutoSize = true;
             this.label81.Location = new System.Drawing.Point(370, 155);
+            this.label81.Visible = false;
             this.checkUseProviderAddress.Name = "checkUseProviderAddress";
             this.checkUseProviderAddress.Text = "Use the provider's local address";
             this.checkUseProviderAddress.AutoSize = true;
@@ -3693,10 +3700,12 @@ namespace SelnoVel.Stars.Forms
             this.label63.Text = "";
             this.label63.AutoSize = true;
             this.label63.Location = new System.Drawing.Point(370, 25);
+            this.label63.Visible = false;
             this.label61.Name = "label61";
             this.label61.Text = "";
             this.label61.AutoSize = true;
             this.label61.Location = new System.Drawing.Point(370, 51);
+            this.label61.Visible = false;
             this.WebGeneralGroup.Name = "WebGeneralGroup";
             this.WebGeneralGroup.Text = "Web General";
             this.WebGeneralGroup.Controls.Add(this.label60);
@@ -3746,6 +3755,7 @@ namespace SelnoVel.Stars.Forms
             this.label71.Text = "";
             this.label71.AutoSize = true;
             this.label71.Location = new System.Drawing.Point(370, 77);
+            this.label71.Visible = false;
             this.checkPaymentsCommissionCanceled.Name = "checkPaymentsCommissionCanceled";
             this.checkPaymentsCommissionCanceled.Text = "Pay commission on cancelled enrolments";
             this.checkPaymentsCommissionCanceled.AutoSize = true;
@@ -3767,6 +3777,7 @@ namespace SelnoVel.Stars.Forms
             this.panel6.AutoScroll = true;
             this.panel6.Location = new System.Drawing.Point(8, 419);
             this.panel6.Size = new System.Drawing.Size(224, 41);
+            this.panel6.Visible = false;
             this.panel6.Controls.Add(this.comboBox2);
             this.comboBox2.Name = "comboBox2";
             this.comboBox2.Location = new System.Drawing.Point(8, 6);
@@ -3775,6 +3786,7 @@ namespace SelnoVel.Stars.Forms
             this.panel8.AutoScroll = true;
             this.panel8.Location = new System.Drawing.Point(238, 419);
             this.panel8.Size = new System.Drawing.Size(224, 131);
+            this.panel8.Visible = false;
             this.panel8.Controls.Add(this.checkBox14);
             this.panel8.Controls.Add(this.comboBox1);
             this.panel8.Controls.Add(this.checkBox13);
@@ -3798,6 +3810,7 @@ namespace SelnoVel.Stars.Forms
             this.panel9.AutoScroll = true;
             this.panel9.Location = new System.Drawing.Point(468, 419);
             this.panel9.Size = new System.Drawing.Size(84, 134);
+            this.panel9.Visible = false;
             this.panel9.Controls.Add(this.radioButton3);
             this.panel9.Controls.Add(this.radioButton4);
             this.panel9.Controls.Add(this.checkBox2);
@@ -3822,6 +3835,7 @@ namespace SelnoVel.Stars.Forms
             this.panel7.AutoScroll = true;
             this.panel7.Location = new System.Drawing.Point(558, 419);
             this.panel7.Size = new System.Drawing.Size(84, 436);
+            this.panel7.Visible = false;
             this.panel7.Controls.Add(this.radioButton1);
             this.panel7.Controls.Add(this.radioButton2);
             this.panel7.Controls.Add(this.checkBox11);
@@ -4838,6 +4852,7 @@ namespace SelnoVel.Stars.Forms
             this.label12.Text = "";
             this.label12.AutoSize = true;
             this.label12.Location = new System.Drawing.Point(394, 9);
+            this.label12.Visible = false;
             this.LanvaviaGroup.Name = "LanvaviaGroup";
             this.LanvaviaGroup.Text = "Lanvavia";
             this.LanvaviaGroup.Controls.Add(this.panel11);
@@ -4858,6 +4873,7 @@ namespace SelnoVel.Stars.Forms
             this.panel13.AutoScroll = true;
             this.panel13.Location = new System.Drawing.Point(8, 72);
             this.panel13.Size = new System.Drawing.Size(224, 41);
+            this.panel13.Visible = false;
             this.panel13.Controls.Add(this.comboBox4);
             this.comboBox4.Name = "comboBox4";
             this.comboBox4.Location = new System.Drawing.Point(8, 6);
@@ -4866,6 +4882,7 @@ namespace SelnoVel.Stars.Forms
             this.panel14.AutoScroll = true;
             this.panel14.Location = new System.Drawing.Point(8, 119);
             this.panel14.Size = new System.Drawing.Size(224, 131);
+            this.panel14.Visible = false;
             this.panel14.Controls.Add(this.checkBox24);
             this.panel14.Controls.Add(this.comboBox5);
             this.panel14.Controls.Add(this.checkBox25);
@@ -4889,6 +4906,7 @@ namespace SelnoVel.Stars.Forms
             this.panel15.AutoScroll = true;
             this.panel15.Location = new System.Drawing.Point(8, 256);
             this.panel15.Size = new System.Drawing.Size(84, 134);
+            this.panel15.Visible = false;
             this.panel15.Controls.Add(this.radioButton7);
             this.panel15.Controls.Add(this.radioButton8);
             this.panel15.Controls.Add(this.checkBox27);
@@ -4913,6 +4931,7 @@ namespace SelnoVel.Stars.Forms
             this.panel16.AutoScroll = true;
             this.panel16.Location = new System.Drawing.Point(8, 396);
             this.panel16.Size = new System.Drawing.Size(376, 579);
+            this.panel16.Visible = false;
             this.panel16.Controls.Add(this.radioButton9);
             this.panel16.Controls.Add(this.radioButton10);
             this.panel16.Controls.Add(this.checkBox29);
