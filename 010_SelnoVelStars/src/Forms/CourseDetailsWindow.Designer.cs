@@ -184,12 +184,14 @@ namespace SelnoVel.Stars.Forms
             this.DetailsMainTableLayout.ColumnCount = 2;
             this.DetailsMainTableLayout.RowCount = 1;
             this.DetailsMainTableLayout.Location = new System.Drawing.Point(8, 6);
+            this.DetailsMainTableLayout.Visible = false;
             this.DetailsTableLayout.Name = "DetailsTableLayout";
             this.DetailsTableLayout.AutoSize = true;
             this.DetailsTableLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.DetailsTableLayout.ColumnCount = 2;
             this.DetailsTableLayout.RowCount = 1;
             this.DetailsTableLayout.Location = new System.Drawing.Point(8, 32);
+            this.DetailsTableLayout.Visible = false;
             this.label1.Name = "label1";
             this.label1.Text = "Category";
             this.label1.AutoSize = true;
