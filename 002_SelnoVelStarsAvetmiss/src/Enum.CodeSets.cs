@@ -519,8 +519,8 @@ namespace SelnoVel.Stars.Avetmiss
 	}
 
 	/// <summary>
-	/// The members are not in numeric order: ProfessionalAssociation (63) comes after
-	/// TrainingBusiness (91). Do not rely on declaration order to sort by code.
+	/// The numbers are reporting codes, not a ranking. Do not rely on declaration order to sort by
+	/// code.
 	/// </summary>
 	public enum TrainingOrganisationTypeIdentifier : short
 	{
@@ -558,7 +558,7 @@ namespace SelnoVel.Stars.Avetmiss
 		TrainingBusiness = 91,
 
 		[Description("Professional association")]
-		ProfessionalAssociation = 63,
+		ProfessionalAssociation = 93,
 
 		[Description("Industry association")]
 		IndustryAssociation = 95,
