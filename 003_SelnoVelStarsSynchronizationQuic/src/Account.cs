@@ -19,10 +19,10 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
         public string QbOnlineAccountSubType { get; private set; }
 
         /// <summary>
-        /// FullName is only the leaf name, so child accounts under different parents (e.g.
-        /// "Tuition" under both deferred revenue parents) give the same FullName.
+        /// FullName joins the parent path and the leaf name with ':', so child accounts under
+        /// different parents (e.g. "Tuition" under both deferred revenue parents) stay distinct.
         /// </summary>
-        public string FullName => Name;
+        public string FullName => ParentAccount == null ? Name : ParentAccount.FullName + ":" + Name;
 
         public static readonly Account UncategorizedIncomeAccount = new Account(
             name: "Uncategorized Income", 

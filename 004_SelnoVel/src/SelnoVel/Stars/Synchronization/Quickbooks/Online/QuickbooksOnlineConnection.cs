@@ -169,7 +169,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
         {
             try
             {
-                string requestUri = account.Id != null ? "Account?accountNum=" + Uri.EscapeDataString(account.Id) + "&name=" + Uri.EscapeDataString(account.FullName) + "&accountType=" + Uri.EscapeDataString(account.AccountType.ToString()) : "Account?name=" + Uri.EscapeDataString(account.FullName) + "&accountType=" + Uri.EscapeDataString(account.AccountType.ToString());
+                string requestUri = account.Id != null ? "Account?accountNum=" + Uri.EscapeDataString(account.Id) + "&name=" + Uri.EscapeDataString(account.Name) + "&accountType=" + Uri.EscapeDataString(account.AccountType.ToString()) : "Account?name=" + Uri.EscapeDataString(account.Name) + "&accountType=" + Uri.EscapeDataString(account.AccountType.ToString());
                 if (!string.IsNullOrEmpty(account.QbOnlineAccountSubType))
                 {
                     requestUri += "&qbOnlineAccountSubType=" + Uri.EscapeDataString(account.QbOnlineAccountSubType);
@@ -202,7 +202,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
 
             var addAccount = new QbAccount
             {
-                Name = account.FullName,
+                Name = account.Name,
                 AccountNum = account.Id,
                 AccountType = account.AccountType,
                 QbOnlineAccountSubType = account.QbOnlineAccountSubType
