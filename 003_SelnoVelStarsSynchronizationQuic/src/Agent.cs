@@ -39,7 +39,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return AgentNo.GetHashCode();
 		}
 	}
 }
