@@ -69,7 +69,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 			var creditMemoRowCount = creditMemoLines.Count;
 			if (creditMemoRowCount != DebitItems.Count) return false;
 
-			var theirTotal = DebitItems.Sum(x => x.Amount);
+			var theirTotal = DebitItems.Sum(x => x.Amount - x.TaxAmount);
 			var qbTotalForItems = creditMemoLines.Where(x => x.Amount.HasValue).Sum(x => x.Amount.Value);
 
 			if (theirTotal != qbTotalForItems) return false;
@@ -120,7 +120,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
 		        var checkRowCount = lineItems.Count;
 		        if (checkRowCount != DebitItems.Count) return false;
 
-		        var theirTotal = DebitItems.Sum(x => x.Amount);
+		        var theirTotal = DebitItems.Sum(x => x.Amount - x.TaxAmount);
 		        var qbTotalForItems = lineItems.Where(x => x.Amount.HasValue).Sum(x => x.Amount.Value);
 
 		        if (theirTotal != qbTotalForItems) return false;
