@@ -51,12 +51,14 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
         }
 
         /// <summary>
-        /// The hash uses the account number and name with case intact, while Equals ignores case.
-        /// Two accounts that differ only in case can be equal yet hash differently.
+        /// The hash uses the account number and name, ignoring case as Equals does.
+        /// Two accounts that differ only in case hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            var comparer = StringComparer.CurrentCultureIgnoreCase;
+            return ((Name == null ? 0 : comparer.GetHashCode(Name)) * 397)
+                ^ (AccountNum == null ? 0 : comparer.GetHashCode(AccountNum));
         }
     }
 }
