@@ -412,7 +412,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                         {
                             if (neededFromOther < 0)
                             {
-                                decimal attemptedTake = neededFromOther >= under.diff ? neededFromOther : under.diff;
+                                decimal attemptedTake = neededFromOther >= -under.diff ? neededFromOther : -under.diff;
 
                                 //attempt to take back allocated amounts.
                                 if ((0 - attemptedTake) > credit.Amount)
@@ -424,7 +424,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                                 else
                                 {
                                     //can take some then stop
-                                    neededFromOther += attemptedTake;
+                                    neededFromOther -= attemptedTake;
                                     credit.Amount += attemptedTake;
                                 }
                             }
@@ -571,12 +571,18 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                         {
                             //remaining item can simply be used
                             underallocatedCredits.Remove(underAllocatedCredit);
-                            allocation.Credits.Add(underAllocatedCredit.credit);
+                            allocation.Credits.Add(new ReceiptCredit
+                            {
+                                InvoiceNo = underAllocatedCredit.credit.InvoiceNo,
+                                InvoiceTxnId = underAllocatedCredit.credit.InvoiceTxnId,
+                                Amount = underAllocatedCredit.diff
+                            });
                             amountToAttribute -= underAllocatedCredit.diff;
                         }
                         else
                         {
                             //remaning item must be split
+                            underallocatedCredits[0] = new { underAllocatedCredit.credit, diff = underAllocatedCredit.diff - amountToAttribute };
                             allocation.Credits.Add(new ReceiptCredit
                             {
                                 InvoiceNo = underAllocatedCredit.credit.InvoiceNo,
