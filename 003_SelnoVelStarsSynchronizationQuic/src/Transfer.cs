@@ -73,7 +73,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Models
                 {
                     // There's no guarantee that the ordering between the two lists is the same.
                     // Therefore, we need to walk the credits, and then match the TxnIDs
-                    var credit = unmatchedCredits.SingleOrDefault(x => x.InvoiceTxnId.Equals(link.LinkedTransaction.TxnId));
+                    var credit = unmatchedCredits.SingleOrDefault(x => x.InvoiceTxnId != null && x.InvoiceTxnId.Equals(link.LinkedTransaction.TxnId));
                     if (credit == null)
                     {
                         // We'll explicitly allow for a discrepancy where we know that one of the 
