@@ -902,12 +902,13 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks
                     credit.EditSequence = match.EditSequence;
                 }
 
-                // Only the edit sequence is stored on success here. The dirty flag is not cleared
-                // in this method.
+                // The edit sequence is stored and the dirty flag cleared only on success, so a
+                // failed update is retried on the next sync.
                 Connection.QueueModifyAgentCreditReceivePayment(credit,
                     editSequence => {
                         credit.EditSequence = editSequence;
                         QbDataProvider.SetCreditEditSequence(credit);
+                        QbDataProvider.ClearCreditDirty(credit);
                     }, err =>
                         ReportError(
                             $"Modify agent credit (discount) for invoice #{credit.InvoiceNo}: " +
