@@ -203,7 +203,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
         }
 
         /// <summary>
-        /// Only the seven listed deletion types map back; every other value throws
+        /// Only the eight listed deletion types map back; every other value throws
         /// ArgumentOutOfRangeException.
         /// </summary>
         public static TransactionType Convert(ENTxnDelType type)
@@ -215,6 +215,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 ENTxnDelType.tdtCheck => TransactionType.Check,
                 ENTxnDelType.tdtCreditMemo => TransactionType.CreditMemo,
                 ENTxnDelType.tdtInvoice => TransactionType.Invoice,
+                ENTxnDelType.tdtJournalEntry => TransactionType.JournalEntry,
                 ENTxnDelType.tdtReceivePayment => TransactionType.ReceivePayment,
                 ENTxnDelType.tdtVendorCredit => TransactionType.VendorCredit,
                 _ => throw new System.ArgumentOutOfRangeException(nameof(type))
