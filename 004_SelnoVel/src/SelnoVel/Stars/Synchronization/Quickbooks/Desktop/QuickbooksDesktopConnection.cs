@@ -1670,10 +1670,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                     expenseLineAdd.CustomerRef.FullName.SetValue(firstItem.Customer.FullName);
                     expenseLineAdd.Memo.SetValue("Refund");
 
-                    // This request is appended straight to the batch and gets no callback, so
-                    // ExecuteQueuedRequests finds no action at its index and its response is
-                    // passed over. Requests queued later still get correct indexes, because each
+                    // This request is appended straight to the batch, so its callback is
+                    // registered here under its own index and reports a failure to the error
+                    // delegate. Requests queued later still get correct indexes, because each
                     // reads RequestList.Count afresh.
+                    var receivePaymentIndex = RequestMsgSet.RequestList.Count;
                     var receivePaymentAdd = RequestMsgSet.AppendReceivePaymentAddRq();
                     receivePaymentAdd.CustomerRef.FullName.SetValue(firstItem.Customer.FullName);
                     var invoiceAddToTxn = receivePaymentAdd.ORApplyPayment.AppliedToTxnAddList.Append();
@@ -1686,6 +1687,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         invoiceSetCredit.CreditTxnID.SetValueUseMacro(debit.TxnIdMacro);
                     else
                         invoiceSetCredit.CreditTxnID.SetValue(debit.TxnId);
+                    _requestExecutedActions[receivePaymentIndex] = response =>
+                    {
+                        if ((response.StatusCode >= 1000 || response.Detail == null) && error != null)
+                            error(ModelFactories.CreateQuickbooksError(response));
+                    };
                 }
                 else
                 {
@@ -1732,8 +1738,8 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
         }
 
         /// <summary>
-        /// Optionally rewrites the bill payment's applications. Every item gets an entry, but only
-        /// dirty items carry a bill TxnID and amount.
+        /// Optionally rewrites the bill payment's applications. Every item gets an entry carrying
+        /// its bill TxnID and amount.
         /// </summary>
         public override void QueueModifyBillPaymentCheck(HomestayDebit debit, bool modifyLineItems = false, SuccessEditSequenceDelegate success = null,
             ErrorDelegate error = null)
@@ -1749,11 +1755,8 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                     foreach (var debitItem in debit.HomestayDebitItems)
                     {
                         var debitItemLine = request.AppliedToTxnModList.Append();
-                        if (debitItem.Dirty)
-                        {
-                            debitItemLine.TxnID.SetValue(debitItem.BillTxnId);
-                            debitItemLine.PaymentAmount.SetValue((double)debitItem.Amount);
-                        }
+                        debitItemLine.TxnID.SetValue(debitItem.BillTxnId);
+                        debitItemLine.PaymentAmount.SetValue((double)debitItem.Amount);
                     }
                 }
             }, ret =>
