@@ -44,8 +44,8 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
                         // Reached when the body is JSON but its Message is not a QuickBooks error;
                         // a body that is not JSON at all is thrown as raw text below.
                         dynamic json = JObject.Parse(result);
-                        string message = json.Message.Value;
-                        throw new SyncException($"{messagePrefix}{message}");
+                        string message = json.Message?.Value;
+                        throw new SyncException($"{messagePrefix}{message ?? result}");
                     }
                     catch (JsonException)
                     {
@@ -66,7 +66,13 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             try
             {
                 dynamic json = JObject.Parse(contentResult);
-                string message = json.Message.Value;
+                string message = json.Message?.Value;
+                if (message == null)
+                {
+                    error = null;
+                    return false;
+                }
+
                 // The Message property is itself a JSON string holding the QuickBooks error, so it
                 // is parsed a second time; a failure at either level returns false.
                 error = JsonConvert.DeserializeObject<QuickbooksError>(message, QuickbooksOnlineConnection.JsonSerializerSettings);
