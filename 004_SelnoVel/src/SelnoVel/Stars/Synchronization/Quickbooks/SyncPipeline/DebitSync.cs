@@ -1019,13 +1019,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
                         i++;
                     }
 
-                    // Vendor checks are stored in the Check fields, while QueueModifyExistingCheck
-                    // reads TxnId and EditSequence. The two paths use different fields for the
-                    // same check.
-                    debit.CheckTxnId = qbCheck.TxnId;
-                    debit.CheckEditSequence = qbCheck.EditSequence;
+                    // Vendor checks are stored in TxnId and EditSequence, the same fields that
+                    // QueueModifyExistingCheck and the vendor check match use.
+                    debit.TxnId = qbCheck.TxnId;
+                    debit.EditSequence = qbCheck.EditSequence;
 
-                    QbDataProvider.AssociateDebitCheck(debit);
+                    QbDataProvider.AssociateDebit(debit);
                     QbDataProvider.ClearDebitDirty(debit);
                     DebitItem firstItem = debit.DebitItems.First();
                     switch (debit.TransactionType)
@@ -1359,10 +1358,8 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
             Connection.QueueModifyVendorCheck(debit, includeLineItems, 
                 sequence =>
                 {
-                    // The returned sequence is stored in CheckEditSequence even though the
-                    // comparison above uses EditSequence.
-                    debit.CheckEditSequence = sequence;
-                    QbDataProvider.SetDebitCheckEditSequence(debit);
+                    debit.EditSequence = sequence;
+                    QbDataProvider.SetDebitEditSequence(debit);
                     foreach (DebitItem item in debit.DebitItems.Where(x => x.Dirty))
                         QbDataProvider.ClearDebitItemDirty(item);
                     QbDataProvider.ClearDebitDirty(debit);
