@@ -58,6 +58,7 @@ namespace SelnoVel.Stars.CometUI.FeeRules.ViewModels
             {
                 foreach (var item in notifyCollectionChangedEventArgs.NewItems.Cast<PartialWeeklyCoursePriceViewModel>()) item.PropertyChanged += PartialWeeklyCoursePriceItemOnPropertyChanged;
             }
+            OnPropertyChanged("IsValid");
             UpdateDescription();
         }
 
