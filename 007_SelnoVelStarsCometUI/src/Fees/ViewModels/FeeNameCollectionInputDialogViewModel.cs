@@ -77,6 +77,7 @@ namespace SelnoVel.Stars.CometUI.Fees.ViewModels
                     if (notifyCollectionChangedEventArgs.NewItems != null)
                         foreach (var newItem in notifyCollectionChangedEventArgs.NewItems.Cast<FeeNameInputViewModel>())
                             newItem.PropertyChanged += ItemOnPropertyChanged;
+                    OnPropertyChanged(nameof(IsValid));
                     break;
             }
         }
