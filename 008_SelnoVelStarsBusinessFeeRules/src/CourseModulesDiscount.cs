@@ -33,7 +33,8 @@ namespace SelnoVel.Stars.Business.FeeRules
 
             // For example, a price of 900 on a 3-module line with 1 module discounted gives 300. A
             // line with no module count is treated as one module.
-            return (CourseModules * (availableToDiscount / (courseLineItem.CourseModules ?? 1))).CurrencyRound();
+            var lineModules = courseLineItem.CourseModules ?? 1;
+            return (Math.Min(CourseModules, lineModules) * (availableToDiscount / lineModules)).CurrencyRound();
         }
 
         public override int Order { get { return 3; } }
