@@ -265,6 +265,11 @@ namespace SelnoVel.Stars
 
 		private void MakeDisabledImage()
 		{
+			if (enabledImage == null)
+			{
+				disabledImage = null;
+				return;
+			}
 			disabledImage = new Bitmap(enabledImage);
 			// Every output channel receives the same weighted luminance sum of red, green and
 			// blue, 0.299, 0.587 and 0.114. Alpha is unchanged.
