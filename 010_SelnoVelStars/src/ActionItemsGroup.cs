@@ -326,12 +326,12 @@ namespace SelnoVel.Stars
 
         private void _headerLabel_Click(object sender, EventArgs e)
         {
-            HideOrShow();
+            if (Collapsible) HideOrShow();
         }
 
         private void _header_Click(object sender, EventArgs e)
         {
-            HideOrShow();
+            if (Collapsible) HideOrShow();
         }
     }
 }
