@@ -84,9 +84,15 @@ namespace SelnoVel.Stars
                     AdvancedNumericUpDownParsingEventArgs args = new AdvancedNumericUpDownParsingEventArgs(textBox.Text);
                     OnValueParsing(args);
                     textChanging = true;
-                    Value = args.ParsedValue;
-                    textBox.Text = args.Text;
-                    textChanging = false;
+                    try
+                    {
+                        Value = args.ParsedValue;
+                        textBox.Text = args.Text;
+                    }
+                    finally
+                    {
+                        textChanging = false;
+                    }
                 }
             }
             else
