@@ -116,6 +116,15 @@ namespace SelnoVel.Stars
                 catch(System.NullReferenceException)
                 {
                 }
+                catch(System.FormatException)
+                {
+                }
+                catch(System.InvalidCastException)
+                {
+                }
+                catch(System.OverflowException)
+                {
+                }
             }
 
             return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
