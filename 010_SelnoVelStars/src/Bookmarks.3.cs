@@ -19,7 +19,7 @@ namespace SelnoVel.Stars {
             BookmarksDataSet.AGENTRow agent = ExtendedTableAdapter.NoTimeout(new AGENTTableAdapter()).GetData(agentNo)[0];
             // A null country number is passed on as null rather than read, because reading a
             // DBNull column from a typed row throws.
-            int? countryNo = agent.IsCOUNTRY_NONull() ? agent.COUNTRY_NO : (int?)null ;
+            int? countryNo = agent.IsCOUNTRY_NONull() ? (int?)null : agent.COUNTRY_NO ;
 
             Add("A_CODE", agent.CODE);
             Add("A_NAME", agent.AGENT_NAME);
