@@ -121,6 +121,7 @@ namespace SelnoVel.Stars.Calendar
                     _underlyingList[index] = value;
                     OnItemRemoved(oldItem);
                     OnItemAdded(value);
+                    OnCollectionChanged();
                 }
             }
 
