@@ -55,7 +55,9 @@ namespace SelnoVel.Stars
         private void dataGrid_VisibleChanged(object sender, EventArgs e)
         {
             // Shown only if it was open and the grid itself is visible.
+            bool wasOpen = _originalVisibility;
             Visible = _originalVisibility && _dataGrid.Visible;
+            _originalVisibility = wasOpen;
         }
 
         protected override void OnVisibleChanged(EventArgs e)
