@@ -25,9 +25,12 @@ namespace SelnoVel.Stars
                 ImageLockMode.ReadOnly, colorBitmap.PixelFormat);
             try
             {
-                // The new Bitmap wraps the locked pixel memory through Scan0 rather than owning a
-                // copy of it.
-                return new Bitmap(data.Width, data.Height, data.Stride, PixelFormat.Format32bppArgb, data.Scan0);
+                // The wrapping Bitmap reads the locked pixel memory through Scan0, so a copy that
+                // owns its pixels is returned before the bits are unlocked.
+                using (Bitmap wrapped = new Bitmap(data.Width, data.Height, data.Stride, PixelFormat.Format32bppArgb, data.Scan0))
+                {
+                    return new Bitmap(wrapped);
+                }
             }
             finally
             {
