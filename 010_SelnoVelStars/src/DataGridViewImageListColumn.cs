@@ -72,7 +72,7 @@ namespace SelnoVel.Stars
 
                     // An index past the end of the list, or a missing list, shows no image instead
                     // of throwing.
-                    if (imageListColumn.ImageList != null && index < imageListColumn.ImageList.Images.Count)
+                    if (imageListColumn.ImageList != null && index >= 0 && index < imageListColumn.ImageList.Images.Count)
                     {
                         return imageListColumn.ImageList.Images[index];
                     }
