@@ -12,7 +12,7 @@ namespace SelnoVel.Stars
         public static bool IsFieldChanged<T>(this DataRow row, DataColumn column)
         {
             if (row.HasVersion(DataRowVersion.Current) && row.HasVersion(DataRowVersion.Original))
-                return !row.Field<T>(column, DataRowVersion.Current).Equals(row.Field<T>(column, DataRowVersion.Original));
+                return !object.Equals(row.Field<T>(column, DataRowVersion.Current), row.Field<T>(column, DataRowVersion.Original));
 
             return false;
         }
@@ -24,7 +24,7 @@ namespace SelnoVel.Stars
         public static bool IsFieldChanging<T>(this DataRow row, DataColumn column)
         {
             if (row.HasVersion(DataRowVersion.Proposed) && row.HasVersion(DataRowVersion.Original))
-                return !row.Field<T>(column, DataRowVersion.Proposed).Equals(row.Field<T>(column, DataRowVersion.Original));
+                return !object.Equals(row.Field<T>(column, DataRowVersion.Proposed), row.Field<T>(column, DataRowVersion.Original));
 
             return false;
         }
