@@ -358,15 +358,27 @@ namespace SelnoVel.Stars.DataSets.LanguageEnrolSimpleTableAdapters {
 
                 using(SqlDataAdapter adapter = new SqlDataAdapter(command))
                 {
+                    bool openedHere = false;
                     if (Connection.State != global::System.Data.ConnectionState.Open)
+                    {
                         Connection.Open();
+                        openedHere = true;
+                    }
 
-                    int returnValue = adapter.Fill(dataTable);
+                    try
+                    {
+                        int returnValue = adapter.Fill(dataTable);
 
-                    foreach (var dr in dataTable)
-                        dr.Age = SelnoVel.Stars.Util.CalculateAge(dr.DOB);
+                        foreach (var dr in dataTable)
+                            dr.Age = SelnoVel.Stars.Util.CalculateAge(dr.DOB);
 
-                    return returnValue;
+                        return returnValue;
+                    }
+                    finally
+                    {
+                        if (openedHere)
+                            Connection.Close();
+                    }
                 }
             }
         }
