@@ -311,9 +311,9 @@ namespace SelnoVel.Stars
         public static List<string> GetAllVersionsWithLogs()
         {
             var versions = new List<string>();
-            // Two levels up from the user data path is the parent folder holding one subfolder per
+            // One level up from the user data path is the parent folder holding one subfolder per
             // version.
-            var hrBase = Path.GetDirectoryName(Path.GetDirectoryName(Application.UserAppDataPath));
+            var hrBase = Path.GetDirectoryName(Application.UserAppDataPath);
 
             if (Directory.Exists(hrBase))
             {
@@ -335,7 +335,7 @@ namespace SelnoVel.Stars
         /// </summary>
         public static string GetLogPathForVersion(string version)
         {
-            var hrBase = Path.GetDirectoryName(Path.GetDirectoryName(Application.UserAppDataPath));
+            var hrBase = Path.GetDirectoryName(Application.UserAppDataPath);
             // Pointing at a version folder that does not exist gives a path that may not exist.
             // Callers should check with File.Exists.
             return Path.Combine(hrBase, version, "Error.log");
