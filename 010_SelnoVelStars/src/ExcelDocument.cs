@@ -202,6 +202,7 @@ namespace SelnoVel.Stars
 
         // Rows are sent in blocks of at most MAX_BATCH_SIZE to keep each array handed to Excel
         // bounded; 2,500 rows go out as 1,000, 1,000 and 500.
+        var written = 0;
         for (var i = 0; i < dgv.Rows.Count; i += MAX_BATCH_SIZE)
         {
           var rowCnt = Math.Min(dgv.Rows.Count - i, MAX_BATCH_SIZE);
@@ -273,12 +274,14 @@ namespace SelnoVel.Stars
                 100 * (gi + i + 1) / dgv.Rows.Count, 
                 null));
           }
-          // The target spans sheet rows 2 + i to vi + i + 1; row 1 holds the headers. For i =
-          // 1,000 and vi = 1,000 this is rows 1002 to 2001.
-          sheet.Range[
-            ExcelAddress(2 + i, 1),
-            ExcelAddress(vi + i + 1, colCount)]
-          .Value2 = cells;
+          // The target spans sheet rows 2 + written to vi + written + 1; row 1 holds the headers.
+          // For written = 1,000 and vi = 1,000 this is rows 1002 to 2001.
+          if (vi > 0)
+            sheet.Range[
+              ExcelAddress(2 + written, 1),
+              ExcelAddress(vi + written + 1, colCount)]
+            .Value2 = cells;
+          written += vi;
         }
 
         // Autofit runs after all values are in so widths match the final content; a failure on one
@@ -401,6 +404,7 @@ namespace SelnoVel.Stars
       }
       sheet.Range[ExcelAddress(1, 1), ExcelAddress(1, colCount)].Value2 = headers;
 
+      var written = 0;
       for (var i = 0; i < dt.Rows.Count; i += MAX_BATCH_SIZE)
       {
         var rowCnt = Math.Min(dt.Rows.Count - i, MAX_BATCH_SIZE);
@@ -471,10 +475,12 @@ namespace SelnoVel.Stars
               100 * (gi + i + 1) / dt.Rows.Count,
               null));
         }
-        sheet.Range[
-          ExcelAddress(2 + i, 1),
-          ExcelAddress(vi + i + 1, colCount)]
-        .Value2 = cells;
+        if (vi > 0)
+          sheet.Range[
+            ExcelAddress(2 + written, 1),
+            ExcelAddress(vi + written + 1, colCount)]
+          .Value2 = cells;
+        written += vi;
       }
 
       for (var col = 1; col <= colCount; col++)
