@@ -166,6 +166,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedView(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation();
             // Rendering starts only after the data is filled and the parameters are set. The error
             // check comes after the status reset so the cursor and status are restored even when
