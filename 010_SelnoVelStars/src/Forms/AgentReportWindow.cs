@@ -86,8 +86,8 @@ namespace SelnoVel.Stars.Forms
                 reportWorker_RunWorkerCompletedNoView(s, e);
                 // The completion handler runs first, then the caller's continuation, so the
                 // animation and cursor are reset before the export starts. The continuation is
-                // called whether or not e.Error is set.
-                finishedAction();
+                // called only when e.Error is not set.
+                if (e.Error == null) finishedAction();
             };
             // The filter values are read here on the UI thread because the worker cannot touch the
             // controls. If no box is checked, the matching list is empty and is passed on as an
@@ -179,6 +179,7 @@ namespace SelnoVel.Stars.Forms
 
         protected void ExcelExport()
         {
+            DisableButtons();
             BackgroundWorker excelWorker = new BackgroundWorker();
 
             excelWorker.DoWork += (s, e) =>
@@ -201,6 +202,11 @@ namespace SelnoVel.Stars.Forms
             {
                 progressPanel.Visible = false;
                 excelProgress1.Worker = null;
+                EnableButtons();
+                if (e.Error != null)
+                {
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             };
 
             progressPanel.Visible = true;
@@ -211,12 +217,10 @@ namespace SelnoVel.Stars.Forms
         private void ExcelButton_Click(object sender, EventArgs e)
         {
             DisableButtons();
-            // The button is enabled again as soon as the export worker has started, not when the
-            // workbook is finished.
+            // The button is enabled again when the export worker has finished the workbook.
             RunReport(false, new Action(() => 
             {
                 ExcelExport();
-                EnableButtons();
             }));
         }
 
