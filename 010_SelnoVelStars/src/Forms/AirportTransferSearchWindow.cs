@@ -81,7 +81,7 @@ namespace SelnoVel.Stars.Forms
                 airportPopupContent.Flight,
                 (short)airportPopupContent.Status,
                 airportPopupContent.Notes,
-                row.LOCATION_NO,
+                airportPopupContent.LocationNo,
                 Globals.CurrentUser.UserNo);
 
             // The grid row is updated by hand after the save so it shows the new values without
@@ -315,14 +315,20 @@ namespace SelnoVel.Stars.Forms
             // fallback; a row with neither adds no recipient.
             foreach (DataRow enrollRow in emailsEnrollTable.Rows)
             {
-                if (!string.IsNullOrEmpty(enrollRow["Email_EMPS"].ToString()))
-                    emailAddrs.Add(new MailAddress(enrollRow["Email_EMPS"].ToString()));
-                else if (!string.IsNullOrEmpty(enrollRow["Email_Agent"].ToString()))
-                    emailAddrs.Add(new MailAddress(enrollRow["Email_Agent"].ToString()));
+                try
+                {
+                    if (!string.IsNullOrEmpty(enrollRow["Email_EMPS"].ToString()))
+                        emailAddrs.Add(new MailAddress(enrollRow["Email_EMPS"].ToString()));
+                    else if (!string.IsNullOrEmpty(enrollRow["Email_Agent"].ToString()))
+                        emailAddrs.Add(new MailAddress(enrollRow["Email_Agent"].ToString()));
+                }
+                catch (FormatException)
+                {
+                }
             }
 
-            // Only COM failures from Outlook are caught here; an invalid address string makes the
-            // MailAddress constructor above throw before this point.
+            // Only COM failures from Outlook are caught here; a row with an invalid address string
+            // is skipped in the loop above.
             try
             {
                 using (var mail = Mail.New(emailAddrs, false))
