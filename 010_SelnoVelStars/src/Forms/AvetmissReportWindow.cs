@@ -128,6 +128,7 @@ namespace SelnoVel.Stars.Forms
 						if(!procsData.ENROL_COURSE_MODULES.Any())
 						{
 							ReportError($"Student {enrol.SC_CODE}, Enrolment {enrol.ENROL_NO} - No modules assigned.");
+							errorsEncountered = true;
 							continue;
 						}
 						bool hasErrors = false;
