@@ -10,6 +10,11 @@ namespace SelnoVel.Stars.Forms
 {
     internal partial class BedAvailabilityReportWindow : ActionsWindow
     {
+        // Position where the current tour group continues on the next printed page.
+        private int _nextFamilyIndex;
+        private int _nextBedIndex;
+        private bool _tourGroupHasMore;
+
         // -------------------------
         // PRINTING GANTT CHART (LANDSCAPE)
         // -------------------------
@@ -37,10 +42,13 @@ namespace SelnoVel.Stars.Forms
                         .ToList();
 
                     int tourGroupIndex = 0;
+                    _nextFamilyIndex = 0;
+                    _nextBedIndex = 0;
 
                     // PrintPage fires once per page, and the captured index moves to the next tour
-                    // group each time. HasMorePages is false after the last group, which ends the
-                    // job. With no groups, nothing is drawn and a single blank page prints.
+                    // group once the current group is fully drawn. HasMorePages is false after the
+                    // last group, which ends the job. With no groups, nothing is drawn and a single
+                    // blank page prints.
                     pd.PrintPage += (s, e) =>
                     {
                         // This guard keeps a stray extra PrintPage call from indexing past the end
@@ -49,7 +57,7 @@ namespace SelnoVel.Stars.Forms
                         {
                             var group = tourGroups[tourGroupIndex];
                             DrawTourGroupPage(e.Graphics, e.MarginBounds, group);
-                            tourGroupIndex++;
+                            if (!_tourGroupHasMore) tourGroupIndex++;
                             e.HasMorePages = tourGroupIndex < tourGroups.Count;
                         }
                     };
@@ -111,11 +119,23 @@ namespace SelnoVel.Stars.Forms
                     })
                     .OrderBy(f => f.Key.FamilyName);
 
-                foreach (var familyGroup in familyGroups)
+                var familyList = familyGroups.ToList();
+                int startFamily = _nextFamilyIndex;
+                _tourGroupHasMore = false;
+
+                for (int fi = startFamily; fi < familyList.Count; fi++)
                 {
+                    var familyGroup = familyList[fi];
+
                     // A family header is drawn only if at least one bed row fits below it.
-                    // Families that don't fit are dropped, not carried over to another page.
-                    if (y + _familyHeaderHeight + _rowHeight > bounds.Bottom) break;
+                    // Families that don't fit are carried over to the next page.
+                    if (fi > startFamily && y + _familyHeaderHeight + _rowHeight > bounds.Bottom)
+                    {
+                        _nextFamilyIndex = fi;
+                        _nextBedIndex = 0;
+                        _tourGroupHasMore = true;
+                        return;
+                    }
 
                     // Draw family header
                     DrawFamilyHeader(g, y, familyGroup.Key.FamilyName, familyGroup.Key.Phone);
@@ -132,16 +152,29 @@ namespace SelnoVel.Stars.Forms
                         })
                         .OrderBy(b => b.Key.BedNo);
 
-                    foreach (var bedGroup in bedGroups)
+                    var bedList = bedGroups.ToList();
+                    int startBed = fi == startFamily ? _nextBedIndex : 0;
+
+                    for (int bi = startBed; bi < bedList.Count; bi++)
                     {
-                        // Beds past the bottom margin are dropped. The outer loop then stops at
-                        // the next family check.
-                        if (y + _rowHeight > bounds.Bottom) break;
+                        var bedGroup = bedList[bi];
+
+                        // Beds past the bottom margin are carried over to the next page.
+                        if (bi > startBed && y + _rowHeight > bounds.Bottom)
+                        {
+                            _nextFamilyIndex = fi;
+                            _nextBedIndex = bi;
+                            _tourGroupHasMore = true;
+                            return;
+                        }
 
                         DrawBedRow(g, y, bedGroup.Key.BedNo, bedGroup.Key.BedDesc, bedGroup.ToList());
                         y += _rowHeight;
                     }
                 }
+
+                _nextFamilyIndex = 0;
+                _nextBedIndex = 0;
             }
         }
     }
