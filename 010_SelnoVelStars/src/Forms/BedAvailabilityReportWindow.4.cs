@@ -184,11 +184,11 @@ namespace SelnoVel.Stars.Forms
                                 // Find placement that spans this week
                                 var placement = bedPlacements.FirstOrDefault(r =>
                                 {
-                                    // Convert.ToDateTime throws on a DBNull value. A placement row
-                                    // with no from or to date therefore fails the export, even
-                                    // though the label code below checks PLACEMENT_TO for null.
-                                    DateTime pFrom = Convert.ToDateTime(r["PLACEMENT_FROM"]);
-                                    DateTime pTo = Convert.ToDateTime(r["PLACEMENT_TO"]);
+                                    // A placement row with no from or to date is treated as open
+                                    // on that side, matching the label code below, which checks
+                                    // PLACEMENT_TO for null.
+                                    DateTime pFrom = r.IsNull("PLACEMENT_FROM") ? DateTime.MinValue : Convert.ToDateTime(r["PLACEMENT_FROM"]);
+                                    DateTime pTo = r.IsNull("PLACEMENT_TO") ? DateTime.MaxValue : Convert.ToDateTime(r["PLACEMENT_TO"]);
                                     return pFrom <= week.WeekEnd && pTo >= week.WeekStart;
                                 });
 
