@@ -118,14 +118,14 @@ namespace SelnoVel.Stars.Forms {
 					int Displaycounter;
 					foreach (int i in CourseNo) {
 						using (var star = new StarsDB(true)) {
-							using (var comm = star.NewCommand("SELECT COURSE.COURSE_NO, p.DISPLAY_NAME AS 'Course Display Name', p.NAME AS 'Course Name', LOCATION.LOCATION_NAME AS 'Location', CRSE_TYPE.CRT_NAME AS 'Faculty' FROM dbo.COURSE INNER JOIN PRODUCT p ON p.PRODUCT_NO=COURSE.PRODUCT_NO INNER JOIN dbo.CRSE_TYPE ON p.CRT_NO = CRSE_TYPE.CRT_NO INNER JOIN dbo.LOCATION ON CRSE_TYPE.LOCATION_NO = LOCATION.LOCATION_NO WHERE COURSE.HRS_WEEK = (SELECT COURSE.HRS_WEEK FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) AND (CAST(CLASS_1_YN AS INT) = (SELECT CAST(COURSE.CLASS_1_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
+							using (var comm = star.NewCommand("SELECT COURSE.COURSE_NO, p.DISPLAY_NAME AS 'Course Display Name', p.NAME AS 'Course Name', LOCATION.LOCATION_NAME AS 'Location', CRSE_TYPE.CRT_NAME AS 'Faculty' FROM dbo.COURSE INNER JOIN PRODUCT p ON p.PRODUCT_NO=COURSE.PRODUCT_NO INNER JOIN dbo.CRSE_TYPE ON p.CRT_NO = CRSE_TYPE.CRT_NO INNER JOIN dbo.LOCATION ON CRSE_TYPE.LOCATION_NO = LOCATION.LOCATION_NO WHERE COURSE.HRS_WEEK = (SELECT COURSE.HRS_WEEK FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) AND " + (Globals.Configuration.__ChangeCourseNameSessionFiltering ? "p.STATUS_NO = 1" : "(CAST(CLASS_1_YN AS INT) = (SELECT CAST(COURSE.CLASS_1_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
 									+ " AND CAST(CLASS_2_YN AS INT) = (SELECT CAST(COURSE.CLASS_2_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
 									+ " AND CAST(CLASS_3_YN AS INT) = (SELECT CAST(COURSE.CLASS_3_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
 									+ " AND CAST(CLASS_4_YN AS INT)= (SELECT CAST(COURSE.CLASS_4_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
 									+ " AND CAST(CLASS_5_YN  AS INT)= (SELECT CAST(COURSE.CLASS_5_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
 									+ " AND CAST(CLASS_6_YN AS INT)= (SELECT CAST(COURSE.CLASS_6_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
 									+ " AND CAST(CLASS_7_YN AS INT) = (SELECT CAST(COURSE.CLASS_7_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo) "
-									+ " AND CAST(CLASS_8_YN AS INT) = (SELECT CAST(COURSE.CLASS_8_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo)) AND p.STATUS_NO = 1")) {
+									+ " AND CAST(CLASS_8_YN AS INT) = (SELECT CAST(COURSE.CLASS_8_YN AS INT) FROM dbo.COURSE WHERE COURSE.COURSE_NO = @CourseNo)) AND p.STATUS_NO = 1"))) {
 								comm.Parameters.AddWithValue("@CourseNo", i);
 								Courses = new DataTable();
 								SqlDataAdapter SQLData = new SqlDataAdapter(comm);
@@ -249,9 +249,9 @@ namespace SelnoVel.Stars.Forms {
 			DialogResult result = MessageBox.Show("Big move incoming! Here's the scoop:\n\n1. From " + dateFrom.Value.ToShortDateString() + ", this student will show up under the new course on ALL reports - even the old ones!\n\n2. They'll stay in their current class - if they need to switch, that's a separate adventure.\n\nReady to make the switch?", "Changing Lanes! 🚗", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (result == DialogResult.Yes) {
 				SelectedDate = dateFrom.Value;
-				// The grid is bound to ToDisplay, so a grid row index is also a ToDisplay row
-				// index. Column 0 of that row holds the course number.
-				SelectedCourseNumber = (int)ToDisplay.Rows[dataGridView1.SelectedRows[0].Cells[0].RowIndex][0];
+				// The grid is bound to ToDisplay, so the selected row's bound item is a ToDisplay
+				// row. Column 0 of that row holds the course number.
+				SelectedCourseNumber = (int)((DataRowView)dataGridView1.SelectedRows[0].DataBoundItem)[0];
 				DialogResult = DialogResult.OK;
 				Close();
 			}
