@@ -567,6 +567,8 @@ namespace SelnoVel.Stars.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Globals.Configuration.ClassSessions.PropertyChanged -= ClassSessions_PropertyChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
