@@ -457,7 +457,9 @@ namespace SelnoVel.Stars.Forms
                 case nameof(cOURSECOSTDataGridViewTextBoxColumn):
                 case nameof(cOURSECOSTOTHERDataGridViewTextBoxColumn):
                     // Replaces the "C" cell style format for both cost columns with the unrounded
-                    // currency text.
+                    // currency text. An empty cost is left to the cell style's null value.
+                    if (e.Value == null || e.Value == DBNull.Value)
+                        break;
                     e.Value = ((Decimal) e.Value).ToUnroundedCurrencyString();
                     e.FormattingApplied = true;
                     break;
