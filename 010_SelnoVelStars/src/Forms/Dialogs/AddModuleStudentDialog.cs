@@ -178,7 +178,8 @@ namespace SelnoVel.Stars.Forms.Dialogs
             switch (e.ListChangedType)
             {
                 case ListChangedType.ItemAdded:
-                    AddStudent(e.NewIndex, studentDataTable[e.NewIndex]);
+                    var addedItem = studentBindingSource.List[e.NewIndex];
+                    AddStudent(e.NewIndex, addedItem as P_LIST_ASSIGNABLE_MODULE_STUDRow ?? (P_LIST_ASSIGNABLE_MODULE_STUDRow)((DataRowView)addedItem).Row);
                     break;
                 case ListChangedType.ItemChanged:
                     UpdateStudent(e.NewIndex);
@@ -205,6 +206,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
 
             // Insert
             var student = new ModuleLessonsDraggableStudent(p_LIST_ASSIGNABLE_MODULE_STUDRow);
+            HandleEvents(student);
             draggableStudents.Insert(newIndex, student);
             panelAssignableStudents.Controls.Add(student);
             panelAssignableStudents.Controls.SetChildIndex(student, newIndex);
