@@ -236,7 +236,9 @@ namespace SelnoVel.Stars.Forms.Dialogs
             else if (e.ColumnIndex == colAttach.Index)
             {
                 // The checkbox cell's value is not committed yet when CellContentClick fires, so
-                // the OK state is recomputed after the grid has finished processing the click.
+                // it is committed here and the OK state is recomputed after the grid has finished
+                // processing the click.
+                gridTemplates.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 this.BeginInvoke(new Action(() => UpdateOkButtonState()));
             }
         }
