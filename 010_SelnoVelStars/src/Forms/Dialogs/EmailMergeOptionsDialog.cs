@@ -336,6 +336,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
             else if (e.ColumnIndex == colAttach.Index)
             {
                 // Deferred update for Attach column
+                gridTemplates.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 BeginInvoke(new Action(() => UpdateOkButtonState()));
             }
         }
