@@ -377,15 +377,14 @@ namespace SelnoVel.Stars.Forms.Dialogs {
                         var amountRemaining = row.INVOICE_AMOUNT;
                         // The per-payment amount is the row's share for one interval of the whole
                         // weeks. Example: 1000.00 every 2 weeks over 9 weeks gives 222.23 after
-                        // rounding up. A range of less than a week makes the week count 0, and
-                        // decimal division by zero throws DivideByZeroException.
-                        var singlePaymentAmount = DecimalExtensionMethods.CurrencyRoundUp(amountRemaining * (paymentInterval * 1.0m / numWeeks));
+                        // rounding up. A range of less than a week counts as one week.
+                        var singlePaymentAmount = DecimalExtensionMethods.CurrencyRoundUp(amountRemaining * (paymentInterval * 1.0m / Math.Max(numWeeks, 1)));
 
                         var thisDueDate = earliestStart;
                         var nextDueDate = thisDueDate.AddDays(paymentInterval * 7);
 
                         // Create new instalments over that period
-                        while (nextDueDate < latestEnd) {
+                        while (nextDueDate < endAsSameDow) {
                             amountRemaining -= singlePaymentAmount;
 
                             yield return new EnrolInstallmentInfo {
@@ -520,15 +519,14 @@ namespace SelnoVel.Stars.Forms.Dialogs {
 
                 foreach (var row in _offerInstalmentRows) {
                     var amountRemaining = row.AMOUNT;
-                    // The range must cover at least one whole week, or the division by a zero week
-                    // count throws.
-                    var singlePaymentAmount = DecimalExtensionMethods.CurrencyRoundUp(amountRemaining * (paymentInterval * 1.0m / numWeeks));
+                    // A range of less than one whole week counts as one week.
+                    var singlePaymentAmount = DecimalExtensionMethods.CurrencyRoundUp(amountRemaining * (paymentInterval * 1.0m / Math.Max(numWeeks, 1)));
 
                     var thisDueDate = earliestStart;
                     var nextDueDate = thisDueDate.AddDays(paymentInterval * 7);
 
                     // Create new instalments over that period
-                    while (nextDueDate < latestEnd) {
+                    while (nextDueDate < endAsSameDow) {
                         amountRemaining -= singlePaymentAmount;
 
                         yield return new OfferInstallmentInfo {
@@ -662,14 +660,14 @@ namespace SelnoVel.Stars.Forms.Dialogs {
                     var numWeeks = (endAsSameDow - earliestStart).Days / 7;
 
                     var amountRemaining = _totalAmount;
-                    // Throws DivideByZeroException if the range covers less than one whole week.
-                    var singlePaymentAmount = DecimalExtensionMethods.CurrencyRoundUp(amountRemaining * (paymentInterval * 1.0m / numWeeks));
+                    // A range of less than one whole week counts as one week.
+                    var singlePaymentAmount = DecimalExtensionMethods.CurrencyRoundUp(amountRemaining * (paymentInterval * 1.0m / Math.Max(numWeeks, 1)));
 
                     var thisDueDate = earliestStart;
                     var nextDueDate = thisDueDate.AddDays(paymentInterval * 7);
 
                     // Create new instalments over that period
-                    while (nextDueDate < latestEnd) {
+                    while (nextDueDate < endAsSameDow) {
                         amountRemaining -= singlePaymentAmount;
 
                         yield return new InstallmentInfo {
@@ -808,7 +806,7 @@ namespace SelnoVel.Stars.Forms.Dialogs {
         private bool HasErrors() {
             if (!_usingDistributeInterface) {
                 // No negative or zero amounts allowed
-                if (_newFeesControls.Any(f => f.Amount <= 0) || _firstNewEntry.Amount == 0) return true;
+                if (_newFeesControls.Any(f => f.Amount <= 0) || _firstNewEntry.Amount <= 0) return true;
 
                 // Don't allow duplicate due dates
                 if (_newFeesControls.Any(f => f.DueDate == _firstNewEntry.DueDate || _newFeesControls.Where(g => g != f).Any(g => g.DueDate == f.DueDate))) return true;
@@ -915,6 +913,7 @@ namespace SelnoVel.Stars.Forms.Dialogs {
 
         private void linkBackToManual_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             GoBackToDefaultInterface();
+            CheckOkButton();
         }
     }
 }
