@@ -652,7 +652,10 @@ namespace SelnoVel.Stars.Forms.Dialogs
                         // Editing an existing class gives at least one teacher row, and its
                         // LANG_CLASS_NO replaces the MAX+1 guess set by AddClassToMoodle. With no
                         // rows, the indexer throws and the catch falls back to MAX+1 again.
-                        LANG_CLASS_NO = lANG_CLASS_TEACHERDataTable[0].LANG_CLASS_NO;
+                        var firstTeacherRow = lANG_CLASS_TEACHERDataTable[0];
+                        LANG_CLASS_NO = firstTeacherRow.RowState == DataRowState.Deleted
+                            ? firstTeacherRow.Field<int>(lANG_CLASS_TEACHERDataTable.LANG_CLASS_NOColumn, DataRowVersion.Original)
+                            : firstTeacherRow.LANG_CLASS_NO;
                     }
                     catch
                     {
