@@ -49,8 +49,28 @@ namespace SelnoVel.Stars.Forms.Dialogs
             _dataLoadHelper.ShowWarningIfNeeded();
         }
 
+        private static bool HasInvalidTime(DataRow row)
+        {
+            if (row.RowState == DataRowState.Deleted)
+                return false;
+            foreach (var column in new[] { "FromTime", "ToTime" })
+            {
+                var value = row[column];
+                if (value is DBNull || (value is TimeSpan && ((TimeSpan)value).TotalHours > 24))
+                    return true;
+            }
+            return false;
+        }
+
         private void OkButton_Click(object sender, EventArgs e)
         {
+            // Empty times and times above 24 hours must be corrected before anything is saved.
+            if (moduleCourseSessions.ModuleSession_Times.Rows.Cast<DataRow>().Any(HasInvalidTime))
+            {
+                MessageBox.Show(this, "Please correct the session times before saving.", Text);
+                return;
+            }
+
             using (var queriesTableAdapter =
                 new QueriesTableAdapter().NoTimeout())
             {
