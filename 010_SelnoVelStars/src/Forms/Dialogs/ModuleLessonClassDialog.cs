@@ -586,7 +586,9 @@ namespace SelnoVel.Stars.Forms.Dialogs
             // Grid rows with no bound DataRowView make the cast fail here; formatting is skipped
             // for them.
             try {
-                row =(ModuleClasses.P_LIST_MODULE_STUDENTS_BY_CLASSRow) ((DataRowView) dataGridStudents.Rows[e.RowIndex].DataBoundItem).Row;
+                object boundItem = dataGridStudents.Rows[e.RowIndex].DataBoundItem;
+                if (boundItem == null) return;
+                row =(ModuleClasses.P_LIST_MODULE_STUDENTS_BY_CLASSRow) ((DataRowView) boundItem).Row;
             } catch (IndexOutOfRangeException) {
                 return;
             }
