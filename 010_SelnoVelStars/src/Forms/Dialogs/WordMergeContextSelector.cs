@@ -123,12 +123,15 @@ namespace SelnoVel.Stars.Forms.Dialogs
             Transfers = transfers;
 
             // Show/hide panels based on what's needed and available
-            panelEnrollment.Visible = showEnrollments && _enrollments.Count > 0;
-            panelHomestay.Visible = showHomestays && _homestays.Count > 0;
-            panelTransfer.Visible = showTransfers && _transfers.Count > 0;
+            _enrollmentShown = showEnrollments && _enrollments.Count > 0;
+            _homestayShown = showHomestays && _homestays.Count > 0;
+            _transferShown = showTransfers && _transfers.Count > 0;
+            panelEnrollment.Visible = _enrollmentShown;
+            panelHomestay.Visible = _homestayShown;
+            panelTransfer.Visible = _transferShown;
 
             // Set data source and default selection
-            if (panelEnrollment.Visible)
+            if (_enrollmentShown)
             {
                 // Clearing DataSource first forces a rebind when the same list instance is
                 // assigned again. Otherwise the combo would keep showing the old items.
@@ -141,7 +144,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
                     comboEnrollment.SelectedIndex = 0;
             }
 
-            if (panelHomestay.Visible)
+            if (_homestayShown)
             {
                 comboHomestay.DataSource = null;
                 comboHomestay.DataSource = _homestays;
@@ -150,7 +153,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
                     comboHomestay.SelectedIndex = 0;
             }
 
-            if (panelTransfer.Visible)
+            if (_transferShown)
             {
                 comboTransfer.DataSource = null;
                 comboTransfer.DataSource = _transfers;
@@ -168,6 +171,12 @@ namespace SelnoVel.Stars.Forms.Dialogs
         private List<MergeContextItem> _homestays = new List<MergeContextItem>();
 
         private List<MergeContextItem> _transfers = new List<MergeContextItem>();
+
+        private bool _enrollmentShown;
+
+        private bool _homestayShown;
+
+        private bool _transferShown;
 
         private void UpdateEnrollmentVisibility()
         {
@@ -195,11 +204,11 @@ namespace SelnoVel.Stars.Forms.Dialogs
             int panelHeight = 60;
             int visiblePanels = 0;
 
-            if (panelEnrollment.Visible)
+            if (_enrollmentShown)
                 visiblePanels++;
-            if (panelHomestay.Visible)
+            if (_homestayShown)
                 visiblePanels++;
-            if (panelTransfer.Visible)
+            if (_transferShown)
                 visiblePanels++;
 
             // This sets the outer Height, not the ClientSize, so the window border counts against
@@ -210,17 +219,17 @@ namespace SelnoVel.Stars.Forms.Dialogs
             int topOffset = 10;
             // Panels are placed 60 apart while each one is 50 tall, which leaves a 10-pixel gap
             // between them. A hidden panel keeps its old Top.
-            if (panelEnrollment.Visible)
+            if (_enrollmentShown)
             {
                 panelEnrollment.Top = topOffset;
                 topOffset += panelHeight;
             }
-            if (panelHomestay.Visible)
+            if (_homestayShown)
             {
                 panelHomestay.Top = topOffset;
                 topOffset += panelHeight;
             }
-            if (panelTransfer.Visible)
+            if (_transferShown)
             {
                 panelTransfer.Top = topOffset;
             }
