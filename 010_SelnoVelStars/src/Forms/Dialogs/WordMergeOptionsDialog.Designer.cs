@@ -261,7 +261,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
             this.listTemplates.Location = new System.Drawing.Point(16, 68);
             this.listTemplates.Name = "listTemplates";
             this.listTemplates.Size = new System.Drawing.Size(360, 164);
-            this.listTemplates.Sorted = true;
+            this.listTemplates.Sorted = false;
             this.listTemplates.TabIndex = 3;
             this.listTemplates.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.listTemplates_ItemCheck);
             this.listTemplates.DoubleClick += new System.EventHandler(this.listTemplates_DoubleClick);
