@@ -119,6 +119,14 @@ namespace SelnoVel.Stars.Forms
             progressCalculating.Style = ProgressBarStyle.Continuous;
             progressCalculating.Value = progressCalculating.Maximum;
 
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                CalculatingPagePanel.Visible = false;
+                StartPagePanel.Visible = true;
+                return;
+            }
+
             #region No Drawdowns
             if (!drawdowns.P_LIST_NEW_DRAWDOWNABLES.Any())
             {
@@ -196,6 +204,14 @@ namespace SelnoVel.Stars.Forms
         {
             progressSaving.Value = progressSaving.Maximum;
 
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SavingPagePanel.Visible = false;
+                CalculatedDetailPagePanel.Visible = true;
+                return;
+            }
+
             ShowDrawdownReport(drawdownId);
             // The report window takes this form's MdiParent, so it stays open after this form
             // closes.
@@ -219,10 +235,10 @@ namespace SelnoVel.Stars.Forms
         {
             StartPagePanel.Visible = false;
             CalculatingPagePanel.Visible = true;
-            // A DBNull value is the "(All)" entry or no selection. It becomes a null parameter,
+            // A DBNull or null value is the "(All)" entry or no selection. It becomes a null parameter,
             // meaning no filter on location or faculty.
             locationNo = comboLocation.SelectedValue is DBNull ? (int?)null : (int)comboLocation.SelectedValue;
-            crtNo = comboFaculty.SelectedValue is DBNull ? (int?)null : (int)comboFaculty.SelectedValue;
+            crtNo = comboFaculty.SelectedValue == null || comboFaculty.SelectedValue is DBNull ? (int?)null : (int)comboFaculty.SelectedValue;
 
             DoCalculateAsync();
         }
