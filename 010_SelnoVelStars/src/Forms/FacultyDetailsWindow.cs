@@ -280,7 +280,7 @@ namespace SelnoVel.Stars.Forms {
             editing = false;
             ActionsGroup.RemoveItem("Cancel");
             ActionsGroup.RemoveItem("Save");
-            ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Modify));
+            if (Globals.HasPermission(Permissions.UtilitiesFacultiesModify)) ActionsGroup.AddItem(new ActionButton(ActionButtonStyle.Modify));
 
             // Pending picks are cleared on both save and cancel, so cancelled picks are never
             // uploaded later.
@@ -394,9 +394,9 @@ namespace SelnoVel.Stars.Forms {
                         "Unsaved Goodies! 🎁", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                     switch (answer) {
                         case DialogResult.Yes:
-                            // Saving here skips the template upload and blob handling that EndEdit
-                            // does. Only the dataset update runs.
-                            UpdateDataSet();
+                            // Saving here goes through EndEdit, so the template upload and blob
+                            // handling run as they do for Save.
+                            EndEdit(true);
                             break;
                         case DialogResult.No:
                             RollbackDataSet();
