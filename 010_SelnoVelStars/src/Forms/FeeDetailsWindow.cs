@@ -601,6 +601,9 @@ namespace SelnoVel.Stars.Forms {
         }
 
         private void UpdateDataSet() {
+            // Tax checkbox state lives only in the combo until it is copied into the table, so an
+            // existing fee has it copied before HasChanges is asked.
+            if (_productNo.HasValue) SaveTaxCodeCheckedValues();
             // The rules editor keeps its own change flag, so a change made only to the rules still
             // triggers a save even when the DataSet reports nothing pending.
             if (feeDetail.HasChanges() || _feeRulesEditorViewModel.HasChanges) {
