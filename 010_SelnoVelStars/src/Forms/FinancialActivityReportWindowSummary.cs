@@ -341,7 +341,7 @@ namespace SelnoVel.Stars.Forms
             List<decimal> result;
             bool haveMore = false;
             int i = 0;
-            int k = 0;
+            int k = -1;
             for (int index = 0; index < ct.Rows.Count; index++)
             {
                 DataRow ctR = dtC.NewRow();
@@ -421,9 +421,8 @@ namespace SelnoVel.Stars.Forms
                     }
                 }
                 // With no single match, every debit for the enrolment is gathered, and findSum
-                // checks whether some subset adds up to the group total. selCr and invNo end on
-                // the last matching debit. invNo is replaced rather than appended, so it holds
-                // only that one invoice number.
+                // checks whether some subset adds up to the group total. selCr ends on the last
+                // matching debit, and invNo collects each distinct invoice number followed by "/".
                 if (!added)
                 {
 
@@ -439,7 +438,7 @@ namespace SelnoVel.Stars.Forms
                             selCr = z;
                             if (!invNo.Contains(dt.Rows[z][10].ToString()))
                             {
-                                invNo = dt.Rows[z][10].ToString() + "/";
+                                invNo += dt.Rows[z][10].ToString() + "/";
                             }
                         }
                     }
@@ -471,11 +470,12 @@ namespace SelnoVel.Stars.Forms
                     }
                     else haveMore = true;
                 }
-                // Retries against this credit's own amount instead of the total. result keeps the
-                // amounts from the first pass, so every debit appears twice in the list. If this
+                // Retries against this credit's own amount instead of the total. result is cleared
+                // first, so every debit appears once in the list. If this
                 // also fails, no row is added for the credit and it is left out of the export.
                 if (!added & haveMore)
                 {
+                    result.Clear();
                     for (int z = 0; z < dt.Rows.Count; z++)
                     {
                         if (ct.Rows[index][7].ToString() == dt.Rows[z][0].ToString()
