@@ -421,6 +421,9 @@ namespace SelnoVel.Stars.Forms
 		}
 		private void EnableButtons()
 		{
+			GoButton.Enabled = true;
+			PrintButton.Enabled = true;
+			PDFButton.Enabled = true;
 			ExcelButton.Enabled = true;
 		}
 
