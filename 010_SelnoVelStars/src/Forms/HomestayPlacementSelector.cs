@@ -158,8 +158,9 @@ namespace SelnoVel.Stars.Forms
             {
                 // Unlike the homestay path, a family that is not found sets no error message, and
                 // the popup still preselects the stored FAMILY_NO.
-                selectedFamily = homestayPlacement.P_LIST_AVAILABLE_HOMESTAY_FAM.FindByFAMILY_NO(tourRow.FAMILY_NO);
-                providerPopupContent.SelectedFamily = tourRow.FAMILY_NO;
+                var familyNo = tourRow.FAMILY_NO;
+                selectedFamily = homestayPlacement.P_LIST_AVAILABLE_HOMESTAY_FAM.FindByFAMILY_NO(familyNo);
+                providerPopupContent.SelectedFamily = familyNo;
                 if (!tourRow.IsFAM_BED_NONull())
                     selectedBed = homestayPlacement.P_LIST_AVAILABLE_BEDS_FOR_FAM.FindByFAM_BED_NO(tourRow.FAM_BED_NO);
             }
