@@ -287,14 +287,14 @@ namespace SelnoVel.Stars.Forms
             // Parameters are set after the fill so that they match the data just loaded. They are
             // passed as strings, and the dates use the current culture, so the report must parse
             // them with the same culture.
-            this.ReportView.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter[] {
+            this.Invoke((MethodInvoker)(() => this.ReportView.LocalReport.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter[] {
                 new Microsoft.Reporting.WinForms.ReportParameter("FromDate", args.startDate.ToString(CultureInfo.CurrentCulture)),
                 new Microsoft.Reporting.WinForms.ReportParameter("ToDate", args.endDate.ToString(CultureInfo.CurrentCulture)),
                 new Microsoft.Reporting.WinForms.ReportParameter("HideHomestayNotes", args.HideHomestayNotes.ToString()),
                 new Microsoft.Reporting.WinForms.ReportParameter("HideAirport", args.HideAirport.ToString()),
                 new Microsoft.Reporting.WinForms.ReportParameter("DateOption", args.homestaySearchOption.ToString()),
                 new Microsoft.Reporting.WinForms.ReportParameter("HideBlankAddress", args.HideBlankAddress.ToString())
-            });
+            })));
         }
 
         private void ShowProcessingAnimation(bool UseReportArea)
