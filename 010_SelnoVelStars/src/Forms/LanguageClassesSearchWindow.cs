@@ -294,7 +294,7 @@ namespace SelnoVel.Stars.Forms
 								adapter.FillBySearchCriteria(
 									dataTable,
 									null, null, null, null,
-									(int)comboLocation.SelectedValue, 
+									comboLocation.SelectedValue is DBNull ? GetLocationForLangClass(row.CLASS_NO) : (int)comboLocation.SelectedValue, 
 									LanguageEnrolmentSearchDateOption.Current, searchedDateTime, searchedDateTime,
 									null, row.SESSION_NO, row.CLASS_NO, null, null,"");
 								// A student enrolled in several selected classes is handled once
@@ -533,8 +533,10 @@ namespace SelnoVel.Stars.Forms
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				ErrorLog.DumpException(ex, "Standard Class Search, Remove Class from Moodle");
+				MessageBox.Show(this, "The classes could not all be removed from Moodle.\n\n" + ex.Message, "Moodle Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 			}
 		}
@@ -622,8 +624,10 @@ namespace SelnoVel.Stars.Forms
 					string response1 = RestCall("core_group_create_groups", postData1, out status);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				ErrorLog.DumpException(ex, "Standard Class Search, Add Class To Moodle");
+				MessageBox.Show(this, "The classes could not all be added to Moodle.\n\n" + ex.Message, "Moodle Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 			}
 		}
@@ -738,7 +742,7 @@ namespace SelnoVel.Stars.Forms
 				int? LEVEL_NO = listRow.IsLEVEL_NONull() ? (int?)null : listRow.LEVEL_NO;
 				int? ROOM_NO = listRow.IsROOM_NONull() ? (int?)null : listRow.ROOM_NO;
 				short sessionNo = (short)listRow.SESSION_NO;
-				int locationNo = (int)comboLocation.SelectedValue;
+				int locationNo = comboLocation.SelectedValue is DBNull ? GetLocationForLangClass(classNo) : (int)comboLocation.SelectedValue;
 				DateTime applyDate = searchedDateTime;
 
 				ModifyClass(classNo, className, LEVEL_NO, ROOM_NO, sessionNo, locationNo, applyDate, listRow);
@@ -1145,7 +1149,7 @@ namespace SelnoVel.Stars.Forms
 				{
 					// The average counts only classes that have students. For example, 30 students
 					// across 3 occupied classes plus 1 empty class gives 10.0, not 7.5.
-					int count = langClasses.P_LIST_LANG_CLASSES_NEW.Count(x => x.STUD_COUNT > 0);
+					int count = langClasses.P_LIST_LANG_CLASSES_NEW.Count(x => x.RowState != DataRowState.Deleted && x.STUD_COUNT > 0);
 					double avg = (double)studCount / (double)count;
 					labelString = "Class Average: " + avg.ToString("0.0#") + Util.SmartPlural(avg, " Student");
 					if(StatusClassAvg == null)
