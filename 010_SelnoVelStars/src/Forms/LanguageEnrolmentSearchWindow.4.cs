@@ -171,13 +171,13 @@ namespace SelnoVel.Stars.Forms
 
                 //Check If Student Exists
                 Boolean userExistance = CheckForExistance1(dataRow.STUD_NO_TEXT);
-                //If so, delete the student in moodle
+                //If so, suspend the student in moodle
                 if (userExistance == true)
                 {
                     // userIDMoodle was set by the CheckForExistance1 call above for this same row.
-                    // The user is only removed when that lookup found a match.
-                    rest = String.Format("userids[0]={0}", userIDMoodle);
-                    RestCall("core_user_delete_users", rest, out code);
+                    // The user is only suspended when that lookup found a match.
+                    rest = String.Format("users[0][id]={0}&users[0][suspended]=1", userIDMoodle);
+                    RestCall("core_user_update_users", rest, out code);
                 }
             }
         }
@@ -264,7 +264,7 @@ namespace SelnoVel.Stars.Forms
         public async Task ProcessAllMoodleJobsInBackground(Task[] MoodleJobs, int TaskCount)
         {
             label5.Text = "Background tasks in progress";
-            for (int i = 0; i <= TaskCount; i++)
+            for (int i = 0; i < TaskCount; i++)
             {
                 // The count shown is the number of jobs finished before job i starts.
                 label5.Text = String.Format("Background tasks in progress - {0} of {1} completed", i.ToString(), TaskCount.ToString());
