@@ -193,8 +193,9 @@ namespace SelnoVel.Stars.Forms
                         MessageBox.Show("Changes has been scheduled to selected enrolments and will be applied at " + selectedDate.ToShortDateString());
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, "The changes could not be completed for all selected enrolments: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
