@@ -310,7 +310,7 @@ namespace SelnoVel.Stars.Forms
             switch (e.ListChangedType)
             {
                 case ListChangedType.ItemAdded:
-                    AddStudent(e.NewIndex, moduleClassesDataSet.P_LIST_ASSIGNABLE_MODULE_STUD[e.NewIndex]);
+                    AddStudent(e.NewIndex, (DataSets.ModuleClasses.P_LIST_ASSIGNABLE_MODULE_STUDRow)((DataRowView)p_LIST_ASSIGNABLE_MODULE_STUDBindingSource[e.NewIndex]).Row);
                     break;
                 case ListChangedType.ItemChanged:
                     UpdateStudent(e.NewIndex);
@@ -405,9 +405,10 @@ namespace SelnoVel.Stars.Forms
 
             ModuleLessonsDraggableStudent dstu = new ModuleLessonsDraggableStudent(p_LIST_ASSIGNABLE_MODULE_STUDRow);
             draggableStudents.Insert(newIndex, dstu);
+            HandleEvents(dstu);
             // Controls.Add appends at the end, so SetChildIndex moves the new control to the row's
-            // list position. This keeps panel order in step with draggableStudents. Unlike the
-            // rebuild, no drag or double-click handlers are attached here.
+            // list position. This keeps panel order in step with draggableStudents. As in the
+            // rebuild, drag and double-click handlers are attached here.
             panelAssignableStudents.Controls.Add(dstu);
             panelAssignableStudents.Controls.SetChildIndex(dstu, newIndex);
             panelAssignableStudents.ResumeLayout();
@@ -790,7 +791,7 @@ namespace SelnoVel.Stars.Forms
                             // Rows are compared by their original slot date where one exists, and
                             // only those after this lesson are matched. This lesson is removed
                             // separately below.
-                            var futureRows = moduleClassesDataSet.P_LIST_MODULE_CLASSES_BY_DAY.Where(r => (r.IsEXCEPTION_FOR_DATENull() ? r.CLASS_DATE : r.EXCEPTION_FOR_DATE) > row.CLASS_DATE).ToList();
+                            var futureRows = moduleClassesDataSet.P_LIST_MODULE_CLASSES_BY_DAY.Where(r => r.MODULE_LESSON_ID == row.MODULE_LESSON_ID && (r.IsEXCEPTION_FOR_DATENull() ? r.CLASS_DATE : r.EXCEPTION_FOR_DATE) > row.CLASS_DATE).ToList();
                             calendar1.Items.RemoveAll(x => x.Tag is DataSets.ModuleClasses.P_LIST_MODULE_CLASSES_BY_DAYRow && futureRows.Contains((DataSets.ModuleClasses.P_LIST_MODULE_CLASSES_BY_DAYRow)x.Tag));
                             futureRows.ForEach(x => moduleClassesDataSet.P_LIST_MODULE_CLASSES_BY_DAY.RemoveP_LIST_MODULE_CLASSES_BY_DAYRow(x));
 
@@ -906,18 +907,16 @@ namespace SelnoVel.Stars.Forms
                                     // A declined overbooking skips only this student's date
                                     // change. The attendance block below still runs for the same
                                     // student.
-                                    if (!DoAddStudentCapacityCheck(
+                                    if (DoAddStudentCapacityCheck(
                                             row.MODULE_LESSON_ID,
                                             modifiedStudent.ENROL_NO,
                                             modifiedStudent.ASSIGN_START,
                                             modifiedStudent.IsASSIGN_ENDNull() ? (DateTime?)null : modifiedStudent.ASSIGN_END,
                                             string.Format("{0} {1}", modifiedStudent.FNAME, modifiedStudent.LNAME)))
                                     {
-                                        continue;
+                                        q.P_UPDATE_MODULE_STUDENT(row.MODULE_LESSON_ID, modifiedStudent.ENROL_NO, modifiedStudent.OldASSIGN_START, modifiedStudent.ASSIGN_START,
+                                            modifiedStudent.IsASSIGN_ENDNull() ? (DateTime?)null : modifiedStudent.ASSIGN_END);
                                     }
-
-                                    q.P_UPDATE_MODULE_STUDENT(row.MODULE_LESSON_ID, modifiedStudent.ENROL_NO, modifiedStudent.OldASSIGN_START, modifiedStudent.ASSIGN_START,
-                                        modifiedStudent.IsASSIGN_ENDNull() ? (DateTime?)null : modifiedStudent.ASSIGN_END);
 
                                 }
 
@@ -1018,9 +1017,14 @@ namespace SelnoVel.Stars.Forms
                                 row.TEACHER_NO = dialog.Teacher.Value;
                                 row.TEACHER_CODE = teacher.TEACHER_CODE;
                             }
+                            else
+                            {
+                                row.SetTEACHER_NONull();
+                                row.SetTEACHER_CODENull();
+                            }
                             // The item is refreshed from the row, so clearing the teacher in the
-                            // dialog keeps the old code here.
-                            calendarItem.Teacher = row.TEACHER_CODE;
+                            // dialog clears the code here too.
+                            calendarItem.Teacher = row.IsTEACHER_CODENull() ? null : row.TEACHER_CODE;
                         }
                         else if (recurrencePattern == RecurrencePattern.NotRecurring)
                         {
@@ -1186,6 +1190,12 @@ namespace SelnoVel.Stars.Forms
                                         row.TEACHER_NO = dialog.Teacher.Value;
                                         row.TEACHER_CODE = teacher.TEACHER_CODE;
                                     }
+                                    else
+                                    {
+                                        row.SetTEACHER_NONull();
+                                        row.SetTEACHER_CODENull();
+                                    }
+                                    calendarItem.Teacher = row.IsTEACHER_CODENull() ? null : row.TEACHER_CODE;
                                     break;
                             }
                         }
@@ -1391,7 +1401,7 @@ namespace SelnoVel.Stars.Forms
                 DateTime startDate, endDate;
 
                 // Align the start of the view with the class's day of the week
-                startDate = calendar1.ViewStart.AddDays(Math.Abs(calendar1.ViewStart.DayOfWeek - dialog.Date.DayOfWeek));
+                startDate = calendar1.ViewStart.AddDays(((int)dialog.Date.DayOfWeek - (int)calendar1.ViewStart.DayOfWeek + 7) % 7);
                 endDate = calendar1.ViewEnd;
 
                 // The first recurrence is a week after the class's own date
