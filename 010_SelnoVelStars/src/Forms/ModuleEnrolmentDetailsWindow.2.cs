@@ -90,11 +90,11 @@ namespace SelnoVel.Stars.Forms
                 case "cREDITDataGridViewTextBoxColumn":
                     // Null cells are skipped by Sum. For example, 10, null and 5 show as 15 in the
                     // current culture's currency format.
-                    var sum = e.groupedRows.Sum(row => (decimal?)row.Cells[e.colIndex].Value);
+                    var sum = e.groupedRows.Sum(row => row.Cells[e.colIndex].Value as decimal?);
                     e.DisplayValue = sum.HasValue ? sum.Value.ToString("c") : "";
                     break;
                 case "TransactionTaxAmountColumn":
-                    var taxSum = e.groupedRows.Sum(row => (decimal?)row.Cells[e.colIndex].Value);
+                    var taxSum = e.groupedRows.Sum(row => row.Cells[e.colIndex].Value as decimal?);
                     if (taxSum.HasValue)
                         e.DisplayValue = taxSum.Value.ToString("c");
                     else
