@@ -20,7 +20,7 @@ namespace SelnoVel.Stars.Forms
 
         private void changeDueDateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (splitFeeToolStripMenuItem.Tag is DataSets.LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLRow)
+            if (changeDueDateToolStripMenuItem.Tag is DataSets.LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLRow)
             {
                 DataSets.LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLRow invoiceInstalment =
                     (DataSets.LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLRow) changeDueDateToolStripMenuItem.Tag;
