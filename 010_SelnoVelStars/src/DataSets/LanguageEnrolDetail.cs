@@ -367,11 +367,14 @@ namespace SelnoVel.Stars.DataSets
                 Column("FNAME", typeof(string));
                 Column("MNAME", typeof(string));
                 Column("LNAME", typeof(string));
+                Column("EMAIL", typeof(string));
                 Column("COURSE_NO", typeof(int));
                 Column("COURSE_NAME", typeof(string));
                 Column("CLASS_TYPE_NO", typeof(int));
                 Column("LOCATION_NO", typeof(int));
                 Column("AGENT_NO", typeof(int));
+                Column("AGENT_NAME", typeof(string));
+                Column("AGENT_EMAIL", typeof(string));
                 Column("AGENT_EMP_NO", typeof(int));
                 Column("ST_DATE", typeof(DateTime));
                 Column("END_DATE", typeof(DateTime));
@@ -443,12 +446,15 @@ namespace SelnoVel.Stars.DataSets
             public string FNAME { get => GetValue<string>("FNAME"); set => this["FNAME"] = value; }
             public string MNAME { get => GetValue<string>("MNAME"); set => this["MNAME"] = value; }
             public string LNAME { get => GetValue<string>("LNAME"); set => this["LNAME"] = value; }
+            public string EMAIL { get => GetValue<string>("EMAIL"); set => this["EMAIL"] = value; }
             public int COURSE_NO { get => GetValue<int>("COURSE_NO"); set => this["COURSE_NO"] = value; }
             public string COURSE_NAME { get => GetValue<string>("COURSE_NAME"); set => this["COURSE_NAME"] = value; }
             public int CLASS_TYPE_NO { get => GetValue<int>("CLASS_TYPE_NO"); set => this["CLASS_TYPE_NO"] = value; }
             public int LOCATION_NO { get => GetValue<int>("LOCATION_NO"); set => this["LOCATION_NO"] = value; }
             public int AGENT_NO { get => GetValue<int>("AGENT_NO"); set => this["AGENT_NO"] = value; }
             public int AGENT_EMP_NO { get => GetValue<int>("AGENT_EMP_NO"); set => this["AGENT_EMP_NO"] = value; }
+            public string AGENT_NAME { get => GetValue<string>("AGENT_NAME"); set => this["AGENT_NAME"] = value; }
+            public string AGENT_EMAIL { get => GetValue<string>("AGENT_EMAIL"); set => this["AGENT_EMAIL"] = value; }
             public DateTime ST_DATE { get => GetValue<DateTime>("ST_DATE"); set => this["ST_DATE"] = value; }
             public DateTime END_DATE { get => GetValue<DateTime>("END_DATE"); set => this["END_DATE"] = value; }
             public int CRSE_LEN { get => GetValue<int>("CRSE_LEN"); set => this["CRSE_LEN"] = value; }
@@ -1033,7 +1039,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
     {
         protected override SqlCommand[] InitCommandCollection() => new[]
         {
-            Text("SELECT ENROL_NO, STUD_NO, STUD_NO_TEXT, FNAME, MNAME, LNAME, COURSE_NO, COURSE_NAME, CLASS_TYPE_NO, LOCATION_NO, AGENT_NO, AGENT_EMP_NO, ST_DATE, END_DATE, CRSE_LEN, MODULE_COUNT, STATUS_NO, CUSTOM_1, CUSTOM_2, CUSTOM_3, CUSTOM_4, CUSTOM_5, CUSTOM_6, CUSTOM_7, CUSTOM_8, CUSTOM_9, CUSTOM_10, AVETMISS_FUNDING_SOURCE, AVETMISS_STUDY_REASON, AVETMISS_YEAR_COMPLETED, AVETMISS_SPECIFICFUNDINGIDENTIFIER, BOOKING_DATE, WHO_DATE FROM MODULE_ENROL_DETAIL WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int)),
+            Text("SELECT ENROL_NO, STUD_NO, STUD_NO_TEXT, FNAME, MNAME, LNAME, EMAIL, COURSE_NO, COURSE_NAME, CLASS_TYPE_NO, LOCATION_NO, AGENT_NO, AGENT_EMP_NO, AGENT_NAME, AGENT_EMAIL, ST_DATE, END_DATE, CRSE_LEN, MODULE_COUNT, STATUS_NO, CUSTOM_1, CUSTOM_2, CUSTOM_3, CUSTOM_4, CUSTOM_5, CUSTOM_6, CUSTOM_7, CUSTOM_8, CUSTOM_9, CUSTOM_10, AVETMISS_FUNDING_SOURCE, AVETMISS_STUDY_REASON, AVETMISS_YEAR_COMPLETED, AVETMISS_SPECIFICFUNDINGIDENTIFIER, BOOKING_DATE, WHO_DATE FROM MODULE_ENROL_DETAIL WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_MODULE_ENROL", P("@ENROL_NO", SqlDbType.Int), P("@ARVD", SqlDbType.Bit), P("@NOTES", SqlDbType.NVarChar), P("@CLASS_TYPE_NO", SqlDbType.Int), P("@SESSION_1_CLASS", SqlDbType.Int), P("@SESSION_2_CLASS", SqlDbType.Int), P("@SESSION_3_CLASS", SqlDbType.Int), P("@SESSION_4_CLASS", SqlDbType.Int), P("@SESSION_5_CLASS", SqlDbType.Int), P("@SESSION_6_CLASS", SqlDbType.Int), P("@SESSION_7_CLASS", SqlDbType.Int), P("@SESSION_8_CLASS", SqlDbType.Int), P("@AWARDED", SqlDbType.Bit), P("@FORM_SIGNED", SqlDbType.Bit), P("@CUSTOM_1", SqlDbType.NVarChar), P("@CUSTOM_2", SqlDbType.NVarChar), P("@CUSTOM_3", SqlDbType.NVarChar), P("@CUSTOM_4", SqlDbType.NVarChar), P("@CUSTOM_5", SqlDbType.NVarChar), P("@CUSTOM_6", SqlDbType.NVarChar), P("@CUSTOM_7", SqlDbType.NVarChar), P("@CUSTOM_8", SqlDbType.NVarChar), P("@CUSTOM_9", SqlDbType.NVarChar), P("@CUSTOM_10", SqlDbType.NVarChar), P("@AVETMISS_FUNDING_SOURCE", SqlDbType.SmallInt), P("@AVETMISS_STUDY_REASON", SqlDbType.SmallInt), P("@AVETMISS_YEAR_COMPLETED", SqlDbType.SmallInt), P("@AVETMISS_SPECIFICFUNDINGIDENTIFIER", SqlDbType.NVarChar), P("@AGENT_EMP_NO", SqlDbType.Int)),
         };
 

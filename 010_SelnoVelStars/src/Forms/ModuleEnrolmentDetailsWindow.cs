@@ -409,7 +409,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			// This assumes the detail table holds at least one row after Populate. If it is empty,
 			// indexing [0] throws before any dialog is shown.
-			LanguageEnrolDetail.LANGUAGE_ENROL_DETAILRow row = languageEnrolDetail.LANGUAGE_ENROL_DETAIL[0];
+			LanguageEnrolDetail.MODULE_ENROL_DETAILRow row = languageEnrolDetail.MODULE_ENROL_DETAIL[0];
 
 			EmailTarget target = EmailTarget.Agent;
 
