@@ -620,7 +620,7 @@ namespace SelnoVel.Stars.Forms
                             offerItemRow.SetAGENT_COMMISSION_NONull();
                         }
                     }
-                    else
+                    if(!commissionRow.IsTAX_OPTIONNull())
                     {
                         foreach(var tax in _taxInfo)
                         {
