@@ -222,7 +222,10 @@ namespace SelnoVel.Stars.Forms
                         case SelnoVel.Stars.Forms.Dialogs.ABAProviderErrorDialogResult.Exclude:
                             // Exclude this provider and continue.
                             foreach (var row in grouping.Group)
+                            {
+                                queriesTableAdapter.P_UNLOCK_HOMESTAY_PAYMENT(row.Row.HOMESTAY_PAY_NO, Globals.SessionToken);
                                 row.Row.Pay = 0;
+                            }
                             continue;
                         case SelnoVel.Stars.Forms.Dialogs.ABAProviderErrorDialogResult.GoBack:
                             // Get it if it's already open.
