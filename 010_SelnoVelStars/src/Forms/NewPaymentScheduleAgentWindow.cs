@@ -204,9 +204,9 @@ namespace SelnoVel.Stars.Forms
 
             var descriptiveRecord = AbaFileHelper.CreateDescriptiveRecord(Globals.Configuration.ABAFileInfo.EntryDescCommission, datePost.Value.Date);
 
-            // Only ticked (Pay == 1) direct-deposit lines go to the bank file. Partial amounts
-            // (Pay 2) are left out even though DoSave records them.
-            var detailRecords = newPaymentSchedule.AgentFees.Where(row => row.Pay == 1)
+            // Every direct-deposit line with an amount to pay goes to the bank file, including
+            // partial amounts (Pay 2), matching the lines DoSave records.
+            var detailRecords = newPaymentSchedule.AgentFees.Where(row => row.Amount > 0)
                                 .Where(row => row.PAYMENT_TYPE == (int) AgentPaymentType.DirectDeposit)
                                 .Select(row => new {row, longRefNo = $"S#{row.STUD_NO_TEXT} Inv#{row.INVOICE_NO}"})
                                 .Select(a =>
