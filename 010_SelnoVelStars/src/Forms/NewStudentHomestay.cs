@@ -220,8 +220,8 @@ namespace SelnoVel.Stars.Forms
         }
 
         /// <summary>
-        /// Loads the stored discount into the editor. For tax-inclusive products DISC_AMOUNT holds
-        /// discount plus its tax, so the net part is shown. For example, DISC_AMOUNT 11 with
+        /// Loads the stored discount into the editor. DISC_AMOUNT holds discount plus its tax, so
+        /// for tax-exclusive products the net part is shown. For example, DISC_AMOUNT 11 with
         /// DISC_TAX_AMOUNT 1 shows 10.
         /// </summary>
         private void PopulateUnboundControls()
@@ -231,7 +231,7 @@ namespace SelnoVel.Stars.Forms
             DiscountTax = offerItemData.DISC_TAX_AMOUNT;
 
             decimal discountAmount;
-            if (selectedItem != null && selectedItem.TAX_OPTION_NO == (int)TaxOption.Inclusive)
+            if (selectedItem != null && selectedItem.TAX_OPTION_NO == (int)TaxOption.Exclusive)
                 discountAmount = Discount - DiscountTax;
             else
                 discountAmount = Discount;
@@ -394,7 +394,7 @@ namespace SelnoVel.Stars.Forms
 			selectedBed = new BedInfo(bed.FAM_BED_NO, bed.BED_NO, bed.BED_DESC);
 			offerItemData.CUSTOM_3 = selectedBed.Value.FAM_BED_NO.ToString();
 			comboBed.Text = "(" + selectedBed.Value.BED_NO.ToString() + ") - " + selectedBed.Value.BED_DESC;
-			CheckOKButton();
+			CheckProviderBed();
         }
 
 		private void providerPopupContent_OKClicked(object sender, EventArgs e)
@@ -411,6 +411,8 @@ namespace SelnoVel.Stars.Forms
                 selectedBed = null;
                 comboBed.Text = "";
                 offerItemData.SetCUSTOM_3Null();
+                CheckProvider();
+                CheckProviderBed();
             }
 			else
 			{
@@ -684,7 +686,7 @@ namespace SelnoVel.Stars.Forms
             switch ((DiscountType)comboDiscount.SelectedValue)
             {
                 case DiscountType.Amount:
-                    decimal discountAmount = selectedItem != null && selectedItem.TAX_OPTION_NO == (int)TaxOption.Inclusive
+                    decimal discountAmount = selectedItem != null && selectedItem.TAX_OPTION_NO == (int)TaxOption.Exclusive
                                     ? Discount - DiscountTax : Discount;
                     textDiscountAmount.Text = discountAmount.ToString();
                     break;
