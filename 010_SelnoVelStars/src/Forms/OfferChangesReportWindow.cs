@@ -193,7 +193,7 @@ namespace SelnoVel.Stars.Forms
         bw.RunWorkerAsync(new ProcedureArguments {
             FromDate = this.FromDate.Value.Date.ToUniversalTime(),
             ToDate = this.ToDate.Value.Date.AddDays(1).ToUniversalTime(),
-            CRT_NO = (this.comboFaculty.SelectedValue is System.DBNull ? (int?)null : (int)this.comboFaculty.SelectedValue),
+            CRT_NO = (this.comboFaculty.SelectedValue == null || this.comboFaculty.SelectedValue is System.DBNull ? (int?)null : (int)this.comboFaculty.SelectedValue),
             LOCATION_NO = (this.comboLocation.SelectedValue is System.DBNull ? (int?)null : (int)this.comboLocation.SelectedValue),
             GroupOption = selectedOptions
         });
@@ -240,11 +240,11 @@ namespace SelnoVel.Stars.Forms
             args.CRT_NO,
             args.LOCATION_NO);
         // This runs on the worker thread after Fill. The dates are passed as current-culture
-        // strings, and GroupOption is passed as the enum's integer value (1 to 4), which the
-        // report reads.
+        // strings of the days as picked, and GroupOption is passed as the enum's integer value
+        // (1 to 4), which the report reads.
         this.ReportView.LocalReport.SetParameters(new ReportParameter[] {
-                        new ReportParameter("FromDate",   args.FromDate.ToString(CultureInfo.CurrentCulture)),
-                        new ReportParameter("ToDate",     args.ToDate.ToString(CultureInfo.CurrentCulture)),
+                        new ReportParameter("FromDate",   args.FromDate.ToLocalTime().ToString(CultureInfo.CurrentCulture)),
+                        new ReportParameter("ToDate",     args.ToDate.ToLocalTime().AddDays(-1).ToString(CultureInfo.CurrentCulture)),
                         new ReportParameter("GroupOption",  ((int)args.GroupOption).ToString())
                     });
 	}
@@ -356,7 +356,7 @@ namespace SelnoVel.Stars.Forms
 		// used inside the runner, so the form's own dataset is not filled from another thread.
 		DateTime fromDate = FromDate.Value.Date.ToUniversalTime();
 		DateTime toDate = ToDate.Value.Date.AddDays(1).ToUniversalTime();
-		int? crtNo = (this.comboFaculty.SelectedValue is System.DBNull ? (int?)null : (int)this.comboFaculty.SelectedValue);
+		int? crtNo = (this.comboFaculty.SelectedValue == null || this.comboFaculty.SelectedValue is System.DBNull ? (int?)null : (int)this.comboFaculty.SelectedValue);
 		int? locationNo = (this.comboLocation.SelectedValue is System.DBNull ? (int?)null : (int)this.comboLocation.SelectedValue);
 
 		// The title shows the dates as picked, not the shifted UTC bounds sent to the procedure.
