@@ -234,8 +234,8 @@ namespace SelnoVel.Stars.Forms
                                 //try update holiday dates if the enddate was not changed
                                 try
                                 {
-                                    // If no new end date is worked out, MinValue is what gets sent
-                                    // as @CALCULATED_DATE.
+                                    // If no new end date is worked out, nto stays MinValue and null
+                                    // is sent as @CALCULATED_DATE.
                                     DateTime nto = DateTime.MinValue;
                                     using (var cmd = conn.NewCommand("dbo.[OFFER_HOLIDAY_ITEM_ADD_UPDATE]"))
                                     {
@@ -247,8 +247,8 @@ namespace SelnoVel.Stars.Forms
                                             DateTime ofD = DateTime.MinValue;
                                             int ofL = 0;
                                             // Falls back to the first item when no item matches.
-                                            // This throws if the offer has no items, and the empty
-                                            // catch below then skips this break.
+                                            // This throws if the offer has no items, and the catch
+                                            // below then reports it and skips this break.
                                             OfferDetail.OFFER_ITEMRow of = offerDetail.OFFER_ITEM[0];
 
                                             foreach (OfferDetail.OFFER_ITEMRow ofs in offerDetail.OFFER_ITEM)
@@ -317,13 +317,17 @@ namespace SelnoVel.Stars.Forms
                                         // Prefers the reassigned offer-item number, and falls back
                                         // to the course number when none has been set.
                                         cmd.Parameters.AddWithValue("@POSITION_NO", hlItem.OfferItemNO > 0 ? hlItem.OfferItemNO : hlItem.Course_NO).IsNullable = true; ;
-                                        cmd.Parameters.AddWithValue("@CALCULATED_DATE", nto).IsNullable = true;
+                                        cmd.Parameters.AddWithValue("@CALCULATED_DATE", nto == DateTime.MinValue ? (object)DBNull.Value : nto).IsNullable = true;
                                         cmd.CommandType = CommandType.StoredProcedure;
 
                                         cmd.ExecuteNonQuery();
                                     }
                                 }
-                                catch { }
+                                catch (Exception ex)
+                                {
+                                    MessageBox.Show(this, "A break item could not be saved: " + ex.Message, "Save Offer",
+                                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                }
                             }
 
                             try
@@ -516,12 +520,15 @@ namespace SelnoVel.Stars.Forms
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
 
-                SetInstallmentsSorting();
+                finally
+                {
+                    SetInstallmentsSorting();
 
-                InstalmentsDataGrid.DataSource = oFFERINSTALMENTBindingSource;
-                InitializeInstallmentsGrouping();
+                    InstalmentsDataGrid.DataSource = oFFERINSTALMENTBindingSource;
+                    InitializeInstallmentsGrouping();
 
-                InstalmentsDataGrid.ResumeLayout();
+                    InstalmentsDataGrid.ResumeLayout();
+                }
 
                 OnChangesSaved();
 
