@@ -98,10 +98,10 @@ namespace SelnoVel.Stars.Forms
                         { return false; }
                             pastDueWarned = false;
                         }
-                        // lastCourseEnd.Value throws if every tuition item has a null TO_DATE and
-                        // there is no enrolment. That exception is not caught here, because the
+                        // lastCourseEnd is null if every tuition item has a null TO_DATE and there
+                        // is no enrolment, so it is checked before .Value is read, because the
                         // try block only surrounds the rebuild below.
-                        if (lastDue && dateInstallmentTuitionSingleDate.Value.Date > lastCourseEnd.Value)
+                        if (lastDue && lastCourseEnd.HasValue && dateInstallmentTuitionSingleDate.Value.Date > lastCourseEnd.Value)
                         {
                             if (MessageBox.Show(this, "The tuition due date is set after the last course has finished. Is this what you intended?", "Generating Instalments", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                         { return false; }
@@ -194,9 +194,9 @@ namespace SelnoVel.Stars.Forms
                                 return false;
                             pastDueWarned = false;
                         }
-                        // lastCourseEnd can only be null when there is neither tuition nor an
-                        // enrolment, so that case is excluded before .Value is read.
-                        if (lastDue && (TuitionItemsExist || enrolInfo.HasValue) && dateInstallmentOtherSingleDate.Value.Date > lastCourseEnd.Value)
+                        // lastCourseEnd is null when there is neither tuition nor an enrolment, or
+                        // every tuition TO_DATE is null, so that case is excluded before .Value is read.
+                        if (lastDue && lastCourseEnd.HasValue && dateInstallmentOtherSingleDate.Value.Date > lastCourseEnd.Value)
                         {
                             if (MessageBox.Show(this, "The non-tuition due date is set after the last course has finished. Is this what you intended?", "Generating Instalments", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                                 return false;
