@@ -215,7 +215,7 @@ namespace SelnoVel.Stars.Forms
                                     try
                                     {
                                         AcceptOffer(new OfferDetailsWindow.EnrolInfo?());
-                                        selectedStatus = offerStatus;
+                                        selectedStatus = (OfferStatus)comboStatus.SelectedValue;
                                     }
                                     catch
                                     {
@@ -237,7 +237,7 @@ namespace SelnoVel.Stars.Forms
                                         try
                                         {
                                             AcceptOffer(enrolInfo);
-                                            selectedStatus = offerStatus;
+                                            selectedStatus = (OfferStatus)comboStatus.SelectedValue;
                                         }
                                         catch
                                         {
@@ -297,27 +297,35 @@ namespace SelnoVel.Stars.Forms
             // _changingStatus stops comboStatus_SelectedIndexChanged from re-entering while this
             // method and Populate reset the combo. Every exit path below must clear it again.
             _changingStatus = true;
-            AutoFixInstallments();
-            // When the form is not in edit mode, EndEdit does not run, so fixed-up instalments
-            // that are added or modified are written here directly. Otherwise the stored procedure
-            // would convert stale instalments.
-            if (!_editing)
+            try
             {
-                DataRow[] array = EnumerableRowCollectionExtensions.Cast<DataRow>(offerDetail.OFFER_INSTALMENT.Where(row =>
+                AutoFixInstallments();
+                // When the form is not in edit mode, EndEdit does not run, so fixed-up instalments
+                // that are added or modified are written here directly. Otherwise the stored procedure
+                // would convert stale instalments.
+                if (!_editing)
                 {
-                    if (row.RowState != DataRowState.Added)
-                        return row.RowState == DataRowState.Modified;
-                    return true;
-                })).ToArray();
-                if (array.Length != 0)
-                    oFFER_INSTALMENTTableAdapter.Update(array);
+                    DataRow[] array = EnumerableRowCollectionExtensions.Cast<DataRow>(offerDetail.OFFER_INSTALMENT.Where(row =>
+                    {
+                        if (row.RowState != DataRowState.Added)
+                            return row.RowState == DataRowState.Modified;
+                        return true;
+                    })).ToArray();
+                    if (array.Length != 0)
+                        oFFER_INSTALMENTTableAdapter.Update(array);
+                }
+                if (_editing)
+                {
+                    // Writes the new status into the row being edited so that EndEdit saves it
+                    // together with the other pending changes.
+                    offerDetail.OFFER[0].STATUS_NO = (int)selectedStatus;
+                    EndEdit(true);
+                }
             }
-            if (_editing)
+            catch
             {
-                // Writes the new status into the row being edited so that EndEdit saves it
-                // together with the other pending changes.
-                offerDetail.OFFER[0].STATUS_NO = (int)selectedStatus;
-                EndEdit(true);
+                _changingStatus = false;
+                throw;
             }
             // The items and the instalments must agree on all three totals: net amount (amount
             // less discount), net tax (tax less discount tax) and commission. For example, items
@@ -328,6 +336,7 @@ namespace SelnoVel.Stars.Forms
             {
                 MessageBox.Show((IWin32Window)this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ErrorLog.WriteError("Installment amount failed bugcheck!", "Accept Offer #" + _offerNo.ToString());
+                comboStatus.SelectedValue = (int)selectedStatus;
                 _changingStatus = false;
             }
             else
@@ -351,12 +360,14 @@ namespace SelnoVel.Stars.Forms
                     {
                         StarsDB.UserException userException = StarsDB.UserException.FromSqlException(ex);
                         MessageBox.Show((IWin32Window)this, ex.Message, "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        comboStatus.SelectedValue = (int)selectedStatus;
                         _changingStatus = false;
                         Populate();
                         return;
                     }
                     MessageBox.Show((IWin32Window)this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ErrorLog.DumpException(ex, "Accept Offer #" + _offerNo.ToString());
+                    comboStatus.SelectedValue = (int)selectedStatus;
                     _changingStatus = false;
                     return;
                 }
@@ -364,6 +375,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     MessageBox.Show((IWin32Window)this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ErrorLog.DumpException(ex, "Accept Offer #" + _offerNo.ToString());
+                    comboStatus.SelectedValue = (int)selectedStatus;
                     _changingStatus = false;
                     return;
                 }
