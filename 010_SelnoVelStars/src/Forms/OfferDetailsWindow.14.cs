@@ -57,6 +57,10 @@ namespace SelnoVel.Stars.Forms
             {
                 return;
             }
+            catch (ArgumentOutOfRangeException)
+            {
+                return;
+            }
 
             // Any non-group row is assumed to be a DataRowView over an OFFER_ITEM row. Other bound
             // types would fail this cast.
