@@ -448,7 +448,7 @@ namespace SelnoVel.Stars.Forms
                     if (courseLineItem.CourseEndDate == null)
                         offerItemRow.SetTO_DATENull();
                     else
-                        offerItemRow.TO_DATE = offerItemRow.TO_DATE;
+                        offerItemRow.TO_DATE = courseLineItem.CourseEndDate.Value;
                     if(courseLineItem.CourseModules == null)
                         offerItemRow.SetMODULE_COUNTNull();
                     else
