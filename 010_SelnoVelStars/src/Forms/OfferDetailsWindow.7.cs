@@ -72,9 +72,8 @@ namespace SelnoVel.Stars.Forms
                 //if the offer item has a tax, recalculate the tax:
                 if (_taxInfo != null && _taxInfo.Any())
                 {
-                    // With no tax option stored yet, the user is asked first. Even when the user
-                    // picks an option, the tax is not added to the commission on this pass,
-                    // because the loop below is only reached when an option already exists.
+                    // With no tax option stored yet, the user is asked first, and the option
+                    // picked applies on this pass.
                     if (commissionRow.IsTAX_OPTIONNull())
                     {
                         // If the dialog is declined, only the link to the agent commission is
@@ -86,7 +85,7 @@ namespace SelnoVel.Stars.Forms
                             offerItemRow.SetAGENT_COMMISSION_NONull();
                         }
                     }
-                    else
+                    if (!commissionRow.IsTAX_OPTIONNull())
                         foreach (var taxRate in _taxInfo)
                             if (commissionRow.TAX_OPTION == 1) //1 - include commission into the TAX. 0 - skip commission for TAX
                                 if (taxRate.RATE_AMOUNT != null)
@@ -428,11 +427,10 @@ namespace SelnoVel.Stars.Forms
             {
                 // we are here to find out if there is a 1-day or 2-days weekend
                 // in the time interval remaining after subtracting the complete weeks
-                int firstDayOfWeek = (int)firstDay.DayOfWeek;
-                int lastDayOfWeek = (int)lastDay.DayOfWeek;
-                // DayOfWeek numbers Sunday as 0. A last day earlier in the week than the first day
-                // is shifted by 7 so the leftover span reads as one run, and Sunday then shows as
-                // 7.
+                int firstDayOfWeek = firstDay.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)firstDay.DayOfWeek;
+                int lastDayOfWeek = lastDay.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)lastDay.DayOfWeek;
+                // Sunday is numbered 7 here, after Saturday. A last day earlier in the week than the
+                // first day is shifted by 7 so the leftover span reads as one run.
                 if (lastDayOfWeek < firstDayOfWeek)
                     lastDayOfWeek += 7;
                 if (firstDayOfWeek <= 6)
