@@ -36,7 +36,7 @@ namespace SelnoVel.Stars.Forms
 
             var studentNumber = (!row.IsCUSTOMER_NONull()) ? GetStudentNumber(row.CUSTOMER_NO) : "";
             var studentNameForSubject = (!row.IsCUSTOMER_NONull()) ? GetStudentNameForSubject(row.CUSTOMER_NO) : "";
-            int studNo = GetStudentNoFromCustomerNo(row.CUSTOMER_NO);
+            int studNo = (!row.IsCUSTOMER_NONull()) ? GetStudentNoFromCustomerNo(row.CUSTOMER_NO) : 0;
 
             // With no body template, the first attachment template names the subject. If neither
             // exists, the template part of the subject is empty.
@@ -147,7 +147,7 @@ namespace SelnoVel.Stars.Forms
                                         document.SaveAsPdf(pdfPath);
                                         attachmentPaths.Add(pdfPath);
                                     }
-                                    catch { }
+                                    catch { throw; }
                                 }
 
                                 if (options.AttachmentFormat == EmailAttachmentFormat.Word || options.AttachmentFormat == EmailAttachmentFormat.Both)
@@ -159,7 +159,7 @@ namespace SelnoVel.Stars.Forms
                                         document.SaveAsWord(wordPath);
                                         attachmentPaths.Add(wordPath);
                                     }
-                                    catch { }
+                                    catch { throw; }
                                 }
 
                                 if (templateRow.AutoSaveToDocuments)
