@@ -196,7 +196,8 @@ namespace SelnoVel.Stars.Forms
                             
                             }
 
-                            offerItem.TO_DATE = offerItem.TO_DATE;
+                            if (EndDate != new DateTime())
+                                offerItem.TO_DATE = EndDate;
                             offerItem.EndEdit();
 
                             PopulateNotesTextBox();
