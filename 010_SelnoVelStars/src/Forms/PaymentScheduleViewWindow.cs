@@ -437,7 +437,7 @@ namespace SelnoVel.Stars.Forms
                     return "F";
 
                 default:
-                    throw new ArgumentOutOfRangeException("gender");
+                    return null;
             }
         }
 
