@@ -451,6 +451,8 @@ namespace SelnoVel.Stars.Forms
                 progressPanel.Visible = false;
                 // Detaches the bar from the finished worker so it no longer follows its progress.
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
 
             progressPanel.Visible = true;
