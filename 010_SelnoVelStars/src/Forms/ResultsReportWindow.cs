@@ -446,9 +446,9 @@ namespace SelnoVel.Stars.Forms
             resultsReport.P_LIST_ENGLISH_RESULT_SCORES.DoFieldGrouping();
 
             // This is true for a null list or for two or more types, and false for exactly one. An
-            // empty list also gives false, since Skip(1) on nothing is empty. The value goes to
+            // empty list also gives true, since every type is then fetched. The value goes to
             // the report as the text "True" or "False".
-            var multipleResultTypes = args.selectedResults == null || args.selectedResults.Skip(1).Any();
+            var multipleResultTypes = args.selectedResults == null || !args.selectedResults.Any() || args.selectedResults.Skip(1).Any();
 
             // Set the report parameters
             ReportView.LocalReport.SetParameters(new ReportParameter[] {
