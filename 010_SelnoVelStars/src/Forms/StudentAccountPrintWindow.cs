@@ -830,7 +830,7 @@ namespace SelnoVel.Stars.Forms
 
             bool saved = false;
             // Agent number 1 is "no agent", as in the selection handler.
-            foreach (var enrol in dataRows.Select(dataRow => new { dataRow.ENROL_NO, dataRow.AGENT_NO }).Distinct().ToList())
+            foreach (var enrol in dataRows.Select(dataRow => new { dataRow.ENROL_NO, AGENT_NO = dataRow.IsAGENT_NONull() ? 1 : dataRow.AGENT_NO }).Distinct().ToList())
             {
                 var invoiceDetails = new DataSets.LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLDataTable();
                 using (var tableAdapter = new DataSets.LanguageEnrolDetailTableAdapters.P_LIST_INVOICE_DETAILS_BY_ENROLTableAdapter().NoTimeout())
@@ -946,13 +946,13 @@ namespace SelnoVel.Stars.Forms
                     // student group enables it only when every row has that agent, which is the
                     // same test ShowAgent uses before it throws.
                     var dataRow = (DataSets.StudentAccountPrint.DUERow)((DataRowView)((IGroupRow)dataGrid.SelectedRows[0].DataBoundItem).Rows.First()).Row;
-                    int aNo = dataRow.AGENT_NO;
+                    int aNo = dataRow.IsAGENT_NONull() ? 1 : dataRow.AGENT_NO;
 
                     if (aNo == 1)
                     {
                         ViewGroup.DisableItem("Agent");
                     }
-                    else if (groupingBy == GroupingMembers.Agent || ((IGroupRow)dataGrid.SelectedRows[0].DataBoundItem).Rows.Cast<DataRowView>().Select(x => (DataSets.StudentAccountPrint.DUERow)x.Row).All(x => (x.AGENT_NO == aNo)))
+                    else if (groupingBy == GroupingMembers.Agent || ((IGroupRow)dataGrid.SelectedRows[0].DataBoundItem).Rows.Cast<DataRowView>().Select(x => (DataSets.StudentAccountPrint.DUERow)x.Row).All(x => (!x.IsAGENT_NONull() && x.AGENT_NO == aNo)))
                         ViewGroup.EnableItem("Agent");
                     else
                         ViewGroup.DisableItem("Agent");
@@ -960,7 +960,7 @@ namespace SelnoVel.Stars.Forms
                 else
                 {
                     var dataRow = (DataSets.StudentAccountPrint.DUERow)((DataRowView)dataGrid.SelectedRows[0].DataBoundItem).Row;
-                    int aNo = dataRow.AGENT_NO;
+                    int aNo = dataRow.IsAGENT_NONull() ? 1 : dataRow.AGENT_NO;
 
                     if (aNo == 1)
                         ViewGroup.DisableItem("Agent");
