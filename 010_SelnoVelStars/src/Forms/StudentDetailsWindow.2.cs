@@ -121,11 +121,16 @@ namespace SelnoVel.Stars.Forms
 
                 // These reads assume Populate has left a row at index 0 of STUDENT, including when
                 // the window was opened with no student number.
-                dob = studentDetail.STUDENT[0].DOB;
-                mobile = studentDetail.STUDENT[0].MOBILE;
-                addresas = studentDetail.STUDENT[0].OADDR1;
-                emaials = studentDetail.STUDENT[0].EMAIL;
-                customname = studentDetail.STUDENT[0].CUSTOM_1;
+                if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.DOBColumn))
+                    dob = studentDetail.STUDENT[0].DOB;
+                if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.MOBILEColumn))
+                    mobile = studentDetail.STUDENT[0].MOBILE;
+                if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.OADDR1Column))
+                    addresas = studentDetail.STUDENT[0].OADDR1;
+                if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.EMAILColumn))
+                    emaials = studentDetail.STUDENT[0].EMAIL;
+                if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.CUSTOM_1Column))
+                    customname = studentDetail.STUDENT[0].CUSTOM_1;
             }
         }
 
