@@ -76,8 +76,9 @@ namespace SelnoVel.Stars.Forms
                 // the counsellor row can be found.
                 int agentEmpsNo = offerRow.AGENT_EMPS_NO;
 
-                // Get the agent number for the current context
-                var agentNo = GetAgentNoForLookup();
+                // Use the offer's own agent when known, otherwise the agent for the current context
+                var offerForAgent = studentDetail.OFFER.FirstOrDefault(o => o.OFFER_NO == enrolNo.Value);
+                var agentNo = (offerForAgent != null && !offerForAgent.IsAGENT_NONull()) ? (int?)offerForAgent.AGENT_NO : GetAgentNoForLookup();
                 if (!agentNo.HasValue)
                     return RecipientResult.Fail("No agent found for this offer.");
 
@@ -191,14 +192,14 @@ namespace SelnoVel.Stars.Forms
                     var membersWithoutEmail = selectedMembers.Where(m => m.IsEMAILNull() || string.IsNullOrWhiteSpace(m.EMAIL)).ToList();
                     if (membersWithoutEmail.Count > 0)
                     {
-                        // NAME is read without a null check here, though the dialog guards it.
-                        string missingNames = string.Join(", ", membersWithoutEmail.Select(m => m.NAME));
+                        // NAME is null-checked here, as in the dialog.
+                        string missingNames = string.Join(", ", membersWithoutEmail.Select(m => m.IsNAMENull() ? "" : m.NAME));
                         return RecipientResult.Fail("The following members don't have email addresses: " + missingNames + " 📧\n\nAdd their email in the provider's Family Members section.");
                     }
 
                     // Combine emails (for multiple selection)
                     string combinedEmails = string.Join("; ", selectedMembers.Select(m => m.EMAIL));
-                    string combinedNames = string.Join(", ", selectedMembers.Select(m => m.NAME));
+                    string combinedNames = string.Join(", ", selectedMembers.Select(m => m.IsNAMENull() ? "" : m.NAME));
                     return RecipientResult.Ok(combinedEmails, combinedNames);
                 }
             }
