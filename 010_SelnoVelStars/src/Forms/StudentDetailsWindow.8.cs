@@ -21,7 +21,7 @@ namespace SelnoVel.Stars.Forms
             // Use merge context only if it's set, otherwise try to get from selection
             var homestayNo = _mergeContextHomestayNo ?? GetFirstSelectedHomestayNo();
             if (!homestayNo.HasValue) return null;
-            var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNo.Value);
+            var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNo.Value);
             if (homestay == null) return null;
             // An enrolment qualifies when it has an agent other than 1, is still live, and its
             // dates overlap the stay, both ends inclusive; a course ending on the check-in date
@@ -54,7 +54,7 @@ namespace SelnoVel.Stars.Forms
             var airportNo = _mergeContextAirportNo ?? GetFirstSelectedAirportNo();
             if (!airportNo.HasValue) return null;
 
-            var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.APU_NO == airportNo.Value);
+            var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.RowState != DataRowState.Deleted && a.APU_NO == airportNo.Value);
             if (airport == null) return null;
 
             // Only the date part of the transfer time is compared, so a transfer at 23:00 on a
@@ -176,7 +176,7 @@ namespace SelnoVel.Stars.Forms
             // ignored here.
             if (_selectedTab == "HomestayPage" && homestayNoToUse.HasValue)
             {
-                var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNoToUse.Value);
+                var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNoToUse.Value);
                 // Throws if the number is no longer in the HOMESTAY table, because FirstOrDefault
                 // returns null and the row is used without a check.
                 bookmarks = Bookmarks.HomestayBookmarks(
@@ -218,7 +218,7 @@ namespace SelnoVel.Stars.Forms
             {
                 // Throws if the number is not in the AIRPORT table, because FirstOrDefault can
                 // return null.
-                var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.APU_NO == airportNoToUse.Value);
+                var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.RowState != DataRowState.Deleted && a.APU_NO == airportNoToUse.Value);
                 bookmarks = Bookmarks.AirportBookmarks(
                     airportNo: airport.APU_NO,
                     studentNo: airport.STUD_NO,
@@ -321,7 +321,7 @@ namespace SelnoVel.Stars.Forms
             {
                 // Throws if the number is no longer in the HOMESTAY table, because FirstOrDefault
                 // can return null.
-                var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNoToUse.Value);
+                var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNoToUse.Value);
                 bookmarks = TableBookmarks.HomestayTableBookmarks(
                     homestayNo: homestay.HOMESTAY_NO,
                     studentNo: _studentNo.Value,
@@ -332,7 +332,7 @@ namespace SelnoVel.Stars.Forms
             }
             else if (_selectedTab == "AirportPage" && airportNoToUse.HasValue)
             {
-                var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.APU_NO == airportNoToUse.Value);
+                var airport = studentDetail.AIRPORT.FirstOrDefault(a => a.RowState != DataRowState.Deleted && a.APU_NO == airportNoToUse.Value);
                 bookmarks = TableBookmarks.AirportTableBookmarks(
                     airportNo: airport.APU_NO,
                     studentNo: airport.STUD_NO,
