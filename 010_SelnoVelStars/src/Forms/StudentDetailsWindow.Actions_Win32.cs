@@ -406,7 +406,7 @@ namespace SelnoVel.Stars.Forms
 		/// </summary>
 		private bool CheckForExistance()
 		{
-			string postData = string.Format("field=idnumber&values[0]={0}", DetailsSNo.Text);
+			string postData = string.Format("field=idnumber&values[0]={0}", Uri.EscapeDataString(DetailsSNo.Text));
 			System.Net.HttpStatusCode statusCode;
 			string responseFromServer = RestCall("core_user_get_users_by_field", postData, out statusCode);
 
@@ -448,56 +448,13 @@ namespace SelnoVel.Stars.Forms
 
 				sTUDENTBindingSource.EndEdit();
 				drv.EndEdit();
-
-				// The online learning site is updated only when a token is configured and a user
-				// whose idnumber equals the student number already exists there; no new user is
-				// created from here.
-				if (!string.IsNullOrEmpty(_token))
-					if (CheckForExistance())
-					{
-						string postData = string.Format("users[0][id]={0}&users[0][email]={1}&users[0][phone1]={2}&users[0][address]={3}&users[0][institution]={4}",
-							userIDMoodle, DetailsEmail.Text, DetailsMobile.Text, studentDetail.STUDENT[0].OADDR1, dob.ToString("dd/MM/yyyy"));
-						System.Net.HttpStatusCode statusCode;
-						string responseFromServer = RestCall("core_user_update_users", postData, out statusCode);
-
-						// Photo upload failures are swallowed so a failed push never stops the
-						// local save that follows.
-						try
-						{
-						if (PhotoIsUpdated)
-						{
-							// The photo is written to a fixed file in the temp folder and read
-							// back as bytes, so two saves running together share one file.
-							PhotoForUpdate.Save(System.IO.Path.GetTempPath() + "studimgtemp.png");
-
-							var client = new RestSharp.RestClient(_apilink + "/webservice/");
-							var bytes = System.IO.File.ReadAllBytes(System.IO.Path.GetTempPath() + "studimgtemp.png");
-							var request = new RestSharp.RestRequest("upload.php?token=" + _token, RestSharp.Method.POST);
-							request.AddFileBytes("filename", bytes, System.IO.Path.GetFileName(System.IO.Path.GetTempPath() + "studimgtemp.png"), "application/x-gzip");
-							var response = client.Execute(request);
-							var txt = response.Content;
-
-							// Pulls the raw text between "itemid": and the next comma. For
-							// {"itemid":123,...} the start is just past the 9-character key,
-							// giving "123"; a response without that key or comma makes Substring
-							// throw, which the empty catch absorbs.
-							string itemidvalue = txt.Substring(txt.IndexOf("\"itemid\":") + 9, txt.IndexOf(',', txt.IndexOf("\"itemid\":") + 9) - (txt.IndexOf("\"itemid\":") + 9));
-
-							var clientpicupdate = new RestSharp.RestClient(_apilink + "/webservice/rest");
-							var requestpicupdate = new RestSharp.RestRequest("server.php?moodlewsrestformat=json&draftitemid=" + itemidvalue + "&userid=" + userIDMoodle + "&wsfunction=core_user_update_picture&wstoken=" + _token, RestSharp.Method.POST);
-							var responsepicupdate = clientpicupdate.Execute(requestpicupdate);
-							var rw = responsepicupdate.Content;
-						}
-						}
-						catch { }
-					}
 					
 
 				// Availability is checked only when the number was changed and is non-empty; an
 				// unchanged number on an existing student is not re-checked.
 				if (DetailsSNo.Text != _oldStudentNo && !string.IsNullOrEmpty(DetailsSNo.Text))
 				{
-					_studentNoOk = (bool)_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text);
+					_studentNoOk = Convert.ToBoolean(_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text));
 
 					// For a new student the loop keeps taking the next suggested number until one
 					// is reported available. Users with the modify permission are asked first and
@@ -525,10 +482,9 @@ namespace SelnoVel.Stars.Forms
 									DetailsSNo.Text = nextStudNo;
 									studentDetail.STUDENT[0].EXT_STN = nextStudNo;
 									errorProvider1.SetError(DetailsSNo, "");
-									// The first availability result is cast straight to bool while
-									// later ones are compared as a short against 1, so both return
-									// shapes of the query are read here.
-									_studentNoOk = ((short)_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text) == 1);
+									// Every availability result is converted to bool the same way,
+									// so both bool and numeric return shapes of the query are read.
+									_studentNoOk = Convert.ToBoolean(_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text));
 								}
 								else
 									return;
@@ -538,7 +494,7 @@ namespace SelnoVel.Stars.Forms
 								DetailsSNo.Text = nextStudNo;
 								studentDetail.STUDENT[0].EXT_STN = nextStudNo;
 								errorProvider1.SetError(DetailsSNo, "");
-								_studentNoOk = ((short) _queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text) == 1);
+								_studentNoOk = Convert.ToBoolean(_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text));
 							}
 						}
 						else
@@ -590,6 +546,49 @@ namespace SelnoVel.Stars.Forms
                 // Nothing has been written to the database before this point, so every early
                 // return above leaves the student unsaved and the form still in edit mode.
                 UpdateDataSet();
+
+				// The online learning site is updated only when a token is configured and a user
+				// whose idnumber equals the student number already exists there; no new user is
+				// created from here.
+				if (!string.IsNullOrEmpty(_token))
+					if (CheckForExistance())
+					{
+						string postData = string.Format("users[0][id]={0}&users[0][email]={1}&users[0][phone1]={2}&users[0][address]={3}&users[0][institution]={4}",
+							userIDMoodle, Uri.EscapeDataString(DetailsEmail.Text), Uri.EscapeDataString(DetailsMobile.Text), Uri.EscapeDataString(studentDetail.STUDENT[0].OADDR1), Uri.EscapeDataString(dob.ToString("dd/MM/yyyy")));
+						System.Net.HttpStatusCode statusCode;
+						string responseFromServer = RestCall("core_user_update_users", postData, out statusCode);
+
+						// Photo upload failures are swallowed so a failed push never stops the
+						// local save that follows.
+						try
+						{
+						if (PhotoIsUpdated)
+						{
+							// The photo is written to a fixed file in the temp folder and read
+							// back as bytes, so two saves running together share one file.
+							PhotoForUpdate.Save(System.IO.Path.GetTempPath() + "studimgtemp.png");
+
+							var client = new RestSharp.RestClient(_apilink + "/webservice/");
+							var bytes = System.IO.File.ReadAllBytes(System.IO.Path.GetTempPath() + "studimgtemp.png");
+							var request = new RestSharp.RestRequest("upload.php?token=" + _token, RestSharp.Method.POST);
+							request.AddFileBytes("filename", bytes, System.IO.Path.GetFileName(System.IO.Path.GetTempPath() + "studimgtemp.png"), "application/x-gzip");
+							var response = client.Execute(request);
+							var txt = response.Content;
+
+							// Pulls the raw text between "itemid": and the next comma. For
+							// {"itemid":123,...} the start is just past the 9-character key,
+							// giving "123"; a response without that key or comma makes Substring
+							// throw, which the empty catch absorbs.
+							string itemidvalue = txt.Substring(txt.IndexOf("\"itemid\":") + 9, txt.IndexOf(',', txt.IndexOf("\"itemid\":") + 9) - (txt.IndexOf("\"itemid\":") + 9));
+
+							var clientpicupdate = new RestSharp.RestClient(_apilink + "/webservice/rest");
+							var requestpicupdate = new RestSharp.RestRequest("server.php?moodlewsrestformat=json&draftitemid=" + itemidvalue + "&userid=" + userIDMoodle + "&wsfunction=core_user_update_picture&wstoken=" + _token, RestSharp.Method.POST);
+							var responsepicupdate = clientpicupdate.Execute(requestpicupdate);
+							var rw = responsepicupdate.Content;
+						}
+						}
+						catch { }
+					}
 
 				if (!_studentNo.HasValue)
 				{
