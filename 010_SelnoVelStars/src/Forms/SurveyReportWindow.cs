@@ -252,9 +252,9 @@ namespace SelnoVel.Stars.Forms
             // added later would not be grouped.
             surveyReport.P_LIST_STUDENT_SURVEY_DATA.DoFieldGrouping();
 
-            // "True" when two or more ids are selected. For example, [4, 7] gives "True" and [4]
+            // "True" when no id or two or more ids are selected. For example, [4, 7] gives "True" and [4]
             // gives "False".
-            var multipleSurveys = (raw_args.selectedSurveys == null || raw_args.selectedSurveys.Skip(1).Any()).ToString();
+            var multipleSurveys = (raw_args.selectedSurveys == null || !raw_args.selectedSurveys.Any() || raw_args.selectedSurveys.Skip(1).Any()).ToString();
             // SortOption is sent as the enum's integer, 1 to 3, so the report's expressions depend
             // on those values staying fixed.
             ReportView.LocalReport.SetParameters(new[] {
