@@ -33,10 +33,13 @@ namespace SelnoVel.Stars.Forms
             // First, save the courses. It has to be done here as some of these levels may not be a course from moodle, therefore we cannot enrol that level.
             try
             {
-                // A row with an empty cell in columns 0 to 3 throws on ToString and, because the
-                // catch is outside the loop, stops the remaining rows from being saved.
+                // A row with an empty cell in columns 0 to 3 throws on ToString; the user is told
+                // and the remaining rows are still saved. The grid's empty new row is skipped.
                 foreach (DataGridViewRow row in LevelsData.Rows)
                 {
+                    if (row.IsNewRow) continue;
+                    try
+                    {
                     string id = row.Cells[0].Value.ToString();
                     string ctid = row.Cells[1].Value.ToString();
                     string name = row.Cells[2].Value.ToString();
@@ -99,6 +102,11 @@ namespace SelnoVel.Stars.Forms
                             }
                             sqlcmd2.ExecuteScalar();
                         }
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("A level could not be saved: " + ex.Message);
                     }
                 }
             }
