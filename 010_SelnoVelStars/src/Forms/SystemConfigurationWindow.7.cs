@@ -93,7 +93,9 @@ namespace SelnoVel.Stars.Forms
 								// rules belonging to the selected set are checked.
 								changedRuleSet = drawdownsMethod != 0 && SelectedDrawdownRulesSet != null && SelectedDrawdownRulesSet.USER_CUSTOMIZABLE &&
 												 drawdownsSetup.DRAWDOWN_RULE
-													.Where(x => x.DRAWDOWN_RULE_SETRow == SelectedDrawdownRulesSet)
+													.Where(x => (x.RowState == DataRowState.Deleted
+														? x.GetParentRow(drawdownsSetup.DRAWDOWN_RULE.ParentRelations.Cast<DataRelation>().First(rel => rel.ParentTable == drawdownsSetup.DRAWDOWN_RULE_SET), DataRowVersion.Original)
+														: x.DRAWDOWN_RULE_SETRow) == SelectedDrawdownRulesSet)
 													.Any(r => r.RowState != DataRowState.Unchanged);
 							}
 						}
