@@ -260,6 +260,7 @@ namespace SelnoVel.Stars.Forms
                     }
                 }
 
+                var changesSaved = false;
                 using (new WaitCursorWrapper())
                     try
                     {
@@ -267,6 +268,7 @@ namespace SelnoVel.Stars.Forms
                         // blobs are left in place and the rows that still reference them stay
                         // valid.
                         Globals.Configuration.AcceptChanges();
+                        changesSaved = true;
                         if (Settings.Default.UsingAzure) RemoveOldTemplates(removedTemplates);
                     }
                     catch (DBConcurrencyException)
@@ -276,7 +278,7 @@ namespace SelnoVel.Stars.Forms
                         // edits. The blob IDs assigned by the upload are lost with them, and the
                         // cleanup below relies on that.
                         Globals.Configuration.LoadConfig(true);
-                        if (Settings.Default.UsingAzure) RemoveOrphanedTemplates(uploadedTemplates, removedTemplates);
+                        if (Settings.Default.UsingAzure) RemoveOrphanedTemplates(uploadedTemplates, changesSaved ? removedTemplates : new List<Guid>());
                         // This cancels the close so the user can review the reloaded data and save
                         // again.
                         e.Cancel = true;
@@ -306,7 +308,7 @@ namespace SelnoVel.Stars.Forms
                         MessageBox.Show(this, "Oops! Couldn't save those template settings - something got in the way! 🚧\n\nWe've rolled back to the previous settings. Try making your changes again.", "Save Didn't Stick!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         ErrorLog.DumpException(exc, "Template Configuration Window, Accept Changes");
                         Globals.Configuration.LoadConfig(true);
-                        if (Settings.Default.UsingAzure) RemoveOrphanedTemplates(uploadedTemplates, removedTemplates);
+                        if (Settings.Default.UsingAzure) RemoveOrphanedTemplates(uploadedTemplates, changesSaved ? removedTemplates : new List<Guid>());
                     }
             }
             else if (DialogResult == DialogResult.Cancel)
