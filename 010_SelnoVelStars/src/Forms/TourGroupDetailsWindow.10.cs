@@ -125,7 +125,7 @@ namespace SelnoVel.Stars.Forms
 
                         // remove all the accommodation fee itesm from the offer
                         this.tourGroupDetail.TOUR_GROUP_OFFER_ITEMS
-                            .Where(i => i.TYPE_NO == 3)
+                            .Where(i => i.RowState != DataRowState.Deleted && i.TYPE_NO == 3)
                             .ToList()
                             .ForEach(i => this.tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.RemoveTOUR_GROUP_OFFER_ITEMSRow(i));
                     }
