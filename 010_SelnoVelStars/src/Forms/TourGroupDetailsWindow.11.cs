@@ -639,7 +639,16 @@ namespace SelnoVel.Stars.Forms
             if (_tourGroupID.HasValue && status != 0 && status != StarsDB.Enums.TourGroupStatus.OfferWithdrawn && e.Row.Field<int?>("TOUR_GROUP_STUDENT_ID").HasValue)
             {
                 if (MessageBox.Show(this, string.Format("Removing a student will also delete all associated data including class history and homestay. Really remove {0} {1}?", e.Row.FNAME, e.Row.LNAME), "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, defaultButton: MessageBoxDefaultButton.Button2) == DialogResult.No)
-                    e.Row.RejectChanges();
+                {
+                    DataRowChangeEventHandler undoDelete = null;
+                    undoDelete = (s, args) =>
+                    {
+                        tourGroupDetail.TOUR_GROUP_STUDENTS.RowDeleted -= undoDelete;
+                        if (args.Row == e.Row && args.Row.RowState == DataRowState.Deleted)
+                            args.Row.RejectChanges();
+                    };
+                    tourGroupDetail.TOUR_GROUP_STUDENTS.RowDeleted += undoDelete;
+                }
             }
         }
         private void comboLocation_Validated(object sender, EventArgs e)
