@@ -537,8 +537,8 @@ namespace SelnoVel.Stars.Forms
             // student at a time. The work is not one transaction. If a call throws partway
             // through, students already processed stay unassigned and the remaining students keep
             // their class.
-            foreach (DataGridViewRow r in ClassesDataGridView.SelectedRows) {
-                var row = (DataSets.TourGroupDetail.TOUR_GROUP_STUDENTSRow)((DataRowView)r.DataBoundItem).Row;
+            var selectedStudentRows = ClassesDataGridView.SelectedRows.Cast<DataGridViewRow>().Select(g => (DataSets.TourGroupDetail.TOUR_GROUP_STUDENTSRow)((DataRowView)g.DataBoundItem).Row).ToList();
+            foreach (var row in selectedStudentRows) {
 
                 // Both the displayed class name and the class id are cleared, so the grid and the
                 // id stay consistent. A session number outside 1 to 8 clears nothing locally but
