@@ -67,7 +67,7 @@ namespace SelnoVel.Stars.Forms
                 // Each map still links the temporary ID to the same row object, which now holds
                 // the saved ID. For example, an airport row holding offer item -1 is moved to the
                 // ID the database gave that item, such as 512.
-                foreach (TourGroupDetail.TOUR_GROUP_AIRPORTRow airport in tourGroupDetail.TOUR_GROUP_AIRPORT.Where(x => !x.IsTOUR_GROUP_OFFER_ITEM_IDNull()))
+                foreach (TourGroupDetail.TOUR_GROUP_AIRPORTRow airport in tourGroupDetail.TOUR_GROUP_AIRPORT.Where(x => x.RowState != DataRowState.Deleted && !x.IsTOUR_GROUP_OFFER_ITEM_IDNull()))
                     if (addedOfferItems.ContainsKey(airport.TOUR_GROUP_OFFER_ITEM_ID))
                         airport.TOUR_GROUP_OFFER_ITEM_ID = addedOfferItems[airport.TOUR_GROUP_OFFER_ITEM_ID].TOUR_GROUP_OFFER_ITEM_ID;
 
@@ -79,7 +79,7 @@ namespace SelnoVel.Stars.Forms
 
                 // Assignments are remapped only after both airports and students are saved,
                 // because they reference both.
-                foreach (TourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTSRow assignment in tourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTS)
+                foreach (TourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTSRow assignment in tourGroupDetail.TOUR_GROUP_AIRPORT_STUDENTS.Where(x => x.RowState != DataRowState.Deleted))
                 {
                     if (addedAirports.ContainsKey(assignment.TOUR_GROUP_AIRPORT_ID))
                         assignment.TOUR_GROUP_AIRPORT_ID = addedAirports[assignment.TOUR_GROUP_AIRPORT_ID].TOUR_GROUP_AIRPORT_ID;
