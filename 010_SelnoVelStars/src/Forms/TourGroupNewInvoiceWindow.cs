@@ -76,8 +76,8 @@ namespace SelnoVel.Stars.Forms
                 PopulateAgentCommissionAndTaxInfo();
                 CheckSaveButton();
                 // Accommodation fees need accommodation dates, so the option is offered only when
-                // an accommodation start was given.
-                accommodationToolStripMenuItem.Enabled = accomFrom.HasValue;
+                // both an accommodation start and end were given.
+                accommodationToolStripMenuItem.Enabled = accomFrom.HasValue && accomTo.HasValue;
                 Globals.SetStatus("Ready");
             }
         }
@@ -214,7 +214,7 @@ namespace SelnoVel.Stars.Forms
             try
             {
                 // The casts assume accomFrom and accomTo have values. The Accommodation menu item
-                // is enabled only when accomFrom has a value.
+                // is enabled only when both have a value.
                 var newInvoiceWindow = new TourGroupOfferItemHomestay(newOfferItem, commissionInfo, taxInfo, (DateTime)accomFrom, (DateTime)accomTo);
                 if (newInvoiceWindow.ShowDialog(this) == DialogResult.OK)
                 {
