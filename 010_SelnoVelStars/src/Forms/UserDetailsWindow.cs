@@ -143,7 +143,7 @@ namespace SelnoVel.Stars.Forms
                 Visible = false
             };
 
-            if (_userNo == Globals.CurrentUser.UserNo || Globals.HasPermission(Permissions.UtilitiesUsersModify))
+            if (Globals.HasPermission(Permissions.UtilitiesUsersModify))
                 _permissionsGroup.AddItem(new ActionButton("CopyFrom", "Copy From..."));
 
             ActionItemsLayout.Controls.Add(_permissionsGroup);
@@ -160,7 +160,7 @@ namespace SelnoVel.Stars.Forms
                     if (!_editing)
                         return;
 
-                    if (_userNo != Globals.CurrentUser.UserNo && !Globals.HasPermission(Permissions.UtilitiesUsersModify))
+                    if (!Globals.HasPermission(Permissions.UtilitiesUsersModify))
                         return;
 
                     await DoCopyPermissionsFrom();
@@ -681,10 +681,24 @@ namespace SelnoVel.Stars.Forms
             userDetail.USERS[0].ROLE_TEMPLATE_NO = templateNo;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private async void button1_Click(object sender, EventArgs e)
         {
             var apiClient = Globals.GetApiClient();
-            apiClient.ResetPasswordAsync(textUserName.Text);
+            try
+            {
+                if (!await apiClient.ResetPasswordAsync(textUserName.Text))
+                {
+                    MessageBox.Show(this, "The password could not be reset.", "Reset Password",
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "The password could not be reset.\n\n" + ex.Message, "Reset Password",
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             MessageBox.Show("Password was reset to: <default-password>");
         }
 
