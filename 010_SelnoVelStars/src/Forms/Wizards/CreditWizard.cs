@@ -309,6 +309,7 @@ namespace SelnoVel.Stars.Forms.Wizards
 							// Locking the entry columns on the confirmation page means the totals
 							// shown cannot change before Finish.
 							AgentCreditColumn.ReadOnly = true;
+							AgentAmountColumn.ReadOnly = true;
 
 							ColorAgentBlue();
 							AgentData.ClearSelection();
@@ -391,6 +392,7 @@ namespace SelnoVel.Stars.Forms.Wizards
 							CancelSmallTotalPanel.Hide();
 
 							CancelCancelColumn.ReadOnly = true;
+							CancelAmountColumn.ReadOnly = true;
 
 							ColorCancelBlue();
 							CancelData.ClearSelection();
@@ -475,6 +477,7 @@ namespace SelnoVel.Stars.Forms.Wizards
 							// Unlocking restores editing for the amount page. The colour reset
 							// removes the blue that marked rows being credited.
 							AgentCreditColumn.ReadOnly = false;
+							AgentAmountColumn.ReadOnly = false;
 
 							ColorAgentReset();
 
@@ -543,6 +546,7 @@ namespace SelnoVel.Stars.Forms.Wizards
 							CancelSmallTotalPanel.Show();
 
 							CancelCancelColumn.ReadOnly = false;
+							CancelAmountColumn.ReadOnly = false;
 
 							ColorCancelReset();
 
