@@ -149,6 +149,9 @@ namespace SelnoVel.Stars.Forms.Wizards
                 case 9:
                     Page9.Hide();
                     break;
+                case 11:
+                    Page11.Hide();
+                    break;
                 case 4:
                 case 6:
                 case 8:
