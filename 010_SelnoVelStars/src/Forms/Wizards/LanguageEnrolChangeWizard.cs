@@ -363,7 +363,8 @@ namespace SelnoVel.Stars.Forms.Wizards
             // This query stays lazy until the popup enumerates it. The today filter then runs at
             // that point, not here. Rates with a delete date, or outside their valid-from and
             // valid-to window, are dropped.
-            var taxRates =
+            IEnumerable<TaxRateInfo> taxRates = this.languageEnrolDetail.LANGUAGE_ENROL_DETAIL[0].IsAGENT_NONull()
+                ? Enumerable.Empty<TaxRateInfo>() :
                 ExtendedTableAdapter.NoTimeout(new AGENT_TAX_RATETableAdapter())
                     .GetData(this.languageEnrolDetail.LANGUAGE_ENROL_DETAIL[0].AGENT_NO)
                     .Select(taxRate => Globals.Configuration.DataTables.TAX_RATE.FindByTAX_RATE_NO(taxRate.TAX_RATE_NO))
@@ -375,6 +376,7 @@ namespace SelnoVel.Stars.Forms.Wizards
 
             // These fills write into the shared dataset, which the popup and the code below read
             // afterwards.
+            if (!this.languageEnrolDetail.LANGUAGE_ENROL_DETAIL[0].IsAGENT_NONull())
             using (var tableAdapter = ExtendedTableAdapter.NoTimeout(new P_LIST_AGENT_COMMISSION_NEWTableAdapter()))
             {
                 tableAdapter.Fill(this.languageEnrolDetail.P_LIST_AGENT_COMMISSION_NEW, this.languageEnrolDetail.LANGUAGE_ENROL_DETAIL[0].AGENT_NO);
