@@ -323,11 +323,12 @@ namespace SelnoVel.Stars.Forms.Wizards
             InvoiceDifference.Text = string.Format("{0:c}", InvoiceDifferenceSum);
 
             // Next is allowed when the allocation exactly matches the receipt. It is also allowed
-            // when there is money left over but at least this enrolment's full due amount has been
-            // allocated; that excess is then resolved on the overpayment page.
+            // when there is money left over, some amount has been allocated, and at least this
+            // enrolment's full due amount has been allocated; that excess is then resolved on the
+            // overpayment page.
             EnabledButtons = WizardButtons.Back |
                 (InvoiceDifferenceSum == 0
-                    || (InvoicePayAmountSum >= thisEnrolTotalDue && InvoiceDifferenceSum > 0)
+                    || (InvoicePayAmountSum > 0 && InvoicePayAmountSum >= thisEnrolTotalDue && InvoiceDifferenceSum > 0)
                 ? WizardButtons.Next : WizardButtons.None);
         }
 
