@@ -50,7 +50,7 @@ namespace SelnoVel.Stars.Installments {
                 }
                 // For the purposes of prorating, consider the end date to be the equivalent day-of-week
                 // as the start date in the week in which the end date occurs (to prevent discontinuities with installments).
-                DateTime thisEndAsPrevDow = toDate.AddDays((int)fromDate.DayOfWeek - (int)toDate.DayOfWeek + 6);
+                DateTime thisEndAsPrevDow = toDate.AddDays(((int)fromDate.DayOfWeek - (int)toDate.DayOfWeek + 6) % 7);
                 // Inclusive day count, so a span from a date to itself counts as 1 and the prorate
                 // ratio never divides by zero.
                 int thisDurationDays = (thisEndAsPrevDow - fromDate).Days + 1;
