@@ -149,9 +149,9 @@ namespace SelnoVel.Stars
                 (s, e) =>
                 {
                     // Completion runs on the thread that started the worker, normally the UI
-                    // thread, so handlers may touch controls. An exception in PerformSearch makes
-                    // reading Result throw here.
-                    if ((bool)e.Result)
+                    // thread, so handlers may touch controls. An exception in PerformSearch is
+                    // reported as a failed search.
+                    if (e.Error == null && (bool)e.Result)
                         OnSearchSucceeded(System.EventArgs.Empty);
                     else
                         OnSearchFailed(System.EventArgs.Empty);
