@@ -236,7 +236,7 @@ namespace SelnoVel.Stars
                                 {
                                     // ConfigChanged is raised on every poll while the stored
                                     // LastUpdate is newer than the loaded configuration.
-                                    if (Globals.Configuration.LastUpdated < (DateTime)cmd.ExecuteScalar())
+                                    if (Globals.Configuration.LastUpdated < (cmd.ExecuteScalar() as DateTime?))
                                     {
                                         OnConfigChanged(EventArgs.Empty);
                                     }
