@@ -72,7 +72,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					if (currentValue != null)
 					{
 						// Check if a number like 300 or 3000
-						if (!lookingForUnit && number % (int)Math.Pow(10, Math.Log10(number)) == 0)
+						if (!lookingForUnit && number != 0 && number % (int)Math.Pow(10, Math.Floor(Math.Log10(number))) == 0)
 						{
 							currentValue = currentValue + number;
 						}
@@ -103,7 +103,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					case "MOS":
 						// A bare unit, as in "month", counts as 1. Every unit case also resets
 						// both accumulators so the next quantity starts from zero.
-						resultDs = resultDs.Add(new DateSpan((currentSum + currentValue) ?? 1, 0));
+						resultDs = resultDs.Add(new DateSpan(currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0)), 0));
 						currentValue = null;
 						currentSum = 0;
 						hasMonths = true;
@@ -114,7 +114,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					case "MINUTE":
 					case "MINUTES":
 					case "MM":
-						resultDs = resultDs.Add(new DateSpan(0, 0, (currentSum + currentValue) ?? 1));
+						resultDs = resultDs.Add(new DateSpan(0, 0, currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0))));
 						currentValue = null;
 						currentSum = 0;
 						break;
@@ -125,11 +125,11 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 						// Try to distinguish a minute from a month
 						if (mInterpretation == MInterpretation.Minute || hasMonths || hasHours || hasDays || hasWeeks)
 						{
-							resultDs = resultDs.Add(new DateSpan(0, 0, (currentSum + currentValue) ?? 1));
+							resultDs = resultDs.Add(new DateSpan(0, 0, currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0))));
 						}
 						else
 						{
-							resultDs = resultDs.Add(new DateSpan((currentSum + currentValue) ?? 1, 0));
+							resultDs = resultDs.Add(new DateSpan(currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0)), 0));
 							hasMonths = true;
 						}
 						currentValue = null;
@@ -142,7 +142,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					case "HRS":
 					case "H":
 					case "HH":
-						resultDs = resultDs.Add(new DateSpan(0, 0, 0, (currentSum + currentValue) ?? 1, 0));
+						resultDs = resultDs.Add(new DateSpan(0, 0, 0, currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0)), 0));
 						currentValue = null;
 						currentSum = 0;
 						hasHours = true;
@@ -154,7 +154,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					case "YR":
 					case "YRS":
 					case "Y":
-						resultDs = resultDs.Add(new DateSpan((currentSum + currentValue) ?? 1, 0, 0, 0));
+						resultDs = resultDs.Add(new DateSpan(currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0)), 0, 0, 0));
 						currentValue = null;
 						currentSum = 0;
 						break;
@@ -164,7 +164,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					case "D":
 					case "DY":
 					case "DYS":
-						resultDs = resultDs.Add(new DateSpan(0, (currentSum + currentValue) ?? 1));
+						resultDs = resultDs.Add(new DateSpan(0, currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0))));
 						currentValue = null;
 						currentSum = 0;
 						hasDays = true;
@@ -176,7 +176,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 					case "WE":
 					case "WEE":
 					case "W":
-						resultDs = resultDs.Add(new DateSpan(0, 0, (currentSum + currentValue) ?? 1, 0));
+						resultDs = resultDs.Add(new DateSpan(0, 0, currentSum + (currentValue ?? (currentSum == 0 ? 1 : 0)), 0));
 						currentValue = null;
 						currentSum = 0;
 						hasWeeks = true;
@@ -461,6 +461,7 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 			// hr 30" gives minutes.
 			if (currentValue != null || currentSum != 0)
 			{
+				currentValue = currentValue ?? 0;
 				if (resultDs.Years != 0 && resultDs.Months == 0 && resultDs.Weeks == 0 && resultDs.Hours == 0 && resultDs.Minutes == 0)
 				{
 					resultDs = resultDs.Add(new DateSpan((currentSum + currentValue) ?? 1, 0));
