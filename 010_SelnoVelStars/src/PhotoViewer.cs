@@ -80,8 +80,7 @@ namespace SelnoVel.Stars
         }
 
         /// <summary>
-        /// A photo always gets a new panel at the end of the layout, so this matches the list only
-        /// when the item was appended.
+        /// A photo gets a new panel at the same index in the layout as in the list.
         /// </summary>
         private void PhotoAdded(int index)
         {
@@ -97,6 +96,11 @@ namespace SelnoVel.Stars
             p.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 
             PhotoLayoutPanel.Controls.Add(p);
+            PhotoLayoutPanel.Controls.SetChildIndex(p, index);
+
+            // Indexes from the inserted photo onward shift up by one, so the selection follows its
+            // photo.
+            if (SelectedIndex != -1 && SelectedIndex >= index) SelectedIndex++;
         }
 
         void PictureBox_Click(object sender, EventArgs e)
