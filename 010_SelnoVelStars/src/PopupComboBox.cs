@@ -353,6 +353,7 @@ namespace SelnoVel.Stars
 						new Point(buttonrect.Width / 4 + buttonrect.Left + buttonOffset, buttonrect.Height / 2 + buttonrect.Top - 1 + buttonOffset),
 						new Point(buttonrect.Width * 3 / 4 + buttonrect.Left - 1 + buttonOffset, buttonrect.Height / 2 + buttonrect.Top - 1 + buttonOffset) });
 				}
+				g.Dispose();
 				return;
 			}
 		}
