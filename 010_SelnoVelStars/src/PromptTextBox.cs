@@ -65,6 +65,9 @@ namespace SelnoVel.Stars
 			switch (m.Msg)
 			{
 				case 0x7:		// WM_SETFOCUS
+					this.Invalidate();
+					break;
+
 				case 0x8:		// WM_KILLFOCUS
 				case 0xF:		// WM_PAINT
 				case 0x100:		// WM_KEYDOWN
@@ -92,8 +95,8 @@ namespace SelnoVel.Stars
 
 		private void Repaint()
 		{
-			// The prompt is drawn only on an editable, enabled, empty box that has prompt text.
-			if (!this.ReadOnly && this.Enabled && string.IsNullOrEmpty(this.Text) && !string.IsNullOrEmpty(this.PromptText))
+			// The prompt is drawn only on an editable, enabled, unfocused, empty box that has prompt text.
+			if (!this.ReadOnly && this.Enabled && !this.Focused && string.IsNullOrEmpty(this.Text) && !string.IsNullOrEmpty(this.PromptText))
 			{
 				using (Graphics g = Graphics.FromHwnd(this.Handle))
 				{
