@@ -135,6 +135,7 @@ namespace SelnoVel.Stars.QbIntegration {
 		/// other levels are filtered.
 		/// </summary>
 		public void WriteMessage(string message, MessageLevel messageLevel = MessageLevel.Normal) {
+			if (Fs == null) return;
 			switch (messageLevel) {
 				case MessageLevel.Error:
 					Fs.WriteLine("ERROR: {0}", message);
