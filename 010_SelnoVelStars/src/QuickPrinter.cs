@@ -270,11 +270,11 @@ namespace SelnoVel.Stars
 
                 // If we are now at the end of the page and there is still something to print, set HasMorePages
                 // The title is printed only on the first page, so the rows it takes are counted once here
-                if (_currentRow + _rowsTakenByTitle - (_currentPage - 1) * _linesPerPage > _linesPerPage)
+                if (_currentRow + _rowsTakenByTitle - (_currentPage - 1) * _linesPerPage >= _linesPerPage && _currentRow < _data.RowCount)
                 {
                     _currentPage++;
 
-                    e.HasMorePages = true;
+                    e.HasMorePages = !(PrinterSettings.PrintRange == PrintRange.SomePages && _currentPage > PrinterSettings.ToPage);
                     return;
                 }
             }
