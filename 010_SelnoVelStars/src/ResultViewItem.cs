@@ -18,6 +18,7 @@ namespace SelnoVel.Stars
         private ResultViewItem()
         {
             InitializeComponent();
+            Disposed += (sender, e) => { UnbindRow(); UnbindScoresTable(); };
         }
 
         /// <summary>
@@ -90,7 +91,7 @@ namespace SelnoVel.Stars
 
         /// <summary>
         /// The event is raised for every score row in the table, not only those of this result, so
-        /// the whole list is rebuilt on any add or change.
+        /// the whole list is rebuilt on any add, change, delete or rollback.
         /// </summary>
         private void table_RESULT_SCORESRowChanged(object sender, RESULT_SCORESRowChangeEvent e)
         {
@@ -98,6 +99,8 @@ namespace SelnoVel.Stars
             {
                 case DataRowAction.Add:
                 case DataRowAction.Change:
+                case DataRowAction.Delete:
+                case DataRowAction.Rollback:
                 case DataRowAction.ChangeCurrentAndOriginal:
                     RepopulateFromBoundTable();
                     break;
@@ -144,7 +147,7 @@ namespace SelnoVel.Stars
             // empty value.
             var rowAttributes =
                 from row in _resultScores
-                where row.ENG_RESULT_NO == _boundRow.ENG_RESULT_NO
+                where row.RowState != DataRowState.Deleted && row.ENG_RESULT_NO == _boundRow.ENG_RESULT_NO
                 let fieldInfo = Globals.Configuration.DataTables.RESULT_TYPE_FIELDS.FindByRESULT_TYPE_FIELDS_ID(row.RESULT_TYPE_FIELDS_ID)
                 let fieldType = (ResultsFieldType)fieldInfo.FIELD_TYPE
                 orderby fieldInfo.DISPLAY_POSITION
