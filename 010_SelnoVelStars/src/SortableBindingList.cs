@@ -53,6 +53,9 @@ namespace SelnoVel.Stars {
 			// false until the first sort has finished.
 			this.sortProperty = prop;
 			this.sortDirection = direction;
+
+			if (this.RaiseListChangedEvents)
+				base.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
 		}
 
 		protected override bool IsSortedCore
@@ -92,7 +95,7 @@ namespace SelnoVel.Stars {
 
 		/// <summary>
 		/// While a sort is active, any add, delete, move, change or reset sorts the whole list
-		/// again before listeners are told of the change.
+		/// again and listeners are told of it with a reset.
 		/// </summary>
 		protected override void OnListChanged(ListChangedEventArgs e)
 		{
@@ -104,7 +107,10 @@ namespace SelnoVel.Stars {
 				case ListChangedType.ItemMoved:
 				case ListChangedType.Reset:
 					if (IsSortedCore)
+					{
 						ApplySortCore(this.sortProperty, this.sortDirection);
+						return;
+					}
 					break;
 			}
 
