@@ -1776,8 +1776,8 @@ namespace SelnoVel.Stars
                     if (this.__AccountNo != this._AccountNo) changes.Add("ABA_ACCT_NO", this._AccountNo);
                     if (this.__BankCode != this._BankCode) changes.Add("ABA_BANK_CODE", this._BankCode);
                     if (this.__EntryDesc != this._EntryDesc) changes.Add("ABA_ENTRY_DESC", this._EntryDesc);
-                    // ManCacheConfig has no case for ABA_ENTRY_DESC_COMMISSION, so a saved value
-                    // for it is not loaded back into EntryDescCommission.
+                    // ManCacheConfig reads ABA_ENTRY_DESC_COMMISSION back into
+                    // EntryDescCommission.
                     if (this.__EntryDescCommission != this._EntryDescCommission) changes.Add("ABA_ENTRY_DESC_COMMISSION", this._EntryDescCommission);
                     if (this.__RemitterName != this._RemitterName) changes.Add("ABA_REMITTER_NAME", this._RemitterName);
                     if (this.__UserName != this._UserName) changes.Add("ABA_BANK_USER_NAME", this._UserName);
@@ -4197,6 +4197,9 @@ namespace SelnoVel.Stars
                                 break;
                             case "ABA_ENTRY_DESC":
                                 ABAFileInfo.EntryDesc = row.CONFIG_VALUE;
+                                break;
+                            case "ABA_ENTRY_DESC_COMMISSION":
+                                ABAFileInfo.EntryDescCommission = row.CONFIG_VALUE;
                                 break;
                             case "ABA_REMITTER_NAME":
                                 ABAFileInfo.RemitterName = row.CONFIG_VALUE;
