@@ -46,9 +46,9 @@ namespace SelnoVel.Stars
             _groupHereMenuItem.Click += GroupHereMenuItem_Click;
             _removeGroupingMenuItem.Click += RemoveGroupingMenuItem_Click;
 
-            _groupHereMenuItem.Visible = false;
-            _removeGroupingMenuItem.Visible = false;
-            _toolStripSeparator1.Visible = false; 
+            _groupHereMenuItem.Visible = _allowGrouping;
+            _removeGroupingMenuItem.Visible = _allowGrouping;
+            _toolStripSeparator1.Visible = _allowGrouping; 
 
             this.AlternatingRowsDefaultCellStyle.BackColor = Color.LightBlue;
         }
@@ -139,6 +139,10 @@ namespace SelnoVel.Stars
             set
             {
                 _allowGrouping = value;
+
+                _groupHereMenuItem.Visible = value;
+                _removeGroupingMenuItem.Visible = value;
+                _toolStripSeparator1.Visible = value;
 
                 if (!_allowGrouping)
                 {
