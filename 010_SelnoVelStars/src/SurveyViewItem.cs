@@ -27,6 +27,11 @@ namespace SelnoVel.Stars
         public SurveyViewItem()
         {
             InitializeComponent();
+            this.Disposed += (sender, e) =>
+                {
+                    this.UnbindRow();
+                    this.UnbindSurveyDataTable();
+                };
         }
 
         /// <summary>
@@ -88,7 +93,7 @@ namespace SelnoVel.Stars
             table.STUDENT_SURVEY_DATARowChanged += this.table_STUDENT_SURVEY_DATARowChanged;
             surveyData = table;
 
-            PopulateFromBoundTable();
+            RepopulateFromBoundTable();
         }
 
         /// <summary>
