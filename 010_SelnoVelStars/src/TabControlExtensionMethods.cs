@@ -22,7 +22,7 @@ namespace SelnoVel.Stars
                 return;
 
             if(tp.Tag != null)
-                tabControl.InsertTabPage(tp, (int) tp.Tag);
+                tabControl.InsertTabPage(tp, Math.Min((int) tp.Tag, tabControl.TabCount));
             else
                 tabControl.TabPages.Add(tp);
         }
