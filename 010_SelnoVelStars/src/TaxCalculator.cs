@@ -185,10 +185,11 @@ namespace SelnoVel.Stars
 
         private void RecalculateFromTotalAmount()
         {
-            // Works backwards from the gross. Each rate acts on the taxable amount left by the
-            // rates before it, so the order of TaxRates matters.
+            // Works backwards from the gross. Percentage rates all act on the same taxable
+            // amount, as in the forward calculation, so they are summed.
             _TaxableAmount = _TotalAmount;
             _TaxAmount = 0m;
+            decimal totalPercent = 0m;
 
             foreach (var rate in TaxRates)
             {
@@ -199,18 +200,15 @@ namespace SelnoVel.Stars
                 }
                 else
                 {
-                    // Total 110.00 at 10%: 110 / 1.10 = 100.00 is taxable, and 10.00 is tax.
-                    decimal nonTaxableAmount = _TaxableAmount / (1m + (rate.RATE_PERCENT.Value / 100));
-                    decimal thisTaxAmount = _TaxableAmount - nonTaxableAmount;
-
-                    _TaxAmount += thisTaxAmount;
-
-                    // The running tax is rounded, and taxable is re-derived from it, so taxable +
-                    // tax always equals the total exactly.
-                    _TaxAmount = Round(_TaxAmount);
-                    _TaxableAmount = _TotalAmount - _TaxAmount;
+                    totalPercent += rate.RATE_PERCENT.Value;
                 }
             }
+
+            // Total 110.00 at 10%: 110 / 1.10 = 100.00 is taxable, and 10.00 is tax.
+            // Taxable is rounded, and tax is derived from it, so taxable + tax always equals
+            // the total exactly.
+            _TaxableAmount = Round(_TaxableAmount / (1m + (totalPercent / 100)));
+            _TaxAmount = _TotalAmount - _TaxableAmount;
         }
 
         private enum Amounts
