@@ -203,13 +203,12 @@ namespace SelnoVel.Stars
                     Globals.Configuration.CustomFields.TourGroupStudent.Field10,
                     Globals.Configuration.CustomFields.TourGroupStudent.Field10.Replace(" ", ""));
 
-                // Rows whose four required cells are all empty are dropped, unless the row has
+                // Rows whose four required cells are all empty are dropped, even if the row has
                 // notes. The (string) casts need text cells. A numeric, blank or date cell in a
                 // name or gender column throws and rejects the whole sheet. Convert.ToDateTime
                 // parses text dates using the current culture.
                 extractedData = dt.Rows.Cast<DataRow>()
-                    .Where(row => !(row[firstNameColumn] is DBNull && row[lastNameColumn] is DBNull && row[DOBColumn] is DBNull && row[genderColumn] is DBNull)
-                        || (notesColumn != null && !(row[notesColumn] is DBNull)))
+                    .Where(row => !(row[firstNameColumn] is DBNull && row[lastNameColumn] is DBNull && row[DOBColumn] is DBNull && row[genderColumn] is DBNull))
                     .Select(row => new TourGroupStudentExcelDataItem(
                         (string)row[firstNameColumn],
                         (string)row[lastNameColumn],
