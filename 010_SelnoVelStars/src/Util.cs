@@ -155,7 +155,7 @@ namespace SelnoVel.Stars
                 first = false;
                 if (s.IsNullOrEmpty())
                     continue;
-                sb.Append(s[0]);
+                sb.Append(char.ToUpper(s[0]));
                 if (s.Length > 1)
                     sb.Append(s.Substring(1).ToLower());
             }
@@ -251,32 +251,13 @@ namespace SelnoVel.Stars
             var intervalTotalDays = (date2 - date1).Days + 1;
             var weekDays = intervalTotalDays - intervalTotalDays / 7 * 2;
 
-            // May overshoot by at most 1: check these two days to make sure we subtracted correct amount.
+            // Check each leftover day outside the full weeks and remove any weekend days.
             if (intervalTotalDays % 7 == 0) return weekDays;
             var dt = date1.Date;
-            if (dt.DayOfWeek == DayOfWeek.Saturday)
+            for (var i = 0; i < intervalTotalDays % 7; i++, dt = dt.AddDays(1))
             {
-                weekDays--;
-                dt = dt.AddDays(1);
-            }
-            if (dt == date2.Date) return weekDays;
-            if (dt.DayOfWeek == DayOfWeek.Sunday)
-            {
-                weekDays--;
-                dt = dt.AddDays(1);
-            }
-            if (dt == date2.Date) return weekDays;
-            dt = date2.Date;
-            if (dt.DayOfWeek == DayOfWeek.Sunday)
-            {
-                weekDays--;
-                dt = dt.AddDays(-1);
-            }
-            if (dt == date1.Date) return weekDays;
-            if (dt.DayOfWeek == DayOfWeek.Saturday)
-            {
-                weekDays--;
-                dt = dt.AddDays(-1);
+                if (dt.DayOfWeek == DayOfWeek.Saturday || dt.DayOfWeek == DayOfWeek.Sunday)
+                    weekDays--;
             }
 
             return weekDays;
