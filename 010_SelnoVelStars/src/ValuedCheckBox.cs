@@ -174,15 +174,19 @@ namespace SelnoVel.Stars {
                     // Value is converted to the mapping value's type before comparing, so the
                     // string "True" or the int 1 can match a bool true. Unchecked wins when both
                     // mappings match.
-                    if (Convert.ChangeType(_value, _falseValue.GetType()).Equals(_falseValue))
+                    if (_falseValue != null && Convert.ChangeType(_value, _falseValue.GetType()).Equals(_falseValue))
                         CheckState = CheckState.Unchecked;
-                    else if (Convert.ChangeType(_value, _trueValue.GetType()).Equals(_trueValue))
+                    else if (_trueValue != null && Convert.ChangeType(_value, _trueValue.GetType()).Equals(_trueValue))
                         CheckState = CheckState.Checked;
                     else
                         CheckState = CheckState.Indeterminate;
                 } catch (InvalidCastException) {
-                    // Only InvalidCastException is caught; a FormatException from something like
-                    // ChangeType("abc", typeof(int)) still propagates to the caller.
+                    // Conversion failures (invalid cast, bad format such as ChangeType("abc", typeof(int)),
+                    // or overflow) leave the box indeterminate.
+                    CheckState = CheckState.Indeterminate;
+                } catch (FormatException) {
+                    CheckState = CheckState.Indeterminate;
+                } catch (OverflowException) {
                     CheckState = CheckState.Indeterminate;
                 }
             }
