@@ -54,11 +54,12 @@ namespace SelnoVel.Stars.Win32API
             ofn.nMaxFileTitle = ofn.lpstrFileTitle.Length;
             ofn.lpstrTitle = this.Title;
             ofn.lpstrDefExt = this.DefaultExt;
-            // There must be an active form here. Both the owner handle and the screen lookup read
-            // Form.ActiveForm.
-            ofn.hwndOwner = Form.ActiveForm.Handle;
+            // Both the owner handle and the screen lookup read Form.ActiveForm. Without an
+            // active form the dialog has no owner and the primary screen is used.
+            Form activeForm = Form.ActiveForm;
+            ofn.hwndOwner = activeForm != null ? activeForm.Handle : IntPtr.Zero;
 
-            m_ActiveScreen = Screen.FromControl(Form.ActiveForm);
+            m_ActiveScreen = activeForm != null ? Screen.FromControl(activeForm) : Screen.PrimaryScreen;
 
             // OFN_EXPLORER, OFN_PATHMUSTEXIST, OFN_NOTESTFILECREATE, OFN_ENABLEHOOK,
             // OFN_HIDEREADONLY, OFN_FILEMUSTEXIST, OFN_SHAREAWARE
