@@ -63,7 +63,7 @@ namespace SelnoVel.Stars
                 case System.Windows.MessageBoxButton.OK:
                     return MessageBoxButtons.OK;
                 case System.Windows.MessageBoxButton.OKCancel:
-                    return MessageBoxButtons.OK;
+                    return MessageBoxButtons.OKCancel;
                 case System.Windows.MessageBoxButton.YesNoCancel:
                     return MessageBoxButtons.YesNoCancel;
                 case System.Windows.MessageBoxButton.YesNo:
