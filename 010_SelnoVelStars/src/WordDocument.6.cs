@@ -67,18 +67,22 @@ namespace SelnoVel.Stars
                     this._word.Selection.Delete();
                     this._word.Selection.SelectCell();
 
-                    var lastRow = this._word.Selection.Rows[1];
+                    var firstRow = this._word.Selection.Rows[1];
+                    Row lastRow = null;
 
                     for (int i = 1; i < range; i++)
                     {
                         // Each row reference is released before being replaced so no COM proxy
                         // outlives its use.
-                        Marshal.FinalReleaseComObject(lastRow);
+                        if (lastRow != null)
+                            Marshal.FinalReleaseComObject(lastRow);
                         lastRow = this._word.Selection.Rows.Add();
                     }
 
-                    lastRow.Cells[1].Select();
-                    Marshal.FinalReleaseComObject(lastRow);
+                    if (lastRow != null)
+                        Marshal.FinalReleaseComObject(lastRow);
+                    firstRow.Cells[1].Select();
+                    Marshal.FinalReleaseComObject(firstRow);
 
                     // Cells are written left to right, row by row, moving one cell each time; a
                     // null value leaves its cell empty but still advances.
