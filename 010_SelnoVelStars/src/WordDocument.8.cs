@@ -16,7 +16,7 @@ namespace SelnoVel.Stars
         private void MergeData(Fields fields, PhotoBookmarks photoBookmarks)
         {
             // Replace the fields.
-            foreach (Field field in fields)
+            foreach (Field field in fields.Cast<Field>().ToList())
             {
                 //convert the Word.Field to string
                 string code = field.Code.Text.Trim();
@@ -81,13 +81,13 @@ namespace SelnoVel.Stars
             IEnumerable storyRanges = _document.StoryRanges;
             foreach (Range storyRange in storyRanges)
             {
-                foreach (Field field in storyRange.Fields)
+                foreach (Field field in storyRange.Fields.Cast<Field>().ToList())
                 {
                     string code = field.Code.Text.Trim();
 
                     if (code.StartsWith("MERGEFIELD"))
                     {
-                        string name = code.Substring(10).Trim().Split(' ')[0];
+                        string name = code.Substring(10).Split('\\')[0].Trim().Trim('"');
 
                         var match = regex.Match(name);
                         if (!match.Success) continue;
