@@ -1,6 +1,7 @@
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using SelnoVel.Stars.Business;
 
@@ -15,7 +16,7 @@ namespace SelnoVel.Stars
 		/// </summary>
 		public void DoBookmarkMerge(Bookmarks bookmarks)
 		{
-			foreach (var fieldTyped in _document.Bookmarks)
+			foreach (var fieldTyped in _document.Bookmarks.Cast<object>().ToList())
 			{
 				Bookmark field = (Bookmark)fieldTyped;
 				object replacementValue;
