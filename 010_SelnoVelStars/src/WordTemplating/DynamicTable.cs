@@ -149,13 +149,12 @@ namespace SelnoVel.Stars.WordTemplating
             if (this._possibleOptions.ContainsValue(option)) return;
             try
             {
-                // Registration keys keep their original case while IsOptionSet and SetOptions look
-                // up the upper-cased name, so an option found by string must be registered under
-                // an upper-case name.
-                this._possibleOptions.Add(option.Name, option);
+                // Registration keys are upper-cased to match the upper-cased name that IsOptionSet
+                // and SetOptions look up.
+                this._possibleOptions.Add(option.Name.ToUpperInvariant(), option);
                 foreach (var alternateName in option.AlternateNames)
                 {
-                    this._possibleOptions.Add(alternateName, option);
+                    this._possibleOptions.Add(alternateName.ToUpperInvariant(), option);
                 }
             }
             catch (ArgumentException e)
