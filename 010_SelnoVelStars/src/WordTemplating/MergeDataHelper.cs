@@ -38,14 +38,14 @@ namespace SelnoVel.Stars.WordTemplating
                         E.END_DATE,
                         A.AGENT_NAME,
                         E.AGENT_NO,
-                        E.AGENT_EMPS_NO,
+                        E.AGENT_EMP_NO AS AGENT_EMPS_NO,
                         CONCAT(AE.FIRST_NAME, ' ', AE.LAST_NAME) AS AGENT_EMP_NAME,
                         AE.EMAIL AS AGENT_EMP_EMAIL
                     FROM dbo.ENROL E
                     INNER JOIN dbo.COURSE C ON E.COURSE_NO = C.COURSE_NO
                     LEFT OUTER JOIN dbo.PROVIDER P ON C.PROVIDER_NO = P.PROVIDER_NO
                     LEFT OUTER JOIN dbo.AGENT A ON E.AGENT_NO = A.AGENT_NO
-                    LEFT OUTER JOIN dbo.AGENT_EMPS AE ON E.AGENT_EMPS_NO = AE.EMP_NO
+                    LEFT OUTER JOIN dbo.AGENT_EMPS AE ON E.AGENT_EMP_NO = AE.EMP_NO
                     WHERE E.STUD_NO = @StudentNo
                     ORDER BY E.ST_DATE DESC";
 
