@@ -1621,12 +1621,12 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             if (modifyLineItems) throw new NotImplementedException();
             var qbCheck = new QbCheck
             {
-                TxnId = debit.CheckTxnId,
-                EditSequence = debit.CheckEditSequence,
+                TxnId = debit.TxnId,
+                EditSequence = debit.EditSequence,
                 TxnDate = debit.DebitDate,
                 Memo = debit.IsRefund ? debit.DebitType.GetDescription() : debit.ScheduleNo.HasValue ? $"Schedule {debit.ScheduleNo}" : null
             };
-            _queuedRequests.Add(_starsQuickbooksApiClient.PutAsync("Purchase/" + Uri.EscapeDataString(debit.CheckTxnId), new JsonContent(qbCheck)).ContinueWith(x =>
+            _queuedRequests.Add(_starsQuickbooksApiClient.PutAsync("Purchase/" + Uri.EscapeDataString(debit.TxnId), new JsonContent(qbCheck)).ContinueWith(x =>
             {
                 if (x.Result.IsSuccessStatusCode)
                 {
