@@ -147,5 +147,16 @@ namespace Avetmiss.Tests
 			Assert.EndsWith("261313Y", Lines(files[2])[0]);
 			Assert.EndsWith("120103Y0020", Lines(files[3])[0]);
 		}
+
+		[Fact]
+		public void ProfessionalAssociationIsReportedAsOrganisationType93()
+		{
+			var enrollment = NewEnrollment();
+			enrollment.DeliveryLocation.Company.TrainingOrganisationType = TrainingOrganisationTypeIdentifier.ProfessionalAssociation;
+
+			var line = Lines(NatFileFactory.Nat00010File(new[] { enrollment.DeliveryLocation.Company }, this))[0];
+
+			Assert.Equal("93", line.Substring(110, 2));
+		}
 	}
 }

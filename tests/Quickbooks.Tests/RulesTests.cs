@@ -42,5 +42,14 @@ namespace Quickbooks.Tests
             Assert.Equal(account, sameAccount);
             Assert.Equal(account.GetHashCode(), sameAccount.GetHashCode());
         }
+
+        [Fact]
+        public void A_debit_matches_its_credit_memo_lines_net_of_tax()
+        {
+            var debit = new Debit { DebitItems = new List<DebitItem> { new DebitItem { Item = new Item { Code = "TUITION" }, Amount = 110m, TaxAmount = 10m } } };
+            var qbCreditMemo = new QbCreditMemo { CreditMemoLineItems = new List<QbCreditMemoLine> { new QbCreditMemoLine { Item = "TUITION", Amount = 100m } } };
+
+            Assert.True(debit.IsMatch(qbCreditMemo));
+        }
     }
 }
