@@ -36,7 +36,7 @@ namespace SelnoVel.Stars.Business.FeeRules
             // weeks, with 2 weeks off, gives a discount of 200.
             var priceperWeek = tuitionPrice / (courseLineItem.CourseWeeks ?? 1);
 
-            return (CourseWeeks * priceperWeek).CurrencyRound();
+            return (Math.Min(CourseWeeks, courseLineItem.CourseWeeks ?? 1) * priceperWeek).CurrencyRound();
         }
 
         public override int Order
