@@ -97,8 +97,7 @@ namespace SelnoVel.Stars
         }
 
         /// <summary>
-        /// Rebuilds on add or change. A delete does not trigger a rebuild here, so removed answers
-        /// stay on screen until the next add or change.
+        /// Rebuilds on add, change, delete or rollback.
         /// </summary>
         private void table_STUDENT_SURVEY_DATARowChanged(object sender, STUDENT_SURVEY_DATARowChangeEvent e)
         {
@@ -106,6 +105,8 @@ namespace SelnoVel.Stars
             {
                 case DataRowAction.Change:
                 case DataRowAction.Add:
+                case DataRowAction.Delete:
+                case DataRowAction.Rollback:
                 case DataRowAction.ChangeCurrentAndOriginal:
                     RepopulateFromBoundTable();
                     break;
@@ -145,7 +146,7 @@ namespace SelnoVel.Stars
                 // "Yes" only for the text "1".
                 var allbutComment =
                     surveyData
-                        .Where(row => row.STUDENT_SURVEY_ID == boundRow.STUDENT_SURVEY_ID)
+                        .Where(row => row.RowState != DataRowState.Deleted && row.STUDENT_SURVEY_ID == boundRow.STUDENT_SURVEY_ID)
                         .Select(row => new { row, fieldInfo = Globals.Configuration.DataTables.SURVEY_TYPE_FIELDS.FindBySURVEY_TYPE_FIELDS_ID(row.SURVEY_FIELDS_ID) })
                         .Select(a => new { a.row, a.fieldInfo, fieldType = (SurveyFieldType)a.fieldInfo.FIELD_TYPE })
                         .OrderBy(a => a.fieldInfo.DISPLAY_POSITION)
