@@ -104,5 +104,16 @@ namespace CometUI.Tests
             price.Price = 0m;
             Assert.True(price.IsValid);
         }
+
+        [Fact]
+        public void DeletingTheLastWeeklyPriceAnnouncesThatTheRuleIsNoLongerValid()
+        {
+            var weeks = new SetPriceForMatchingCourseWeeksRuleActionViewModel(null, null);
+            var raised = new System.Collections.Generic.List<string>();
+            weeks.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            weeks.DeleteCommand.Execute(weeks.PartialWeeklyCoursePrices.Single());
+            Assert.Contains("IsValid", raised);
+            Assert.False(weeks.IsValid);
+        }
     }
 }

@@ -84,5 +84,28 @@ namespace SelnoVel.Stars.Tests
                 Assert.Equal(DialogResult.OK, wizard.DialogResult);
             }
         }
+
+        [Fact]
+        public void ValuedCheckBoxMapsAValueItCannotCompareAsNoMatch()
+        {
+            using (var noFalseValue = new ValuedCheckBox("1", null) { Value = "1" })
+                Assert.Equal(CheckState.Checked, noFalseValue.CheckState);
+            using (var shortValues = new ValuedCheckBox((short)1, (short)0) { Value = "" })
+                Assert.Equal(CheckState.Indeterminate, shortValues.CheckState);
+        }
+
+        [Fact]
+        public void ALastTabPageHiddenBeforeAnotherShowsAgainFirst()
+        {
+            using (var tabs = new TabControl())
+            {
+                var pages = new[] { new TabPage("A"), new TabPage("B"), new TabPage("C") };
+                tabs.TabPages.AddRange(pages);
+                tabs.HideTabPage(pages[2]);
+                tabs.HideTabPage(pages[1]);
+                tabs.ShowTabPage(pages[2]);
+                Assert.Equal(new[] { pages[0], pages[2] }, tabs.TabPages.Cast<TabPage>());
+            }
+        }
     }
 }
