@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms;
+using SelnoVel.Stars.Installments;
 using Xunit;
 using static App.Tests.WindowMembers;
 using OfferStatus = SelnoVel.Stars.StarsDB.Enums.OfferStatus;
@@ -171,6 +172,32 @@ namespace App.Tests
                 // No part of the details stands over another, so none hides the captions and boxes of the next.
                 Assert.Empty(Overlapping(((Control)Field(window, "groupBox4")).Parent));
             }
+        }
+
+        [Fact]
+        public void WeeklyInstalmentsOfACourseEndingOnASundaySplitItEvenly()
+        {
+            // Monday 1 April to Sunday 14 April: two weeks, so two equal weekly payments.
+            var items = new OfferDetail.OFFER_ITEMDataTable();
+            items.Rows.Add(11, 42, 100, 1, 1, 0, "General English", null, new DateTime(2024, 4, 1), new DateTime(2024, 4, 14), 2, null, 1000m, 0m, 0m, 0m, 0m);
+            var instalments = new NumWeeksInstallmentCalculator(1).CreateInstallments(OfferItemGrouping.GroupOfferItems(items.Cast<OfferDetail.OFFER_ITEMRow>()));
+            Assert.Equal(new[] { 500m, 500m }, instalments.Select(i => i.Amount));
+        }
+
+        [Fact]
+        public void AGrossUnderTwoTaxRatesSplitsBackIntoTheTaxableAmountItCameFrom()
+        {
+            var rates = new SystemConfiguration.TAX_RATEDataTable();
+            rates.Rows.Add(1, "GST", null, null, 10m);
+            rates.Rows.Add(2, "PST", null, null, 5m);
+            var calculator = new TaxCalculator(rates.Cast<SystemConfiguration.TAX_RATERow>()) { TotalAmount = 115m };
+            Assert.Equal(new[] { 100m, 15m }, new[] { calculator.TaxableAmount, calculator.TaxAmount });
+        }
+
+        [Fact]
+        public void FridayToMondayHasTwoWeekdays()
+        {
+            Assert.Equal(2, Util.DateIntervalWeekdayCountInclusive(new DateTime(2024, 4, 5), new DateTime(2024, 4, 8)));
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using SelnoVel.Stars;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms;
+using SelnoVel.Stars.NaturalLanguageParsing;
 using Xunit;
 
 namespace App.Tests
@@ -152,6 +153,14 @@ namespace App.Tests
             typeof(SystemConfigurationWindow).GetField("faculties", Members).SetValue(window, new AgentDetail.CRSE_TYPEDataTable());
             window.Show();
             return window;
+        }
+
+        [Fact]
+        public void ADurationInThousandsKeepsItsThousands()
+        {
+            // The booking limit box reads its text as ValidateDurationTextBox does.
+            Assert.True(DateSpanParser.TryParse("two thousand minutes", out var span, DateSpanParser.MInterpretation.Minute, DateSpanParser.IntervalUnit.Minute));
+            Assert.Equal(new DateSpan(0, 0, 2000), span);
         }
     }
 }
