@@ -18,7 +18,7 @@ namespace SelnoVel.Stars
         /// </summary>
         private void MergeData(Fields fields, DynamicTableBookmarks bookmarks)
         {
-            foreach (Field field in fields)
+            foreach (Field field in fields.Cast<Field>().ToList())
             {
                 var mergeCode = field.Code.Text.Trim();
                 if (!mergeCode.StartsWith("MERGEFIELD"))
