@@ -12,7 +12,7 @@ namespace SelnoVel.Stars
 
         void MergeData(Fields fields, Bookmarks bookmarks)
         {
-            foreach (Field field in fields)
+            foreach (Field field in fields.Cast<Field>().ToList())
             {
                 var code = field.Code.Text.Trim();
                 if (code.StartsWith("MERGEFIELD"))
