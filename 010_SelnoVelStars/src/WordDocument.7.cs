@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using WordApplication = Microsoft.Office.Interop.Word.Application;
 using Word = Microsoft.Office.Interop.Word;
@@ -17,7 +18,7 @@ namespace SelnoVel.Stars
 		/// </summary>
 		private void MergeData(Word.Fields fields, TableBookmarks tableBookmarks)
 		{
-			foreach (Word.Field field in fields)
+			foreach (Word.Field field in fields.Cast<Word.Field>().ToList())
 			{
 				string fieldCodeText = field.Code.Text.Trim();
 				if (fieldCodeText.StartsWith("MERGEFIELD"))
