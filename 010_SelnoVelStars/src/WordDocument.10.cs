@@ -20,7 +20,7 @@ namespace SelnoVel.Stars
         {
             // Bookmark names are upper-cased before lookup, so the keys in tableBookmarks must be
             // upper-case for a table to match.
-            foreach (Bookmark bm in _document.Bookmarks)
+            foreach (Bookmark bm in _document.Bookmarks.Cast<Bookmark>().ToList())
             {
                 List<List<KeyValuePair<string, string>>> data;
                 if (tableBookmarks.TryGetValue(bm.Name.ToUpper(), out data))
