@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Microsoft.Office.Interop.Word;
 
 namespace SelnoVel.Stars
@@ -17,7 +18,7 @@ namespace SelnoVel.Stars
         /// </summary>
         public void DoPhotoBookmarkMerge(PhotoBookmarks photoBookmarks)
         {
-            foreach (var target in _document.Bookmarks)
+            foreach (var target in _document.Bookmarks.Cast<object>().ToList())
             {
                 var b = (Bookmark)target;
                 List<Bitmap> photos;
