@@ -125,5 +125,16 @@ namespace Dialogs.Tests
                 Assert.True(Find<Button>(dialog, "buttonOK").Enabled);
             }
         }
+
+        [Fact]
+        public void MergeContextSelector_gives_back_the_first_enrolment_when_set_up_before_it_is_shown()
+        {
+            using (var dialog = new WordMergeContextSelector())
+            {
+                dialog.SetContext(new[] { new MergeContextItem(21, "General English"), new MergeContextItem(22, "IELTS") }.ToList(), null, null, true, false, false);
+                dialog.Show();
+                Assert.Equal(21, dialog.SelectedEnrollmentNo);
+            }
+        }
     }
 }
