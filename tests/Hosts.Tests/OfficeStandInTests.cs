@@ -66,5 +66,30 @@ namespace Stars.Hosts.Tests
                 Assert.Empty(body.Descendants<FieldCode>());
             }
         }
+
+        private class Results : SelnoVel.Stars.WordMergeDynamicData
+        {
+            public Results(string key, string value) { Add(key, value); }
+        }
+
+        [Fact]
+        public void DynamicDataMergeFillsAQuotedFieldWhoseNameHasSpaces()
+        {
+            var template = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dotx");
+            var output = Path.ChangeExtension(template, ".docx");
+            using (var package = WordprocessingDocument.Create(template, DocumentFormat.OpenXml.WordprocessingDocumentType.Template))
+                package.AddMainDocumentPart().Document = new Document(new Body(
+                    new Paragraph(new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }), new Run(new FieldCode(" MERGEFIELD \"ResultData(SPEAKING SCORE)\" \\* MERGEFORMAT ")),
+                        new Run(new FieldChar { FieldCharType = FieldCharValues.Separate }), new Run(new Text("«Score»")), new Run(new FieldChar { FieldCharType = FieldCharValues.End }))));
+
+            var wordDocument = typeof(SelnoVel.Stars.WordMergeDynamicData).Assembly.GetType("SelnoVel.Stars.WordDocument");
+            var document = wordDocument.GetMethod("FromTemplate").Invoke(null, new object[] { template });
+            wordDocument.GetMethod("DoDynamicDataMerge").Invoke(document, new object[] { "ResultData", new Results("SPEAKING SCORE", "7.5") });
+            wordDocument.GetMethod("SaveAsWord").Invoke(document, new object[] { output });
+            wordDocument.GetMethod("Close").Invoke(document, null);
+
+            using (var saved = WordprocessingDocument.Open(output, false))
+                Assert.Equal("7.5", saved.MainDocumentPart.Document.Body.InnerText);
+        }
     }
 }
