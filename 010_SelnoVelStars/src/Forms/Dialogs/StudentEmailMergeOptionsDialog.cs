@@ -192,8 +192,9 @@ namespace SelnoVel.Stars.Forms.Dialogs
             }
             else if (e.ColumnIndex == colAttach.Index)
             {
-                // The Attach value is not committed until after this event. Deferring with
-                // BeginInvoke lets HasAnySelection see the new value.
+                // The Attach value is not committed when this event fires, so it is committed
+                // here and the buttons are updated after the grid has finished the click.
+                gridTemplates.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 this.BeginInvoke(new Action(() => UpdateButtonStates()));
             }
         }
