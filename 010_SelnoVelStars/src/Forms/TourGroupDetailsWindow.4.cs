@@ -247,14 +247,14 @@ namespace SelnoVel.Stars.Forms
 				case "cREDITDataGridViewTextBoxColumn":
 					// A null cell is skipped by the nullable Sum. A group with no rows gives 0,
 					// not null, so the blank branch only covers the case where Sum returns null.
-					decimal? amount = e.groupedRows.Sum(row => (decimal?)row.Cells[e.colIndex].Value);
+					decimal? amount = e.groupedRows.Sum(row => row.Cells[e.colIndex].Value as decimal?);
 					if (amount.HasValue)
 						e.DisplayValue = amount.Value.ToString("c");
 					else
 						e.DisplayValue = "";
 					break;
 				case "TransactionTaxAmountColumn":
-					decimal? taxAmount = e.groupedRows.Sum(row => (decimal?)row.Cells[e.colIndex].Value);
+					decimal? taxAmount = e.groupedRows.Sum(row => row.Cells[e.colIndex].Value as decimal?);
 					if (taxAmount.HasValue)
 					{
 						e.DisplayValue = taxAmount.Value.ToString("c");
