@@ -614,12 +614,11 @@ namespace SelnoVel.Stars.Forms
             ExcelButton.Enabled = false;
         }
 
-        /// <summary>
-        /// Only the Excel button is re-enabled. The other buttons stay disabled after their first
-        /// use.
-        /// </summary>
         private void EnableButtons()
         {
+            GoButton.Enabled = true;
+            PrintButton.Enabled = true;
+            PDFButton.Enabled = true;
             ExcelButton.Enabled = true;
         }
 
