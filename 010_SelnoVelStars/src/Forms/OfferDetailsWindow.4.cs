@@ -338,14 +338,20 @@ namespace SelnoVel.Stars.Forms
 			if (offerDetail.OFFER[0].STATUS_NO == 1
 					 && MessageBox.Show(this, "Do you wish to mark this offer as Offer Made?", "Word Merge Complete", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 			{
-				// The flag is set around the status change and direct save; if Update throws, it
-				// stays set.
+				// The flag is set around the status change and direct save, and cleared again
+				// even if Update throws.
 				_changingStatus = true;
-				offerDetail.OFFER[0].STATUS_NO = 2;
-				offerDetail.OFFER[0].STATUS_CHANGE_DATELocal = DateTime.Now;
-				offerDetail.OFFER[0].STATUS_CHANGE_USER_NO = Globals.CurrentUser.UserNo;
-				oFFERTableAdapter.Update(offerDetail);
-				_changingStatus = false;
+				try
+				{
+					offerDetail.OFFER[0].STATUS_NO = 2;
+					offerDetail.OFFER[0].STATUS_CHANGE_DATELocal = DateTime.Now;
+					offerDetail.OFFER[0].STATUS_CHANGE_USER_NO = Globals.CurrentUser.UserNo;
+					oFFERTableAdapter.Update(offerDetail);
+				}
+				finally
+				{
+					_changingStatus = false;
+				}
 			}
 		}
 	}
