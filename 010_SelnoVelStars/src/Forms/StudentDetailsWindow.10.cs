@@ -430,7 +430,7 @@ namespace SelnoVel.Stars.Forms
             else
             {
                 // Any other value is checked against the database on every text change.
-                _studentNoOk = (bool)_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text);
+                _studentNoOk = Convert.ToBoolean(_queriesTableAdapter.P_IS_STUDENT_NO_AVAILABLE(DetailsSNo.Text));
                 errorProvider1.SetError(DetailsSNo, _studentNoOk ? "" : "The student number is already in use");
             }
             CheckSaveButton();
