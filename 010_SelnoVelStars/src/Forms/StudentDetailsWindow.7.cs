@@ -42,7 +42,7 @@ namespace SelnoVel.Stars.Forms
                 if (homestayNo.HasValue)
                 {
                     // Find the homestay's OFFER_NO to look up the agent
-                    var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNo.Value);
+                    var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNo.Value);
                     // A placement with no linked offer leaves the number null, which ends in the
                     // "No offer found" failure below.
                     if (homestay != null && !homestay.IsOFFER_NONull())
@@ -125,7 +125,7 @@ namespace SelnoVel.Stars.Forms
 
             // The placement is taken from the already loaded studentDetail, but the provider row
             // is fetched fresh below.
-            var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNo.Value);
+            var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNo.Value);
             if (homestay == null || homestay.IsFAMILY_NONull())
                 return RecipientResult.Fail("This placement doesn't have a provider assigned yet. 🏠");
 
@@ -159,7 +159,7 @@ namespace SelnoVel.Stars.Forms
             if (!homestayNo.HasValue)
                 return RecipientResult.Fail("No accommodation placement selected.");
 
-            var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNo.Value);
+            var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNo.Value);
             if (homestay == null || homestay.IsFAMILY_NONull())
                 return RecipientResult.Fail("This placement doesn't have a provider assigned yet. 🏠");
 
@@ -438,7 +438,7 @@ namespace SelnoVel.Stars.Forms
                 TraceEmailMerge(string.Format("  HomestayPage: homestayNo={0}", homestayNo));
                 if (homestayNo.HasValue)
                 {
-                    var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.HOMESTAY_NO == homestayNo.Value);
+                    var homestay = studentDetail.HOMESTAY.FirstOrDefault(h => h.RowState != DataRowState.Deleted && h.HOMESTAY_NO == homestayNo.Value);
                     if (homestay != null)
                     {
                         // Try to find agent via Enrolment first
