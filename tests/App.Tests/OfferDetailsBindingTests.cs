@@ -199,5 +199,12 @@ namespace App.Tests
         {
             Assert.Equal(2, Util.DateIntervalWeekdayCountInclusive(new DateTime(2024, 4, 5), new DateTime(2024, 4, 8)));
         }
+
+        [Fact]
+        public void ABreakFromSundayToMondayCountsOneWorkingDay()
+        {
+            var window = (OfferDetailsWindow)FormatterServices.GetUninitializedObject(typeof(OfferDetailsWindow));
+            Assert.Equal(1, window.BusinessDaysUntil(new DateTime(2024, 6, 2), new DateTime(2024, 6, 3)));
+        }
     }
 }
