@@ -364,10 +364,12 @@ namespace SelnoVel.Stars.Forms
 
             excelWorker.WorkerReportsProgress = true;
             this.excelProgress1.Worker = excelWorker;
-            excelWorker.RunWorkerCompleted += delegate
+            excelWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e)
             {
                 this.progressPanel.Visible = false;
                 this.excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
 
             this.progressPanel.Visible = true;
