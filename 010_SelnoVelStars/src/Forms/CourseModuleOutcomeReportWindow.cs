@@ -477,6 +477,8 @@ namespace SelnoVel.Stars.Forms
                 progressPanel.Visible = false;
                 // The bar is detached so the finished worker is not left referenced.
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             progressPanel.Visible = true;
             excelWorker.RunWorkerAsync();
