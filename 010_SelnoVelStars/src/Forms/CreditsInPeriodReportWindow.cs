@@ -345,6 +345,8 @@ namespace SelnoVel.Stars.Forms
                 progressPanel.Visible = false;
                 // Detaches the finished worker so the progress bar stops following it.
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             progressPanel.Visible = true;
             excelWorker.RunWorkerAsync();
