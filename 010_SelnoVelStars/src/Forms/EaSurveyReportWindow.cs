@@ -243,6 +243,8 @@ ORDER BY SC.CODE", conn))
             {
                 progressPanel.Visible = false;
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ExcelButton.Enabled = true;
                 Globals.SetStatus("Ready");
             };
