@@ -324,6 +324,8 @@ namespace SelnoVel.Stars.Forms
                 progressPanel.Visible = false;
                 // Detaching the worker lets the progress bar stop following a finished export.
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             progressPanel.Visible = true;
             excelWorker.RunWorkerAsync();
