@@ -312,6 +312,8 @@ namespace SelnoVel.Stars.Forms
                 // hide the little thingy
                 this.progressPanel.Visible = false;
                 this.excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
 
             this.progressPanel.Visible = true;
