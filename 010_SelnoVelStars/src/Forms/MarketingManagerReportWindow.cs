@@ -476,6 +476,8 @@ namespace SelnoVel.Stars.Forms
                 // Detaching the worker lets the progress bar release it once the export has
                 // finished.
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
 
             progressPanel.Visible = true;
