@@ -394,9 +394,11 @@ namespace SelnoVel.Stars.Forms {
 
             excelWorker.WorkerReportsProgress = true;
             excelProgress1.Worker = excelWorker;
-            excelWorker.RunWorkerCompleted += delegate {
+            excelWorker.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs e) {
                 progressPanel.Visible = false;
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
 
             this.progressPanel.Visible = true;
