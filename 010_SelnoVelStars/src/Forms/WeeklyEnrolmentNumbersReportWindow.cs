@@ -473,6 +473,8 @@ namespace SelnoVel.Stars.Forms
 			{
 				this.progressPanel.Visible = false;
 				this.excelProgress1.Worker = null;
+				if (e.Error != null)
+					MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			};
 			this.progressPanel.Visible = true;
 			excelWorker.RunWorkerAsync();
