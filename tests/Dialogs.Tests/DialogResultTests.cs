@@ -136,5 +136,30 @@ namespace Dialogs.Tests
                 Assert.Equal(21, dialog.SelectedEnrollmentNo);
             }
         }
+
+        [Fact]
+        public void InstallmentsSplitFee_every_week_over_one_week_and_some_days_gives_one_whole_payment()
+        {
+            // Monday 2 March to Thursday 12 March 2026 holds one whole week.
+            var offerRow = new OfferDetail().OFFER_INSTALMENT.NewOFFER_INSTALMENTRow();
+            offerRow.AMOUNT = 1000m;
+            var enrolRow = (LanguageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROLRow)new LanguageEnrolDetail().P_LIST_INVOICE_DETAILS_BY_ENROL.NewRow();
+            enrolRow.INVOICE_AMOUNT = 1000m;
+            var start = new DateTime(2026, 3, 2);
+            using (var offerDialog = new InstallmentsSplitFeeDialog("General English", start, new DateTime(2026, 3, 12), start, new[] { offerRow }))
+            using (var enrolDialog = new InstallmentsSplitFeeDialog("General English", start, new DateTime(2026, 3, 12), start, new[] { enrolRow }))
+            {
+                foreach (var dialog in new Form[] { offerDialog, enrolDialog })
+                {
+                    dialog.Show();
+                    Find<RadioButton>(dialog, "radioInstallmentTuitionMultipleWeeks").Checked = true;
+                    Find<TextBox>(dialog, "textInstallmentTuitionMultipleWeeks").Text = "1";
+                }
+                var offerPayment = Assert.Single(offerDialog.NewOfferInstallments);
+                Assert.Equal((1000m, start), (offerPayment.Amount, offerPayment.DueDate));
+                var enrolPayment = Assert.Single(enrolDialog.NewEnrolInstallments);
+                Assert.Equal((1000m, start), (enrolPayment.Amount, enrolPayment.DueDate));
+            }
+        }
     }
 }
