@@ -312,6 +312,8 @@ namespace SelnoVel.Stars.Forms
 			{
 				this.progressPanel.Visible = false;
 				excelProgress1.Worker = null;
+				if (e.Error != null)
+					MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			};
 		this.progressPanel.Visible = true;
 		excelWorker.RunWorkerAsync();
