@@ -350,6 +350,8 @@ namespace SelnoVel.Stars.Forms
 					// The worker is detached from the progress bar so the finished worker is no
 					// longer held.
 					excelProgress1.Worker = null;
+					if (e.Error != null)
+						MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				};
 			excelWorker.RunWorkerCompleted +=
 				delegate (object s, RunWorkerCompletedEventArgs e)
