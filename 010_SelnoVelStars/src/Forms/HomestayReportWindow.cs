@@ -369,6 +369,8 @@ namespace SelnoVel.Stars.Forms
             {
                 progressPanel.Visible = false;
                 excelProgress1.Worker = null;
+                if (e.Error != null)
+                    MessageBox.Show(this, e.Error.Message, "Excel Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
             });
             progressPanel.Visible = true;
             excelWorker.RunWorkerAsync();
