@@ -336,7 +336,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             // today's date at that time. It keeps the agent's tax rates that are not deleted and
             // are valid today. FindByTAX_RATE_NO returning null for an unknown rate number would
             // throw here.
-            var taxRates = from taxRate in ExtendedTableAdapter.NoTimeout(new AGENT_TAX_RATETableAdapter()).GetData(languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO)
+            var taxRates = from taxRate in (languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() ? new AgentDetail.AGENT_TAX_RATEDataTable() : ExtendedTableAdapter.NoTimeout(new AGENT_TAX_RATETableAdapter()).GetData(languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO))
                            let rate = Globals.Configuration.DataTables.TAX_RATE.FindByTAX_RATE_NO(taxRate.TAX_RATE_NO)
                            where (
                                rate.IsDELETE_DATENull()
@@ -349,6 +349,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             
             // The commission, rate and tax tables are filled into the shared data set before the
             // popup is built, because its constructor reads them.
+            if (!languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull())
             using (var commissionAdapter = ExtendedTableAdapter.NoTimeout(new P_LIST_AGENT_COMMISSION_NEWTableAdapter()))
             {
                 commissionAdapter.Fill(languageEnrolDetail.P_LIST_AGENT_COMMISSION_NEW, languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO);
