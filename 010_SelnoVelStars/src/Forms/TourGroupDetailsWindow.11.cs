@@ -428,9 +428,10 @@ namespace SelnoVel.Stars.Forms
             // Get it, assign it and update the db
             var selectedClass = classPopupContent.SelectedClass;
 
-            foreach (DataGridViewRow row in ClassesDataGridView.SelectedRows)
+            // The student rows are taken before any is changed: setting a class re-sorts the view,
+            // and a selected grid row would then resolve to another student.
+            foreach (var studentRow in ClassesDataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => (TourGroupDetail.TOUR_GROUP_STUDENTSRow)((DataRowView)row.DataBoundItem).Row).ToList())
             {
-                var studentRow = (TourGroupDetail.TOUR_GROUP_STUDENTSRow)((DataRowView)row.DataBoundItem).Row;
 
                 switch (classPopupContent.SelectedSession)
                 {
