@@ -138,7 +138,7 @@ namespace SelnoVel.Stars.Forms
                             // offer item. The code assumes each airport offer item has at most one
                             // linked request.
                             TourGroupDetail.TOUR_GROUP_AIRPORTRow airportTransferRow = tourGroupDetail.TOUR_GROUP_AIRPORT
-                                .Where(airport => !airport.IsTOUR_GROUP_OFFER_ITEM_IDNull() &&
+                                .Where(airport => airport.RowState != DataRowState.Deleted && !airport.IsTOUR_GROUP_OFFER_ITEM_IDNull() &&
                                                   airport.TOUR_GROUP_OFFER_ITEM_ID == offerItem.TOUR_GROUP_OFFER_ITEM_ID)
                                 .SingleOrDefault();
                             if (airportTransferRow != null)
@@ -212,7 +212,7 @@ namespace SelnoVel.Stars.Forms
                                 if (EnrolNo == null)
                                 {
                                     TourGroupDetail.TOUR_GROUP_AIRPORTRow airportTransfer = tourGroupDetail.TOUR_GROUP_AIRPORT
-                                        .Where(airport => !airport.IsTOUR_GROUP_OFFER_ITEM_IDNull() &&
+                                        .Where(airport => airport.RowState != DataRowState.Deleted && !airport.IsTOUR_GROUP_OFFER_ITEM_IDNull() &&
                                                           airport.TOUR_GROUP_OFFER_ITEM_ID == row.TOUR_GROUP_OFFER_ITEM_ID)
                                         .SingleOrDefault();
                                     if (airportTransfer != null) airportTransferRowsToDelete.Add(airportTransfer);
@@ -254,7 +254,7 @@ namespace SelnoVel.Stars.Forms
                                 if (EnrolNo == null)
                                 {
                                     TourGroupDetail.TOUR_GROUP_AIRPORTRow airportTransfer = tourGroupDetail.TOUR_GROUP_AIRPORT
-                                        .Where(airport => !airport.IsTOUR_GROUP_OFFER_ITEM_IDNull() &&
+                                        .Where(airport => airport.RowState != DataRowState.Deleted && !airport.IsTOUR_GROUP_OFFER_ITEM_IDNull() &&
                                                           airport.TOUR_GROUP_OFFER_ITEM_ID == selectedRow.TOUR_GROUP_OFFER_ITEM_ID)
                                         .SingleOrDefault();
                                     if (airportTransfer != null && MessageBox.Show(this, "Do you wish to delete the associated airport transfer request as well?",
