@@ -190,7 +190,7 @@ namespace SelnoVel.Stars.Forms
                     foreach (var ctl in rulesCtrls)
                     {
 
-                        var entry = ds.DRAWDOWN_RULE.Where(x => x.FEE_DEF_NO == (int)ctl.fee).SingleOrDefault();
+                        var entry = ds.DRAWDOWN_RULE.Where(x => x.RowState != System.Data.DataRowState.Deleted && x.FEE_DEF_NO == (int)ctl.fee).SingleOrDefault();
                         if (entry == null)
                         {
                             if (ctl.use.Checked)
