@@ -84,7 +84,7 @@ namespace SelnoVel.Stars.Forms
 
 			DataGridViewComboBoxColumn oC2 = new DataGridViewComboBoxColumn();
 			// The column binds to the data property named "3".
-			oC2.DataPropertyName = ((Int32)3).ToString();
+			oC2.DataPropertyName = 3.ToString();
 			try
 			{
 				oC2.DataSource = ClassesInMoodle; ;

@@ -260,8 +260,8 @@ namespace SelnoVel.Stars.Forms
             SelectedDrawdownRulesSet = (DataSets.DrawdownsSetup.DRAWDOWN_RULE_SETRow)((DataRowView)comboDrawdownRulesSet.SelectedItem).Row;
             // A customizable set is edited in place and the customize button is disabled. A set
             // that is not customizable has its fee panels locked and the customize button enabled.
-            // The cast throws if USER_CUSTOMIZABLE is DBNull.
-            var customizable = (bool)SelectedDrawdownRulesSet.USER_CUSTOMIZABLE;
+            // Reading USER_CUSTOMIZABLE throws if it is DBNull.
+            var customizable = SelectedDrawdownRulesSet.USER_CUSTOMIZABLE;
             panelDrawdownTuition.Enabled = customizable;
             panelDrawdownAirport.Enabled = customizable;
             panelDrawdownAccom.Enabled = customizable;

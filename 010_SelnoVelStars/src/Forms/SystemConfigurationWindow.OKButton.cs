@@ -22,7 +22,7 @@ namespace SelnoVel.Stars.Forms
             {
                 using (StarsDB db = new StarsDB(true))
                 {
-                    using (SqlCommand sql = (SqlCommand)db.NewCommand("UPDATE dbo.APP_CONFIG SET CONFIG_VALUE='" + checkBox17.Checked.ToString() + "' WHERE CONFIG_NAME = 'CHANGE_COURSE_SESSION_FILTER'"))
+                    using (SqlCommand sql = db.NewCommand("UPDATE dbo.APP_CONFIG SET CONFIG_VALUE='" + checkBox17.Checked.ToString() + "' WHERE CONFIG_NAME = 'CHANGE_COURSE_SESSION_FILTER'"))
                     {
                         sql.ExecuteScalar();
                     }
@@ -93,8 +93,7 @@ namespace SelnoVel.Stars.Forms
                         // Only the SQL text is reused: the command is rebuilt on db's connection,
                         // and every parameter is copied across as a string, so @ID and @MCID reach
                         // the server as text rather than as the types set above.
-                        string final = sqlcmd.CommandText;
-                        using (SqlCommand sqlcmd2 = (SqlCommand)db.NewCommand(final))
+                        using (SqlCommand sqlcmd2 = db.NewCommand(sqlcmd.CommandText))
                         {
                             foreach (SqlParameter param in sqlcmd.Parameters)
                             {
@@ -122,7 +121,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     using (StarsDB db = new StarsDB(true))
                     {
-                        using (SqlCommand sql = (SqlCommand)db.NewCommand("UPDATE dbo.APP_CONFIG SET CONFIG_VALUE=" + result.ToString() + " WHERE CONFIG_NAME = 'INVOICE_DUE_DAYS'"))
+                        using (SqlCommand sql = db.NewCommand("UPDATE dbo.APP_CONFIG SET CONFIG_VALUE=" + result.ToString() + " WHERE CONFIG_NAME = 'INVOICE_DUE_DAYS'"))
                         {
                             sql.ExecuteScalar();
                         }
@@ -162,7 +161,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     using (StarsDB db = new StarsDB(true))
                     {
-                        using (SqlCommand sql = (SqlCommand)db.NewCommand("UPDATE dbo.APP_CONFIG SET CONFIG_VALUE=@VALUE WHERE CONFIG_NAME = 'EnrolGroupDays'"))
+                        using (SqlCommand sql = db.NewCommand("UPDATE dbo.APP_CONFIG SET CONFIG_VALUE=@VALUE WHERE CONFIG_NAME = 'EnrolGroupDays'"))
                         {
                             sql.Parameters.AddWithValue("@VALUE", value);
                             sql.ExecuteNonQuery();
