@@ -187,7 +187,7 @@ namespace SelnoVel.Stars.Forms
                         // (The database INSERT statement will not be executed until the user saves, either.)
                         
                         // Set some useful defaults - Other should always be there.
-                        e.Row.EARN_OPTION = (short)-1;
+                        e.Row.EARN_OPTION = (short)StarsDB.Enums.EarnedFees.FeeCategory.Default;
                         // EARN_OPTION -1 and the "Other" earn-paid value must be set before
                         // AddEarnOption binds the combo and checkbox. That way the new controls
                         // start from valid defaults and not from DBNull.

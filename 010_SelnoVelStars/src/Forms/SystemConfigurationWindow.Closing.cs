@@ -73,7 +73,7 @@ namespace SelnoVel.Stars.Forms
 					// selected visas, or any rule of a user-customizable set differs from what was
 					// last saved. Drawdowns off with nothing active is the only case that is
 					// unchanged outright.
-					if (drawdownsMethod == 0 && oldRuleSet == null)
+					if (drawdownsMethod == DrawdownEnableFor.None && oldRuleSet == null)
 					{
 						changedRuleSet = false;
 					}
@@ -81,7 +81,7 @@ namespace SelnoVel.Stars.Forms
 							(oldRuleSet == null && SelectedDrawdownRulesSet == null))
 					{
 						// Could still have changed while not applying since last save
-						if (oldRuleSet != null && (int)drawdownsMethod == oldRuleSet.EFFECTIVE_ENROL_TYPE || oldRuleSet == null && drawdownsMethod == 0)
+						if (oldRuleSet != null && (int)drawdownsMethod == oldRuleSet.EFFECTIVE_ENROL_TYPE || oldRuleSet == null && drawdownsMethod == DrawdownEnableFor.None)
 						{
 							if (drawdownsMethod == DrawdownEnableFor.ByVisa && IsDrawdownVisaChanged())
 							{
@@ -91,7 +91,7 @@ namespace SelnoVel.Stars.Forms
 							{
 								// Edited rules count only for a user-customizable set, and only
 								// rules belonging to the selected set are checked.
-								changedRuleSet = drawdownsMethod != 0 && SelectedDrawdownRulesSet != null && SelectedDrawdownRulesSet.USER_CUSTOMIZABLE &&
+								changedRuleSet = drawdownsMethod != DrawdownEnableFor.None && SelectedDrawdownRulesSet != null && SelectedDrawdownRulesSet.USER_CUSTOMIZABLE &&
 												 drawdownsSetup.DRAWDOWN_RULE
 													.Where(x => (x.RowState == DataRowState.Deleted
 														? x.GetParentRow(drawdownsSetup.DRAWDOWN_RULE.ParentRelations.Cast<DataRelation>().First(rel => rel.ParentTable == drawdownsSetup.DRAWDOWN_RULE_SET), DataRowVersion.Original)
@@ -115,7 +115,7 @@ namespace SelnoVel.Stars.Forms
 					var effectiveDate = DateTime.Today;
 					// Both drawdown checks run before the effective-date dialog, so the user is
 					// not asked for a date for a save that is then refused.
-					if (drawdownsMethod != 0 && SelectedDrawdownRulesSet == null)
+					if (drawdownsMethod != DrawdownEnableFor.None && SelectedDrawdownRulesSet == null)
 					{
 						MessageBox.Show(this, "You have enabled drawdowns but no rules set is selected.", "System Configuration",
 											MessageBoxButtons.OK, MessageBoxIcon.Error);

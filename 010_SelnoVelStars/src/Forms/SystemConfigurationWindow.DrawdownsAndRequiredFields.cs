@@ -367,18 +367,18 @@ namespace SelnoVel.Stars.Forms
             // Email | Mobile.
             Globals.Configuration.StudentRequiredFields =
                 (StarsDB.Enums.StudentRequiredFields)(
-                (StudentRequiredCustom1.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom1 : 0b_0000_0000) |
-                (StudentRequiredCustom2.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom2 : 0b_0000_0000) |
-                (StudentRequiredCustom3.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom3 : 0b_0000_0000) |
-                (StudentRequiredCustom4.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom4 : 0b_0000_0000) |
-                (StudentRequiredCustom5.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom5 : 0b_0000_0000) |
-                (StudentRequiredCustom6.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom6 : 0b_0000_0000) |
-                (StudentRequiredCustom7.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom7 : 0b_0000_0000) |
-                (StudentRequiredCustom8.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom8 : 0b_0000_0000) |
-                (StudentRequiredCustom9.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom9 : 0b_0000_0000) |
-                (StudentRequiredCustom10.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom10 : 0b_0000_0000) |
-                (StudentRequiredEmail.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Email : 0b_0000_0000) |
-                (StudentRequiredMobile.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Mobile : 0b_0000_0000));
+                (StudentRequiredCustom1.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom1 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom2.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom2 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom3.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom3 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom4.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom4 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom5.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom5 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom6.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom6 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom7.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom7 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom8.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom8 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom9.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom9 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredCustom10.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Custom10 : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredEmail.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Email : (int)StarsDB.Enums.StudentRequiredFields.None) |
+                (StudentRequiredMobile.Checked ? (int)StarsDB.Enums.StudentRequiredFields.Mobile : (int)StarsDB.Enums.StudentRequiredFields.None));
         }
 
         private void HideUnwantedColumns()
