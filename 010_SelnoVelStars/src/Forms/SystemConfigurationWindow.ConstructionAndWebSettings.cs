@@ -163,7 +163,7 @@ namespace SelnoVel.Stars.Forms
 				CultureInfo
 					.GetCultures(CultureTypes.SpecificCultures)
 					.OrderBy(culture => culture.EnglishName)
-					.Select(culture => new fx<string, string>(culture.Name, $"{culture.EnglishName} ({culture.Name})"))
+					.Select(culture => new BoundListItem<string, string>(culture.Name, $"{culture.EnglishName} ({culture.Name})"))
 					.ToList();
 			comboWebCulture.DataSource = cultures;
 			comboWebCulture.DisplayMember = "DisplayName";
@@ -171,9 +171,9 @@ namespace SelnoVel.Stars.Forms
 		}
 
 		/// <summary>An item of a bound list: the stored value and the text shown for it.</summary>
-		class fx<TValue, TDisplay>
+		class BoundListItem<TValue, TDisplay>
 		{
-			public fx(TValue value, TDisplay displayName)
+			public BoundListItem(TValue value, TDisplay displayName)
 			{
 				Value = value;
 				DisplayName = displayName;

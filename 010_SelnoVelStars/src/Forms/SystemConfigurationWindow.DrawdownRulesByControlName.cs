@@ -106,7 +106,7 @@ namespace SelnoVel.Stars.Forms
                 // current fee.
                 using (var ds = new SelnoVel.Stars.DataSets.DrawdownsSetup())
                 using (var dsTableAdapter = new SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters.DRAWDOWN_RULETableAdapter())
-                using (var comtr = new SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters.FeeDefsTableAdapter())
+                using (var feeDefsTableAdapter = new SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters.FeeDefsTableAdapter())
                 {
 
                     dsTableAdapter.Fill(ds.DRAWDOWN_RULE);
@@ -181,7 +181,7 @@ namespace SelnoVel.Stars.Forms
 
                 using (var ds = new SelnoVel.Stars.DataSets.DrawdownsSetup())
                 using (var dsTableAdapter = new SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters.DRAWDOWN_RULETableAdapter())
-                using (var comtr = new SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters.FeeDefsTableAdapter())
+                using (var feeDefsTableAdapter = new SelnoVel.Stars.DataSets.DrawdownsSetupTableAdapters.FeeDefsTableAdapter())
                 {
                     dsTableAdapter.Fill(ds.DRAWDOWN_RULE);
 
