@@ -61,7 +61,7 @@ namespace SelnoVel.Stars.Forms
 
 		private void comboSession_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if ( comboSession.SelectedIndex == -1 || (int)comboSession.SelectedValue == -1 )
+			if ( comboSession.SelectedIndex == -1 || (int)comboSession.SelectedValue == SESSION_ALL_VALUE )
 			{
 				_sessionFilter = "";
 			}

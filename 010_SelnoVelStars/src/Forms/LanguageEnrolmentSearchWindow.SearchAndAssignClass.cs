@@ -149,7 +149,7 @@ namespace SelnoVel.Stars.Forms
 			_classPopupContent.SetAllowedSessions(allowedList);
 			_classPopupContent.RepopulateData();
 			// Selects the searched session in the popup by default when one is set. -1 means none.
-			if ((int)comboSession.SelectedValue != -1)
+			if ((int)comboSession.SelectedValue != SESSION_ALL_VALUE)
 				_classPopupContent.SelectedSession = (int)comboSession.SelectedValue;
 			_classPopupContent.OKClicked += classPopupContent_OKClicked;
 			_classPopup.Show(_actionsGroup.GetItem("Assign Class"),
@@ -656,7 +656,7 @@ namespace SelnoVel.Stars.Forms
 						break;
 				}
 
-				_searchedSession = (int)comboSession.SelectedValue != -1 ? (int?)comboSession.SelectedValue : null;
+				_searchedSession = (int)comboSession.SelectedValue != SESSION_ALL_VALUE ? (int?)comboSession.SelectedValue : null;
 				// The quick stored-procedure search is used only when no session, class,
 				// class-status or nickname filter is set, because it takes none of those.
 				bool bQuickSearch = chkQuickSearch.Checked &&
@@ -804,9 +804,9 @@ namespace SelnoVel.Stars.Forms
 			comboLevel.SelectedValue = DBNull.Value;
 			// A value of -1 means no session filter, matching the checks in DoSearch and
 			// DoAssignClass.
-			comboSession.SelectedValue = -1;
-			comboArrived.SelectedValue = 0;
-			comboDateOption.SelectedValue = 1;
+			comboSession.SelectedValue = SESSION_ALL_VALUE;
+			comboArrived.SelectedValue = (int)EnrolArrivedFilter.All;
+			comboDateOption.SelectedValue = (int)LanguageEnrolmentSearchDateOption.Current;
 			_searchedSession = null;
 		}
 

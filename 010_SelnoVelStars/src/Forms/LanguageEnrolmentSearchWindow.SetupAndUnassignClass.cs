@@ -102,9 +102,9 @@ namespace SelnoVel.Stars.Forms
 			comboDateOption.BindKvpList(Util.EnumToList<int>(typeof(LanguageEnrolmentSearchDateOption)));
 			comboDateOption.SelectedValue = (int)LanguageEnrolmentSearchDateOption.Current;
 			comboArrived.BindKvpList(Util.EnumToList<int>(typeof(EnrolArrivedFilter)));
-			comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList().AddKvp(-1, "(All)"));
+			comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList().AddKvp(SESSION_ALL_VALUE, "(All)"));
 			// The window starts with every session selected, via the -1 "(All)" key.
-			comboSession.SelectedValue = -1;
+			comboSession.SelectedValue = SESSION_ALL_VALUE;
 			Globals.Configuration.ClassSessions.PropertyChanged += ClassSessions_PropertyChanged;
 
 			StarsConfiguration.BindingHelper helper = new StarsConfiguration.BindingHelper(this);
@@ -183,7 +183,7 @@ namespace SelnoVel.Stars.Forms
 		{
 			// Rebinding drops the "(All)" item, so it is appended again with key -1 to match the
 			// initial binding.
-			comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList().AddKvp(-1, "(All)"));
+			comboSession.BindKvpList(Globals.Configuration.GetSessionKVPList().AddKvp(SESSION_ALL_VALUE, "(All)"));
 			SetColumnHeaders();
 			SetUnassignTexts();
 		}
