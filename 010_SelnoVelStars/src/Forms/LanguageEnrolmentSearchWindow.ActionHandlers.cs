@@ -198,8 +198,7 @@ namespace SelnoVel.Stars.Forms
             if (!response.Contains("exception"))
             {
                 //Deserialize the response from Core_user_get_users_by_field
-                var array = serializerData.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(response);
-                serializeMoodle1 = array;
+                serializeMoodle1 = serializerData.Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(response);
             }
 
             //If a user is found
@@ -236,8 +235,7 @@ namespace SelnoVel.Stars.Forms
             }
             //Append a Ms to the begining so all passwords will begin with "Ms" 
             //Then append 1@ to generated password to ensure it meets minimum security requirements for moodle passwords
-            string password = "Ms" + new string(chars) + "1@";
-            return password;
+            return "Ms" + new string(chars) + "1@";
         }
         private Int32 DateToEpochTime(string date)
         {
@@ -247,8 +245,7 @@ namespace SelnoVel.Stars.Forms
             TimeSpan t = convertedDate - new DateTime(1970, 1, 1);
             // The cast drops fractional seconds. For example, a birth date of 2 January 1970 gives
             // 86400. Dates before 1970 give negative values.
-            int secondsSinceEpoch = (Int32)t.TotalSeconds;
-            return secondsSinceEpoch;
+            return (Int32)t.TotalSeconds;
         }
         private async void AddToMoodle()
         {
