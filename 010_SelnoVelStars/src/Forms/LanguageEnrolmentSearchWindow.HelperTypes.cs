@@ -36,16 +36,16 @@ namespace SelnoVel.Stars.Forms
         /// The settings are passed by ref, so the struct's list reference is read in place rather
         /// than copied for each column checked.
         /// </summary>
-        private static bool IsColumnVisible(string columnName, ref ColumnSettingsState a)
+        private static bool IsColumnVisible(string columnName, ref ColumnSettingsState state)
         {
             // With no saved settings at all, every column is shown.
-            if (a.savedSettings == null)
+            if (state.savedSettings == null)
             {
                 return true;
             }
             else
             {
-                ColumnData columnData = a.savedSettings.FirstOrDefault((ColumnData c) => c.ColumnName == columnName);
+                ColumnData columnData = state.savedSettings.FirstOrDefault((ColumnData c) => c.ColumnName == columnName);
                 bool result;
                 // Matching by name tells a real entry apart from the default FirstOrDefault gives
                 // back when nothing matches, so a column with no saved entry counts as visible.
@@ -94,15 +94,15 @@ namespace SelnoVel.Stars.Forms
 
             public string EndDateHuman { get; set; }
 
-            public EnrolmentDataMoodle(string a, string b, int c, int d, string e, string f)
+            public EnrolmentDataMoodle(string enrolNo, string courseName, int startDate, int endDate, string startDateHuman, string endDateHuman)
             {
-                this.EnrolNo = a;
-                this.CourseName = b;
-                this.StartDate = c;
-                this.EndDate = d;
-                this.EndDate = d;
-                this.StartDateHuman = e;
-                this.EndDateHuman = f;
+                this.EnrolNo = enrolNo;
+                this.CourseName = courseName;
+                this.StartDate = startDate;
+                this.EndDate = endDate;
+                this.EndDate = endDate;
+                this.StartDateHuman = startDateHuman;
+                this.EndDateHuman = endDateHuman;
             }
         }
 
@@ -120,16 +120,16 @@ namespace SelnoVel.Stars.Forms
 
             public string TO { get; set; }
 
-            public LeaveDataMoodle(string a, string b, string c, string d, string e, string f)
+            public LeaveDataMoodle(string enrolNo, string leaveId, string name, string option, string start, string to)
             {
-                this.EnrolNo = a;
-                this.LeaveID = b;
-                this.Name = c;
-                this.Option = d;
+                this.EnrolNo = enrolNo;
+                this.LeaveID = leaveId;
+                this.Name = name;
+                this.Option = option;
                 // Only a midnight time text is removed, leaving the date and a trailing space; any
                 // other time of day is kept as it is.
-                this.ST = e.Replace("00:00:00", "");
-                this.TO = f.Replace("00:00:00", "");
+                this.ST = start.Replace("00:00:00", "");
+                this.TO = to.Replace("00:00:00", "");
             }
         }
         /// <summary>
