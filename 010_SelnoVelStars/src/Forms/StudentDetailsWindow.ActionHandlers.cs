@@ -698,7 +698,7 @@ namespace SelnoVel.Stars.Forms {
                 // InvalidOperationException when there are none, and that is turned into a
                 // configuration message instead of a crash.
                 diaryRow.CATEGORY_NO = Globals.Configuration.DataTables
-                    .LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == 3)
+                    .LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == StarsDB.Codes.LookupType.Diary.Student)
                     .LOOKUP_CODE_NO;
             }
             catch(InvalidOperationException) {

@@ -55,11 +55,11 @@ namespace SelnoVel.Stars.Forms
                 // listed, including an empty name, falls back to student templates (type 1).
                 switch (_selectedTab)
                 {
-                    case "HomestayPage": templateType = 8; break;
-                    case "AirportPage": templateType = 10; break;
-                    case "EnrolmentsPage": templateType = 2; break;
-                    case "OffersPage": templateType = 17; break;
-                    default: templateType = 1; break; // Student templates
+                    case "HomestayPage": templateType = StarsDB.Codes.WordTemplates.AccommodationStudent; break;
+                    case "AirportPage": templateType = StarsDB.Codes.WordTemplates.Transfers; break;
+                    case "EnrolmentsPage": templateType = StarsDB.Codes.WordTemplates.Enrolment; break;
+                    case "OffersPage": templateType = StarsDB.Codes.WordTemplates.Offer; break;
+                    default: templateType = StarsDB.Codes.WordTemplates.Student; break; // Student templates
                 }
 
                 TraceEmailMerge($"Opening StudentEmailMergeOptionsDialog with templateType={templateType}");

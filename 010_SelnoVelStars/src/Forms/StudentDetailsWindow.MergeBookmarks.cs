@@ -27,7 +27,7 @@ namespace SelnoVel.Stars.Forms
             // dates overlap the stay, both ends inclusive; a course ending on the check-in date
             // counts.
             var candidates = studentDetail.ENROL_SIMPLE
-                .Where(e => e.RowState != DataRowState.Deleted && e.RowState != DataRowState.Detached && !e.IsAGENT_NONull() && e.AGENT_NO != 1 && e.ST_DATE <= homestay.TO_DATE && e.END_DATE >= homestay.FROM_DATE)
+                .Where(e => e.RowState != DataRowState.Deleted && e.RowState != DataRowState.Detached && !e.IsAGENT_NONull() && e.AGENT_NO != StarsDB.Codes.DirectAgentNo && e.ST_DATE <= homestay.TO_DATE && e.END_DATE >= homestay.FROM_DATE)
                 .ToList();
             // With no candidate the caller gets null, and with exactly one there is no prompt; the
             // picker appears only when the choice is ambiguous.
@@ -60,7 +60,7 @@ namespace SelnoVel.Stars.Forms
             // Only the date part of the transfer time is compared, so a transfer at 23:00 on a
             // course's last day still matches.
             var candidates = studentDetail.ENROL_SIMPLE
-                .Where(e => e.RowState != DataRowState.Deleted && e.RowState != DataRowState.Detached && !e.IsAGENT_NONull() && e.AGENT_NO != 1 && e.ST_DATE <= airport.APU_DATE.Date && e.END_DATE >= airport.APU_DATE.Date)
+                .Where(e => e.RowState != DataRowState.Deleted && e.RowState != DataRowState.Detached && !e.IsAGENT_NONull() && e.AGENT_NO != StarsDB.Codes.DirectAgentNo && e.ST_DATE <= airport.APU_DATE.Date && e.END_DATE >= airport.APU_DATE.Date)
                 .ToList();
             if (candidates.Count == 0) return null;
             if (candidates.Count == 1) return candidates[0].ENROL_NO;
@@ -188,7 +188,7 @@ namespace SelnoVel.Stars.Forms
 
                 // Deleted and detached rows are skipped because reading their columns throws;
                 // STATUS_NO 4 rows are also left out of matching.
-                var airports = studentDetail.AIRPORT.Where(x => x.RowState != DataRowState.Deleted && x.RowState != DataRowState.Detached && x.STATUS_NO != 4).ToList();
+                var airports = studentDetail.AIRPORT.Where(x => x.RowState != DataRowState.Deleted && x.RowState != DataRowState.Detached && x.STATUS_NO != (short)StarsDB.Enums.AirportStatus.Cancelled).ToList();
 
                 if (airports.Any())
                 {
@@ -229,7 +229,7 @@ namespace SelnoVel.Stars.Forms
                 // Same exclusions as the airport list in the homestay branch: no deleted, detached
                 // or STATUS_NO 4 rows.
                 var homestays = studentDetail.HOMESTAY.Where(x => x.RowState != DataRowState.Deleted
-      && x.RowState != DataRowState.Detached && x.STATUS_NO != 4).ToList();
+      && x.RowState != DataRowState.Detached && x.STATUS_NO != (int)StarsDB.Enums.HomestayStatus.Cancelled).ToList();
 
                 if (homestays.Any())
                 {

@@ -389,7 +389,7 @@ namespace SelnoVel.Stars.Forms
         {
             var items = new List<MergeContextItem>();
             // Rows with STATUS_NO 4 are left out of the merge choices.
-            foreach (var row in studentDetail.HOMESTAY.Where(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached && r.STATUS_NO != 4))
+            foreach (var row in studentDetail.HOMESTAY.Where(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached && r.STATUS_NO != (int)StarsDB.Enums.HomestayStatus.Cancelled))
             {
                 // A placement with no family yet is listed as "(Unplaced)" instead of being
                 // dropped.
@@ -403,7 +403,7 @@ namespace SelnoVel.Stars.Forms
         private List<MergeContextItem> GetAvailableTransfers()
         {
             var items = new List<MergeContextItem>();
-            foreach (var row in studentDetail.AIRPORT.Where(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached && r.STATUS_NO != 4))
+            foreach (var row in studentDetail.AIRPORT.Where(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached && r.STATUS_NO != (short)StarsDB.Enums.AirportStatus.Cancelled))
             {
                 // When there is no flight, only the date and time are shown, e.g. "01/05/2024
                 // 14:30 - BA123" versus "01/05/2024 14:30".

@@ -30,19 +30,19 @@ namespace SelnoVel.Stars.Forms
             switch (_selectedTab)
             {
                 case "HomestayPage":
-                    entityType = 8;
+                    entityType = StarsDB.Codes.WordTemplates.AccommodationStudent;
                     break;
                 case "AirportPage":
-                    entityType = 10;
+                    entityType = StarsDB.Codes.WordTemplates.Transfers;
                     break;
                 case "EnrolmentsPage":
-                    entityType = 2;
+                    entityType = StarsDB.Codes.WordTemplates.Enrolment;
                     break;
                 case "OffersPage":
-                    entityType = 17;
+                    entityType = StarsDB.Codes.WordTemplates.Offer;
                     break;
                 default:
-                    entityType = 1;
+                    entityType = StarsDB.Codes.WordTemplates.Student;
                     break;
             }
             
