@@ -120,7 +120,7 @@ namespace SelnoVel.Stars.Forms
                 case "Receipt":
                     // The second argument is true only when the enrolment has an agent other than
                     // agent 1. A null agent and agent 1 both give false.
-                    ReceiptWizard receiptWizard = new ReceiptWizard(languageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROL, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() ? false : languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO != 1, languageEnrolDetail.MODULE_ENROL_DETAIL[0].ENROL_NO);
+                    ReceiptWizard receiptWizard = new ReceiptWizard(languageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROL, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() ? false : languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO != StarsDB.Codes.DirectAgentNo, languageEnrolDetail.MODULE_ENROL_DETAIL[0].ENROL_NO);
                     if (receiptWizard.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                     {
                         this.RepopulateFees();
@@ -128,7 +128,7 @@ namespace SelnoVel.Stars.Forms
                     break;
 
                 case "Debit":
-                    DebitWizard debitWizard = new DebitWizard(languageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROL, _enrolNo, languageEnrolDetail.MODULE_ENROL_DETAIL[0].COURSE_NAME, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() ? false : languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO != 1);
+                    DebitWizard debitWizard = new DebitWizard(languageEnrolDetail.P_LIST_INVOICE_DETAILS_BY_ENROL, _enrolNo, languageEnrolDetail.MODULE_ENROL_DETAIL[0].COURSE_NAME, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() ? false : languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO != StarsDB.Codes.DirectAgentNo);
                     if (debitWizard.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                     {
                         this.RepopulateFees();
@@ -149,7 +149,7 @@ namespace SelnoVel.Stars.Forms
                 case "New Invoice":
                     // The end date may be null and is passed as a nullable date. Agent 1 is turned
                     // into null here, the same as a missing agent.
-                    NewInvoiceWindow newInvoiceWindow = new NewInvoiceWindow(_enrolNo, languageEnrolDetail.MODULE_ENROL_DETAIL[0].ST_DATE, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsEND_DATENull() ? (DateTime?)null : languageEnrolDetail.MODULE_ENROL_DETAIL[0].END_DATE, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() || languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO == 1 ? (int?)null : languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO, StarsDB.Enums.FacultyType.ModuleLessons);
+                    NewInvoiceWindow newInvoiceWindow = new NewInvoiceWindow(_enrolNo, languageEnrolDetail.MODULE_ENROL_DETAIL[0].ST_DATE, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsEND_DATENull() ? (DateTime?)null : languageEnrolDetail.MODULE_ENROL_DETAIL[0].END_DATE, languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() || languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO == StarsDB.Codes.DirectAgentNo ? (int?)null : languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO, StarsDB.Enums.FacultyType.ModuleLessons);
                     if (newInvoiceWindow.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                         RepopulateFees();
                     break;
@@ -367,7 +367,7 @@ namespace SelnoVel.Stars.Forms
 
             // Agent employees are loaded only when a real agent is set. Otherwise AGENT_EMPS stays
             // empty after the Clear above, and SetSelectedAgentEmp then selects DBNull.
-            if (!languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() && languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO != 1)
+            if (!languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() && languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO != StarsDB.Codes.DirectAgentNo)
                 aGENT_EMPSTableAdapter.Fill(languageEnrolDetail.AGENT_EMPS, languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO, empNo);
 
             SetSelectedAgentEmp();
@@ -420,7 +420,7 @@ namespace SelnoVel.Stars.Forms
 
         private void EnableOrDisableViewAgentButton()
         {
-            if (this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() || this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO == 1)
+            if (this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() || this.languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO == StarsDB.Codes.DirectAgentNo)
             {
                 this.ViewGroup.DisableItem("Agent");
             }

@@ -303,7 +303,7 @@ namespace SelnoVel.Stars.Forms
 						receiptInfoToolStripMenuItem.Visible = false;
 						if (Globals.HasPermission(Permissions.ModuleEnrolmentFeesCreditDelete))
 						{
-							if (irow.CREDIT_TYPE_NO == 6)
+							if (irow.CREDIT_TYPE_NO == (int)Enums.Financial.CreditRefNo.Transfer)
 								deleteToolStripMenuItem.Text = "Delete Transfer";
 							else
 								deleteToolStripMenuItem.Text = "Delete Credit";
@@ -322,7 +322,7 @@ namespace SelnoVel.Stars.Forms
 						receiptInfoToolStripMenuItem.Visible = false;
 						if (Globals.HasPermission(Permissions.ModuleEnrolmentFeesDebitDelete))
 						{
-							if (irow.DEBIT_TYPE_NO == 6)
+							if (irow.DEBIT_TYPE_NO == (int)Enums.Financial.DebitRefNo.Transfer)
 								deleteToolStripMenuItem.Text = "Delete Transfer";
 							else
 								deleteToolStripMenuItem.Text = "Delete Debit";

@@ -414,7 +414,7 @@ namespace SelnoVel.Stars.Forms
 			EmailTarget target = EmailTarget.Agent;
 
 			// if there is no agent, or the agent number is 1, then just immediately target the student
-			if (row.IsAGENT_NONull() || row.AGENT_NO == 1)
+			if (row.IsAGENT_NONull() || row.AGENT_NO == StarsDB.Codes.DirectAgentNo)
 			{
 				target = EmailTarget.Student;
 			}
@@ -688,7 +688,7 @@ namespace SelnoVel.Stars.Forms
 		private void SetAgentIncentiveDueText()
 		{
 			// if there is no agent, or the agent number is 1, then just hide the incentive due
-			if ( languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() || languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO == 1 )
+			if ( languageEnrolDetail.MODULE_ENROL_DETAIL[0].IsAGENT_NONull() || languageEnrolDetail.MODULE_ENROL_DETAIL[0].AGENT_NO == StarsDB.Codes.DirectAgentNo )
 			{
 				IncentiveDueLabel.Visible = false;
 			}
