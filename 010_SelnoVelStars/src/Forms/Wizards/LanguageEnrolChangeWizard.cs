@@ -315,7 +315,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.courseName = detail.COURSE_NAME;
             // An enrolment counts as agented only when AGENT_NO is present and not 1, so agent
             // number 1 is treated the same as having no agent.
-            this.hasAgent = !detail.IsAGENT_NONull() && detail.AGENT_NO != 1;
+            this.hasAgent = !detail.IsAGENT_NONull() && detail.AGENT_NO != StarsDB.Codes.DirectAgentNo;
             // A status-6 enrolment takes its length from the last enrol period with a positive
             // length, not CRSE_LEN; Last() throws if no such period exists, so the dataset must
             // hold at least one.
