@@ -277,7 +277,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             this.courseName = enrolDetails.COURSE_NAME;
             // The agent counts only when one is set and it is not agent 1. Without an agent the
             // commission boxes are disabled further down.
-            this.hasAgent = !enrolDetails.IsAGENT_NONull() && !(enrolDetails.AGENT_NO == 1); // 1 = NONE Agent
+            this.hasAgent = !enrolDetails.IsAGENT_NONull() && !(enrolDetails.AGENT_NO == StarsDB.Codes.DirectAgentNo); // 1 = NONE Agent
 
             // A cancelled enrolment takes its length from the last shorten-or-extend period, not
             // from the course length. Last throws if a cancelled enrolment has no such period.
