@@ -32,7 +32,7 @@ namespace SelnoVel.Stars.Forms.Wizards
                     ConfirmFinishTo.Text = ExtendFinish.ToShortDateString();
                     // The confirm page shows the current length plus the added weeks. For example,
                     // 10 weeks extended by 4 shows "14 weeks".
-                    ConfirmLengthTo.Text = ((decimal)enrolLength + ExtendLength.Value).ToString() + " weeks";
+                    ConfirmLengthTo.Text = (enrolLength + ExtendLength.Value).ToString() + " weeks";
                     if (checkExtendInvoice.Checked)
                     {
                         ConfirmInvoicePanel.Visible = true;
