@@ -126,9 +126,9 @@ namespace SelnoVel.Stars.Forms
                 if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.MOBILEColumn))
                     mobile = studentDetail.STUDENT[0].MOBILE;
                 if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.OADDR1Column))
-                    addresas = studentDetail.STUDENT[0].OADDR1;
+                    address = studentDetail.STUDENT[0].OADDR1;
                 if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.EMAILColumn))
-                    emaials = studentDetail.STUDENT[0].EMAIL;
+                    email = studentDetail.STUDENT[0].EMAIL;
                 if (!studentDetail.STUDENT[0].IsNull(studentDetail.STUDENT.CUSTOM_1Column))
                     customname = studentDetail.STUDENT[0].CUSTOM_1;
             }

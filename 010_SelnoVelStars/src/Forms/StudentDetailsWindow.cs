@@ -82,8 +82,8 @@ namespace SelnoVel.Stars.Forms
 		public StarsDataGridView ENRDATA;
 		public DateTime dob;
 		public string mobile;
-		public string addresas;
-		public string emaials;
+		public string address;
+		public string email;
 		public string customname;
 		public Image PhotoForUpdate;
 
