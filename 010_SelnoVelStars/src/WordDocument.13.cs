@@ -1,8 +1,0 @@
-using Word = Microsoft.Office.Interop.Word;
-
-namespace SelnoVel.Stars
-{
-    internal partial class WordDocument
-    {
-    }
-}
