@@ -38,7 +38,7 @@ namespace SelnoVel.Stars
         /// </summary>
         protected void NewDocumentFromTemplate(string filePath)
         {
-            _document = ((dynamic)_word).Documents.Add(Template: filePath, Visible: false);
+            _document = _word.Documents.Add(Template: filePath, Visible: false);
             // The template field names are passed on for later merging. Any failure there is
             // swallowed, so a template without usable fields still yields a document.
             try { Bookmarks.SetAmbientTemplateFields(GetAllTemplateFieldNames()); } catch { }
@@ -47,7 +47,7 @@ namespace SelnoVel.Stars
         protected void NewDocument()
         {
             // The blank document is created hidden, like the template-based one.
-            _document = ((dynamic)_word).Documents.Add(Visible: false);
+            _document = _word.Documents.Add(Visible: false);
         }
 
         /// <summary>
@@ -56,17 +56,17 @@ namespace SelnoVel.Stars
         /// </summary>
         public void SaveAsHtml(String path)
         {
-            ((dynamic)this._document).SaveAs(FileName: path, FileFormat: Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatHTML);
+            this._document.SaveAs(FileName: path, FileFormat: Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatHTML);
         }
 
         public void SaveAsPdf(String path)
         {
-            ((dynamic)this._document).SaveAs(FileName: path, FileFormat: Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatPDF);
+            this._document.SaveAs(FileName: path, FileFormat: Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatPDF);
         }
 
         public void SaveAsWord(String path)
         {
-            ((dynamic)this._document).SaveAs(FileName: path, FileFormat: Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocumentDefault);
+            this._document.SaveAs(FileName: path, FileFormat: Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocumentDefault);
         }
 
         /// <summary>
@@ -86,13 +86,13 @@ namespace SelnoVel.Stars
             try
             {
                 // Configure Word to save as Unicode (UTF-8) HTML for proper character encoding
-                ((dynamic)this._document).WebOptions.Encoding = Microsoft.Office.Core.MsoEncoding.msoEncodingUTF8;
+                this._document.WebOptions.Encoding = Microsoft.Office.Core.MsoEncoding.msoEncodingUTF8;
 
                 // Primary: Clean HTML for UI display (filtered, minimal Word-specific markup)
-                ((dynamic)this._document).SaveAs(FileName: tempHtmlPath, FileFormat: Word.WdSaveFormat.wdFormatFilteredHTML);
+                this._document.SaveAs(FileName: tempHtmlPath, FileFormat: Word.WdSaveFormat.wdFormatFilteredHTML);
 
                 // Secondary: Save .docx alongside
-                ((dynamic)this._document).SaveAs(FileName: tempDocxPath, FileFormat: Word.WdSaveFormat.wdFormatDocumentDefault);
+                this._document.SaveAs(FileName: tempDocxPath, FileFormat: Word.WdSaveFormat.wdFormatDocumentDefault);
 
                 // This is read with the same UTF-8 encoding that Word was told to write with
                 // above.
