@@ -28,7 +28,7 @@ namespace SelnoVel.Stars
                     bm.Select();
                     //we no longer "clear" table bookmarks - instead delete the next cell, 
                     //since this allows the users to add a "naming header" (ie "1." for option 1 in a table of option lines) 
-                    //without the need to delete it (see MKTBM-774)
+                    //without the need to delete it
                     if (data.Count == 0)
                     {
                         // With no data the bookmarked row is deleted outright rather than left
