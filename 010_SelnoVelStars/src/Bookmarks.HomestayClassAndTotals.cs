@@ -16,7 +16,7 @@ namespace SelnoVel.Stars
             var homestay = new DataSets.BookmarksDataSetTableAdapters.HOMESTAYTableAdapter().NoTimeout<HOMESTAYTableAdapter>().GetDataByEnrolNo(EnrolNo: enrolNo);
             // Rows with STATUS_NO 4 are excluded from every choice below; if nothing else remains,
             // no homestay bookmarks are added.
-            var activeHomestays = homestay.Where(x => x.STATUS_NO != 4).ToList();
+            var activeHomestays = homestay.Where(x => x.STATUS_NO != (short)StarsDB.Enums.HomestayStatus.Cancelled).ToList();
             if (activeHomestays.Count == 0) return this;
             // TO_DATE must be more than seven days ahead, so a stay ending this week loses to a
             // new stay starting within the week (h2).
@@ -115,7 +115,7 @@ namespace SelnoVel.Stars
                 var totalGross = dues.Sum(d => d.AMOUNT);
                 // The agent total is the FEE_DEF_NO 2 lines. For example, with dues of 1000 and
                 // 200 where the 200 is fee 2: gross 1200, agent 200, net 1000.
-                var totalAgent = dues.Where(detail => detail.FEE_DEF_NO == 2).Select(detail => detail.AMOUNT).Sum();
+                var totalAgent = dues.Where(detail => detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent).Select(detail => detail.AMOUNT).Sum();
                 var netTotal = totalGross - totalAgent;
                 // "{0:c}" formats using the current thread culture's currency symbol and decimals.
                 Add("STUD_GROSS_TOTAL", string.Format("{0:c}", totalGross));
@@ -137,7 +137,7 @@ namespace SelnoVel.Stars
                 // A line counts as due when DUE_DATE is on or before today, so a line falling due
                 // today is included.
                 var totalGrossDue = dues.Where(x => x.DUE_DATE <= DateTime.Today).Sum(d => d.AMOUNT);
-                var totalAgentDue = dues.Where(detail => detail.DUE_DATE <= DateTime.Today && detail.FEE_DEF_NO == 2).Select(detail => detail.AMOUNT).Sum();
+                var totalAgentDue = dues.Where(detail => detail.DUE_DATE <= DateTime.Today && detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent).Select(detail => detail.AMOUNT).Sum();
                 var netTotalDue = totalGrossDue - totalAgentDue;
                 Add("STUD_GROSS_DUE", string.Format("{0:c}", totalGrossDue));
                 Add("STUD_AGENT_DUE", string.Format("{0:c}", totalAgentDue));

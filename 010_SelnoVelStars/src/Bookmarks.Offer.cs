@@ -16,7 +16,7 @@ namespace SelnoVel.Stars
             // Only offer items of type 1 are treated as courses, ordered by start date, so the
             // yielded bookmark sets come out in date order. An offer with no such items yields
             // nothing.
-            var CourseItems = from item in offerItems where item.TYPE_NO == 1 orderby item.FROM_DATE select item;
+            var CourseItems = from item in offerItems where item.TYPE_NO == (int)StarsDB.Enums.ProductType.Course orderby item.FROM_DATE select item;
             // fill data only for the courses requested
             foreach (DataSets.BookmarksDataSet.OFFER_ITEMRow courseRow in CourseItems)
             {
@@ -124,7 +124,7 @@ namespace SelnoVel.Stars
             mark.AddStudentBookmarks(StudentNo);
             // Agent number 1 is excluded here, the same as in the two ByNo methods below, so no
             // agent fields are added for it.
-            if (AgentNo != null && AgentNo != 1)
+            if (AgentNo != null && AgentNo != StarsDB.Codes.DirectAgentNo)
                 mark.AddAgentBookmarks((int)AgentNo);
             mark.AddOfferItemBookmarks(offerNo);
             return mark;
@@ -434,7 +434,7 @@ namespace SelnoVel.Stars
                 return this;
             var agent = agentNo.Value;
             // Agent number 1 gets no agent fields, the same as an unset agent.
-            return agent == 1 ? this : AddAgentBookmarks(agent);
+            return agent == StarsDB.Codes.DirectAgentNo ? this : AddAgentBookmarks(agent);
         }
         
         public Bookmarks AddAgentBookmarksByEnrolNo(int enrolNo)
@@ -445,7 +445,7 @@ namespace SelnoVel.Stars
                 object result = ExtendedTableAdapter.NoTimeout(adapter).GetAgentNoByEnrolNo(enrolNo);
                 agentNo = result is System.DBNull ? (int?)null : (int)result;
             }
-            return !agentNo.HasValue || agentNo.Value == 1 ? this : AddAgentBookmarks(agentNo.Value);
+            return !agentNo.HasValue || agentNo.Value == StarsDB.Codes.DirectAgentNo ? this : AddAgentBookmarks(agentNo.Value);
         }
         #endregion BookmarkGenerator
     }

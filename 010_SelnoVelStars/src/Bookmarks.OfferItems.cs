@@ -98,7 +98,7 @@ bool gst=false;
                     Add("O_NETT_AMOUNT_4", string.Format("{0:c}", rawTotal));
                 // Course rows are taken in table order and not sorted. So "first" below means the
                 // first row returned by the query, not the earliest one.
-                var courseRows = offerItemDataTable.Where(item => item.TYPE_NO == 1);
+                var courseRows = offerItemDataTable.Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.Course);
                 if (courseRows.Any())
                 {
                     // A single null PERIOD_LENGTH makes the whole total null, which is shown as
@@ -332,7 +332,7 @@ bool gst=false;
                         AddDateBookmarks("E_FIRST_DUE_DATE", courseRow.DUE_DATE);
                                     }
                 // Extra charge rows are also taken in table order. Only the first one is used.
-                var extraChargesRows = offerItemDataTable.Where(item => item.TYPE_NO == 3);
+                var extraChargesRows = offerItemDataTable.Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.Accommodation);
                 if (extraChargesRows.Any())
                 {
                     var extraRow=extraChargesRows.First();
@@ -382,7 +382,7 @@ bool gst=false;
 
                 }
                 // Transfers are sorted by FROM_DATE, so the earliest pickup is used.
-                var transferRows = offerItemDataTable.Where(item => item.TYPE_NO == 5).OrderBy(item => item.FROM_DATE);
+                var transferRows = offerItemDataTable.Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.AirportTransfer).OrderBy(item => item.FROM_DATE);
                 if (transferRows.Any())
                 {
                     var transferRow = transferRows.First();

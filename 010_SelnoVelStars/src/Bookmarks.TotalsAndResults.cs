@@ -37,7 +37,7 @@ namespace SelnoVel.Stars {
             decimal enrolGross = dues.Sum(detail => detail.AMOUNT);
             // Fee definition 2 is the agent portion. For dues of 1000 in total including 150 under
             // definition 2, gross is 1000, agent is 150 and net is 850.
-            decimal enrolAgent = dues.Where(detail => detail.FEE_DEF_NO == 2).Sum(detail => detail.AMOUNT);
+            decimal enrolAgent = dues.Where(detail => detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent).Sum(detail => detail.AMOUNT);
             decimal enrolNet = enrolGross - enrolAgent;
 
             // The _1 to _4 copies carry the same value so a template can show one figure in
@@ -64,7 +64,7 @@ namespace SelnoVel.Stars {
             // "Due" includes instalments falling due today (<=). TOTAL_OVERDUE further down uses a
             // strict < and so leaves out today's instalments.
             decimal grossDue = dues.Where(x => x.DUE_DATE <= DateTime.Today).Sum(d => d.AMOUNT);
-            decimal agentDue = dues.Where(detail => detail.DUE_DATE <= DateTime.Today && detail.FEE_DEF_NO == 2).Sum(detail => detail.AMOUNT);
+            decimal agentDue = dues.Where(detail => detail.DUE_DATE <= DateTime.Today && detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent).Sum(detail => detail.AMOUNT);
             decimal netDue = grossDue - agentDue;
             Add("ENROL_GROSS_DUE", $"{grossDue:c}");
             Add("ENROL_AGENT_DUE", $"{agentDue:c}");
@@ -78,10 +78,10 @@ namespace SelnoVel.Stars {
             decimal agency = invoiceDetails.Sum(d => d.AMOUNT);
             // Credit type 0 counts as a receipt. Every other type counts as an office credit, so
             // types 1 and 4 are also inside "office".
-            decimal validated = credits.Where(credit => credit.CREDIT_TYPE_NO == 0).Sum(credit => credit.AMOUNT);
-            decimal office = credits.Where(credit => credit.CREDIT_TYPE_NO != 0).Sum(credit => credit.AMOUNT);
-            decimal disc = credits.Where(credit => credit.CREDIT_TYPE_NO == 1).Sum(credit => credit.AMOUNT);
-            decimal ec = credits.Where(credit => credit.CREDIT_TYPE_NO == 4).Sum(credit => credit.AMOUNT);
+            decimal validated = credits.Where(credit => credit.CREDIT_TYPE_NO == (int)StarsDB.Enums.Financial.CreditRefNo.Received).Sum(credit => credit.AMOUNT);
+            decimal office = credits.Where(credit => credit.CREDIT_TYPE_NO != (int)StarsDB.Enums.Financial.CreditRefNo.Received).Sum(credit => credit.AMOUNT);
+            decimal disc = credits.Where(credit => credit.CREDIT_TYPE_NO == (int)StarsDB.Enums.Financial.CreditRefNo.Discount).Sum(credit => credit.AMOUNT);
+            decimal ec = credits.Where(credit => credit.CREDIT_TYPE_NO == (int)StarsDB.Enums.Financial.CreditRefNo.AgentFee).Sum(credit => credit.AMOUNT);
             Add("E_GROSS_TOTAL", $"{agency:c}");
             Add("E_GROSS_TOTAL_1", $"{agency:c}");
             Add("E_GROSS_TOTAL_2", $"{agency:c}");
@@ -188,7 +188,7 @@ namespace SelnoVel.Stars {
                 gross = invoiceDetails.Sum(detail => detail.AMOUNT);
                 // Unlike the enrolment totals, invoice details are not filtered by sign, so
                 // negative amounts reduce gross.
-                agent = invoiceDetails.Where(detail => detail.FEE_DEF_NO == 2).Sum(detail => detail.AMOUNT);
+                agent = invoiceDetails.Where(detail => detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent).Sum(detail => detail.AMOUNT);
             }
             decimal net = gross - agent;
 
@@ -198,8 +198,8 @@ namespace SelnoVel.Stars {
             using (var credits =
                 ExtendedTableAdapter.NoTimeout(new CREDITTableAdapter()).GetDataByStudentNo(
                     studentNo)) {
-                receipts = credits.Where(credit => credit.CREDIT_TYPE_NO == 0).Sum(credit => credit.AMOUNT);
-                creditTotal = credits.Where(credit => credit.CREDIT_TYPE_NO != 0).Sum(credit => credit.AMOUNT);
+                receipts = credits.Where(credit => credit.CREDIT_TYPE_NO == (int)StarsDB.Enums.Financial.CreditRefNo.Received).Sum(credit => credit.AMOUNT);
+                creditTotal = credits.Where(credit => credit.CREDIT_TYPE_NO != (int)StarsDB.Enums.Financial.CreditRefNo.Received).Sum(credit => credit.AMOUNT);
                 // The balance subtracts receipts and every other credit from gross. For a gross of
                 // 1000, receipts of 600 and credits of 100, the balance is 300.
                 account = gross - receipts - creditTotal;

@@ -241,7 +241,7 @@ namespace SelnoVel.Stars
             var dt = ExtendedTableAdapter.NoTimeout(new AIRPORTTableAdapter()).GetDataByEnrolNo(enrolNo);
             // Rows with STATUS_NO 4 are never candidates. If every row has that status, no airport
             // bookmarks are added.
-            var airports = dt.Where(x => x.STATUS_NO != 4).ToList();
+            var airports = dt.Where(x => x.STATUS_NO != (short)StarsDB.Enums.AirportStatus.Cancelled).ToList();
             if (airports.Count == 0)
                 return this;
 

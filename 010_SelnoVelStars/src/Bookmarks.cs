@@ -298,7 +298,7 @@ namespace SelnoVel.Stars
             bookmarks.AddEnrolBookmarks(enrolNo);
             // Agent bookmarks are skipped when there is no agent and also when agentNo is 1. The
             // same rule appears in EnrolBookmarks and TourGroupBookmarks.
-            if (agentNo.HasValue && agentNo.Value != 1)
+            if (agentNo.HasValue && agentNo.Value != StarsDB.Codes.DirectAgentNo)
                 bookmarks.AddAgentBookmarks(agentNo.Value);
             bookmarks.AddReceiptBookmarks(receiptNo);
             return bookmarks;
@@ -380,7 +380,7 @@ namespace SelnoVel.Stars
             bookmarks.AddHomestayBookmarksByEnrolNo(enrolNo);
             bookmarks.AddAirportBookmarksByEnrolNo(enrolNo);
             bookmarks.AddEnrolBookmarks(enrolNo);
-            if (agentNo.HasValue && agentNo.Value != 1)
+            if (agentNo.HasValue && agentNo.Value != StarsDB.Codes.DirectAgentNo)
                 bookmarks.AddAgentBookmarks(agentNo.Value);
             bookmarks.AddEnrolTotalBookmarks(studentNo, enrolNo);
             return bookmarks;
@@ -397,7 +397,7 @@ namespace SelnoVel.Stars
         {
             Bookmarks bookmarks = new Bookmarks();
             bookmarks.AddTourGroupBookmarks(tourGroupID, agentNo);
-            if (agentNo.HasValue && agentNo.Value != 1)
+            if (agentNo.HasValue && agentNo.Value != StarsDB.Codes.DirectAgentNo)
                 bookmarks.AddAgentBookmarks(agentNo.Value);
 
             // With an enrolment, enrolment and total bookmarks are used. Without one, the group's
@@ -476,7 +476,7 @@ namespace SelnoVel.Stars
             DataSets.BookmarksDataSet.OFFER_ITEMDataTable offerItems = new OFFER_ITEMTableAdapter().NoTimeout().GetData(offerNo);
 
             // get airport items
-            var AirportItems = offerItems.Where(item => item.TYPE_NO == 5).OrderBy(item => item.FROM_DATE);
+            var AirportItems = offerItems.Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.AirportTransfer).OrderBy(item => item.FROM_DATE);
 
             // Bookmark for airport pickups
             foreach (DataSets.BookmarksDataSet.OFFER_ITEMRow airportRow in AirportItems)
@@ -519,7 +519,7 @@ namespace SelnoVel.Stars
                 offerItems = adapter.GetData(tourGroupID);
 
             // get airport items
-            var AirportItems = offerItems.Where(item => item.TYPE_NO == 5).OrderBy(item => DateTime.ParseExact(item.DATA_5, "o", System.Globalization.CultureInfo.InvariantCulture));
+            var AirportItems = offerItems.Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.AirportTransfer).OrderBy(item => DateTime.ParseExact(item.DATA_5, "o", System.Globalization.CultureInfo.InvariantCulture));
 
             // Bookmark for airport pickups
             foreach (DataSets.BookmarksDataSet.TOUR_GROUP_OFFER_ITEMSRow airportRow in AirportItems)
@@ -556,7 +556,7 @@ namespace SelnoVel.Stars
 
             // get homestays
             var HomestayItems = offerItems
-                .Where(item => item.TYPE_NO == 3)
+                .Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.Accommodation)
                 .OrderBy(item => item.FROM_DATE);
 
             // One Bookmarks object is yielded per homestay item (TYPE_NO 3), ordered by FROM_DATE.
@@ -608,7 +608,7 @@ namespace SelnoVel.Stars
 
             // get homestays
             var HomestayItems = offerItems
-                .Where(item => item.TYPE_NO == 3);
+                .Where(item => item.TYPE_NO == (int)StarsDB.Enums.ProductType.Accommodation);
 
             foreach (DataSets.BookmarksDataSet.TOUR_GROUP_OFFER_ITEMSRow homestayRow in HomestayItems)
             {
