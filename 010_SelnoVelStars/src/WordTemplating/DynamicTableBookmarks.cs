@@ -736,15 +736,15 @@ namespace SelnoVel.Stars.WordTemplating
                 var dues = EnrolStudentAccountInstallmentsTable
                     // step 1: select Fee No, Name, Amount, Due Date, Invoice No from each instalment, for fees and parents of fees, ordered by DisplayOrder
                     .OrderBy(detail => detail.FEE_DEF_NO)   // reorder optional fees to have all selected 
-                    .Select(detail => net || detail.FEE_DEF_NO != 2 ?
+                    .Select(detail => net || detail.FEE_DEF_NO != (int)StarsDB.Enums.Financial.FeeDefNo.Agent ?
                         // use item fields
                         new { 
                             FEE_NO          = detail.FEE_NO, 
-                            Name            = detail.FEE_DEF_NO == 2 ? detail.FEE_NAME + " - " + detail.PARENT_FEE_NAME : detail.FEE_NAME,
+                            Name            = detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent ? detail.FEE_NAME + " - " + detail.PARENT_FEE_NAME : detail.FEE_NAME,
                             Amount          = detail.AMOUNT,
                             DueDate         = detail.DUE_DATE, 
                             InvoiceNo       = detail.INVOICE_NO,
-                            CommissionAmount= detail.FEE_DEF_NO == 2 ? detail.AMOUNT : 0M, // don't double-count commissions
+                            CommissionAmount= detail.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent ? detail.AMOUNT : 0M, // don't double-count commissions
                             DisplayOrder    = detail.DisplayOrder,
                             Balance         = detail.BALANCE,
                         } :
@@ -872,16 +872,16 @@ namespace SelnoVel.Stars.WordTemplating
                 var dues = EnrolDueTable
                     .Where(due => due.DUE_DATE <= DateTime.Today)
                     // step 1: select Fee No, Name, Amount, Due Date, Invoice No from each instalment, for fees and parents of fees, ordered by DisplayOrder
-                    .Select(due => net || due.FEE_DEF_NO != 2 ?
+                    .Select(due => net || due.FEE_DEF_NO != (int)StarsDB.Enums.Financial.FeeDefNo.Agent ?
                         // use item fields
                         new { 
                             FEE_NO          = due.FEE_NO, 
-                            Name            = due.FEE_DEF_NO == 2 ? due.COALESCE + " - " + due.PARENT_NAME : due.COALESCE,
+                            Name            = due.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent ? due.COALESCE + " - " + due.PARENT_NAME : due.COALESCE,
                             Amount          = due.AMOUNT,
                             DueDate         = due.DUE_DATE, 
                             InvoiceNo       = due.INVOICE_NO,
                             Qty             = due.QTY,
-                            CommissionAmount= due.FEE_DEF_NO == 2 ? due.AMOUNT : 0M, // don't double-count commissions
+                            CommissionAmount= due.FEE_DEF_NO == (int)StarsDB.Enums.Financial.FeeDefNo.Agent ? due.AMOUNT : 0M, // don't double-count commissions
                             DisplayOrder    = due.DisplayOrder
                         } :
                         // use parent item fields
