@@ -13,7 +13,7 @@ namespace SelnoVel.Stars {
         {
             // Agent fields are only loaded when the template uses a field starting with "A_",
             // which saves the query for templates without agent data.
-            if (!_t.Uses("A_")) return this;
+            if (!_templateFields.Uses("A_")) return this;
             // The agent number must match a row: indexing the first result fails on an empty
             // table.
             BookmarksDataSet.AGENTRow agent = ExtendedTableAdapter.NoTimeout(new AGENTTableAdapter()).GetData(agentNo)[0];

@@ -107,7 +107,7 @@ namespace SelnoVel.Stars
         {
             // These queries only run when the template uses one of the student total tokens. The
             // enrolment totals at the end are always added.
-            if (_t.UsesAny(StudEnrolTotalTokens))
+            if (_templateFields.UsesAny(StudEnrolTotalTokens))
             {
                 var invoiceDetails = new DataSets.BookmarksDataSetTableAdapters.INVOICE_DETAILSTableAdapter().NoTimeout<INVOICE_DETAILSTableAdapter>().GetDataByStudentNo(StudentNo: studentNo);
                 // Only positive amounts count, so credits and zero rows change no total.

@@ -55,7 +55,7 @@ namespace SelnoVel.Stars
                 Add("S_CUSTOM_" + i, row["CUSTOM_" + i] as string);
 
             // The visa query runs only for templates that use a visa field.
-            if (_t.UsesAny(StudentVisaTokens))
+            if (_templateFields.UsesAny(StudentVisaTokens))
                 AddVisaDetailFields(studentNo);
 
             return this;

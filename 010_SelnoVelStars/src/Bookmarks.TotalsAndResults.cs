@@ -23,7 +23,7 @@ namespace SelnoVel.Stars {
             // Returns before any query runs when the check on EnrolTotalTokens fails, so templates
             // without these fields cost no database work. Every Add below throws if the key
             // already exists, so this method can run only once per instance.
-            if (!_t.UsesAny(EnrolTotalTokens))
+            if (!_templateFields.UsesAny(EnrolTotalTokens))
                 return this;
             BookmarksDataSet.INVOICE_DETAILSDataTable invoiceDetails = ExtendedTableAdapter.NoTimeout(new INVOICE_DETAILSTableAdapter()).GetData(enrolNo);
 
@@ -178,7 +178,7 @@ namespace SelnoVel.Stars {
         public Bookmarks AddStudentTotalBookmarks(int studentNo) {
             // Skips the queries when the check on StudentTotalTokens fails. Like the enrolment
             // totals, these keys may be added only once per instance.
-            if (!_t.UsesAny(StudentTotalTokens))
+            if (!_templateFields.UsesAny(StudentTotalTokens))
                 return this;
             decimal gross;
             decimal agent;

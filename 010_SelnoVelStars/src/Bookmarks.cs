@@ -92,7 +92,7 @@ namespace SelnoVel.Stars
         /// Field set consulted while adding bookmarks. It defaults to All and is replaced only by
         /// the ambient set in the constructor or by the fields argument of EnrolBookmarks.
         /// </summary>
-        private TemplateFieldSet _t = TemplateFieldSet.All;
+        private TemplateFieldSet _templateFields = TemplateFieldSet.All;
 
         /// <summary>
         /// Initial capacity of 500 means a dictionary holding a few hundred bookmarks does not
@@ -108,7 +108,7 @@ namespace SelnoVel.Stars
             // ClearAmbientTemplateFields later does not affect Bookmarks objects that already
             // exist.
             if (_ambientFields != null)
-                _t = _ambientFields;
+                _templateFields = _ambientFields;
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace SelnoVel.Stars
             Bookmarks bookmarks = new Bookmarks();
             // This overwrites any ambient field set the constructor picked up, so a null fields
             // argument means All here even while an ambient set is active.
-            bookmarks._t = fields ?? TemplateFieldSet.All;
+            bookmarks._templateFields = fields ?? TemplateFieldSet.All;
             // Order matters only for keys that could collide. Each Add method must contribute
             // distinct keys, or Dictionary.Add throws partway through.
             bookmarks.AddStudentBookmarks(studentNo);
