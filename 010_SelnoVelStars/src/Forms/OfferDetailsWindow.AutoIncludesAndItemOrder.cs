@@ -17,7 +17,7 @@ namespace SelnoVel.Stars.Forms
 			DateTime LooparrivalDate = DateTime.MinValue;
 			DateTime? LoopstartDate;
 
-			if (newOfferItemRow.PRODUCT_TYPE_NO == 1)
+			if (newOfferItemRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course)
 			{
 				foreach (holidayItems holdays in holitems)
 				{
@@ -436,7 +436,7 @@ namespace SelnoVel.Stars.Forms
 			}
 			else
 			{
-				if (selectedRow.PRODUCT_TYPE_NO == 1)
+				if (selectedRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course)
 				{
 					return;
 				}
@@ -477,7 +477,7 @@ namespace SelnoVel.Stars.Forms
 			}
 			else
 			{
-				if (selectedRow.PRODUCT_TYPE_NO == 1)
+				if (selectedRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course)
 				{
 					return;
 				}

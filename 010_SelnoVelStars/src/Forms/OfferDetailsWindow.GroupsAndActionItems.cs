@@ -71,7 +71,7 @@ namespace SelnoVel.Stars.Forms
             if (!grouped.Any()) return false;
 
             // Product type 1 marks a course. Every group needs at least one.
-            return grouped.All(g => g.Any(item => item.PRODUCT_TYPE_NO == 1));
+            return grouped.All(g => g.Any(item => item.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course));
         }
 
         private bool GroupContainsCourse(short groupNo)
@@ -88,7 +88,7 @@ namespace SelnoVel.Stars.Forms
         {
             return
                 offerDetail.OFFER_ITEM.Where(
-                    offerItem => offerItem.RowState != DataRowState.Deleted && offerItem.GROUP_NO == groupNo && offerItem.PRODUCT_TYPE_NO == 1).FirstOrDefault();
+                    offerItem => offerItem.RowState != DataRowState.Deleted && offerItem.GROUP_NO == groupNo && offerItem.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course).FirstOrDefault();
         }
         #endregion
 

@@ -73,7 +73,7 @@ namespace SelnoVel.Stars.Forms
             DateTime? lastCourseEnd = (enrolInfo != null)
                 ? enrolInfo.Value.EndDate
                 : (TuitionItemsExist)
-                ? offerDetail.OFFER_ITEM.Where(i => i.RowState != DataRowState.Deleted).Where(i => i.PRODUCT_TYPE_NO == 1).Max(i => i.IsTO_DATENull() ? (DateTime?)null : i.TO_DATE)
+                ? offerDetail.OFFER_ITEM.Where(i => i.RowState != DataRowState.Deleted).Where(i => i.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course).Max(i => i.IsTO_DATENull() ? (DateTime?)null : i.TO_DATE)
                 : null;
 
             // These flags are shared by the tuition and other-fee checks. Once the user confirms a
@@ -275,12 +275,12 @@ namespace SelnoVel.Stars.Forms
             var items = offerDetail.OFFER_ITEM.Where(item => item.RowState != DataRowState.Deleted);
             // Product type 1 marks a tuition (course) item. Every other product type is treated as
             // an "other" fee, both here and in TuitionItemsExist and OtherItemsExist.
-            var tuitionItems = items.Where(item => item.PRODUCT_TYPE_NO == 1);
+            var tuitionItems = items.Where(item => item.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course);
             var tuitionItemsByGroupNo = tuitionItems.GroupBy(i => i.GROUP_NO);
 
             // An other fee is due on the FROM_DATE of the first tuition item in its own group. If
             // its group has no tuition item, it is due today.
-            var otherInstallments = items.Where(item => item.RowState != DataRowState.Deleted && item.PRODUCT_TYPE_NO != 1)
+            var otherInstallments = items.Where(item => item.RowState != DataRowState.Deleted && item.PRODUCT_TYPE_NO != (short)StarsDB.Enums.ProductType.Course)
                 .Select(item => new { item, tuitionGroup = tuitionItemsByGroupNo.FirstOrDefault(g => g.Key == item.GROUP_NO) })
                 .Select(a => new { a.item, groupedCourseItem = a.tuitionGroup?.FirstOrDefault() }).Select(a => new { a.item, DueDate = a.groupedCourseItem == null ? DateTime.Today : a.groupedCourseItem.FROM_DATE });
 
@@ -301,8 +301,8 @@ namespace SelnoVel.Stars.Forms
         /// <summary>
         /// Deleted rows are skipped because reading their columns would throw.
         /// </summary>
-        private bool TuitionItemsExist => offerDetail.OFFER_ITEM.Where(i => i.RowState != DataRowState.Deleted).Where(i => i.PRODUCT_TYPE_NO == 1).Any();
-        private bool OtherItemsExist => offerDetail.OFFER_ITEM.Where(i => i.RowState != DataRowState.Deleted).Where(i => i.PRODUCT_TYPE_NO != 1).Any();
+        private bool TuitionItemsExist => offerDetail.OFFER_ITEM.Where(i => i.RowState != DataRowState.Deleted).Where(i => i.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course).Any();
+        private bool OtherItemsExist => offerDetail.OFFER_ITEM.Where(i => i.RowState != DataRowState.Deleted).Where(i => i.PRODUCT_TYPE_NO != (short)StarsDB.Enums.ProductType.Course).Any();
 
         #endregion
     }

@@ -51,7 +51,7 @@ namespace SelnoVel.Stars.Forms
 		private void DeleteItem(OfferDetail.OFFER_ITEMRow selectedRow) {
 			// For product type 1, when more than one group exists, the other items of the group
 			// are moved into a neighbouring group rather than left behind.
-			if (selectedRow.PRODUCT_TYPE_NO == 1 && GetMaxGroupNo() > 1) {
+			if (selectedRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course && GetMaxGroupNo() > 1) {
 				var foundItems = offerDetail.OFFER_ITEM.Where(offerItem => offerItem.GROUP_NO == selectedRow.GROUP_NO).ToArray();
 
 				var oldGroupNo = selectedRow.GROUP_NO;
@@ -99,7 +99,7 @@ namespace SelnoVel.Stars.Forms
 				instalment.COMMISSION_AMOUNT = offerItem.COMMISSION_AMOUNT;
 				instalment.TAX_AMOUNT = offerItem.TAX_AMOUNT - offerItem.DISC_TAX_AMOUNT;
 				instalment.AMOUNT = offerItem.AMOUNT - offerItem.DISC_AMOUNT;
-				if ((offerItem.PRODUCT_TYPE_NO == 1) && (offerItem.FROM_DATE != previousFromDate)) {
+				if ((offerItem.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course) && (offerItem.FROM_DATE != previousFromDate)) {
 					// A due date follows the start date only if it matched the old start date, so
 					// a manually chosen date is left alone.
 					if (instalment.DUE_DATE == previousFromDate) instalment.DUE_DATE = offerItem.FROM_DATE;
@@ -172,7 +172,7 @@ namespace SelnoVel.Stars.Forms
 			if (ratiosMayHaveChanged) {
 				int? daysOffset = null;
 				//Better solution - keep distances between instalments - only works if start date has been moved
-				if ((offerItem.PRODUCT_TYPE_NO == 1) && previousFromDate.HasValue && (offerItem.FROM_DATE.Date != previousFromDate.Value.Date)) daysOffset = (offerItem.FROM_DATE.Date- previousFromDate.Value.Date).Days;
+				if ((offerItem.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course) && previousFromDate.HasValue && (offerItem.FROM_DATE.Date != previousFromDate.Value.Date)) daysOffset = (offerItem.FROM_DATE.Date- previousFromDate.Value.Date).Days;
 				if (daysOffset.HasValue && daysOffset.Value != 0) {
 					//date moved now
 					var deletedInstalmentsAndProspectusCosts = offerDetail.OFFER_INSTALMENT.Where(installment => (installment.RowState != DataRowState.Deleted) && (installment.OFFER_ITEMRow != null) && (installment.OFFER_ITEMRow.GROUP_NO == offerItem.GROUP_NO)).ToList();

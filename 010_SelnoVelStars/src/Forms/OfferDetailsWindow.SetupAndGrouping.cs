@@ -45,7 +45,7 @@ namespace SelnoVel.Stars.Forms
 			// Get groups of after-commencement tuition installments.
 			var tuitionAfterCommencementInstallments =
 				offerDetail.OFFER_INSTALMENT.Select(installment => new {installment, item = installment.OFFER_ITEMRow})
-					.Where(a => a.item.PRODUCT_TYPE_NO == 1).Select(a => new { Installment = a.installment, GroupNo = a.item.GROUP_NO });
+					.Where(a => a.item.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course).Select(a => new { Installment = a.installment, GroupNo = a.item.GROUP_NO });
 			// Groups are keyed by the item's GROUP_NO, so First() below is the first course in row
 			// order, not the earliest by date.
 			var tuitionAfterCommencementInstallmentGroupsValues =
@@ -54,7 +54,7 @@ namespace SelnoVel.Stars.Forms
 			// Get groups of other non-commencement installments.
 			var otherAfterCommencementInstallments =
 				offerDetail.OFFER_INSTALMENT.Select(installment => new { installment, item = installment.OFFER_ITEMRow })
-					.Where(a => a.item.PRODUCT_TYPE_NO != 1).Select(a => new { Installment = a.installment, GroupNo = a.item.GROUP_NO });
+					.Where(a => a.item.PRODUCT_TYPE_NO != (short)StarsDB.Enums.ProductType.Course).Select(a => new { Installment = a.installment, GroupNo = a.item.GROUP_NO });
 			var otherAfterCommencementInstallmentGroupsValues =
 				otherAfterCommencementInstallments.GroupBy(i => i.GroupNo, i => i.Installment).ToList();
 			
@@ -327,7 +327,7 @@ namespace SelnoVel.Stars.Forms
 					.Rows
 					.Cast<DataRowView>()
 					.Select(row => new {row, offerItemRow = (OfferDetail.OFFER_ITEMRow) row.Row})
-					.Where(a => a.offerItemRow.PRODUCT_TYPE_NO == 1)
+					.Where(a => a.offerItemRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course)
 					.Select(a => a.offerItemRow.DESCRIPTION);
 			e.DisplayValue = groupDescriptions.FirstOrDefault() ?? "(No Course)";
 		}

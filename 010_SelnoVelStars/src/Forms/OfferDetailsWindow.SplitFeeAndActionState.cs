@@ -16,11 +16,11 @@ namespace SelnoVel.Stars.Forms
 		{
 			// Prefers an instalment whose item has product type 1 as the reference row; otherwise
 			// falls back to the first row. Throws if rows is empty.
-			DataSets.OfferDetail.OFFER_INSTALMENTRow courseInstallmentOrFirst = rows.FirstOrDefault(row => row.OFFER_ITEMRow.PRODUCT_TYPE_NO == 1) ?? rows.First();
+			DataSets.OfferDetail.OFFER_INSTALMENTRow courseInstallmentOrFirst = rows.FirstOrDefault(row => row.OFFER_ITEMRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course) ?? rows.First();
 			// When the reference row is not itself type 1, looks for a type 1 item in the same
 			// group; courseItem may still be null, which selects the dialog overload without
 			// course description and dates.
-			DataSets.OfferDetail.OFFER_ITEMRow courseItem = courseInstallmentOrFirst.OFFER_ITEMRow.PRODUCT_TYPE_NO == 1 ? courseInstallmentOrFirst.OFFER_ITEMRow : offerDetail.OFFER_ITEM.FirstOrDefault(item => item.PRODUCT_TYPE_NO == 1 && item.GROUP_NO == courseInstallmentOrFirst.OFFER_ITEMRow.GROUP_NO);
+			DataSets.OfferDetail.OFFER_ITEMRow courseItem = courseInstallmentOrFirst.OFFER_ITEMRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course ? courseInstallmentOrFirst.OFFER_ITEMRow : offerDetail.OFFER_ITEM.FirstOrDefault(item => item.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course && item.GROUP_NO == courseInstallmentOrFirst.OFFER_ITEMRow.GROUP_NO);
 			InstallmentsSplitFeeDialog dlg = courseItem == null ? new InstallmentsSplitFeeDialog(courseInstallmentOrFirst.DUE_DATE, rows) : new InstallmentsSplitFeeDialog(courseItem.DESCRIPTION, courseItem.FROM_DATE, courseItem.TO_DATE, courseInstallmentOrFirst.DUE_DATE, rows);
 			if (dlg.ShowDialog(this) == DialogResult.OK)
 			{
@@ -128,9 +128,9 @@ namespace SelnoVel.Stars.Forms
 		/// </summary>
 		private void ChangeInstallmentSplitFee(DataSets.OfferDetail.OFFER_INSTALMENTRow row)
 		{
-			DataSets.OfferDetail.OFFER_ITEMRow courseItem = row.OFFER_ITEMRow.PRODUCT_TYPE_NO == 1
+			DataSets.OfferDetail.OFFER_ITEMRow courseItem = row.OFFER_ITEMRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course
 				? row.OFFER_ITEMRow
-				: offerDetail.OFFER_ITEM.FirstOrDefault(item => item.PRODUCT_TYPE_NO == 1 && item.GROUP_NO == row.OFFER_ITEMRow.GROUP_NO);
+				: offerDetail.OFFER_ITEM.FirstOrDefault(item => item.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course && item.GROUP_NO == row.OFFER_ITEMRow.GROUP_NO);
 			InstallmentsSplitFeeDialog dlg = courseItem == null
 						? new InstallmentsSplitFeeDialog(row.DUE_DATE, row.OFFER_ITEMRow.DESCRIPTION, row.AMOUNT)
 						: new InstallmentsSplitFeeDialog(courseItem.DESCRIPTION, courseItem.FROM_DATE, courseItem.TO_DATE, row.DUE_DATE, row.OFFER_ITEMRow.DESCRIPTION, row.AMOUNT);
@@ -206,8 +206,8 @@ namespace SelnoVel.Stars.Forms
 
 		private void EnableOrDisableActionItems()
 		{
-			// Enrolments are only viewable when the offer status is 3.
-			if (offerDetail.OFFER[0].STATUS_NO == 3)
+			// Enrolments are only viewable when the offer status is Accepted.
+			if (offerDetail.OFFER[0].STATUS_NO == (int)StarsDB.Enums.OfferStatus.Accepted)
 				_viewGroup.EnableItem("Enrolment");
 			else
 				_viewGroup.DisableItem("Enrolment");
@@ -333,9 +333,9 @@ namespace SelnoVel.Stars.Forms
 
 		private void PromptForSetOfferMade()
 		{
-			// Offers the change only while the status is 1; the update moves it to 2 and stamps
+			// Offers the change only while the status is Preparing; the update moves it to Offer Made and stamps
 			// the time and user.
-			if (offerDetail.OFFER[0].STATUS_NO == 1
+			if (offerDetail.OFFER[0].STATUS_NO == (int)StarsDB.Enums.OfferStatus.Preparing
 					 && MessageBox.Show(this, "Do you wish to mark this offer as Offer Made?", "Word Merge Complete", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 			{
 				// The flag is set around the status change and direct save, and cleared again
@@ -343,7 +343,7 @@ namespace SelnoVel.Stars.Forms
 				_changingStatus = true;
 				try
 				{
-					offerDetail.OFFER[0].STATUS_NO = 2;
+					offerDetail.OFFER[0].STATUS_NO = (int)StarsDB.Enums.OfferStatus.OfferMade;
 					offerDetail.OFFER[0].STATUS_CHANGE_DATELocal = DateTime.Now;
 					offerDetail.OFFER[0].STATUS_CHANGE_USER_NO = Globals.CurrentUser.UserNo;
 					oFFERTableAdapter.Update(offerDetail);

@@ -71,7 +71,7 @@ namespace SelnoVel.Stars.Forms
                     throw new InvalidOperationException("Payment option was not selected");
                 // Tuition items are those with PRODUCT_TYPE_NO 1. The other-items block below uses
                 // the complementary filter, so each item is covered by exactly one calculator.
-                foreach (OfferInstallment installment in installmentCalculator.CreateInstallments(OfferItemGrouping.GroupOfferItems(offerDetail.OFFER_ITEM, x => x.PRODUCT_TYPE_NO == 1)))
+                foreach (OfferInstallment installment in installmentCalculator.CreateInstallments(OfferItemGrouping.GroupOfferItems(offerDetail.OFFER_ITEM, x => x.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course)))
                     AddInstallment(installment);
             }
             if (OtherItemsExist)
@@ -111,7 +111,7 @@ namespace SelnoVel.Stars.Forms
                 }
                 else
                     throw new InvalidOperationException("Payment option was not selected");
-                foreach (OfferInstallment installment in installmentCalculator.CreateInstallments(OfferItemGrouping.GroupOfferItems(offerDetail.OFFER_ITEM, x => x.PRODUCT_TYPE_NO != 1)))
+                foreach (OfferInstallment installment in installmentCalculator.CreateInstallments(OfferItemGrouping.GroupOfferItems(offerDetail.OFFER_ITEM, x => x.PRODUCT_TYPE_NO != (short)StarsDB.Enums.ProductType.Course)))
                     AddInstallment(installment);
             }
             SetInstallmentsGroupOn();
