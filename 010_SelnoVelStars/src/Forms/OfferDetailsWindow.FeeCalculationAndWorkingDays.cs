@@ -279,7 +279,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     dbCmd.Parameters.AddWithValue("@CRT_NO", CrseNo);
                     dbCmd.Parameters.AddWithValue("@START_DATE", dateStart);
-                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", int.Parse(loscrs.ToString()));
+                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", loscrs);
                     // DateTime.MinValue marks an unused holiday slot and is sent as NULL.
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_FROM1", holidayItems.hol1from != DateTime.MinValue ? holidayItems.hol1from : (object)DBNull.Value);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_TO1", holidayItems.hol1to != DateTime.MinValue ? holidayItems.hol1to : (object)DBNull.Value);
@@ -347,7 +347,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     dbCmd.Parameters.AddWithValue("@CRT_NO", CrseNo);
                     dbCmd.Parameters.AddWithValue("@START_DATE", dateStart);
-                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", int.Parse(loscrs.ToString()));
+                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", loscrs);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_FROM1", holidayItems.hol1from != DateTime.MinValue ? holidayItems.hol1from : (object)DBNull.Value);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_TO1", holidayItems.hol1to != DateTime.MinValue ? holidayItems.hol1to : (object)DBNull.Value);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_FROM2", holidayItems.hol2from != DateTime.MinValue ? holidayItems.hol2from : (object)DBNull.Value);

@@ -152,7 +152,7 @@ namespace SelnoVel.Stars.Forms
                 ((DataRowView)oFFERBindingSource.CurrencyManager.CurrentOrDefault())?.EndEdit();
                 if (HasErrors())
                 {
-                    DialogResult dialogResult = MessageBox.Show((IWin32Window)this, "Some gremlins got into the form - there are errors that need fixing. Want to discard and bail out?", "Houston, We Have Problems! 🚀", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                    DialogResult dialogResult = MessageBox.Show(this, "Some gremlins got into the form - there are errors that need fixing. Want to discard and bail out?", "Houston, We Have Problems! 🚀", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                     switch (dialogResult)
                     {
                         case DialogResult.Yes:
@@ -167,7 +167,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     if (offerDetail.HasChanges())
                     {
-                        DialogResult dialogResult = MessageBox.Show((IWin32Window)this, "Your changes are feeling a bit neglected - they haven't been saved yet. Keep them?", "Unsaved Goodies! 🎁", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+                        DialogResult dialogResult = MessageBox.Show(this, "Your changes are feeling a bit neglected - they haven't been saved yet. Keep them?", "Unsaved Goodies! 🎁", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                         switch (dialogResult)
                         {
                             case DialogResult.Yes:
@@ -258,13 +258,13 @@ namespace SelnoVel.Stars.Forms
                         }
                         else
                         {
-                            MessageBox.Show((IWin32Window)this, "You do not have permission to accept offers. Please contact a supervisor for assistance.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            MessageBox.Show(this, "You do not have permission to accept offers. Please contact a supervisor for assistance.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             comboStatus.SelectedValue = (int)selectedStatus;
                         }
                     }
                     else
                     {
-                        MessageBox.Show((IWin32Window)this, "In order to generate invoices and enrolments, a student must be selected and the offer must contain at least one item.\nPlease correct this and try again.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(this, "In order to generate invoices and enrolments, a student must be selected and the offer must contain at least one item.\nPlease correct this and try again.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         comboStatus.SelectedValue = (int)selectedStatus;
                     }
                 }
@@ -281,15 +281,15 @@ namespace SelnoVel.Stars.Forms
         {
             if (AllGroupsHaveCourses())
             {
-                if (MessageBox.Show((IWin32Window)this, "Enrolments and invoices will be generated and any changes made will be saved.\nAccept this offer? (An offer cannot be modified once accepted.)", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                if (MessageBox.Show(this, "Enrolments and invoices will be generated and any changes made will be saved.\nAccept this offer? (An offer cannot be modified once accepted.)", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                     return false;
             }
-            else if (MessageBox.Show((IWin32Window)this, "Since there is no course, invoices will be attached to an existing enrolment. Any changes made will also be saved.\nAccept this offer? (An offer cannot be modified once accepted.)", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            else if (MessageBox.Show(this, "Since there is no course, invoices will be attached to an existing enrolment. Any changes made will also be saved.\nAccept this offer? (An offer cannot be modified once accepted.)", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return false;
             // The commission prompt appears only when there are tuition items, the offer has an
             // agent (REF_CUSTOMER_NO is not null) and total commission across the non-deleted
             // items is zero. Short-circuit evaluation means the prompt is shown only in that case.
-            return !TuitionItemsExist || offerDetail.OFFER[0].IsREF_CUSTOMER_NONull() || offerDetail.OFFER_ITEM.Where(x => x.RowState != DataRowState.Deleted).Sum(oi => oi.COMMISSION_AMOUNT) != Decimal.Zero || MessageBox.Show((IWin32Window)this, "There appears to be an agent for this offer, but no commission has been assigned. Accept this offer anyway?", "No commission", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+            return !TuitionItemsExist || offerDetail.OFFER[0].IsREF_CUSTOMER_NONull() || offerDetail.OFFER_ITEM.Where(x => x.RowState != DataRowState.Deleted).Sum(oi => oi.COMMISSION_AMOUNT) != Decimal.Zero || MessageBox.Show(this, "There appears to be an agent for this offer, but no commission has been assigned. Accept this offer anyway?", "No commission", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
         }
 
         private void AcceptOffer(OfferDetailsWindow.EnrolInfo? enrolInfo)
@@ -334,7 +334,7 @@ namespace SelnoVel.Stars.Forms
             // cleared.
             if (offerDetail.OFFER_ITEM.Sum(x => x.AMOUNT - x.DISC_AMOUNT) != offerDetail.OFFER_INSTALMENT.Sum(x => x.AMOUNT) || offerDetail.OFFER_ITEM.Sum(x => x.TAX_AMOUNT - x.DISC_TAX_AMOUNT) != offerDetail.OFFER_INSTALMENT.Sum(x => x.TAX_AMOUNT) || offerDetail.OFFER_ITEM.Sum(x => x.COMMISSION_AMOUNT) != offerDetail.OFFER_INSTALMENT.Sum(x => x.COMMISSION_AMOUNT))
             {
-                MessageBox.Show((IWin32Window)this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ErrorLog.WriteError("Installment amount failed bugcheck!", "Accept Offer #" + _offerNo.ToString());
                 comboStatus.SelectedValue = (int)selectedStatus;
                 _changingStatus = false;
@@ -359,13 +359,13 @@ namespace SelnoVel.Stars.Forms
                     if (StarsDB.UserException.IsUserException(ex))
                     {
                         StarsDB.UserException userException = StarsDB.UserException.FromSqlException(ex);
-                        MessageBox.Show((IWin32Window)this, ex.Message, "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(this, ex.Message, "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         comboStatus.SelectedValue = (int)selectedStatus;
                         _changingStatus = false;
                         Populate();
                         return;
                     }
-                    MessageBox.Show((IWin32Window)this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ErrorLog.DumpException(ex, "Accept Offer #" + _offerNo.ToString());
                     comboStatus.SelectedValue = (int)selectedStatus;
                     _changingStatus = false;
@@ -373,7 +373,7 @@ namespace SelnoVel.Stars.Forms
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show((IWin32Window)this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, "We're sorry, an error occurred accepting this offer. Please file a report with the Support Center or contact your vendor if this continues.", "Accept Offer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ErrorLog.DumpException(ex, "Accept Offer #" + _offerNo.ToString());
                     comboStatus.SelectedValue = (int)selectedStatus;
                     _changingStatus = false;
@@ -387,7 +387,7 @@ namespace SelnoVel.Stars.Forms
                 // The class-assignment prompt only appears when new enrolments were created. When
                 // the invoices were attached to an existing enrolment, there are no new classes to
                 // assign.
-                if (!enrolInfo.HasValue && MessageBox.Show((IWin32Window)this, "Assign classes now?", "Accept Offer", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (!enrolInfo.HasValue && MessageBox.Show(this, "Assign classes now?", "Accept Offer", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     OpenEnrollments(LanguageEnrolmentDetailsWindow.TabPages.Classes, ModuleEnrolmentDetailsWindow.TabPages.Classes);
                 _changingStatus = false;
             }
@@ -407,7 +407,7 @@ namespace SelnoVel.Stars.Forms
                         case FacultyType.Language:
                             if (!Globals.HasPermission(Permissions.LangEnrolment))
                             {
-                                MessageBox.Show((IWin32Window)this, "You do not have permissions to view standard enrolments.", "View Enrolment(s)", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(this, "You do not have permissions to view standard enrolments.", "View Enrolment(s)", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 break;
                             }
                             var window1 = Globals.FindWindow<LanguageEnrolmentDetailsWindow>(row.ENROL_NO);
@@ -422,7 +422,7 @@ namespace SelnoVel.Stars.Forms
                         case FacultyType.ModuleLessons:
                             if (!Globals.HasPermission(Permissions.ModuleEnrolment))
                             {
-                                MessageBox.Show((IWin32Window)this, "You do not have permissions to view scheduled lesson enrolments.", "View Enrolment(s)", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(this, "You do not have permissions to view scheduled lesson enrolments.", "View Enrolment(s)", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 break;
                             }
                             var window = Globals.FindWindow<ModuleEnrolmentDetailsWindow>(row.ENROL_NO);
