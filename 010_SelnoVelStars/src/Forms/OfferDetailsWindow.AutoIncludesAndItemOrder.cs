@@ -14,8 +14,8 @@ namespace SelnoVel.Stars.Forms
 		private void AddAutoIncludes(OfferDetail.OFFER_ITEMRow newOfferItemRow)
 		{
 			var productType = (StarsDB.Enums.ProductType)newOfferItemRow.PRODUCT_TYPE_NO;
-			DateTime LooparrivalDate = DateTime.MinValue;
-			DateTime? LoopstartDate;
+			DateTime arrivalDate = DateTime.MinValue;
+			DateTime? toDateWithHolidays;
 
 			if (newOfferItemRow.PRODUCT_TYPE_NO == (short)StarsDB.Enums.ProductType.Course)
 			{
@@ -27,41 +27,41 @@ namespace SelnoVel.Stars.Forms
 						// The course end date is extended by the working days across all four
 						// holiday ranges of the first matching holiday entry; later matches are
 						// ignored.
-						LooparrivalDate = AddBusinessDays(newOfferItemRow.TO_DATE, GetWorkingDays(holdays.hol1from, holdays.hol1to) +
+						arrivalDate = AddBusinessDays(newOfferItemRow.TO_DATE, GetWorkingDays(holdays.hol1from, holdays.hol1to) +
 							GetWorkingDays(holdays.hol2from, holdays.hol2to) + GetWorkingDays(holdays.hol3from, holdays.hol3to) +
 							GetWorkingDays(holdays.hol4from, holdays.hol4to));
 						break;
 					}
 				}
 
-				LoopstartDate = newOfferItemRow.TO_DATE;
+				toDateWithHolidays = newOfferItemRow.TO_DATE;
 
 				// Only the first holiday entry is used, whatever course it belongs to, and with an
 				// empty list the loop does nothing, leaving the unchanged TO_DATE.
 				foreach(holidayItems holdays in holitems)
 				{
-					LoopstartDate = GetEndDateWithHolidays(holdays, newOfferItemRow.FROM_DATE, newOfferItemRow.OFFER_ITEM_NO);
+					toDateWithHolidays = GetEndDateWithHolidays(holdays, newOfferItemRow.FROM_DATE, newOfferItemRow.OFFER_ITEM_NO);
 					break;
 				}
 
 				if (holitems.Count == 0)
-				LoopstartDate = newOfferItemRow.TO_DATE;
+				toDateWithHolidays = newOfferItemRow.TO_DATE;
 			}
 			else
 			{
-				LoopstartDate = null;
+				toDateWithHolidays = null;
 			}
 			// Non-course items, and courses whose holiday lookup gave no date, fall back to the
 			// item's own TO_DATE, so the query always gets a real end date when TO_DATE is set.
-			if (LoopstartDate == null || LoopstartDate == DateTime.MinValue)
-				LoopstartDate = newOfferItemRow.TO_DATE;
+			if (toDateWithHolidays == null || toDateWithHolidays == DateTime.MinValue)
+				toDateWithHolidays = newOfferItemRow.TO_DATE;
 			#region Autoinclude 1 start
 			using (var productAutoIncludeTableAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.OfferDetailTableAdapters.GetProductAutoIncludesTableAdapter()))
 			using (var autoIncludes = productAutoIncludeTableAdapter.GetData(
 				newOfferItemRow.PRODUCT_NO,
 				newOfferItemRow.IsPERIOD_LENGTHNull() ? (int?) 1 : (int?) newOfferItemRow.PERIOD_LENGTH,
 				newOfferItemRow.IsFROM_DATENull() ? (DateTime?) null : newOfferItemRow.FROM_DATE,
-				newOfferItemRow.IsTO_DATENull() ? (DateTime?) null : (DateTime?)LoopstartDate,
+				newOfferItemRow.IsTO_DATENull() ? (DateTime?) null : (DateTime?)toDateWithHolidays,
 				productType == StarsDB.Enums.ProductType.Course && !newOfferItemRow.IsPERIOD_LENGTHNull() ? (int?) newOfferItemRow.PERIOD_LENGTH : null,
 				productType == StarsDB.Enums.ProductType.Course && !newOfferItemRow.IsMODULE_COUNTNull() ? (int?) newOfferItemRow.MODULE_COUNT : null
 			))

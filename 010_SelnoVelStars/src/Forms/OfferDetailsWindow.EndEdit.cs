@@ -191,13 +191,13 @@ namespace SelnoVel.Stars.Forms
                             // The key held before the insert is a client-side value.
                             // InsertOFFER_ITEM can replace it with the stored key, so the old
                             // value is kept to re-point matching break items to the new number.
-                            var cid = offerItem.OFFER_ITEM_NO;
+                            var oldOfferItemNo = offerItem.OFFER_ITEM_NO;
                             q.InsertOFFER_ITEM(offerItem);
                             offerItem.AcceptChanges();
 
                             foreach (var h in holitems)
                             {
-                                if (h.OfferItemNO == cid)
+                                if (h.OfferItemNO == oldOfferItemNo)
                                     h.OfferItemNO = offerItem.OFFER_ITEM_NO;
                             }
                         }
@@ -234,9 +234,9 @@ namespace SelnoVel.Stars.Forms
                                 //try update holiday dates if the enddate was not changed
                                 try
                                 {
-                                    // If no new end date is worked out, nto stays MinValue and null
+                                    // If no new end date is worked out, calculatedEndDate stays MinValue and null
                                     // is sent as @CALCULATED_DATE.
-                                    DateTime nto = DateTime.MinValue;
+                                    DateTime calculatedEndDate = DateTime.MinValue;
                                     using (var cmd = conn.NewCommand("dbo.[OFFER_HOLIDAY_ITEM_ADD_UPDATE]"))
                                     {
                                         // A break with no stored default end date gets one
@@ -244,32 +244,32 @@ namespace SelnoVel.Stars.Forms
                                         // days.
                                         if (!hlItem.TO_DATE_DEFAULT.HasValue)
                                         {
-                                            DateTime ofD = DateTime.MinValue;
-                                            int ofL = 0;
+                                            DateTime courseFromDate = DateTime.MinValue;
+                                            int coursePeriodLength = 0;
                                             // Falls back to the first item when no item matches.
                                             // This throws if the offer has no items, and the catch
                                             // below then reports it and skips this break.
-                                            OfferDetail.OFFER_ITEMRow of = offerDetail.OFFER_ITEM[0];
+                                            OfferDetail.OFFER_ITEMRow courseItem = offerDetail.OFFER_ITEM[0];
 
-                                            foreach (OfferDetail.OFFER_ITEMRow ofs in offerDetail.OFFER_ITEM)
+                                            foreach (OfferDetail.OFFER_ITEMRow candidateItem in offerDetail.OFFER_ITEM)
                                             {
-                                                if (ofs.OFFER_ITEM_NO == hlItem.Course_NO)
+                                                if (candidateItem.OFFER_ITEM_NO == hlItem.Course_NO)
                                                 {
-                                                    ofD = ofs.FROM_DATE;
-                                                    ofL = ofs.PERIOD_LENGTH;
-                                                    of = ofs;
+                                                    courseFromDate = candidateItem.FROM_DATE;
+                                                    coursePeriodLength = candidateItem.PERIOD_LENGTH;
+                                                    courseItem = candidateItem;
                                                     break;
                                                 }
                                             }
 
                                             // MinValue means no offer item matched the break's
-                                            // course number, so nothing is calculated and nto
+                                            // course number, so nothing is calculated and calculatedEndDate
                                             // stays MinValue.
-                                            if (ofD != DateTime.MinValue)
+                                            if (courseFromDate != DateTime.MinValue)
                                             {
 
                                                 DataTable table = new DataTable();
-                                                int ofhs = 0;
+                                                int holidayWorkingDays = 0;
                                                 using (var conn2 = new StarsDB(true))
                                                 {
                                                     using (var cmd2 = conn.NewCommand("SELECT * FROM HOLIDAY WHERE DELETE_DATE IS NULL"))
@@ -283,26 +283,26 @@ namespace SelnoVel.Stars.Forms
                                                     // Adds the working days of all four break ranges to
                                                     // the course start date. Any holiday whose range
                                                     // contains that date adds its own working days to
-                                                    // ofhs. The end date itself comes from
+                                                    // holidayWorkingDays. The end date itself comes from
                                                     // GetEndDateWithHolidays.
-                                                    DateTime Addst = AddBusinessDays(ofD, GetWorkingDays(hlItem.hol1from, hlItem.hol1to) + GetWorkingDays(hlItem.hol2from, hlItem.hol2to) + GetWorkingDays(hlItem.hol3from, hlItem.hol3to) + GetWorkingDays(hlItem.hol4from, hlItem.hol4to));
-                                                    DateTime hlfrom = DateTime.Parse(dataRow[4].ToString());
-                                                    DateTime hlto = DateTime.Parse(dataRow[5].ToString());
+                                                    DateTime extendedDate = AddBusinessDays(courseFromDate, GetWorkingDays(hlItem.hol1from, hlItem.hol1to) + GetWorkingDays(hlItem.hol2from, hlItem.hol2to) + GetWorkingDays(hlItem.hol3from, hlItem.hol3to) + GetWorkingDays(hlItem.hol4from, hlItem.hol4to));
+                                                    DateTime holidayFrom = DateTime.Parse(dataRow[4].ToString());
+                                                    DateTime holidayTo = DateTime.Parse(dataRow[5].ToString());
                                                     // The upper bound is moved forward one day so that a
                                                     // date on the holiday's last day still counts.
-                                                    if (Between(Addst, hlfrom, hlto.AddDays(1)))
-                                                        ofhs += GetWorkingDays(DateTime.Parse(dataRow[4].ToString()), DateTime.Parse(dataRow[5].ToString()));
+                                                    if (Between(extendedDate, holidayFrom, holidayTo.AddDays(1)))
+                                                        holidayWorkingDays += GetWorkingDays(DateTime.Parse(dataRow[4].ToString()), DateTime.Parse(dataRow[5].ToString()));
                                                 }
 
-                                                var tas = new QueriesTableAdapter().NoTimeout();
-                                                var qwr = (DateTime)tas.P_CALCULATE_COURSE_END_DATE(null, ofD, ofL);
-                                                var qwr2 = GetEndDateWithHolidays(hlItem, of.FROM_DATE, of.OFFER_ITEM_NO);
-                                                nto = qwr2;
+                                                var queriesAdapter = new QueriesTableAdapter().NoTimeout();
+                                                var courseEndDate = (DateTime)queriesAdapter.P_CALCULATE_COURSE_END_DATE(null, courseFromDate, coursePeriodLength);
+                                                var qwr2 = GetEndDateWithHolidays(hlItem, courseItem.FROM_DATE, courseItem.OFFER_ITEM_NO);
+                                                calculatedEndDate = qwr2;
                                             }
                                         }
                                         else
                                         {
-                                            nto = hlItem.TO_DATE_DEFAULT.Value;
+                                            calculatedEndDate = hlItem.TO_DATE_DEFAULT.Value;
                                         }
 
                                         cmd.Parameters.AddWithValue("@OFFER_NO", ofNo);
@@ -317,7 +317,7 @@ namespace SelnoVel.Stars.Forms
                                         // Prefers the reassigned offer-item number, and falls back
                                         // to the course number when none has been set.
                                         cmd.Parameters.AddWithValue("@POSITION_NO", hlItem.OfferItemNO > 0 ? hlItem.OfferItemNO : hlItem.Course_NO).IsNullable = true; ;
-                                        cmd.Parameters.AddWithValue("@CALCULATED_DATE", nto == DateTime.MinValue ? (object)DBNull.Value : nto).IsNullable = true;
+                                        cmd.Parameters.AddWithValue("@CALCULATED_DATE", calculatedEndDate == DateTime.MinValue ? (object)DBNull.Value : calculatedEndDate).IsNullable = true;
                                         cmd.CommandType = CommandType.StoredProcedure;
 
                                         cmd.ExecuteNonQuery();
@@ -458,9 +458,9 @@ namespace SelnoVel.Stars.Forms
                         {
                             // Unchanged items are included so that every placement is freed, not
                             // only the edited ones.
-                            foreach (var dfEItem in modifiedOfferItems.Concat(unchangedOfferItems))
+                            foreach (var offerItem in modifiedOfferItems.Concat(unchangedOfferItems))
                             {
-                                q.P_DELETE_HOMESTAY_OFFER_ITEM(dfEItem.OFFER_ITEM_NO);
+                                q.P_DELETE_HOMESTAY_OFFER_ITEM(offerItem.OFFER_ITEM_NO);
                             }
                         }
                         else if (selectedStatus != StarsDB.Enums.OfferStatus.Declined && selectedStatus != StarsDB.Enums.OfferStatus.Withdrawn && (originallySelectedStatus == StarsDB.Enums.OfferStatus.Declined || originallySelectedStatus == StarsDB.Enums.OfferStatus.Withdrawn))

@@ -106,15 +106,15 @@ namespace SelnoVel.Stars.Forms
 
         private LineItem CreateLineItem(DataSets.OfferDetail.OFFER_ITEMRow offerItemRow)
         {
-            var enddatewh = new DateTime();
+            var endDateWithHolidays = new DateTime();
 
             // Entries match on either the offer item number or the product number. When several
-            // match, the last one wins. With no match, enddatewh stays at DateTime.MinValue.
+            // match, the last one wins. With no match, endDateWithHolidays stays at DateTime.MinValue.
             foreach (var item in holitems)
             {
                 if (item.Course_NO == offerItemRow.OFFER_ITEM_NO || item.Course_NO == offerItemRow.PRODUCT_NO)
                 {
-                    enddatewh = GetEndDateWithHolidays(item, offerItemRow.FROM_DATE, offerItemRow.OFFER_ITEM_NO);
+                    endDateWithHolidays = GetEndDateWithHolidays(item, offerItemRow.FROM_DATE, offerItemRow.OFFER_ITEM_NO);
                 }
             }
 
@@ -224,9 +224,9 @@ namespace SelnoVel.Stars.Forms
 
         private string GetFeeRules(Int32 productId)
         {
-            using (var fta = ExtendedTableAdapter.NoTimeout(new QueriesTableAdapter()))
+            using (var queriesAdapter = ExtendedTableAdapter.NoTimeout(new QueriesTableAdapter()))
             {
-                var result = fta.GetFeeRulesForProduct(productId);
+                var result = queriesAdapter.GetFeeRulesForProduct(productId);
                 // A database NULL means the product has no fee rules and is returned as null.
                 if (result is DBNull) return null;
                 return (string) result;
@@ -242,7 +242,7 @@ namespace SelnoVel.Stars.Forms
         public DateTime GetEndDateWithHolidays(holidayItems holidayItems, DateTime dateStart, int OfferItemNo)
         {
             int CrseNo = 0;
-            int loscrs = 0;
+            int courseLength = 0;
             using (var db = new StarsDB(true))
             {
                 var strSql = "SELECT\r\n" +
@@ -261,7 +261,7 @@ namespace SelnoVel.Stars.Forms
                         {
                             var period = dbr["PERIOD_LENGTH"].ToString();
                             var crtno = dbr["CRT_NO"].ToString();
-                            loscrs = int.Parse(period);
+                            courseLength = int.Parse(period);
                             CrseNo = int.Parse(crtno);
                         }
                     }
@@ -279,7 +279,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     dbCmd.Parameters.AddWithValue("@CRT_NO", CrseNo);
                     dbCmd.Parameters.AddWithValue("@START_DATE", dateStart);
-                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", loscrs);
+                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", courseLength);
                     // DateTime.MinValue marks an unused holiday slot and is sent as NULL.
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_FROM1", holidayItems.hol1from != DateTime.MinValue ? holidayItems.hol1from : (object)DBNull.Value);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_TO1", holidayItems.hol1to != DateTime.MinValue ? holidayItems.hol1to : (object)DBNull.Value);
@@ -310,7 +310,7 @@ namespace SelnoVel.Stars.Forms
         public static DateTime GetEndDateWithHolidaysStatic(holidayItems holidayItems, DateTime dateStart, int OfferItemNo)
         {
             int CrseNo = 0;
-            int loscrs = 0;
+            int courseLength = 0;
             using (var db = new StarsDB(true))
             {
                 var strSql = "SELECT\r\n" +
@@ -329,7 +329,7 @@ namespace SelnoVel.Stars.Forms
                         {
                             var period = dbr["PERIOD_LENGTH"].ToString();
                             var crtno = dbr["CRT_NO"].ToString();
-                            loscrs = int.Parse(period);
+                            courseLength = int.Parse(period);
                             CrseNo = int.Parse(crtno);
                         }
                     }
@@ -347,7 +347,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     dbCmd.Parameters.AddWithValue("@CRT_NO", CrseNo);
                     dbCmd.Parameters.AddWithValue("@START_DATE", dateStart);
-                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", loscrs);
+                    dbCmd.Parameters.AddWithValue("@CRSE_LEN", courseLength);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_FROM1", holidayItems.hol1from != DateTime.MinValue ? holidayItems.hol1from : (object)DBNull.Value);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_TO1", holidayItems.hol1to != DateTime.MinValue ? holidayItems.hol1to : (object)DBNull.Value);
                     dbCmd.Parameters.AddWithValue("@EXTRA_HOLIDAY_FROM2", holidayItems.hol2from != DateTime.MinValue ? holidayItems.hol2from : (object)DBNull.Value);
@@ -392,7 +392,7 @@ namespace SelnoVel.Stars.Forms
         /// <summary>
         /// This counts the same way as AddBusinessDays.
         /// </summary>
-        public static DateTime AddBusinessDayss(DateTime current, int days)
+        public static DateTime AddBusinessDaysStatic(DateTime current, int days)
         {
             var sign = Math.Sign(days);
             var unsignedDays = Math.Abs(days);
@@ -492,7 +492,7 @@ namespace SelnoVel.Stars.Forms
         /// <summary>
         /// This counts the same way as GetWorkingDays.
         /// </summary>
-        public static int GetWorkingDayss(DateTime from, DateTime to)
+        public static int GetWorkingDaysStatic(DateTime from, DateTime to)
         {
             int totalDays = 1;
 
