@@ -185,7 +185,6 @@ namespace SelnoVel.Stars.Forms
                         var changedOfferItems = offerDetail.OFFER_ITEM.Where(offerItem => offerItem.RowState == DataRowState.Modified || offerItem.RowState == DataRowState.Deleted).Cast<DataRow>().ToArray();
                         oFFER_ITEMTableAdapter.Update(changedOfferItems);
 
-                        var ofin = offerDetail.Relations["FK_OFFER_INST_OFFER_ITEM"];
                         foreach (var offerItem in tmpOfferItems)
                         {
                             // The key held before the insert is a client-side value.
@@ -296,8 +295,7 @@ namespace SelnoVel.Stars.Forms
 
                                                 var queriesAdapter = new QueriesTableAdapter().NoTimeout();
                                                 var courseEndDate = (DateTime)queriesAdapter.P_CALCULATE_COURSE_END_DATE(null, courseFromDate, coursePeriodLength);
-                                                var qwr2 = GetEndDateWithHolidays(hlItem, courseItem.FROM_DATE, courseItem.OFFER_ITEM_NO);
-                                                calculatedEndDate = qwr2;
+                                                calculatedEndDate = GetEndDateWithHolidays(hlItem, courseItem.FROM_DATE, courseItem.OFFER_ITEM_NO);
                                             }
                                         }
                                         else
