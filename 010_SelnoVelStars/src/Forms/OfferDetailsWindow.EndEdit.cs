@@ -128,8 +128,8 @@ namespace SelnoVel.Stars.Forms
 
                         // Deleted rows only expose their Original version, so reading Current on
                         // them would throw. The product type is read from whichever version is
-                        // available. Type 3 marks homestay items here.
-                        var homestayOfferItems = offerDetail.OFFER_ITEM.Where(offerItem => offerItem.Field<Int32>("PRODUCT_TYPE_NO", offerItem.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current) == 3);
+                        // available. Accommodation marks homestay items here.
+                        var homestayOfferItems = offerDetail.OFFER_ITEM.Where(offerItem => offerItem.Field<Int32>("PRODUCT_TYPE_NO", offerItem.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current) == (int)StarsDB.Enums.ProductType.Accommodation);
                         // The query is lazy. ToList takes the deleted rows now, before any adapter
                         // update accepts the deletions and the rows leave the table.
                         var deletedOfferItems = homestayOfferItems.Where(offerItem => offerItem.RowState == DataRowState.Deleted).ToList();
