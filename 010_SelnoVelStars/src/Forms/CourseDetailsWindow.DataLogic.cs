@@ -352,9 +352,9 @@ namespace SelnoVel.Stars.Forms
         {
             newRow.RATE_1 = 0;
             newRow.RATE_2 = 0;
-            newRow.STATUS_NO = 1;
-            newRow.TAX_OPTION_NO = 1;
-            newRow.TYPE_NO = 1;
+            newRow.STATUS_NO = (short)StarsDB.Enums.ProductStatus.Active;
+            newRow.TAX_OPTION_NO = (short)StarsDB.Enums.TaxOption.Exclusive;
+            newRow.TYPE_NO = (int)StarsDB.Enums.ProductType.Course;
             newRow.WEB_PUBLISH = false;
             newRow.CODE = "";
             newRow.NAME = newRow.DISPLAY_NAME = "";
