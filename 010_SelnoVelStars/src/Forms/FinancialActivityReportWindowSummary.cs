@@ -297,7 +297,7 @@ namespace SelnoVel.Stars.Forms
             progressPanel.Visible = true;
             excelWorker.RunWorkerAsync();
         }
-        static bool egzist;
+        static bool subsetFound;
         /// <summary>
         /// Builds one export row per credit and pairs it with a debit of the same student (column
         /// 1) and enrolment number (credit column 7, debit column 0). The output has 27 columns:
@@ -351,7 +351,7 @@ namespace SelnoVel.Stars.Forms
                 selCr = 0;
                 invNo = "";
                 result = new List<decimal>();
-                egzist = false;
+                subsetFound = false;
                 tota = 0;
                 haveMore = false;
                 ctR[1] = ct.Rows[index][1];
@@ -446,7 +446,7 @@ namespace SelnoVel.Stars.Forms
                     }
 
                     findSum(result, tota, 0);
-                    if (egzist)
+                    if (subsetFound)
                     {
                         ctR[13] = tota;
 
@@ -458,7 +458,7 @@ namespace SelnoVel.Stars.Forms
                         ctR[19] = dt.Rows[selCr][18];
                         ctR[20] = dt.Rows[selCr][17];
                         ctR[21] = dt.Rows[selCr][15];
-                        // invNo always ends with "/" here because egzist can only be true after at
+                        // invNo always ends with "/" here because subsetFound can only be true after at
                         // least one debit was added. Removing from the last "/" drops that
                         // trailing separator.
                         ctR[22] = invNo.Remove(invNo.LastIndexOf('/'));
@@ -494,11 +494,11 @@ namespace SelnoVel.Stars.Forms
                         }
                     }
 
-                    // findSum returns its result through the static egzist flag, so it must be
+                    // findSum returns its result through the static subsetFound flag, so it must be
                     // read right after the call. Because the flag is static, two exports running
                     // at once would overwrite each other's value.
                     findSum(result, decimal.Parse(ct.Rows[index][0].ToString()), 0);
-                    if (egzist)
+                    if (subsetFound)
                     {
 
                         ctR[15] = dt.Rows[selCr][7];
@@ -537,20 +537,20 @@ namespace SelnoVel.Stars.Forms
                 else if (remaining == 0)
                 {
                     /* zero? We're done! */
-                    egzist = true;
+                    subsetFound = true;
                     return new List<decimal> { numbers[i] };
                 }
                 var res = findSum(numbers, remaining, i + 1);
                 if (res.Count > 0)
                 {
                     res.Insert(0, numbers[i]);
-                    egzist = true;
+                    subsetFound = true;
                     return res;
                 }
             }
             // This also clears the flag after a failed nested call, but a success deeper down sets
             // it again before returning.
-            egzist = false;
+            subsetFound = false;
             return new List<decimal>();
         }
         protected void PDFExport()
