@@ -342,12 +342,12 @@ namespace SelnoVel.Stars.Forms
                                         // CLASS_DATE is parsed with DateTime.Parse using the
                                         // current culture. If the date lies outside the generated
                                         // columns, for example on a weekend in a Monday-to-Friday
-                                        // week, Columns[arv] returns null and the next line
+                                        // week, Columns[classColName] returns null and the next line
                                         // throws.
-                                        var arv = string.Format("Hours{0:yyyyMMdd}", DateTime.Parse(i.CLASS_DATE));
-                                        int colPositiona = dataRow.Table.Columns[arv].Ordinal;
-                                        dataRow.SetField(colPositiona+1, i.TEACHER_HOURS.ToString());
-                                        dataRow.SetField(colPositiona, i.ADMIN_HOURS.ToString());
+                                        var classColName = string.Format("Hours{0:yyyyMMdd}", DateTime.Parse(i.CLASS_DATE));
+                                        int classColPosition = dataRow.Table.Columns[classColName].Ordinal;
+                                        dataRow.SetField(classColPosition+1, i.TEACHER_HOURS.ToString());
+                                        dataRow.SetField(classColPosition, i.ADMIN_HOURS.ToString());
                                         // CreateObject only adds up ADMIN_HOURS for this teacher
                                         // while SUM is still zero or less. After the first call it
                                         // keeps its total, so repeating it for every reader row
