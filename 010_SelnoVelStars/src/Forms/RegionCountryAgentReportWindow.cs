@@ -532,12 +532,12 @@ namespace SelnoVel.Stars.Forms
             // SelectedIndex is -1 while the combo is being bound or cleared; filtering then would
             // act on no real location.
             if (comboLocation.SelectedIndex == -1) return;
-            object currentb = comboFaculty.SelectedValue;
+            object currentFaculty = comboFaculty.SelectedValue;
             // Keeps faculties for the chosen location plus those with no location; "(All)" clears
             // the filter. The faculty selection is saved first and restored after, because
             // changing the filter can move or clear the current item.
             cRSETYPEBindingSource.Filter = comboLocation.SelectedValue == DBNull.Value ? "" : "LOCATION_NO = " + comboLocation.SelectedValue + " OR LOCATION_NO IS NULL";
-            comboFaculty.SelectedValue = currentb;
+            comboFaculty.SelectedValue = currentFaculty;
             // If the previous faculty is filtered out, fall back to the DBNull entry so the run is
             // unfiltered by faculty rather than left with no selection.
             if (comboFaculty.SelectedIndex == -1)
