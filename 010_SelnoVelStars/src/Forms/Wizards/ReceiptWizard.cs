@@ -238,11 +238,11 @@ namespace SelnoVel.Stars.Forms.Wizards
 
         private void ValidateAddButton()
         {
-            decimal dummy;
+            decimal amount;
 
             // The Add button stays disabled until the amount parses, a payment type is chosen and
             // the amount is above zero.
-            if (!decimal.TryParse(ReceiptAmount.Text, out dummy))
+            if (!decimal.TryParse(ReceiptAmount.Text, out amount))
             {
                 ReceiptAddButton.Enabled = false;
                 return;
@@ -251,7 +251,7 @@ namespace SelnoVel.Stars.Forms.Wizards
             // Payment type must be selected, make sure amount is filled
             ReceiptAddButton.Enabled = (comboPayType.SelectedIndex != -1
                 && !ReceiptAmount.Text.IsNullOrEmpty()
-                && dummy > 0);
+                && amount > 0);
 
             // Making Add the accept button lets Enter add the line once it is valid.
             if(ReceiptAddButton.Enabled)
