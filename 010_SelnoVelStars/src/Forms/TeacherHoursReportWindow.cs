@@ -225,11 +225,11 @@ namespace SelnoVel.Stars.Forms
                     new DataColumn("TotalHours", typeof(decimal)) {Caption = "@Stars Hours"},
                 });
 
-                int numOfGolums = 0;
+                int numOfDays = 0;
                 // Starts at 45 spaces; the loop below lengthens it by one space before each spacer
                 // column, so every spacer column gets a distinct all-space name. DataTable rejects
                 // duplicate column names, so each name must stay unique.
-                string streditedHeadr = "                                             ";//45 spaces
+                string spacerColumnName = "                                             ";//45 spaces
                 List<MoodleHoursData> moddelHoursData = new List<MoodleHoursData>();
                 // Moodle hours are fetched only when the connection is not standard. Otherwise the
                 // list stays empty and only Stars hours are filled in.
@@ -256,17 +256,17 @@ namespace SelnoVel.Stars.Forms
                     if (Globals.Configuration.OperatingWeekType == StarsDB.Enums.OperatingWeekType.MondayToFriday &&
                         (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday))
                         continue;
-                    streditedHeadr += " ";
+                    spacerColumnName += " ";
                     dataTable.Columns.Add(new DataColumn(string.Format("Hours{0:yyyyMMdd}", date),
                         typeof(string)) { Caption = string.Format("@{0:d}", date) });
                     // Each day takes three adjacent columns: the dated column, then two spacers.
                     // Later code writes by ordinal offsets from the dated column (+1 and +2), so
                     // this order must not change.
-                    dataTable.Columns.Add(new DataColumn(streditedHeadr, typeof(string)) { Caption = "             " });
-                    streditedHeadr += " ";//added new space because windows wouldn't allow for duplicate columns names
-                    dataTable.Columns.Add(new DataColumn(streditedHeadr, typeof(string)) { Caption = "             " });
+                    dataTable.Columns.Add(new DataColumn(spacerColumnName, typeof(string)) { Caption = "             " });
+                    spacerColumnName += " ";//added new space because windows wouldn't allow for duplicate columns names
+                    dataTable.Columns.Add(new DataColumn(spacerColumnName, typeof(string)) { Caption = "             " });
                     
-                    numOfGolums += 1;
+                    numOfDays += 1;
                 }
                 using (var db = new StarsDB(true))
                 {
@@ -291,7 +291,7 @@ namespace SelnoVel.Stars.Forms
                             // columns are the fixed ones defined above, so the first day's triple
                             // starts at ordinal 6 and each later day shifts by 3. With two days,
                             // the headings go to ordinals 6-8 and 9-11.
-                            for (int i = 0; i <numOfGolums; i++)
+                            for (int i = 0; i <numOfDays; i++)
                             {
                                 //add headings for Moodle and Stars columns
                                 dataRow[col + 6] = "Non Teaching";
