@@ -40,14 +40,14 @@ namespace SelnoVel.Stars {
 
 			// List change events are switched off while the list is rebuilt, so bound grids do not
 			// redraw once per inserted item. The previous setting is restored afterwards.
-			bool sraveOld = this.RaiseListChangedEvents;
+			bool oldRaiseListChangedEvents = this.RaiseListChangedEvents;
 			this.RaiseListChangedEvents = false;
 			this.ClearItems();
 			for (int i = 0; i < sortedList.Count; i++)
 			{
 				this.InsertItem(i, sortedList[i]);
 			}
-			this.RaiseListChangedEvents = sraveOld;
+			this.RaiseListChangedEvents = oldRaiseListChangedEvents;
 
 			// The sort is recorded only after the list has been rebuilt, so IsSortedCore stays
 			// false until the first sort has finished.
