@@ -341,16 +341,16 @@ namespace SelnoVel.Stars.Forms
             var adw = (AgentDetailsWindow)sender;
             // The agent number is read back from the window's Tag, which must therefore be the int
             // agent number.
-            var aaNo = (int)adw.Tag;
+            var agentNo = (int)adw.Tag;
 
-            var lines = newPaymentSchedule.AgentFees.Where(datarow => datarow.AGENT_NO == aaNo).ToList();
+            var lines = newPaymentSchedule.AgentFees.Where(datarow => datarow.AGENT_NO == agentNo).ToList();
 
             NewPaymentSchedule.GetAgentPayDetailsRow details;
             using (var getDetailsTA = ExtendedTableAdapter.NoTimeout(new GetAgentPayDetailsTableAdapter()))
             {
                 // Takes the first row and assumes the agent still exists. An empty result throws
                 // here.
-                details = getDetailsTA.GetData(aaNo)[0];
+                details = getDetailsTA.GetData(agentNo)[0];
             }
 
             // Refreshes only the in-memory rows, so the next ABA attempt sees the corrected bank
