@@ -288,20 +288,20 @@ namespace SelnoVel.Stars.Forms
                 }
             }
 
-            string enryollRecordQuery = sql;
+            string enrolRecordQuery = sql;
             // Each id gets its own named parameter, numbered in the same order as enrIds, so the
             // loop below must add them with matching indexes.
             for (int i = 0; i < enrIds.Count; i++)
-                enryollRecordQuery += "@enrol" + i + ", ";
+                enrolRecordQuery += "@enrol" + i + ", ";
             // The trailing 0 closes the IN list so the SQL stays valid when no enrolment ids were
             // collected; with three ids the text ends "@enrol0, @enrol1, @enrol2, 0);".
-            enryollRecordQuery += "0);";
+            enrolRecordQuery += "0);";
 
             var emailsEnrollTable = new DataTable();
             var emailAddrs = new List<MailAddress>(recList.Count);
             using (var conn = new StarsDB(true))
             {
-                using (var cmd = conn.NewCommand(enryollRecordQuery))
+                using (var cmd = conn.NewCommand(enrolRecordQuery))
                 {
                     for (int i = 0; i < enrIds.Count; i++)
                         cmd.Parameters.AddWithValue("@enrol" + i, enrIds[i]);
