@@ -5,14 +5,14 @@ using System.Windows.Forms;
 
 namespace SelnoVel.Stars.Forms.Dialogs
 {
-    public partial class Form1 : Form
+    public partial class SentEmailsDownloadDialog : Form
     {
         /// <summary>
         /// Filled once in the constructor from APP_CONFIG and used as the access key for every
         /// download from this form.
         /// </summary>
         private string access_token = string.Empty;
-        public Form1()
+        public SentEmailsDownloadDialog()
         {
             InitializeComponent();
 

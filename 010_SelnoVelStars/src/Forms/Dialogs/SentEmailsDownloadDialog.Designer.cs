@@ -1,6 +1,6 @@
 namespace SelnoVel.Stars.Forms.Dialogs
 {
-    partial class Form1
+    partial class SentEmailsDownloadDialog
     {
         /// <summary>
         /// Required designer variable.
