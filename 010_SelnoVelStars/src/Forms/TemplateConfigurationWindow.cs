@@ -516,8 +516,7 @@ namespace SelnoVel.Stars.Forms
         private void SetDownloadButtonEnabledForTemplatesRow(int rowIndex)
         {
             if (!Settings.Default.UsingAzure) return;
-            var grid = WordTemplatesData;
-            var row = grid.Rows[rowIndex];
+            var row = WordTemplatesData.Rows[rowIndex];
             var button = (DataGridViewDisableableButtonCell)WordTemplatesData[templateDownloadButtonColumn.Name, rowIndex];
             if (row.IsNewRow)
             {
