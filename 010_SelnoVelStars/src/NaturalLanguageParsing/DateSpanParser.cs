@@ -61,9 +61,8 @@ namespace SelnoVel.Stars.NaturalLanguageParsing
 			bool hasWeeks = false;
 			bool hasHours = false;
 
-			foreach (var _token in tokens)
+			foreach (var token in tokens)
 			{
-				string token = _token;
 				int number;
 				// Digit runs too large for an int fail TryParse, drop to the switch and throw
 				// "Unknown token".
