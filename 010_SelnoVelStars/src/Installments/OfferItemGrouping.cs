@@ -26,7 +26,7 @@ namespace SelnoVel.Stars.Installments
             return offerItems
                 .Where(item => item.RowState != DataRowState.Deleted)
                 .GroupBy(item => item.GROUP_NO)
-                .Select(g => new { g, courseItem = g.SingleOrDefault(x => x.PRODUCT_TYPE_NO == 1) })
+                .Select(g => new { g, courseItem = g.SingleOrDefault(x => x.PRODUCT_TYPE_NO == (int)StarsDB.Enums.ProductType.Course) })
                 .Select(a => new { all = a, filteredOfferItems = a.g.Where(predicate).ToList() })
                 .Where(a => a.filteredOfferItems.Any())
                 .Select(a => new OfferItemGrouping {Course = a.all.courseItem, OfferItems = a.filteredOfferItems}).ToList();
