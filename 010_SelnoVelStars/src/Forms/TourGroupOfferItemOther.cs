@@ -426,7 +426,7 @@ namespace SelnoVel.Stars.Forms
 
             // The box shows the discount without its tax for tax option 1, which reverses the
             // gross-up done in RecalculateDiscount.
-            if (selectedItem != null && selectedItem.TAX_OPTION_NO == 1)
+            if (selectedItem != null && (TaxOption)selectedItem.TAX_OPTION_NO == TaxOption.Exclusive)
                 textDiscountAmount.Text = (Discount - DiscountTax).ToString();
             else
                 textDiscountAmount.Text = Discount.ToString();
@@ -660,7 +660,7 @@ namespace SelnoVel.Stars.Forms
                     // Switching back to an amount shows the stored discount, without its tax for
                     // tax option 1, matching LoadDiscount.
                     textDiscountAmount.Text =
-                        (selectedItem != null && selectedItem.TAX_OPTION_NO == 1 ? Discount - DiscountTax : Discount).ToString();
+                        (selectedItem != null && (TaxOption)selectedItem.TAX_OPTION_NO == TaxOption.Exclusive ? Discount - DiscountTax : Discount).ToString();
                     break;
                 case DiscountType.Percent:
                     // Shows the discount as a share of Amount plus Tax. A zero Amount gives 0 and
