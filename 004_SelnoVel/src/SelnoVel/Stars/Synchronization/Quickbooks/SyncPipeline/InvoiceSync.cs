@@ -370,15 +370,15 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 				// corresponding Stars detail.
 				if (!toAssociate.Amount.HasValue || toAssociate.Item == null) continue;
 
-				var deImportoDetail = Invoice.FindFirstMatchingInvoiceDetail(addableInvoices, toAssociate);
+				var matchingDetail = Invoice.FindFirstMatchingInvoiceDetail(addableInvoices, toAssociate);
 				// The header is already associated and saved before this point, so throwing here
 				// leaves the invoice linked while some of its lines are not.
-				if (deImportoDetail == null) throw new SyncException("no match returned for line item");
+				if (matchingDetail == null) throw new SyncException("no match returned for line item");
 
-				deImportoDetail.TxnLineId = toAssociate.TxnLineId;
-				QbDataProvider.AssociateInvoiceDetails(deImportoDetail);
+				matchingDetail.TxnLineId = toAssociate.TxnLineId;
+				QbDataProvider.AssociateInvoiceDetails(matchingDetail);
 
-				addableInvoices.Remove(deImportoDetail);
+				addableInvoices.Remove(matchingDetail);
 			}
 			if (addableInvoices.Any()) throw new SyncException("Matching invoice was supposedly found in QuickBooks, but not all line items could be matched!");
 
