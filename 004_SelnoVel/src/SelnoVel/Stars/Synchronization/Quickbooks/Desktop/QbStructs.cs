@@ -37,11 +37,11 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             // that it is not already listed, because a repeated constant arm does not compile.
             return statusCode switch
             {
-                3120 =>QuickbooksErrorType.ObjectNotFound,
-                3171 =>QuickbooksErrorType.BeforeClosingDate,
-                3210 =>QuickbooksErrorType.OtherValidationError,
-                1 => QuickbooksErrorType.NoMatch,
-                5 => QuickbooksErrorType.OneOrMoreObjectsCannotBeFound,
+                StatusCode.ObjectNotFound => QuickbooksErrorType.ObjectNotFound,
+                StatusCode.CannotModifyBeforeClosingDate => QuickbooksErrorType.BeforeClosingDate,
+                StatusCode.OtherValidationError => QuickbooksErrorType.OtherValidationError,
+                StatusCode.NoMatch => QuickbooksErrorType.NoMatch,
+                StatusCode.OneOrMoreObjectsCannotBeFound => QuickbooksErrorType.OneOrMoreObjectsCannotBeFound,
                 _ => QuickbooksErrorType.Other
             };
         }

@@ -341,7 +341,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             {
                 case 0:
                     return true;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no customers match query by full name
                     return false;
                 default:
@@ -488,7 +488,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             {
                 case 0:
                     return true;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no vendors match query by full name
                     return false;
                 default:
@@ -549,7 +549,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             {
                 case 0:
                     return true;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no items match query by full name
                     return false;
                 default:
@@ -690,7 +690,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         }
                     }
                     return null;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no accounts found
                     return null;
                 default:
@@ -729,7 +729,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         _salesRepCacheDictionary.Add(responseItem.SalesRepEntityRef.FullName.GetValue().ToUpper(), responseItem.Initial.GetValue());
                     }
                     break;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no sales reps found
                     _salesRepCacheDictionary.Clear();
                     return null;
@@ -826,7 +826,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             {
                 case 0:
                     return true;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no sales reps match query by initials
                     return false;
                 default:
@@ -852,7 +852,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                     if (orItemRetList == null || orItemRetList.Count == 0 || orItemRetList.GetAt(0).ortype != ENORItemRet.orirItemServiceRet)
                         throw new SyncException("Agent fee exists in QuickBooks but is not of type Service! Either rename the existing item or change it to be of type Service.");
                     return false;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no items match
                     // add it
                     var msgSet2 = CreateMsgSetRequest();
@@ -891,7 +891,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                     if (orItemRetList == null || orItemRetList.Count == 0 || orItemRetList.GetAt(0).ortype != ENORItemRet.orirItemServiceRet)
                         throw new SyncException("Agent incentive exists in QuickBooks but is not of type Service! Either rename the existing item or change it to be of type Service.");
                     return false;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no items match
                     // add it
                     var msgSet2 = CreateMsgSetRequest();
@@ -945,7 +945,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
             // Statuses 1 and 500 mean no rows. They must be tested before the general error check
             // so that an empty result is not reported as a failure.
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing CreditMemos match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing CreditMemos match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying credits for {0}: {1}", customer.FullName, response.StatusMessage));
@@ -1000,7 +1000,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var query = msgSet.AppendCreditMemoQueryRq();
             query.ORTxnQuery.TxnIDList.Add(txnId);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing CreditMemos match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing CreditMemos match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing credit ID {0}: {1}", txnId, response.StatusMessage));
@@ -1023,7 +1023,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var query = msgSet.AppendReceivePaymentQueryRq();
             query.ORTxnQuery.TxnIDList.Add(txnId);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing agent credit match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing agent credit match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing agent credit (discount) ID {0}: {1}", txnId, response.StatusMessage));
@@ -1047,7 +1047,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnIDList.Add(txnId);
             query.IncludeLineItems.SetValue(includeLineItems);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing check match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing check match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing agent credit vendor check ID {0}: {1}", txnId, response.StatusMessage));
@@ -1067,7 +1067,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var query = msgSet.AppendTransactionQueryRq();
             query.ORTransactionQuery.TxnIDList.Add(txnId);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing transaction match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing transaction match query
                 return null;
             if (response.StatusCode >= 1000)
                 throw new SyncException(string.Format("Querying existing transaction ID {0}: {1}", txnId, response.StatusMessage));
@@ -1273,7 +1273,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnFilter.EntityFilter.OREntityFilter.FullNameList.Add(credit.Agent.FullName);
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing checks match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing checks match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying checks for {0}: {1}", credit.Agent.FullName, response.StatusMessage));
@@ -1305,7 +1305,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 case 0:
                     // payment method found, no need to add
                     return false;
-                case 1:
+                case StatusCode.NoMatch:
                 case 500: // no payment methods match query
                     var msgSet2 = CreateMsgSetRequest();
                     var add = msgSet2.AppendPaymentMethodAddRq();
@@ -1330,7 +1330,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var query = msgSet.AppendReceivePaymentQueryRq();
             query.ORTxnQuery.TxnIDList.Add(txnId);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing ReceivePayments match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing ReceivePayments match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing receipt ID {0}: {1}", txnId, response.StatusMessage));
@@ -1360,7 +1360,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             }
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing ReceivePayments match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing ReceivePayments match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying receipts for {0}: {1}", string.Join("; ", queriedCustomers), response.StatusMessage));
@@ -1488,7 +1488,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var query = msgSet.AppendCreditMemoQueryRq();
             query.ORTxnQuery.TxnIDList.Add(debit.TxnId);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing CreditMemos match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing CreditMemos match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing credit ID {0}: {1}", debit.TxnId, response.StatusMessage));
@@ -1566,7 +1566,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.IncludeLineItems.SetValue(true);
             query.IncludeLinkedTxns.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing checks match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing checks match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying checks for {0}: {1}", customerName, response.StatusMessage));
@@ -1836,7 +1836,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnFilter.EntityFilter.OREntityFilter.FullNameList.Add(credit.Customer.FullName);
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing ReceivePayments match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing ReceivePayments match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying payments (discounts) for {0}: {1}", credit.Customer.FullName, response.StatusMessage));
@@ -1865,7 +1865,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORInvoiceQuery.InvoiceFilter.EntityFilter.OREntityFilter.FullNameList.Add(invoice.Customer.FullName);
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing Invoices match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing Invoices match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying invoices for {0}: {1}", invoice.Customer.FullName, response.StatusMessage));
@@ -1927,7 +1927,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORBillQuery.BillFilter.EntityFilter.OREntityFilter.FullNameList.Add(vendorName);
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing Bills match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing Bills match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying bills for {0}: {1}", vendorName, response.StatusMessage));
@@ -1955,7 +1955,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             var query = msgSet.AppendBillQueryRq();
             query.ORBillQuery.TxnIDList.Add(txnId);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing Bills match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing Bills match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing bill ID {0}: {1}", txnId, response.StatusMessage));
@@ -2130,7 +2130,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             if (onOrAfterDate.HasValue)
                 query.ORTxnQuery.TxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.FromTxnDate.SetValue(onOrAfterDate.Value);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing JournalEntrys match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing JournalEntrys match query
             {
                 return null;
             }
@@ -2271,7 +2271,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnFilter.EntityFilter.OREntityFilter.FullNameList.Add(debit.Vendor.FullName);
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing bill payments match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing bill payments match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying bill payments for {0}: {1}", debit.Vendor.FullName, response.StatusMessage));
@@ -2301,7 +2301,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnFilter.EntityFilter.OREntityFilter.FullNameList.Add(debit.Vendor.FullName);
             query.IncludeLineItems.SetValue(true);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing checks match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing checks match query
                 yield break;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying checks for {0}: {1}", debit.Vendor.FullName, response.StatusMessage));
@@ -2488,7 +2488,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnIDList.Add(txnId);
             query.IncludeLineItems.SetValue(includeLineItems);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing check match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing check match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing check ID{0}: {1}", txnId, response.StatusMessage));
@@ -2509,7 +2509,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORTxnQuery.TxnIDList.Add(txnId);
             query.IncludeLineItems.SetValue(includeLineItems);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing bill payment match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing bill payment match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing bill payment ID{0}: {1}", txnId, response.StatusMessage));
@@ -3302,7 +3302,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
             query.ORInvoiceQuery.TxnIDList.Add(invoice.TxnId);
             query.IncludeLineItems.SetValue(includeLineItems);
             var response = DoRequests(msgSet).ResponseList.GetAt(0);
-            if (response.StatusCode == 1 || response.StatusCode == 500) // no existing Invoices match query
+            if (response.StatusCode == StatusCode.NoMatch || response.StatusCode == 500) // no existing Invoices match query
                 return null;
             if (response.StatusCode >= 1000 || response.Detail == null)
                 throw new SyncException(string.Format("Querying existing invoice #{0}: {1}", invoice.InvoiceNo, response.StatusMessage));
