@@ -516,8 +516,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                     // JsonReaderException, raised when Message is not JSON at all, is not caught
                     // here and reaches the outer handler, which reports the status code with the
                     // whole body instead.
-                    var asModel = JsonConvert.DeserializeObject<QuickbooksError>(asString);
-                    return asModel;
+                    return JsonConvert.DeserializeObject<QuickbooksError>(asString);
                 }
                 catch (JsonSerializationException)
                 {
