@@ -258,7 +258,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.SyncPipeline
 
             foreach (var student in bill.BillItems.Select(x => x.Student).Distinct())
             {
-                if (Connection.AddIfNotExists((ICustomer)student))
+                if (Connection.AddIfNotExists(student))
                     ReportInfo($"Customer {student.FullName} added successfully.", MessageLevel.Normal);
             }
 
