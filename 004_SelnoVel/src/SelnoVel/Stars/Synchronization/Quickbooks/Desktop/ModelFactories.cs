@@ -265,8 +265,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         }
                         break;
                     case QBFC13Lib.ENORCreditMemoLineRet.orcmlrCreditMemoLineRet:
-                        var creditMemoLineRet2 = orRet.CreditMemoLineRet;
-                        toReturn.Add(CreateQbCreditMemoLine(creditMemoLineRet2));
+                        toReturn.Add(CreateQbCreditMemoLine(orRet.CreditMemoLineRet));
                         break;
 
                     default:
