@@ -260,8 +260,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                         var list = orRet.CreditMemoLineGroupRet.CreditMemoLineRetList;
                         for (int i = 0; i < list.Count; i++)
                         {
-                            var creditMemoLineRet = list.GetAt(i);
-                            toReturn.Add(CreateQbCreditMemoLine(creditMemoLineRet));
+                            toReturn.Add(CreateQbCreditMemoLine(list.GetAt(i)));
                         }
                         break;
                     case QBFC13Lib.ENORCreditMemoLineRet.orcmlrCreditMemoLineRet:
