@@ -1961,8 +1961,8 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Desktop
                 throw new SyncException(string.Format("Querying existing bill ID {0}: {1}", txnId, response.StatusMessage));
             
             var billRetList = (IBillRetList)response.Detail;
-            var billPaymentRet = billRetList.GetAt(0);
-            return ModelFactories.CreateQbBill(billPaymentRet);
+            var billRet = billRetList.GetAt(0);
+            return ModelFactories.CreateQbBill(billRet);
         }
 
         /// <summary>
