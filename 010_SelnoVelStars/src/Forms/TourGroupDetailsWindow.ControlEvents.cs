@@ -108,7 +108,7 @@ namespace SelnoVel.Stars.Forms
                 {
                     // only if it's not an enrolment
 
-                    if (this.tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.Where(r => r.RowState != DataRowState.Deleted).Any(i => i.TYPE_NO == 3))
+                    if (this.tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.Where(r => r.RowState != DataRowState.Deleted).Any(i => i.TYPE_NO == (int)StarsDB.Enums.ProductType.Accommodation))
                     {
                         // only if there are any accom items
 
@@ -125,7 +125,7 @@ namespace SelnoVel.Stars.Forms
 
                         // remove all the accommodation fee itesm from the offer
                         this.tourGroupDetail.TOUR_GROUP_OFFER_ITEMS
-                            .Where(i => i.RowState != DataRowState.Deleted && i.TYPE_NO == 3)
+                            .Where(i => i.RowState != DataRowState.Deleted && i.TYPE_NO == (int)StarsDB.Enums.ProductType.Accommodation)
                             .ToList()
                             .ForEach(i => this.tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.RemoveTOUR_GROUP_OFFER_ITEMSRow(i));
                     }

@@ -22,11 +22,11 @@ namespace SelnoVel.Stars.Forms
                 case "Receipt":
                     // Agent number 1 is treated the same as no agent here and in the view handler,
                     // so this flag is true only for any other agent.
-                    using (var w = new ReceiptWizard(P_LIST_INVOICE_DETAILS_BY_ENROL, AgentNo != null && AgentNo != 1, EnrolNo.Value))
+                    using (var w = new ReceiptWizard(P_LIST_INVOICE_DETAILS_BY_ENROL, AgentNo != null && AgentNo != StarsDB.Codes.DirectAgentNo, EnrolNo.Value))
                         if (w.ShowDialog(this) == DialogResult.OK) RepopulateFees();
                     break;
                 case "Debit":
-                    using (var w = new DebitWizard(P_LIST_INVOICE_DETAILS_BY_ENROL, EnrolNo.Value, DetailsCourseName.Text, AgentNo != null && AgentNo != 1))
+                    using (var w = new DebitWizard(P_LIST_INVOICE_DETAILS_BY_ENROL, EnrolNo.Value, DetailsCourseName.Text, AgentNo != null && AgentNo != StarsDB.Codes.DirectAgentNo))
                         if (w.ShowDialog(this) == DialogResult.OK) RepopulateFees();
                     break;
                 case "Credit":
@@ -59,7 +59,7 @@ namespace SelnoVel.Stars.Forms
             switch (e.ItemName)
             {
                 case "Agent":
-                    if (AgentNo != null && AgentNo != 1)
+                    if (AgentNo != null && AgentNo != StarsDB.Codes.DirectAgentNo)
                     {
                         // An open window for the same agent is focused instead of opening a second
                         // one.

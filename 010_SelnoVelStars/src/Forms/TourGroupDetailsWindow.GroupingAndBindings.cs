@@ -22,7 +22,7 @@ namespace SelnoVel.Stars.Forms
 		private void insuranceToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow newOfferItem = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
-			newOfferItem.TYPE_NO = 2;
+			newOfferItem.TYPE_NO = (int)ProductType.Insurance;
 			decimal amount;
 			// All amounts start at zero so the dialog begins with a blank item. The local amount
 			// variable is set and never read.
@@ -52,7 +52,7 @@ namespace SelnoVel.Stars.Forms
 		private void courseToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow newOfferItem = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
-			newOfferItem.TYPE_NO = 1;
+			newOfferItem.TYPE_NO = (int)ProductType.Course;
 
 			newOfferItem.QTY = numericNumStudents.Value >= 1 ? (int)numericNumStudents.Value : 1;
 			decimal amount;
@@ -307,7 +307,7 @@ namespace SelnoVel.Stars.Forms
 				comboAgent.SelectedValue = AgentPopupContent.SelectedAgent.Value;
 				// The agent's country is copied only when no country has been chosen yet, so a
 				// country the user picked is never overwritten. Agent 1 never sets it.
-				if (comboCountry.SelectedIndex == -1 && AgentPopupContent.SelectedAgent.Value != 1)
+				if (comboCountry.SelectedIndex == -1 && AgentPopupContent.SelectedAgent.Value != StarsDB.Codes.DirectAgentNo)
 					comboCountry.SelectedValue = tourGroupSimple.AGENT.FindByAGENT_NO(AgentPopupContent.SelectedAgent.Value).COUNTRY_NO;
 			}
 			else

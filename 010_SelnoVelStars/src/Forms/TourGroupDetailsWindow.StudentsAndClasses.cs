@@ -492,7 +492,7 @@ namespace SelnoVel.Stars.Forms
         private void SetClassesGroupEnabledOrDisabled()
         {
             var status = (StarsDB.Enums.TourGroupStatus)tourGroupDetail.TOUR_GROUPS[0].STATUS;
-            if (!editing && status != 0 && status != StarsDB.Enums.TourGroupStatus.OfferWithdrawn && ClassesDataGridView.SelectedRows.Count > 0)
+            if (!editing && status != StarsDB.Enums.TourGroupStatus.Offer && status != StarsDB.Enums.TourGroupStatus.OfferWithdrawn && ClassesDataGridView.SelectedRows.Count > 0)
             {
                 assignDropDownButton.Enabled = true;
                 unassignDropDownButton.Enabled = true;
@@ -608,7 +608,7 @@ namespace SelnoVel.Stars.Forms
                                 {
                                     // Is the receipt within the available range?
                                     decimal toBeApplied = _languageEnrolDetail.P_LIST_TRANS_DETAILS_BY_ENROL
-                                                                .Where(detail => detail.IND_NO == data.IND_NO && detail.TRANSACTION_TYPE != 3) // Keep all receipts including the negative ones in a straight row (but entered in as a debit)
+                                                                .Where(detail => detail.IND_NO == data.IND_NO && detail.TRANSACTION_TYPE != (int)StarsDB.Enums.EnrolFeeTransactionType.Debit) // Keep all receipts including the negative ones in a straight row (but entered in as a debit)
                                                                 .Select(detail => detail.AMOUNT - detail.RECEIVED) // Positive value is receipt to be applied, negative value is total remaining receipts that we can withdraw
                                                                 .Sum();
                                     if (toBeApplied < 0)
@@ -637,7 +637,7 @@ namespace SelnoVel.Stars.Forms
         private void TOUR_GROUP_STUDENTS_TOUR_GROUP_STUDENTSRowDeleting(object sender, TourGroupDetail.TOUR_GROUP_STUDENTSRowChangeEvent e)
         {
             var status = (StarsDB.Enums.TourGroupStatus)tourGroupDetail.TOUR_GROUPS[0].STATUS;
-            if (_tourGroupID.HasValue && status != 0 && status != StarsDB.Enums.TourGroupStatus.OfferWithdrawn && e.Row.Field<int?>("TOUR_GROUP_STUDENT_ID").HasValue)
+            if (_tourGroupID.HasValue && status != StarsDB.Enums.TourGroupStatus.Offer && status != StarsDB.Enums.TourGroupStatus.OfferWithdrawn && e.Row.Field<int?>("TOUR_GROUP_STUDENT_ID").HasValue)
             {
                 if (MessageBox.Show(this, string.Format("Removing a student will also delete all associated data including class history and homestay. Really remove {0} {1}?", e.Row.FNAME, e.Row.LNAME), "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, defaultButton: MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {

@@ -716,7 +716,7 @@ namespace SelnoVel.Stars.Forms
                         {
                             // Credit and debit type 6 are labelled as transfers; only the menu
                             // text changes, and deletion goes through the same path.
-                            if (transactionRow.CREDIT_TYPE_NO == 6) deleteToolStripMenuItem.Text = "Delete Transfer";
+                            if (transactionRow.CREDIT_TYPE_NO == (int)CreditRefNo.Transfer) deleteToolStripMenuItem.Text = "Delete Transfer";
                             else deleteToolStripMenuItem.Text = "Delete Credit";
                             deleteToolStripMenuItem.Tag = transactionRow;
                             deleteToolStripMenuItem.Enabled = true;
@@ -733,7 +733,7 @@ namespace SelnoVel.Stars.Forms
                         receiptInfoToolStripMenuItem.Visible = false;
                         if (Globals.HasPermission(Permissions.TourGroupEnrolmentFeesDebitDelete))
                         {
-                            if (transactionRow.DEBIT_TYPE_NO == 6) deleteToolStripMenuItem.Text = "Delete Transfer";
+                            if (transactionRow.DEBIT_TYPE_NO == (int)DebitRefNo.Transfer) deleteToolStripMenuItem.Text = "Delete Transfer";
                             else deleteToolStripMenuItem.Text = "Delete Debit";
                             deleteToolStripMenuItem.Tag = transactionRow;
                             deleteToolStripMenuItem.Enabled = true;
