@@ -23,10 +23,8 @@ namespace SelnoVel.Stars.Forms
 		{
 			TourGroupDetail.TOUR_GROUP_OFFER_ITEMSRow newOfferItem = tourGroupDetail.TOUR_GROUP_OFFER_ITEMS.NewTOUR_GROUP_OFFER_ITEMSRow();
 			newOfferItem.TYPE_NO = (int)ProductType.Insurance;
-			decimal amount;
-			// All amounts start at zero so the dialog begins with a blank item. The local amount
-			// variable is set and never read.
-			newOfferItem.AMOUNT = newOfferItem.COMMISSION_AMOUNT = newOfferItem.DISC_AMOUNT = amount = 0;
+			// All amounts start at zero so the dialog begins with a blank item.
+			newOfferItem.AMOUNT = newOfferItem.COMMISSION_AMOUNT = newOfferItem.DISC_AMOUNT = 0;
 			newOfferItem.TAX_AMOUNT = newOfferItem.DISC_TAX_AMOUNT = 0;
 			newOfferItem.DESCRIPTION = "";
 			// Quantity defaults to the student count, with a minimum of 1 when the count is zero.
@@ -55,8 +53,7 @@ namespace SelnoVel.Stars.Forms
 			newOfferItem.TYPE_NO = (int)ProductType.Course;
 
 			newOfferItem.QTY = numericNumStudents.Value >= 1 ? (int)numericNumStudents.Value : 1;
-			decimal amount;
-			newOfferItem.AMOUNT = newOfferItem.COMMISSION_AMOUNT = newOfferItem.DISC_AMOUNT = amount = 0;
+			newOfferItem.AMOUNT = newOfferItem.COMMISSION_AMOUNT = newOfferItem.DISC_AMOUNT = 0;
 			newOfferItem.TAX_AMOUNT = newOfferItem.DISC_TAX_AMOUNT = 0;
 			newOfferItem.DESCRIPTION = "";
 
