@@ -560,17 +560,17 @@ namespace SelnoVel.Stars.Forms
                     // The student's fields are added to the group bookmarks before the merge, so
                     // one set fills both, and the photo lookup below can see the family number
                     // they set.
-                    Bookmarks bourGroupBookmarks = MakeBookmarks();
+                    Bookmarks tourGroupBookmarks = MakeBookmarks();
                     if (studentRow != null)
-                        bourGroupBookmarks.AddFromTOUR_GROUP_STUDENTSRow(studentRow);
+                        tourGroupBookmarks.AddFromTOUR_GROUP_STUDENTSRow(studentRow);
 
-                    document.DoBookmarkMerge(bourGroupBookmarks);
+                    document.DoBookmarkMerge(tourGroupBookmarks);
                     document.DoTableBookmarkMerge(MakeTableBookmarks());
                     if (studentRow != null)
                         document.DoTableBookmarkMerge(TableBookmarks.FromTOUR_GROUP_STUDENTSRow(studentRow));
 
                     // No photos are merged unless the bookmarks recorded a family number.
-                    PhotoBookmarks photobookmarks = MakePhotoBookmarks(bourGroupBookmarks);
+                    PhotoBookmarks photobookmarks = MakePhotoBookmarks(tourGroupBookmarks);
                     if (photobookmarks != null) document.DoPhotoBookmarkMerge(photobookmarks);
                     DynamicTableBookmarks dtBookmarks = MakeDynamicTableBookmarks();
                     if (dtBookmarks != null) document.DoDynamicTableBookmarkMerge(new[] { dtBookmarks });
