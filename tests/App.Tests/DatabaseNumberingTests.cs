@@ -10,7 +10,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>Windows that write or read the database's enum numbers (StarsDB.Enums), not 011's same-named enums.</summary>
+    /// <summary>Windows that write or read the database's enum numbers (StarsDB.Enums), not SelnoVel.Stars' same-named enums.</summary>
     public class DatabaseNumberingTests
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic;

@@ -132,7 +132,7 @@ namespace Avetmiss.Tests
 		[Fact]
 		public void SixDigitCodesOfTheReportsRowsReachTheCourseAndSubjectFiles()
 		{
-			// The report's rows as its procedures fill them, cast to 002's enums as AvetmissReportWindow casts them.
+			// The report's rows as its procedures fill them, cast to SelnoVel.Stars.Avetmiss' enums as AvetmissReportWindow casts them.
 			var data = new AvetmissData();
 			var enrol = (AvetmissData.AVETMISS_GET_ENROLLMENTSRow)data.AVETMISS_GET_ENROLLMENTS.NewRow();
 			enrol["C_AVETMISS_ANZSCO"] = (int)Anzsco.SoftwareEngineer;

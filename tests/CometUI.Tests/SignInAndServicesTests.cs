@@ -10,8 +10,8 @@ using Xunit;
 namespace CometUI.Tests
 {
     /// <summary>
-    /// The sign-in, tenant choice, notification feed and create-user jobs as 010 runs them:
-    /// ServicesClient against the StarsServices stand-in, results into the 007 view models.
+    /// The sign-in, tenant choice, notification feed and create-user jobs as StarsApp runs them:
+    /// ServicesClient against the StarsServices stand-in, results into the SelnoVel.Stars.CometUI view models.
     /// </summary>
     public class SignInAndServicesTests : IClassFixture<StarsServicesFixture>
     {
