@@ -328,6 +328,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
@@ -345,6 +350,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
