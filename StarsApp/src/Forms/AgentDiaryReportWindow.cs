@@ -122,6 +122,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation();
             // This refreshes on the UI thread even after a failed fill, so the viewer shows
             // whatever data was loaded.
