@@ -104,6 +104,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             // This passes false because the only caller, the Excel button, runs the report with
             // UseReportArea false. Both calls must use the same flag, or the animation that was
             // shown stays visible.
