@@ -59,6 +59,11 @@ namespace SelnoVel.Stars.Forms
 
 		private void reportWorker_RunWorkerCompletedNoView(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(false);
 			Cursor = DefaultCursor;
 			Globals.SetStatus("Ready");
