@@ -231,6 +231,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             // RefreshReport runs even when the worker failed. The success callback is on
             // RenderingComplete, so the buttons are enabled again only through ReportRunFailed on
@@ -246,6 +251,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             // Print, Excel and PDF render here with the report area hidden. Their follow-up action
             // and EnableButtons run from RenderingComplete.
