@@ -186,6 +186,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             // Unlike the no-view path, this one leaves the action items disabled on failure until
             // the failure handler enables them again.
             HideProcessingAnimation(true);
@@ -203,6 +208,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             // Used by Print, Excel and PDF from the setup panel. On failure, the buttons are
             // enabled again through the failure handler, since the rendering callback will not
             // run.
