@@ -295,6 +295,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
 
             ReportView.RefreshReport();
@@ -313,6 +318,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
 
             ReportView.RefreshReport();
