@@ -187,6 +187,11 @@ namespace SelnoVel.Stars.Forms {
 		}
 
 		void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e) {
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(true);
 			ReportView.RefreshReport();
 			this.Cursor = this.DefaultCursor;
@@ -200,6 +205,11 @@ namespace SelnoVel.Stars.Forms {
 		}
 
 		void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e) {
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(false);
 			ReportView.RefreshReport();
 			this.Cursor = this.DefaultCursor;
