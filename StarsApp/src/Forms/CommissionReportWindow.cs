@@ -220,6 +220,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             ReportView.RefreshReport();
             Cursor = this.DefaultCursor;
@@ -237,6 +242,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = this.DefaultCursor;
