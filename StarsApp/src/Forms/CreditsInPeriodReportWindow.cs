@@ -226,6 +226,11 @@ namespace SelnoVel.Stars.Forms
         private void reportWorker_RunWorkerCompletedView(object sender,
             RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             // The refresh runs even when the worker failed. The failure is reported only after the
             // UI is restored.
@@ -245,6 +250,11 @@ namespace SelnoVel.Stars.Forms
         private void reportWorker_RunWorkerCompletedNoView(object sender,
             RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             this.Cursor = this.DefaultCursor;
