@@ -163,6 +163,11 @@ namespace SelnoVel.Stars.Forms
         
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             // Refreshing starts rendering with the filled data. Rendering raises
             // RenderingComplete, which runs the caller's finishing action.
@@ -178,6 +183,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
