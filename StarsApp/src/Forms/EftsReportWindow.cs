@@ -347,6 +347,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedView(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             // The animation is hidden and the report refreshed even when the fill failed. The
             // failure handler then re-enables the actions.
             HideProcessingAnimation(true);
@@ -362,6 +367,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedNoView(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             // The no-view path re-enables the setup buttons on failure, because there the action
             // group is hidden.
             HideProcessingAnimation(false);
