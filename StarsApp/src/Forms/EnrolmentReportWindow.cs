@@ -400,6 +400,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
@@ -414,6 +419,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
