@@ -214,6 +214,11 @@ namespace SelnoVel.Stars.Forms
 		// animation, and set the cursor back to the default.
 		private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(true);
 			this.ReportView.RefreshReport();
 			Cursor = DefaultCursor;
@@ -229,6 +234,11 @@ namespace SelnoVel.Stars.Forms
 		/// </summary>
 		private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(false);
 			this.ReportView.RefreshReport();
 			Cursor = DefaultCursor;
