@@ -238,6 +238,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             // Refreshing after the fill starts rendering, which raises RenderingComplete and so
             // runs the finishing action given to RunReport.
@@ -255,6 +260,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             // This refresh is still needed with the viewer hidden, because print and export wait
             // for RenderingComplete.
