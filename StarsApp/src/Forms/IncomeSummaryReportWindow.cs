@@ -172,6 +172,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             this.HideProcessingAnimation(true);
             this.ReportView.RefreshReport();
             this.Cursor = DefaultCursor;
@@ -186,6 +191,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             this.HideProcessingAnimation(false);
             this.ReportView.RefreshReport();
             this.Cursor = DefaultCursor;
