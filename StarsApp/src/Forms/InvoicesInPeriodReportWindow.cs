@@ -243,6 +243,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
@@ -262,6 +267,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
