@@ -88,6 +88,11 @@ namespace SelnoVel.Stars.Forms
 
 		private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			this.HideProcessingAnimation(false);
 			// Restore cursor and status bar
 			this.Cursor = this.DefaultCursor;
