@@ -340,6 +340,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             // RefreshReport is called even when the worker failed, so the viewer may render
             // whatever rows are already in the table. Rendering is also what raises
@@ -362,6 +367,11 @@ namespace SelnoVel.Stars.Forms
 
         void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
