@@ -201,6 +201,11 @@ namespace SelnoVel.Stars.Forms
 
 	private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
 	{
+		if (IsDisposed)
+		{
+			Globals.SetStatus("Ready");
+			return;
+		}
 	    this.HideProcessingAnimation(true);
         this.ReportView.RefreshReport();
         this.Cursor = this.DefaultCursor;
@@ -216,6 +221,11 @@ namespace SelnoVel.Stars.Forms
 
 	private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
 	{
+		if (IsDisposed)
+		{
+			Globals.SetStatus("Ready");
+			return;
+		}
 	    this.HideProcessingAnimation(false);
         this.ReportView.RefreshReport();
         this.Cursor = this.DefaultCursor;
