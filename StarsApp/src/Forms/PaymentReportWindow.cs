@@ -206,6 +206,11 @@ namespace SelnoVel.Stars.Forms
 		/// </summary>
 		private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(true);
 			ReportView.RefreshReport();
 			this.Cursor = this.DefaultCursor;
@@ -218,6 +223,11 @@ namespace SelnoVel.Stars.Forms
 
 		private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			HideProcessingAnimation(false);
 			ReportView.RefreshReport();
 			this.Cursor = this.DefaultCursor;
