@@ -189,6 +189,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
 
             // Make the report refresh on the UI thread
@@ -209,6 +214,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
 
             // Make the report refresh on the UI thread
