@@ -341,6 +341,11 @@ namespace SelnoVel.Stars.Forms
         /// has finished.
         /// </summary>
         void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e) {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
 
             ReportView.RefreshReport();
@@ -361,6 +366,11 @@ namespace SelnoVel.Stars.Forms
         /// the setup panel.
         /// </summary>
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e) {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
 
             ReportView.RefreshReport();
