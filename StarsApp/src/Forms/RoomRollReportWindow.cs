@@ -213,6 +213,11 @@ namespace SelnoVel.Stars.Forms {
         }
 
         private void reportWorker_RunWorkerCompletedView( object sender, RunWorkerCompletedEventArgs e ) {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation( true );
             ReportView.RefreshReport( );
             this.Cursor = DefaultCursor;
@@ -224,6 +229,11 @@ namespace SelnoVel.Stars.Forms {
         }
 
         private void reportWorker_RunWorkerCompletedNoView( object sender, RunWorkerCompletedEventArgs e ) {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation( false );
             ReportView.RefreshReport( );
             this.Cursor = DefaultCursor;
