@@ -192,6 +192,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedView(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(true);
             ReportView.RefreshReport();
             this.Cursor = this.DefaultCursor;
@@ -208,6 +213,11 @@ namespace SelnoVel.Stars.Forms
         /// </summary>
         void reportWorker_RunWorkerCompletedNoView(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             this.Cursor = this.DefaultCursor;
