@@ -329,6 +329,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedView(object sender, RunWorkerCompletedEventArgs e)
 		{
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
 			HideProcessingAnimation(true);
 			ReportView.RefreshReport();
 			Cursor = DefaultCursor;
@@ -340,6 +345,11 @@ namespace SelnoVel.Stars.Forms
 
         private void reportWorker_RunWorkerCompletedNoView(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (IsDisposed)
+            {
+                Globals.SetStatus("Ready");
+                return;
+            }
             HideProcessingAnimation(false);
             ReportView.RefreshReport();
             Cursor = DefaultCursor;
