@@ -330,6 +330,11 @@ namespace SelnoVel.Stars.Forms
 
 		private void reportWorker_RunWorkerCompletedView(	object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			this.HideProcessingAnimation(true);
 			// RefreshReport is called after the worker completes, including when it failed, so the
 			// viewer renders whatever the table holds at that point.
@@ -346,6 +351,11 @@ namespace SelnoVel.Stars.Forms
 
 		private void reportWorker_RunWorkerCompletedNoView(	object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (IsDisposed)
+			{
+				Globals.SetStatus("Ready");
+				return;
+			}
 			this.HideProcessingAnimation(false);
 			this.ReportView.RefreshReport();
 			this.Cursor = this.DefaultCursor;
