@@ -150,7 +150,7 @@ namespace SelnoVel.Stars.Forms
                 calendarItem.StartDate = row.CLASS_DATE.Add(row.START_TIME);
                 calendarItem.EndDate = row.CLASS_DATE.Add(row.END_TIME);
                 calendarItem.Text = row.NAME;
-                calendarItem.Teacher = row.TEACHER_CODE;
+                calendarItem.Teacher = row.IsTEACHER_CODENull() ? null : row.TEACHER_CODE;
                 calendarItem.OrganizationalUnit = row.ROOM_NO;
             }
         }
@@ -230,7 +230,7 @@ namespace SelnoVel.Stars.Forms
             {
                 x,
                 level = x.IsCLASS_TYPE_NONull() ? null : Globals.Configuration.DataTables.CLASS_TYPE.FindByCLASS_TYPE_NO(x.CLASS_TYPE_NO).CLASS_TYPE_DESC
-            }).Select(a => new ModuleLessonCalendarItem(calendar1, a.x.CLASS_DATE.Add(a.x.START_TIME), a.x.CLASS_DATE.Add(a.x.END_TIME), a.x.NAME, a.x.TEACHER_CODE, a.x.ROOM_NO, a.level)
+            }).Select(a => new ModuleLessonCalendarItem(calendar1, a.x.CLASS_DATE.Add(a.x.START_TIME), a.x.CLASS_DATE.Add(a.x.END_TIME), a.x.NAME, a.x.IsTEACHER_CODENull() ? null : a.x.TEACHER_CODE, a.x.ROOM_NO, a.level)
             {
                 Tag = a.x
             }).ToArray();
@@ -276,7 +276,7 @@ namespace SelnoVel.Stars.Forms
             {
                 x,
                 level = x.IsCLASS_TYPE_NONull() ? null : Globals.Configuration.DataTables.CLASS_TYPE.FindByCLASS_TYPE_NO(x.CLASS_TYPE_NO).CLASS_TYPE_DESC
-            }).Select(a => new ModuleLessonCalendarItem(calendar1, date.Add(a.x.START_TIME), date.Add(a.x.END_TIME), a.x.NAME, a.x.TEACHER_CODE, a.x.ROOM_NO, a.level)
+            }).Select(a => new ModuleLessonCalendarItem(calendar1, date.Add(a.x.START_TIME), date.Add(a.x.END_TIME), a.x.NAME, a.x.IsTEACHER_CODENull() ? null : a.x.TEACHER_CODE, a.x.ROOM_NO, a.level)
             {
                 Tag = a.x
             }).ToArray();
@@ -1442,7 +1442,7 @@ namespace SelnoVel.Stars.Forms
                         day.Add(dialog.StartTime),
                         day.Add(dialog.EndTime),
                         dialog.ClassName,
-                        row.TEACHER_CODE,
+                        row.IsTEACHER_CODENull() ? null : row.TEACHER_CODE,
                         dialog.Room,
                         levelDesc)
                     {
@@ -1474,7 +1474,7 @@ namespace SelnoVel.Stars.Forms
                     dialog.ClassName,
                     dialog.LevelId,
                     dialog.Capacity);
-                calendarItem.Teacher = row.TEACHER_CODE;
+                calendarItem.Teacher = row.IsTEACHER_CODENull() ? null : row.TEACHER_CODE;
                 calendarItem.Tag = row;
                 calendarItem.Level = dialog.LevelId.HasValue ? Globals.Configuration.DataTables.CLASS_TYPE.FindByCLASS_TYPE_NO(dialog.LevelId.Value).CLASS_TYPE_DESC : null;
             }
