@@ -82,11 +82,10 @@ namespace Stars.Hosts.Tests
                     new Paragraph(new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }), new Run(new FieldCode(" MERGEFIELD \"ResultData(SPEAKING SCORE)\" \\* MERGEFORMAT ")),
                         new Run(new FieldChar { FieldCharType = FieldCharValues.Separate }), new Run(new Text("«Score»")), new Run(new FieldChar { FieldCharType = FieldCharValues.End }))));
 
-            var wordDocument = typeof(SelnoVel.Stars.WordMergeDynamicData).Assembly.GetType("SelnoVel.Stars.WordDocument");
-            var document = wordDocument.GetMethod("FromTemplate").Invoke(null, new object[] { template });
-            wordDocument.GetMethod("DoDynamicDataMerge").Invoke(document, new object[] { "ResultData", new Results("SPEAKING SCORE", "7.5") });
-            wordDocument.GetMethod("SaveAsWord").Invoke(document, new object[] { output });
-            wordDocument.GetMethod("Close").Invoke(document, null);
+            var document = SelnoVel.Stars.WordDocument.FromTemplate(template);
+            document.DoDynamicDataMerge("ResultData", new Results("SPEAKING SCORE", "7.5"));
+            document.SaveAsWord(output);
+            document.Close();
 
             using (var saved = WordprocessingDocument.Open(output, false))
                 Assert.Equal("7.5", saved.MainDocumentPart.Document.Body.InnerText);

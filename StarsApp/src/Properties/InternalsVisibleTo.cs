@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
 
-// The main program's tests reach its internal forms and sign-in classes.
+// The main program's tests reach its internal forms, sign-in classes and Word document.
 [assembly: InternalsVisibleTo("App.Tests")]
+[assembly: InternalsVisibleTo("Hosts.Tests")]
