@@ -182,10 +182,9 @@ namespace SelnoVel.Stars.Email
                                 if (!row.IsTOUR_GROUP_IDNull())
                                     bookmarks.AddTourGroupBookmarks(row.TOUR_GROUP_ID, row.IsAGENT_NONull() ? null : new int?(row.AGENT_NO));
 
-                                // Agent-employee and homestay bookmarks are added after
-                                // DoBookmarkMerge has run, and their failures are ignored so the
-                                // body still renders.
-                                document.DoBookmarkMerge(bookmarks);
+                                // Agent-employee and homestay bookmarks are added before
+                                // DoBookmarkMerge, and their failures are ignored so the body
+                                // still renders.
                                 try { bookmarks.AddAgentEmployeeBookmarksByEnrolment(row.ENROL_NO); } catch { }
                                 try
                                 {
@@ -193,6 +192,7 @@ namespace SelnoVel.Stars.Email
                                     if (homestays.Count > 0) bookmarks.AddFamilyMemberBookmarksByPlacement(homestays[0].PlacementNo);
                                 }
                                 catch { }
+                                document.DoBookmarkMerge(bookmarks);
                                 document.DoTableBookmarkMerge(tableBookmarks);
                                 document.DoDynamicTableBookmarkMerge(new[] {
                                     DynamicTableBookmarks.EnrolBookmarks(row.ENROL_NO)
@@ -235,7 +235,6 @@ namespace SelnoVel.Stars.Email
                                 if (!row.IsTOUR_GROUP_IDNull())
                                     bookmarks.AddTourGroupBookmarks(row.TOUR_GROUP_ID, row.IsAGENT_NONull() ? null : new int?(row.AGENT_NO));
 
-                                document.DoBookmarkMerge(bookmarks);
                                 try { bookmarks.AddAgentEmployeeBookmarksByEnrolment(row.ENROL_NO); } catch { }
                                 try
                                 {
@@ -243,6 +242,7 @@ namespace SelnoVel.Stars.Email
                                     if (homestays.Count > 0) bookmarks.AddFamilyMemberBookmarksByPlacement(homestays[0].PlacementNo);
                                 }
                                 catch { }
+                                document.DoBookmarkMerge(bookmarks);
                                 document.DoTableBookmarkMerge(tableBookmarks);
                                 document.DoDynamicTableBookmarkMerge(new[] {
                                     DynamicTableBookmarks.EnrolBookmarks(row.ENROL_NO)
