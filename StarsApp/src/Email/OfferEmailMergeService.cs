@@ -179,16 +179,14 @@ namespace SelnoVel.Stars.Email
                                 document.DoRepeatSectionMerge("AccommodationData", Bookmarks.OfferHomestayBookmarks(row.OFFER_NO).ToList());
                                 document.DoRepeatSectionMerge("AirportData", Bookmarks.OfferAirportBookmarks(row.OFFER_NO).ToList());
 
-                                // Apply bookmark merge
                                 Bookmarks bookmarks = Bookmarks.OfferBookmarks(row.OFFER_NO, row.STUD_NO, row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO);
-                                document.DoBookmarkMerge(bookmarks);
 
                                 // Add counsellor/agent employee bookmarks for email signature personalization
                                 try
                                 {
-                                    // Employee and family bookmarks are added after
-                                    // DoBookmarkMerge has run on the document, so they only reach
-                                    // merges that use this bookmarks object afterwards.
+                                    // Employee and family bookmarks are added before
+                                    // DoBookmarkMerge runs on the document, so the merge fills
+                                    // them too.
                                     var agentEmployee = MergeDataHelper.GetAgentEmployeeByOfferNo(row.OFFER_NO);
                                     if (agentEmployee != null)
                                         bookmarks.AddAgentEmployeeBookmarks(agentEmployee);
@@ -210,6 +208,9 @@ namespace SelnoVel.Stars.Email
                                 {
                                     // Non-critical - continue without family member data
                                 }
+
+                                // Apply bookmark merge
+                                document.DoBookmarkMerge(bookmarks);
 
                                 // The agent number goes in as null when AGENT_NO is null, because
                                 // reading a null column of a typed row throws
@@ -267,9 +268,7 @@ namespace SelnoVel.Stars.Email
                                 document.DoRepeatSectionMerge("AccommodationData", Bookmarks.OfferHomestayBookmarks(row.OFFER_NO).ToList());
                                 document.DoRepeatSectionMerge("AirportData", Bookmarks.OfferAirportBookmarks(row.OFFER_NO).ToList());
 
-                                // Apply bookmark merge
                                 Bookmarks bookmarks = Bookmarks.OfferBookmarks(row.OFFER_NO, row.STUD_NO, row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO);
-                                document.DoBookmarkMerge(bookmarks);
 
                                 // Add counsellor/agent employee bookmarks
                                 try
@@ -293,6 +292,9 @@ namespace SelnoVel.Stars.Email
                                 {
                                     // Non-critical - continue without family member data
                                 }
+
+                                // Apply bookmark merge
+                                document.DoBookmarkMerge(bookmarks);
 
                                 document.DoTableBookmarkMerge(TableBookmarks.OfferTableBookmarks(row.OFFER_NO, row.STUD_NO, row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO));
 
