@@ -636,11 +636,10 @@ namespace SelnoVel.Stars.Forms
                             tempBodyDocument.DoRepeatSectionMerge("AccommodationData", Bookmarks.OfferHomestayBookmarks(row.OFFER_NO).ToList());
                             tempBodyDocument.DoRepeatSectionMerge("AirportData", Bookmarks.OfferAirportBookmarks(row.OFFER_NO).ToList());
                             var offer = Bookmarks.OfferBookmarks(row.OFFER_NO, GetStudentNoFromCustomerNo(row.CUSTOMER_NO), agentNo);
-                            tempBodyDocument.DoBookmarkMerge(offer);
 
                             // Agent-employee and family-member bookmarks are optional; failures
                             // are swallowed so the rest of the merge can finish. They are added to
-                            // offer after DoBookmarkMerge has already run with it.
+                            // offer before DoBookmarkMerge runs with it.
                             try
                             {
                                 var agentEmployee = MergeDataHelper.GetAgentEmployeeByOfferNo(row.OFFER_NO);
@@ -656,6 +655,7 @@ namespace SelnoVel.Stars.Forms
                             }
                             catch { }
 
+                            tempBodyDocument.DoBookmarkMerge(offer);
                             tempBodyDocument.DoTableBookmarkMerge(TableBookmarks.OfferTableBookmarks(row.OFFER_NO, GetStudentNoFromCustomerNo(row.CUSTOMER_NO), agentNo));
 
                             if (offer.LastFamilyNo.HasValue)
@@ -693,7 +693,6 @@ namespace SelnoVel.Stars.Forms
                             tempDocument.DoRepeatSectionMerge("AccommodationData", Bookmarks.OfferHomestayBookmarks(row.OFFER_NO).ToList());
                             tempDocument.DoRepeatSectionMerge("AirportData", Bookmarks.OfferAirportBookmarks(row.OFFER_NO).ToList());
                             var offer = Bookmarks.OfferBookmarks(row.OFFER_NO, GetStudentNoFromCustomerNo(row.CUSTOMER_NO), agentNo);
-                            tempDocument.DoBookmarkMerge(offer);
 
                             try
                             {
@@ -710,6 +709,7 @@ namespace SelnoVel.Stars.Forms
                             }
                             catch { }
 
+                            tempDocument.DoBookmarkMerge(offer);
                             tempDocument.DoTableBookmarkMerge(TableBookmarks.OfferTableBookmarks(row.OFFER_NO, GetStudentNoFromCustomerNo(row.CUSTOMER_NO), agentNo));
 
                             if (offer.LastFamilyNo.HasValue)
