@@ -835,7 +835,6 @@ namespace SelnoVel.Stars.Forms
                             bodyDoc.DoRepeatSectionMerge("AirportData", Bookmarks.OfferAirportBookmarks(row.OFFER_NO).ToList());
 
                             var bodyBookmarks = Bookmarks.OfferBookmarks(row.OFFER_NO, row.STUD_NO, row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO);
-                            bodyDoc.DoBookmarkMerge(bodyBookmarks);
 
                             // Add agent employee details (for agency students)
                             try
@@ -854,6 +853,7 @@ namespace SelnoVel.Stars.Forms
                             }
                             catch { /* Ignore if no family data */ }
 
+                            bodyDoc.DoBookmarkMerge(bodyBookmarks);
                             bodyDoc.DoTableBookmarkMerge(TableBookmarks.OfferTableBookmarks(row.OFFER_NO,
                                 row.STUD_NO, row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO));
 
@@ -897,7 +897,6 @@ namespace SelnoVel.Stars.Forms
 
                             var bmark = Bookmarks.OfferBookmarks(row.OFFER_NO, row.STUD_NO,
                                 row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO);
-                            doc.DoBookmarkMerge(bmark);
 
                             // Add agent employee details (for agency students)
                             try
@@ -916,6 +915,7 @@ namespace SelnoVel.Stars.Forms
                             }
                             catch { /* Ignore if no family data */ }
 
+                            doc.DoBookmarkMerge(bmark);
                             doc.DoTableBookmarkMerge(TableBookmarks.OfferTableBookmarks(row.OFFER_NO,
                                 row.STUD_NO, row.IsAGENT_NONull() ? (int?)null : row.AGENT_NO));
 
