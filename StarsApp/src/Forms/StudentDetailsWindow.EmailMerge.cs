@@ -173,13 +173,12 @@ namespace SelnoVel.Stars.Forms
                                 // The agent number may be null for an offer with no agent. The
                                 // offer bookmark builders receive it as is.
                                 Bookmarks offerBodyBookmarks = Bookmarks.OfferBookmarks(offerNo, _studentNo.Value, offerAgentNo);
-                                doc.DoBookmarkMerge(offerBodyBookmarks);
 
                                 // Agent employee bookmarks for the offer
                                 try
                                 {
                                     // Agent employee and family bookmarks are added to the set
-                                    // after DoBookmarkMerge has already run on it. Any failure in
+                                    // before DoBookmarkMerge runs on it. Any failure in
                                     // these lookups is swallowed so the rest of the merge still
                                     // goes ahead.
                                     var agentEmpDetails = MergeDataHelper.GetAgentEmployeeByOfferNo(offerNo);
@@ -195,6 +194,8 @@ namespace SelnoVel.Stars.Forms
                                         offerBodyBookmarks.AddFamilyMemberBookmarksByFamilyNo(offerBodyBookmarks.LastFamilyNo.Value);
                                 }
                                 catch { }
+
+                                doc.DoBookmarkMerge(offerBodyBookmarks);
 
                                 // The table merge must come after the document is created and
                                 // before the HTML is taken, so that the tables appear in the email
@@ -235,7 +236,6 @@ namespace SelnoVel.Stars.Forms
                                 attachDoc.DoRepeatSectionMerge("AirportData", Bookmarks.OfferAirportBookmarks(offerNo).ToList());
 
                                 Bookmarks attachmentBookmarks = Bookmarks.OfferBookmarks(offerNo, _studentNo.Value, offerAgentNo);
-                                attachDoc.DoBookmarkMerge(attachmentBookmarks);
 
                                 try
                                 {
@@ -252,6 +252,7 @@ namespace SelnoVel.Stars.Forms
                                 }
                                 catch { }
 
+                                attachDoc.DoBookmarkMerge(attachmentBookmarks);
                                 attachDoc.DoTableBookmarkMerge(TableBookmarks.OfferTableBookmarks(offerNo, _studentNo.Value, offerAgentNo));
 
                                 if (attachmentBookmarks.LastFamilyNo.HasValue)
@@ -438,11 +439,9 @@ namespace SelnoVel.Stars.Forms
                             }
 
                             WordDocument bodyMergeDoc = bodyTemplateFile.CreateWordDocument();
-                            // The agent and family bookmarks are added to bodyBookmarks after this
+                            // The agent and family bookmarks are added to bodyBookmarks before this
                             // merge. Because the set is shared, each attachment merge below sees
                             // the entries already added here.
-                            bodyMergeDoc.DoBookmarkMerge(bodyBookmarks);
-
                             // Agent employee bookmarks for the enrolment
                             try
                             {
@@ -459,6 +458,7 @@ namespace SelnoVel.Stars.Forms
                             }
                             catch { }
 
+                            bodyMergeDoc.DoBookmarkMerge(bodyBookmarks);
                             bodyMergeDoc.DoTableBookmarkMerge(bodyTableBookmarks);
                             // The photo set may be null when no photo source applies, in which
                             // case the photo merge is skipped.
@@ -486,7 +486,6 @@ namespace SelnoVel.Stars.Forms
                             // The same shared bookmark set is merged again for each attachment,
                             // and the lookups are repeated. Their failures are swallowed just as
                             // for the body.
-                            attachMergeDoc.DoBookmarkMerge(bodyBookmarks);
                             try
                             {
                                 if (enrolmentNo.HasValue)
@@ -499,6 +498,7 @@ namespace SelnoVel.Stars.Forms
                                     bodyBookmarks.AddFamilyMemberBookmarksByPlacement(placementNo.Value);
                             }
                             catch { }
+                            attachMergeDoc.DoBookmarkMerge(bodyBookmarks);
                             attachMergeDoc.DoTableBookmarkMerge(bodyTableBookmarks);
                             if (bodyPhotoBookmarks != null)
                                 attachMergeDoc.DoPhotoBookmarkMerge(bodyPhotoBookmarks);
