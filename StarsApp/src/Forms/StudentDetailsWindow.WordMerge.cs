@@ -231,7 +231,6 @@ namespace SelnoVel.Stars.Forms
                                     
                                     // Student fields
                                     var bookmarks = MakeBookmarks(new SelnoVel.Stars.WordTemplating.TemplateFieldSet(availableFieldNames));
-                                    doc.DoBookmarkMerge(bookmarks);
 
                                 // Agent employee fields from the selected or first enrolment
                                 try
@@ -285,6 +284,7 @@ namespace SelnoVel.Stars.Forms
                                 }
                                 catch { }
 
+                                doc.DoBookmarkMerge(bookmarks);
                                 doc.DoTableBookmarkMerge(MakeTableBookmarks());
                                 
                                 // Photo merge
