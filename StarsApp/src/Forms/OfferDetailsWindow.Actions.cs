@@ -555,7 +555,6 @@ namespace SelnoVel.Stars.Forms
                         document.DoRepeatSectionMerge("AirportData", MakeAirportBookmarks());
 
                         var bookmarks = MakeBookmarks();
-                        document.DoBookmarkMerge(bookmarks);
 
                         // Agent employee and family member bookmarks are optional. A lookup
                         // failure is ignored so the rest of the merge continues.
@@ -578,6 +577,7 @@ namespace SelnoVel.Stars.Forms
                         }
                         catch { }
 
+                        document.DoBookmarkMerge(bookmarks);
                         document.DoTableBookmarkMerge(MakeTableBookmarks());
 
                         var photoBookmarks = MakePhotoBookmarks(bookmarks);
