@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars;
@@ -11,6 +12,8 @@ using SelnoVel.Stars.Installments;
 using Xunit;
 using static App.Tests.WindowMembers;
 using OfferStatus = SelnoVel.Stars.StarsDB.Enums.OfferStatus;
+using FacultyType = SelnoVel.Stars.StarsDB.Enums.FacultyType;
+using ProductType = SelnoVel.Stars.StarsDB.Enums.ProductType;
 
 namespace App.Tests
 {
@@ -205,6 +208,22 @@ namespace App.Tests
         {
             var window = (OfferDetailsWindow)FormatterServices.GetUninitializedObject(typeof(OfferDetailsWindow));
             Assert.Equal(1, window.BusinessDaysUntil(new DateTime(2024, 6, 2), new DateTime(2024, 6, 3)));
+        }
+
+        [Fact]
+        public void ANewItemFromAnAutoIncludedCourseTakesTheAutoIncludesEndDate()
+        {
+            // A 12-week language course and a module course from 1 April to 21 June, each auto-included into a new
+            // offer item that has no dates yet.
+            var autoIncludes = new OfferDetail.GetProductAutoIncludesDataTable();
+            foreach (var faculty in new[] { FacultyType.Language, FacultyType.ModuleLessons })
+            {
+                autoIncludes.Rows.Add(200, (int)ProductType.Course, "GE", "General English", null, (int)faculty, new DateTime(2024, 4, 1), new DateTime(2024, 6, 21), 1, 12, 3, 0, 3000m, 0m);
+                var newRow = new OfferDetail.OFFER_ITEMDataTable().NewOFFER_ITEMRow();
+                typeof(OfferDetailsWindow).GetMethod("SetDatesAndDurationFromAutoInclude", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { autoIncludes.Last(), newRow });
+                Assert.Equal(new DateTime(2024, 6, 21), newRow.TO_DATE);
+            }
         }
     }
 }

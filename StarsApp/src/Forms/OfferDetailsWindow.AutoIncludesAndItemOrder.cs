@@ -209,7 +209,7 @@ namespace SelnoVel.Stars.Forms
 					{
 						case StarsDB.Enums.FacultyType.Language:
 							newRow.FROM_DATE = autoInclude.FromDate;
-							newRow.TO_DATE = newRow.TO_DATE;
+							newRow.TO_DATE = autoInclude.ToDate;
 							newRow.PERIOD_LENGTH = (short) autoInclude.CourseWeeks;
 							break;
 						case StarsDB.Enums.FacultyType.ModuleLessons:
@@ -217,7 +217,7 @@ namespace SelnoVel.Stars.Forms
 							// A module course may be open-ended, so a missing end date on the
 							// auto-include clears the row's end date.
 							if (autoInclude.IsToDateNull()) newRow.SetTO_DATENull();
-							else newRow.TO_DATE = newRow.TO_DATE;
+							else newRow.TO_DATE = autoInclude.ToDate;
 							newRow.PERIOD_LENGTH = (short) autoInclude.CourseWeeks;
 							newRow.MODULE_COUNT = (short) autoInclude.CourseModules;
 							break;
