@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars;
+using SelnoVel.Stars.Business.FeeRules;
 using SelnoVel.Stars.DataSets;
 using SelnoVel.Stars.Forms;
 using SelnoVel.Stars.Installments;
@@ -224,6 +225,26 @@ namespace App.Tests
                     .Invoke(null, new object[] { autoIncludes.Last(), newRow });
                 Assert.Equal(new DateTime(2024, 6, 21), newRow.TO_DATE);
             }
+        }
+
+        [Fact]
+        public void ASameDayAccommodationItemBuildsItsLineItem()
+        {
+            // A new accommodation item in a group without a course starts and ends today; 40 is one day's charge.
+            var window = (OfferDetailsWindow)FormatterServices.GetUninitializedObject(typeof(OfferDetailsWindow));
+            var data = new OfferDetail();
+            DataRow offer = data.OFFER.NewRow();
+            offer["OFFER_NO"] = 42;
+            data.OFFER.Rows.Add(offer);
+            var item = data.OFFER_ITEM.NewOFFER_ITEMRow();
+            item.PRODUCT_TYPE_NO = (short)ProductType.Accommodation;
+            item.FROM_DATE = item.TO_DATE = DateTime.Today;
+            item.AMOUNT = 40m;
+            item.CREATE_DATELocal = DateTime.Now;
+            item.NOTES = "";
+            Set(window, "offerDetail", data);
+            var lineItem = (LineItem)typeof(OfferDetailsWindow).GetMethod("CreateLineItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { item });
+            Assert.Equal(new[] { 1m, 280m }, new[] { lineItem.Qty, lineItem.UnitPrice });
         }
     }
 }

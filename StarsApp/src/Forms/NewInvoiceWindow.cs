@@ -705,9 +705,9 @@ namespace SelnoVel.Stars.Forms
                     // Accommodation is priced per day, so the quantity is the number of nights
                     // between the dates and the unit price is scaled up to a weekly fee for the
                     // fee rules. For example, an amount of 300 over 14 days gives Qty 14 and
-                    // UnitPrice 300 / 14 * 7 = 150 a week. Equal dates give a quantity of zero,
-                    // which is then a divisor.
-                    var qty = (offerItemRow.TO_DATE.Date - offerItemRow.FROM_DATE.Date).Days;
+                    // UnitPrice 300 / 14 * 7 = 150 a week. Equal dates count as one day, since a
+                    // line item's Qty is at least 1.
+                    var qty = Math.Max(1, (offerItemRow.TO_DATE.Date - offerItemRow.FROM_DATE.Date).Days);
                     return new LineItem
                     {
                         AgentId = _agentNo,

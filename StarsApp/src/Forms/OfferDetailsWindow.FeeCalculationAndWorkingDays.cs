@@ -163,8 +163,8 @@ namespace SelnoVel.Stars.Forms
                 case StarsDB.Enums.ProductType.Accommodation:
                     // This is a day count, not weeks. Qty holds the days, while the unit price is
                     // scaled to seven days: 700 over 14 days gives Qty 14 and UnitPrice 350. Equal
-                    // dates give zero, and decimal division by zero throws.
-                    var weeks = (offerItemRow.TO_DATE.Date - offerItemRow.FROM_DATE.Date).Days;
+                    // dates count as one day, since a line item's Qty is at least 1.
+                    var weeks = Math.Max(1, (offerItemRow.TO_DATE.Date - offerItemRow.FROM_DATE.Date).Days);
                     return new LineItem
                     {
                         AgentId = GetSelectedAgentId(),
