@@ -125,6 +125,23 @@ namespace Quickbooks.Tests
         }
 
         [Fact]
+        public void Online_sync_refuses_a_response_naming_a_type_outside_the_models()
+        {
+            using (var gateway = StartGateway())
+            {
+                var host = new TestHost(ConnectionType.Online, gateway.Address);
+                var invoice = TestDataProvider.NewInvoice(1006, 90m);
+                host.Data.Invoices.Add(invoice);
+                gateway.FailNext("GET Invoice", HttpStatusCode.OK, "{\"$type\": \"System.Collections.ObjectModel.ObservableCollection`1[[" + typeof(QbInvoice).AssemblyQualifiedName + "]], System\", \"$values\": []}");
+
+                host.PerformSync();
+
+                Assert.Contains("Error resolving type specified in JSON 'System.Collections.ObjectModel.ObservableCollection`1", host.Errors);
+                Assert.Null(invoice.TxnId);
+            }
+        }
+
+        [Fact]
         public void Desktop_invoice_before_the_closing_date_asks_for_manual_entry()
         {
             var host = new TestHost(ConnectionType.Desktop) { ManualEntryAnswer = DialogResult.Ignore };

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
@@ -11,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 using SelnoVel.Stars.Synchronization.Quickbooks.Models;
 using SelnoVel.Stars.Synchronization.Quickbooks.Desktop;
 
@@ -20,8 +22,32 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
     {
         public static readonly JsonSerializerSettings JsonSerializerSettings = new JsonSerializerSettings
         {
-            TypeNameHandling = TypeNameHandling.Auto
+            TypeNameHandling = TypeNameHandling.Auto,
+            SerializationBinder = new ModelsSerializationBinder()
         };
+
+        /// <summary>
+        /// Binds the $type names of the gateway's messages to the QuickBooks model types, and arrays and
+        /// lists of them, only; a response naming any other type is refused.
+        /// </summary>
+        private sealed class ModelsSerializationBinder : DefaultSerializationBinder
+        {
+            private static readonly Type[] CollectionTypes = { typeof(List<>), typeof(ReadOnlyCollection<>) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = base.BindToType(assemblyName, typeName);
+                if (!IsModelType(type)) throw new JsonSerializationException($"Type {typeName}, {assemblyName} is not a QuickBooks model type.");
+                return type;
+            }
+
+            private static bool IsModelType(Type type)
+            {
+                if (type.IsArray) return IsModelType(type.GetElementType());
+                if (type.IsGenericType) return CollectionTypes.Contains(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsModelType);
+                return type.Assembly == typeof(QbAccount).Assembly;
+            }
+        }
 
         private static readonly Regex ServerRegex = new Regex(@"^(.*?)\.database\.windows\.net(?:,1433)?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
