@@ -54,6 +54,7 @@ namespace SelnoVel.Stars.Forms
                     string message = "User cannot be added to Moodle, Email address is missing";
                     string title = "Moodle Synchronization";
                     MessageBox.Show(message, title);
+                    return;
                 }
 
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
