@@ -33,7 +33,7 @@ namespace App.Tests
             int port = Ports.Free();
             Globals.Configuration = new StarsConfiguration { __MoodleAPILink = "http://127.0.0.1:" + port, __MoodleAccessToken = "secret", MoodleType = "Standard" };
             var emails = new[] { "Ann.Lee@example.com", "bo@example.com" };
-            using (new MoodleServer(port, "secret", dataFile))
+            using (var server = new MoodleServer(port, "secret", dataFile))
             using (var closer = new Timer { Interval = 200, Enabled = true })
             {
                 closer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => !(f is UserToMoodle)).ToList().ForEach(f => f.Close());
@@ -58,6 +58,9 @@ namespace App.Tests
                     return Assert.Single(new JavaScriptSerializer().Deserialize<List<StudentDetailsWindow.MoodleCreateUserResponse>>(answer)).id;
                 });
                 Assert.Equal(2, ids.Distinct().Count());
+                // Each new account has a password of its own.
+                var data = (Newtonsoft.Json.Linq.JObject)typeof(MoodleServer).GetField("data", Members).GetValue(server);
+                Assert.Equal(2, data["users"].Select(u => (string)u["password"]).Distinct().Count());
             }
             File.Delete(dataFile);
         }

@@ -60,7 +60,7 @@ namespace SelnoVel.Stars.Forms
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 StudentDetailsWindow.MoodleUser user = new StudentDetailsWindow.MoodleUser();
                 user.username = dataRow.EMAIL.ToLower();
-                user.password = "changeme";
+                user.password = GeneratePassword();
                 user.firstname = dataRow.FNAME;
                 user.lastname = dataRow.LNAME;
                 user.email = user.username;
