@@ -75,6 +75,7 @@ namespace SelnoVel.Stars.Forms
                 if (contents.Contains("exception"))
                 {
                     StudentDetailsWindow.MoodleException moodleError = serializer.Deserialize<StudentDetailsWindow.MoodleException>(contents);
+                    return;
                 }
                 else
                 {
