@@ -149,8 +149,7 @@ namespace SelnoVel.Stars.Forms
 			// Procedure always called with newly opened form but should still clean up.
 			TopSplit.Panel2.Controls.Remove(ReportView);
 			// The old viewer is disposed before a new one is built, so no viewer is left behind
-			// each time a report runs. Only the embedded report resource is set on the new viewer,
-			// and no data source is added to it here.
+			// each time a report runs.
 			ReportView.Dispose();
 
 			// Recreate the report view.  This seems to be needed to get the viwe to update
@@ -162,7 +161,8 @@ namespace SelnoVel.Stars.Forms
 			ReportView.BorderStyle = BorderStyle.None;
 			ReportView.Dock = System.Windows.Forms.DockStyle.Fill;
 			ReportView.DocumentMapCollapsed = true;
-			ReportView.LocalReport.ReportEmbeddedResource = "SelnoVel.Stars.Reports.Financial Activity Report.rdlc";
+			ReportView.LocalReport.DataSources.Add(new ReportDataSource("HolidayReport_P_HOLIDAY_REPORT", holidayReport1.P_HOLIDAY_REPORT));
+			ReportView.LocalReport.ReportEmbeddedResource = "SelnoVel.Stars.Reports.Holiday Report.rdlc";
 			ReportView.Location = new System.Drawing.Point(0, 0);
 			ReportView.Name = "ReportView";
 			ReportView.ShowBackButton = false;
