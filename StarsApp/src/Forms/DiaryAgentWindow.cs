@@ -85,7 +85,8 @@ namespace SelnoVel.Stars.Forms
             // Binding visibility to the check box shows the date range only while date filtering
             // is on.
             panelDateRange.DataBindings.Add("Visible", checkDateFilter, "Checked");
-            Globals.Configuration.BindCategoryCheckedComboBox(comboCategory, 1, "(Any)");
+            // The diary type's number is also the lookup type of its categories (agent 1, student 3).
+            Globals.Configuration.BindCategoryCheckedComboBox(comboCategory, (int)_diaryType, "(Any)");
         }
 
         private void InitializeActionItems()
@@ -158,9 +159,9 @@ namespace SelnoVel.Stars.Forms
             newDiary.SUMMARY = newDiary.NOTES = "";
             newDiary.ATTENTION = false;
             newDiary.DIARY_DATE = DateTime.Now;
-            // Defaults to the first category code of lookup type 1, the same type the category
+            // Defaults to the first category code of the diary's lookup type, the same type the category
             // combo is bound to; this throws if no such code exists.
-            newDiary.CATEGORY_NO = Globals.Configuration.DataTables.LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == 1).LOOKUP_CODE_NO;
+            newDiary.CATEGORY_NO = Globals.Configuration.DataTables.LOOKUP_CODE.First(code => code.LOOKUP_TYPE_NO == (int)_diaryType).LOOKUP_CODE_NO;
 
             using (DiaryEntryBase entry = CreateDiaryEntry(newDiary, true))
             {
