@@ -272,7 +272,8 @@ namespace SelnoVel.Stars.Forms
                             // adw_ChangesSaved then refreshes the loaded lines for another try.
                             return false;
                         case ABAProviderErrorDialogResult.PayAnyway:
-                            continue;
+                            // Keeps the agent's lines in the file with the details as they are.
+                            break;
                     }
                 }
 
