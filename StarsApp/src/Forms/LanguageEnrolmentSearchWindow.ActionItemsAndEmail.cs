@@ -173,11 +173,11 @@ namespace SelnoVel.Stars.Forms
 
 	        if (emailTarget == EmailTarget.Agent)
 	        {
-		        // Direct enrolments are grouped by student, email and counselor email. A student
-		        // selected through several enrolments is then listed and addressed only once.
+		        // Direct enrolments are grouped by student and email. A student selected through
+		        // several enrolments is then listed and addressed only once.
 		        var directEnrolments = selectedRows
 			        .Where(x => x.IsAGENT_NONull() || x.AGENT_NO == 1)
-			        .GroupBy(x => new { x.EMAIL, x.STUD_NO, x.FNAME, x.LNAME, x.EMP_EMAIL }).ToList();
+			        .GroupBy(x => new { x.EMAIL, x.STUD_NO, x.FNAME, x.LNAME }).ToList();
 
 		        if (directEnrolments.Any())
 		        {
@@ -207,14 +207,7 @@ namespace SelnoVel.Stars.Forms
 				        {
 					        foreach (var grp in directEnrolments)
 					        {
-						        var email = "";
-
-						        // For a direct enrolment, a counselor email takes precedence over
-						        // the student's own email.
-						        if (!string.IsNullOrEmpty(grp.Key.EMP_EMAIL))
-							        email = grp.Key.EMP_EMAIL;
-						        else
-							        email = grp.Key.EMAIL;
+						        var email = grp.Key.EMAIL;
 
 						        if (email.IsNullOrEmpty())
 						        {
