@@ -1219,6 +1219,7 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
             Procedure("dbo.P_INSERT_RESULT_SCORE", P("@RESULT_TYPE_FIELDS_ID", SqlDbType.Int), P("@ENG_RESULT_NO", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar), P("@LEVEL_NO", SqlDbType.Int)),
             Procedure("dbo.P_UPDATE_RESULT_SCORE", P("@RESULT_SCORES_ID", SqlDbType.Int), P("@GRP_CODE_NO", SqlDbType.Int), P("@FILLIN_TEXT", SqlDbType.NVarChar)),
             Text("UPDATE ENROL SET CLASS_TYPE_NO = @CLASS_TYPE_NO WHERE ENROL_NO = @ENROL_NO", P("@ENROL_NO", SqlDbType.Int), P("@CLASS_TYPE_NO", SqlDbType.Int)),
+            Text("UPDATE RESULT_SCORES SET LEVEL_NO = @LEVEL_NO WHERE RESULT_SCORES_ID = @RESULT_SCORES_ID", P("@RESULT_SCORES_ID", SqlDbType.Int), P("@LEVEL_NO", SqlDbType.Int)),
         };
 
         public virtual int? GetStudentCountryIdByEnrolNo(int ENROL_NO) => (int?)Scalar(0, ENROL_NO);
@@ -1256,5 +1257,6 @@ FROM ENROL_COURSE_MODULES ECM LEFT JOIN USERS U ON U.USER_NO = ECM.MODIFIED_USER
         public virtual int P_INSERT_RESULT_SCORE(int? RESULT_TYPE_FIELDS_ID, int? ENG_RESULT_NO, int? GRP_CODE_NO, string FILLIN_TEXT, int? LEVEL_NO) => (int)Scalar(32, RESULT_TYPE_FIELDS_ID, ENG_RESULT_NO, GRP_CODE_NO, FILLIN_TEXT, LEVEL_NO);
         public virtual int P_UPDATE_RESULT_SCORE(int? RESULT_SCORES_ID, int? GRP_CODE_NO, string FILLIN_TEXT) => NonQuery(33, RESULT_SCORES_ID, GRP_CODE_NO, FILLIN_TEXT);
         public virtual int SetEnrolLevel(int ENROL_NO, int? CLASS_TYPE_NO) => NonQuery(34, ENROL_NO, CLASS_TYPE_NO);
+        public virtual int SetResultScoreLevel(int RESULT_SCORES_ID, int? LEVEL_NO) => NonQuery(35, RESULT_SCORES_ID, LEVEL_NO);
     }
 }

@@ -342,11 +342,11 @@ namespace SelnoVel.Stars.Forms
 
           if (updateExisting)
           {
-            // Only GRP_CODE_NO and FILLIN_TEXT are passed on update, so a changed value in a Level
-            // field is set on the row but not sent here; the insert call below passes LEVEL_NO as
-            // well.
+            // The update procedure takes only GRP_CODE_NO and FILLIN_TEXT, so LEVEL_NO is sent
+            // after it, as the insert call below passes it.
             adapter.P_UPDATE_RESULT_SCORE(score.RESULT_SCORES_ID, score.Field<int?>("GRP_CODE_NO"),
               score.Field<string>("FILLIN_TEXT"));
+            adapter.SetResultScoreLevel(score.RESULT_SCORES_ID, score.Field<int?>("LEVEL_NO"));
           }
           else
           {
