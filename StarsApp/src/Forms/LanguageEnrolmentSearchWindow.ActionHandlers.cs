@@ -213,7 +213,7 @@ namespace SelnoVel.Stars.Forms
 
             return false;
         }
-        private string GeneratePassword()
+        internal static string GeneratePassword()
         {
             //Gernerate Random Password
             const string allowedChars = "ABCDEFGHJKLMNOPQRSTUVWXYZabcdefghijkmnopqrstuvwxyz0123456789";

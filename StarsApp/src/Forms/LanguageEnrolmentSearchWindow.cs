@@ -199,7 +199,7 @@ namespace SelnoVel.Stars.Forms
         List<MoodleCohort> moodleCohorts = new List<MoodleCohort>();
         private readonly LangClassSearchPopup _classPopupContent = new LangClassSearchPopup();
         private List<MoodleClasses> ClassesInMoodle = new List<MoodleClasses>();
-        private int stringLength = 7;
+        private static int stringLength = 7;
         /// <summary>
         /// Both query adapters are wrapped with NoTimeout, so long searches are not cut off by the
         /// default command timeout.

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Security.Cryptography;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars.DataSets;
@@ -11,7 +10,7 @@ namespace SelnoVel.Stars.Forms
     /// <summary>
     /// Adds a STARS user to Moodle as a teacher: shows the user's name and email and, on Add,
     /// creates the Moodle account the way the enrolment search does for students (the email as
-    /// user name, a random starting password of its own); a non-standard connection also has the
+    /// user name, a random starting password); a non-standard connection also has the
     /// site mail the login to the teacher.
     /// </summary>
     internal class UserToMoodle : Form
@@ -51,11 +50,7 @@ namespace SelnoVel.Stars.Forms
             }
 
             string userName = _email.ToLower();
-            var random = new byte[8];
-            using (var generator = RandomNumberGenerator.Create())
-                generator.GetBytes(random);
-            // "Ms" and "1@" around the random part meet Moodle's password rules, as for students.
-            string password = "Ms" + BitConverter.ToString(random).Replace("-", "") + "1@";
+            string password = LanguageEnrolmentSearchWindow.GeneratePassword();
             string contents;
             using (var client = new WebClient())
             {
