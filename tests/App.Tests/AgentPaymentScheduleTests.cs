@@ -47,29 +47,32 @@ namespace App.Tests
             string file = Path.GetTempFileName();
             File.Delete(file);
 
-            using (var window = (NewPaymentScheduleAgentWindow)FormatterServices.GetUninitializedObject(typeof(NewPaymentScheduleAgentWindow)))
-            using (var answer = new Timer { Interval = 200, Enabled = true })
+            WindowMembers.OnItsOwnThread(() =>
             {
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
-                WindowMembers.Set(window, "newPaymentSchedule", schedule);
-                WindowMembers.Set(window, "datePost", new AdvancedDateTimePicker { Value = new DateTime(2026, 3, 2) });
-                answer.Tick += (s, e) =>
+                using (var window = (NewPaymentScheduleAgentWindow)FormatterServices.GetUninitializedObject(typeof(NewPaymentScheduleAgentWindow)))
+                using (var answer = new Timer { Interval = 200, Enabled = true })
                 {
-                    foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f != window).ToList())
-                        if (form.Controls.Find("buttonPayAnyway", true).FirstOrDefault() is Button payAnyway)
-                            payAnyway.PerformClick();
-                        else if (form.Text == "Save As")
-                        {
-                            // The save dialog's own FileDialog, as a file typed in and saved leaves it.
-                            ((FileDialog)form.GetType().GetField("owner", Members).GetValue(form)).FileName = file;
-                            form.DialogResult = DialogResult.OK;
-                        }
-                        else
-                            form.Close();
-                };
+                    typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+                    WindowMembers.Set(window, "newPaymentSchedule", schedule);
+                    WindowMembers.Set(window, "datePost", new AdvancedDateTimePicker { Value = new DateTime(2026, 3, 2) });
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f != window).ToList())
+                            if (form.Controls.Find("buttonPayAnyway", true).FirstOrDefault() is Button payAnyway)
+                                payAnyway.PerformClick();
+                            else if (form.Text == "Save As")
+                            {
+                                // The save dialog's own FileDialog, as a file typed in and saved leaves it.
+                                ((FileDialog)WindowMembers.Field(form, "owner")).FileName = file;
+                                form.DialogResult = DialogResult.OK;
+                            }
+                            else
+                                form.Close();
+                    };
 
-                Assert.True((bool)typeof(NewPaymentScheduleAgentWindow).GetMethod("DoAbaFile", Members).Invoke(window, null));
-            }
+                    Assert.True((bool)typeof(NewPaymentScheduleAgentWindow).GetMethod("DoAbaFile", Members).Invoke(window, null));
+                }
+            });
 
             Assert.True(File.Exists(file), "no bank file was written");
             string detail = File.ReadAllLines(file).Single(line => line.StartsWith("1"));

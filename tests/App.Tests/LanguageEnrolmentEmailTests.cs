@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars;
@@ -14,8 +13,6 @@ namespace App.Tests
     /// <summary>The language enrolment search's email to the selected enrolments, past the window's constructor, which reads the database.</summary>
     public class LanguageEnrolmentEmailTests
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic;
-
         /// <summary>
         /// An agency student and a direct one are emailed to the agent, and the user has the direct student addressed
         /// instead. That student has no email of their own, only a counselor's on the enrolment, so the student is
@@ -48,34 +45,37 @@ namespace App.Tests
             Enrolment(2, 1, "Bo", "");
             var missing = new List<string>();
 
-            using (var window = (LanguageEnrolmentSearchWindow)FormatterServices.GetUninitializedObject(typeof(LanguageEnrolmentSearchWindow)))
-            using (var answer = new Timer { Interval = 200, Enabled = true })
+            WindowMembers.OnItsOwnThread(() =>
             {
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
-                // As the window's designer sets its grid.
-                var grid = new StarsDataGridView { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
-                window.Controls.Add(grid);
-                grid.DataSource = enrolments;
-                grid.SelectAll();
-                WindowMembers.Set(window, "dataGrid", grid);
-                answer.Tick += (s, e) =>
+                using (var window = (LanguageEnrolmentSearchWindow)FormatterServices.GetUninitializedObject(typeof(LanguageEnrolmentSearchWindow)))
+                using (var answer = new Timer { Interval = 200, Enabled = true })
                 {
-                    foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f != window).ToList())
-                        if (form.Controls.Find("buttonTarget1", true).FirstOrDefault() is Button agent)
-                            agent.PerformClick();
-                        else if (form.Text == "Send Email")
-                            form.DialogResult = DialogResult.Yes;
-                        else
-                        {
-                            if (form.Text == "Send Mail - Missing Email Addresses")
-                                missing.Add((string)form.GetType().GetField("msgbox_text", Members).GetValue(form));
-                            // Then Outlook, which is not installed here, is reported.
-                            form.DialogResult = DialogResult.No;
-                        }
-                };
+                    typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+                    // As the window's designer sets its grid.
+                    var grid = new StarsDataGridView { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
+                    window.Controls.Add(grid);
+                    grid.DataSource = enrolments;
+                    grid.SelectAll();
+                    WindowMembers.Set(window, "dataGrid", grid);
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f != window).ToList())
+                            if (form.Controls.Find("buttonTarget1", true).FirstOrDefault() is Button agent)
+                                agent.PerformClick();
+                            else if (form.Text == "Send Email")
+                                form.DialogResult = DialogResult.Yes;
+                            else
+                            {
+                                if (form.Text == "Send Mail - Missing Email Addresses")
+                                    missing.Add((string)WindowMembers.Field(form, "msgbox_text"));
+                                // Then Outlook, which is not installed here, is reported.
+                                form.DialogResult = DialogResult.No;
+                            }
+                    };
 
-                typeof(LanguageEnrolmentSearchWindow).GetMethod("NewEmail", Members).Invoke(window, null);
-            }
+                    WindowMembers.Run(window, "NewEmail");
+                }
+            });
 
             Assert.Contains("• Lee, Bo", Assert.Single(missing));
         }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace App.Tests
@@ -19,6 +21,25 @@ namespace App.Tests
         {
             foreach (string method in methods)
                 window.GetType().GetMethod(method, Members, null, Type.EmptyTypes, null).Invoke(window, null);
+        }
+
+        /// <summary>
+        /// Runs a test whose dialogs a timer answers on a thread of its own. An earlier test's form, finalized
+        /// off its thread, posts its quit to the thread that holds the toolkit's parking window, and a modal loop
+        /// run there would end at once.
+        /// </summary>
+        public static void OnItsOwnThread(Action test)
+        {
+            ExceptionDispatchInfo error = null;
+            var thread = new Thread(() =>
+            {
+                try { test(); }
+                catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            error?.Throw();
         }
 
         /// <summary>The controls of the container that stand over another of its controls.</summary>
