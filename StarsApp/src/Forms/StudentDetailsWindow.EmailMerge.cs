@@ -327,10 +327,10 @@ namespace SelnoVel.Stars.Forms
                                 WordDocument.WaitForWordReady(2000);
                             }
 
-                            // The offer path sends an email only when a body was merged.
-                            // Attachments alone still get generated and auto-saved, but nothing is
-                            // sent and their temp files remain.
-                            if (bodyHtml != null)
+                            // The offer path sends an email when a body was merged or an
+                            // attachment file was made. With neither (no body and the attachment
+                            // format None) the templates are only auto-saved and nothing is sent.
+                            if (!string.IsNullOrEmpty(bodyHtml) || tempAttachments.Count > 0)
                             {
                                 // Save to student documents
                                 try
