@@ -128,7 +128,7 @@ namespace SelnoVel.Stars.Forms
                         // is EXT_STN when set, otherwise the numeric student number.
                         string subject = refNo + " - " + studName + " - " + templateDescription;
 
-                        string bodyHtml = null;
+                        string bodyHtml = "";
 
                         // --- Offer merge: uses offer-specific bookmark pattern ---
                         if (_selectedTab == "OffersPage")
