@@ -307,7 +307,7 @@ namespace SelnoVel.Stars.Forms
                     }
                                         
                     DataTable StudentClasses = ldw.StudentClasses;
-                    int rec = 0, recc = 0;
+                    int recc = 0;
                     postData = "";
                     foreach (DataRow dr in StudentClasses.Rows)
                     {
@@ -324,11 +324,11 @@ namespace SelnoVel.Stars.Forms
 
                             if (mc.name == "Everyone")
                             {
-                                postData += "members[" + rec + "][cohorttype][type]=id&members[" + rec +
-                                            "][cohorttype][value]=" + mc.id + "&members[" + rec +
-                                            "][usertype][type]=id&members[" + rec + "][usertype][value]=" + userIDMoodle +
+                                postData += "members[" + recc + "][cohorttype][type]=id&members[" + recc +
+                                            "][cohorttype][value]=" + mc.id + "&members[" + recc +
+                                            "][usertype][type]=id&members[" + recc + "][usertype][value]=" + userIDMoodle +
                                             "&";
-                                rec++;
+                                recc++;
                             }
                         }
                     }
