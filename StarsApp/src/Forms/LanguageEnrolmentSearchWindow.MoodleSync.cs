@@ -233,9 +233,10 @@ namespace SelnoVel.Stars.Forms
                     {
                         if (data.StartDate > DateToEpochTime(DateTime.Now.ToString()))
                         {
+                            courseid = "-1";
                             foreach (MoodleClasses B in ClassesInMoodle)
                             {
-                                if (B.fullname == dataRow.COURSE_NAME)
+                                if (B.fullname == data.CourseName)
                                     courseid = B.id;
                             }
 
