@@ -540,7 +540,7 @@ namespace SelnoVel.Stars.Forms
 
             #region "Enrolments on Moodle"
 
-            int groupIDNeeded = 0;
+            var groupIDsNeeded = new List<int>();
             var his = ldw.dataClassH;
             foreach (DataGridViewRow A in his.Rows)
             {
@@ -594,7 +594,7 @@ namespace SelnoVel.Stars.Forms
                         {
                             if (B.name == name)
                             {
-                                groupIDNeeded = B.id;
+                                groupIDsNeeded.Add(B.id);
                                 break;
                             }
                         }
@@ -626,7 +626,7 @@ namespace SelnoVel.Stars.Forms
                 }
 
 
-                postData = "members[0][groupid]=" + groupIDNeeded + "&members[0][userid]=" + UserM[0].id;
+                postData = string.Join("&", groupIDsNeeded.Select((g, i) => "members[" + i + "][groupid]=" + g + "&members[" + i + "][userid]=" + UserM[0].id));
                 contents = RestCall("core_group_add_group_members", postData, out httpStatusCode);
             }
 
