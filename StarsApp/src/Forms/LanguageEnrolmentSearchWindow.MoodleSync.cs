@@ -181,7 +181,7 @@ namespace SelnoVel.Stars.Forms
                 }
 
                 string courseid = "-1";
-                string useridnew = "0";
+                string useridnew = userIDMoodle;
                 foreach (MoodleClasses A in ClassesInMoodle)
                 {
                     if (A.fullname == dataRow.COURSE_NAME)
