@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using QBFC13Lib;
 using SelnoVel.Stars;
@@ -200,6 +201,22 @@ namespace Quickbooks.Tests
                 var last = gateway.Stored<QbJournalEntry>("JournalEntry").Last();
                 Assert.Equal(100m, last.JournalLines.OfType<QbJournalCreditLine>().Single().Amount);
             }
+        }
+
+        [Fact]
+        public void Online_connection_goes_on_after_the_gateway_went_down()
+        {
+            var gateway = StartGateway();
+            var host = new TestHost(ConnectionType.Online, gateway.Address);
+            var type = typeof(QuickbooksSynchronizationProvider).Assembly.GetType("SelnoVel.Stars.Synchronization.Quickbooks.Online.QuickbooksOnlineConnection");
+            var connection = (IDisposable)type.GetMethod("CreateSession").Invoke(null, new object[] { host, host, host.Data, false });
+            var execute = type.GetMethod("ExecuteQueuedRequests");
+            gateway.Dispose();
+            type.GetMethod("QueueAddInvoice").Invoke(connection, new object[] { TestDataProvider.NewInvoice(1030, 70m), null, null });
+
+            Assert.IsType<AggregateException>(Assert.Throws<TargetInvocationException>(() => execute.Invoke(connection, null)).InnerException);
+            // The failed request is not run again: nothing is left queued.
+            execute.Invoke(connection, null);
         }
 
         private static string[] BillTxnIds(TestHost host, GatewayServer gateway) => host.ConnectionType == ConnectionType.Online

@@ -523,10 +523,16 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             {
                 // ReSharper disable once CoVariantArrayConversion
                 var tasks = _queuedRequests.ToArray();
-                Task.WaitAll(tasks);
-                foreach (var task in tasks)
+                try
                 {
-                    _queuedRequests.Remove(task);
+                    Task.WaitAll(tasks);
+                }
+                finally
+                {
+                    foreach (var task in tasks)
+                    {
+                        _queuedRequests.Remove(task);
+                    }
                 }
             }
         }
