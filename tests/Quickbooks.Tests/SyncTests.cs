@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using QBFC13Lib;
 using SelnoVel.Stars;
@@ -206,6 +207,7 @@ namespace Quickbooks.Tests
         [Fact]
         public void Online_connection_goes_on_after_the_gateway_went_down()
         {
+            var testContext = SynchronizationContext.Current;
             var gateway = StartGateway();
             var host = new TestHost(ConnectionType.Online, gateway.Address);
             var type = typeof(QuickbooksSynchronizationProvider).Assembly.GetType("SelnoVel.Stars.Synchronization.Quickbooks.Online.QuickbooksOnlineConnection");
@@ -217,6 +219,9 @@ namespace Quickbooks.Tests
             Assert.IsType<AggregateException>(Assert.Throws<TargetInvocationException>(() => execute.Invoke(connection, null)).InnerException);
             // The failed request is not run again: nothing is left queued.
             execute.Invoke(connection, null);
+            // Disconnecting fails quietly; xunit's context, which the form replaced, takes what escapes.
+            SynchronizationContext.SetSynchronizationContext(testContext);
+            connection.Dispose();
         }
 
         private static string[] BillTxnIds(TestHost host, GatewayServer gateway) => host.ConnectionType == ConnectionType.Online

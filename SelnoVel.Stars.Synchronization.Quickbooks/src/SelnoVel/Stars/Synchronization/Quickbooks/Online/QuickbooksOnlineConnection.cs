@@ -100,10 +100,9 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
             return qboConnection;
         }
         
-        // ReSharper disable once AsyncConverter.AsyncMethodNamingConvention
-        private async void EndSession()
+        private void EndSession()
         {
-            HttpResponseMessage response = await _starsQuickbooksApiClient.DeleteAsync("Session/" + Uri.EscapeDataString(_apiSessionToken));
+            HttpResponseMessage response = _starsQuickbooksApiClient.DeleteAsync("Session/" + Uri.EscapeDataString(_apiSessionToken)).Result;
             _apiSessionToken = null;
             Trace.WriteLineIf(!response.IsSuccessStatusCode, $@"Status code {response.StatusCode} returned on EndSession");
         }
