@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
@@ -61,7 +62,7 @@ namespace SelnoVel.Stars.Synchronization.Quickbooks.Online
         private readonly Uri _gatewayAddress;
         private readonly HttpClient _starsQuickbooksApiClient = new HttpClient();
 
-        private readonly Dictionary<Account, string> _qbAccountListIdCacheDictionary = new Dictionary<Account, string>();
+        private readonly ConcurrentDictionary<Account, string> _qbAccountListIdCacheDictionary = new ConcurrentDictionary<Account, string>();
 
         private readonly IQbDataProvider _qbDataProvider;
         private string _apiSessionToken;
