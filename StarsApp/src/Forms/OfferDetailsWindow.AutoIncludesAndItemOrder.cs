@@ -53,7 +53,7 @@ namespace SelnoVel.Stars.Forms
 			}
 			// Non-course items, and courses whose holiday lookup gave no date, fall back to the
 			// item's own TO_DATE, so the query always gets a real end date when TO_DATE is set.
-			if (toDateWithHolidays == null || toDateWithHolidays == DateTime.MinValue)
+			if (!newOfferItemRow.IsTO_DATENull() && (toDateWithHolidays == null || toDateWithHolidays == DateTime.MinValue))
 				toDateWithHolidays = newOfferItemRow.TO_DATE;
 			#region Autoinclude 1 start
 			using (var productAutoIncludeTableAdapter = ExtendedTableAdapter.NoTimeout(new DataSets.OfferDetailTableAdapters.GetProductAutoIncludesTableAdapter()))
