@@ -36,10 +36,12 @@ namespace SelnoVel.Stars.Forms
 
 				toDateWithHolidays = newOfferItemRow.TO_DATE;
 
-				// Only the first holiday entry is used, whatever course it belongs to, and with an
-				// empty list the loop does nothing, leaving the unchanged TO_DATE.
+				// Only the first holiday entry of this course is used, and with no such entry the
+				// loop does nothing, leaving the unchanged TO_DATE.
 				foreach(holidayItems holdays in holitems)
 				{
+					if (holdays.Course_NO != newOfferItemRow.OFFER_ITEM_NO && holdays.Course_NO != newOfferItemRow.PRODUCT_NO)
+						continue;
 					toDateWithHolidays = GetEndDateWithHolidays(holdays, newOfferItemRow.FROM_DATE, newOfferItemRow.OFFER_ITEM_NO);
 					break;
 				}
