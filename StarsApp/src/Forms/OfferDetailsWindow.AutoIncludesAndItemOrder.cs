@@ -197,12 +197,13 @@ namespace SelnoVel.Stars.Forms
 				case StarsDB.Enums.ProductType.Course:
 					var facultyType = (StarsDB.Enums.FacultyType) autoInclude.CRT_TYPE;
 					DateTime cDateStart = DateTime.MinValue;
-					// Only a holiday entry that matches this row's item or product number is used.
+					// Only a holiday entry that matches this row's item or product number is used; the
+					// end date it gives from the start date set below replaces the row's end date.
 					foreach (holidayItems holidays in holitems)
 					{
 						if (holidays.Course_NO == newRow.OFFER_ITEM_NO || holidays.Course_NO == newRow.PRODUCT_NO)
 						{
-							cDateStart = GetEndDateWithHolidaysStatic(holidays, newRow.FROM_DATE, newRow.OFFER_ITEM_NO);
+							cDateStart = GetEndDateWithHolidaysStatic(holidays, autoInclude.FromDate, newRow.OFFER_ITEM_NO);
 							break;
 						}
 					}
@@ -226,6 +227,7 @@ namespace SelnoVel.Stars.Forms
 						default:
 							throw new InvalidOperationException("Unsupported faculty type");
 					}
+					if (cDateStart != DateTime.MinValue) newRow.TO_DATE = cDateStart;
 					break;
 				default:
 					throw new ArgumentOutOfRangeException();
