@@ -667,13 +667,15 @@ namespace SelnoVel.Stars.Forms
 			using(LanguageClassDetailsDialog dlg = new LanguageClassDetailsDialog(langClasses, ds.LANG_CLASS_TEACHER))
 			{
 				// Session -1 is the "(All)" entry, and a new class needs a real session, so it
-				// defaults to session 1.
-				dlg.SetDefaultValues((short)((int)comboSession.SelectedValue == -1 ? 1 : (int)comboSession.SelectedValue), (int)comboLocation.SelectedValue);
+				// defaults to session 1. "(All)" (DBNull) is no location for a new class, so it takes
+				// the user's own location, as new offer items do.
+				int? locationNo = comboLocation.SelectedValue is DBNull ? Globals.CurrentUser.LocationNo : (int?)comboLocation.SelectedValue;
+				dlg.SetDefaultValues((short)((int)comboSession.SelectedValue == -1 ? 1 : (int)comboSession.SelectedValue), locationNo);
 				DialogResult result = dlg.ShowDialog(this);
 				if(result == DialogResult.OK)
 				{
 					// Create the main class record
-					int newClassNo = queriesTableAdapter.P_INSERT_LANG_CLASS(dlg.ClassName, dlg.SessionNo, dlg.LevelNo, (int)comboLocation.SelectedValue, dlg.RoomNo);
+					int newClassNo = queriesTableAdapter.P_INSERT_LANG_CLASS(dlg.ClassName, dlg.SessionNo, dlg.LevelNo, locationNo, dlg.RoomNo);
 
 					// Save the custom class information
 					try

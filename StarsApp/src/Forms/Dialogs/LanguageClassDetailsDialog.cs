@@ -1301,7 +1301,7 @@ namespace SelnoVel.Stars.Forms.Dialogs
         /// Prepares the dialog for a new class: the name is emptied, the class information cleared,
         /// level and room set to "(Not Set)", and the session can be changed.
         /// </summary>
-        public void SetDefaultValues(short sessionNo, int locationNo)
+        public void SetDefaultValues(short sessionNo, int? locationNo)
         {
             ClassName = "";
             SessionNo = sessionNo;
