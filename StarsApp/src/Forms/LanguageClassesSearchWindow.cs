@@ -914,10 +914,11 @@ namespace SelnoVel.Stars.Forms
 
 		private void ShowUnallocatedEnrollments()
 		{
-			ShowEnrolWindow((int)comboLocation.SelectedValue, this.searchedSessionNo, null, null, this.searchedDateTime);
+			// DBNull is the "(All)" location and becomes null, which opens the enrolments at "(All)".
+			ShowEnrolWindow(comboLocation.SelectedValue is DBNull ? null : (int?)comboLocation.SelectedValue, this.searchedSessionNo, null, null, this.searchedDateTime);
 		}
 
-		private void ShowEnrolWindow(int location, short session, int? level, int? classNo, DateTime date)
+		private void ShowEnrolWindow(int? location, short session, int? level, int? classNo, DateTime date)
 		{
 			LanguageEnrolmentSearchWindow enrolWindow = new LanguageEnrolmentSearchWindow(location, session, level, classNo, date);
 			enrolWindow.MdiParent = this.MdiParent;

@@ -16,14 +16,15 @@ namespace SelnoVel.Stars.Forms
 
 	internal partial class LanguageEnrolmentSearchWindow : ActionsWindow
 	{
-		public LanguageEnrolmentSearchWindow(int locationNo, short sessionNo, int? levelNo, int? classNo, DateTime dateAsOf) : this()
+		public LanguageEnrolmentSearchWindow(int? locationNo, short sessionNo, int? levelNo, int? classNo, DateTime dateAsOf) : this()
 		{
 			Shown += (o, e) =>
 			{
 				// SelectedValue is compared against the bound int keys, so the short session
 				// number is widened to int first; a boxed short would not match.
 				comboSession.SelectedValue = (int)sessionNo;
-				comboLocation.SelectedValue = locationNo;
+				// A null location selects the "(All)" entry, whose value is DBNull.
+				comboLocation.SelectedValue = locationNo.HasValue ? (object)locationNo.Value : DBNull.Value;
 				if(classNo != null)
 				{
 					comboClass.SelectedValue = classNo;
