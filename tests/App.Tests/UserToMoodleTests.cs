@@ -32,6 +32,9 @@ namespace App.Tests
             File.WriteAllText(dataFile, "{}");
             int port = Ports.Free();
             Globals.Configuration = new StarsConfiguration { __MoodleAPILink = "http://127.0.0.1:" + port, __MoodleAccessToken = "secret", MoodleType = "Standard" };
+            // The class details dialog reads the Moodle address once, maybe while another test's configuration was set.
+            typeof(LanguageClassDetailsDialog).GetField("_apilink", Members).SetValue(null, Globals.Configuration.__MoodleAPILink);
+            typeof(LanguageClassDetailsDialog).GetField("_token", Members).SetValue(null, "secret");
             var emails = new[] { "Ann.Lee@example.com", "bo@example.com" };
             using (var server = new MoodleServer(port, "secret", dataFile))
             using (var closer = new Timer { Interval = 200, Enabled = true })
