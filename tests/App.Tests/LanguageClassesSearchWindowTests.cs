@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelnoVel.Stars;
@@ -24,7 +23,7 @@ namespace App.Tests
             Globals.Configuration = new StarsConfiguration();
             Globals.Configuration.DataTables.LOCATION.Rows.Add(5, "HL", "Hill");
             var user = (UserInfo)FormatterServices.GetUninitializedObject(typeof(UserInfo));
-            typeof(UserInfo).GetField("<LocationNo>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(user, 2);
+            Set(user, "<LocationNo>k__BackingField", 2);
             var rooms = new List<string>();
             // A database server that fails at once under Mono, for the dialog's look at the class columns.
             SelnoVel.Stars.Properties.Settings.Default.OverrideDefaults(new TenantSessionInfo { DatabaseServer = @"(localdb)\MSSQLLocalDB" });
